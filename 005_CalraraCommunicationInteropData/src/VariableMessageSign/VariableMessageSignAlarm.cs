@@ -1,0 +1,184 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.Serialization;
+
+namespace Calrara.Communication.Interop.Data.VariableMessageSign
+{
+    /// <summary>
+    /// Class that represents a Alarm for a Variable Message Sign
+    /// </summary>
+    [Serializable, DataContract]
+    public class VariableMessageSignAlarm
+    {
+        #region member variables
+        /// <summary>
+        /// Class field - Code
+        /// </summary>
+        private string _code;
+
+        /// <summary>
+        /// Class field - AlarmGUID
+        /// </summary>
+        private Guid _alarmGUID;
+
+        /// <summary>
+        /// Class field - StartTime
+        /// </summary>
+        private DateTime _startTime;
+
+        /// <summary>
+        /// Class field - EndTime
+        /// </summary>
+        private DateTime? _endTime;
+
+        /// <summary>
+        /// Class field - Description
+        /// </summary>
+        private string _description;
+
+        /// <summary>
+        /// Class field - Parameters
+        /// </summary>
+        private List<AlarmParameter> _parameters = new List<AlarmParameter>();
+
+        /// <summary>
+        /// Class field - Severity
+        /// </summary>
+        private string _alarmSeverity;
+
+        /// <summary>
+        /// Class field - Type
+        /// </summary>
+        private string _alarmType;
+        #endregion // member variables
+
+        #region properties
+        /// <summary>
+        /// Property for the Code field
+        /// </summary>
+        /// <value>Code</value>
+        [DataMember]
+        public string Code
+        {
+            get { return _code; }
+            set { _code = value; }
+        }
+
+        /// <summary>
+        /// Property for the AlarmGUID field
+        /// </summary>
+        /// <value>AlarmGUID</value>
+        [DataMember]
+        public Guid AlarmGUID
+        {
+            get { return _alarmGUID; }
+            set { _alarmGUID = value; }
+        }
+
+        /// <summary>
+        /// Property for the StartTime field
+        /// </summary>
+        /// <value>StartTime</value>
+        [DataMember]
+        public DateTime StartTime
+        {
+            get { return _startTime; }
+            set { _startTime = value; }
+        }
+
+        /// <summary>
+        /// Property for the EndTime field
+        /// </summary>
+        /// <value>EndTime</value>
+        [DataMember]
+        public DateTime? EndTime
+        {
+            get { return _endTime; }
+            set { _endTime = value; }
+        }
+
+        /// <summary>
+        /// Property for the Description field
+        /// </summary>
+        /// <value>Description</value>
+        [DataMember]
+        public string Description
+        {
+            get { return _description; }
+            set { if (!string.IsNullOrEmpty(value)) value = value.Replace("\r\n", "").Replace("\n", "").Replace("\r", "").Trim(); _description = value; }
+        }
+
+        /// <summary>
+        /// Property for the Parameters field
+        /// </summary>
+        /// <value>Parameters</value>
+        [DataMember]
+        public List<AlarmParameter> Parameters
+        {
+            // The empty list exists only for instances built in code. Deserialization without this
+            // member, or assigning null, leaves it null, and AddParameter and Equals then throw.
+            get { return _parameters; }
+            set { _parameters = value; }
+        }
+
+        /// <summary>
+        /// Adds a new parameter to parameters list.
+        /// </summary>
+        /// <param name="parameterName">Parameter name.</param>
+        /// <param name="parameterValue">Parameter value.</param>
+        public void AddParameter(string parameterName, object parameterValue)
+        {
+            AlarmParameter parameter = new AlarmParameter();
+            parameter.Name = parameterName;
+            parameter.Value = parameterValue;
+            // Names are not checked for duplicates.
+            Parameters.Add(parameter);
+        }
+
+        /// <summary>
+        /// Compares two alarms to see if they are the same. The field GUID is not compared
+        /// </summary>
+        /// <param name="alarm">The alarm to be compared with the current alarm</param>
+        /// <returns></returns>
+        public bool Equals(VariableMessageSignAlarm alarm)
+        {
+            // This is an overload, not an override, so hash-based collections and object.Equals do
+            // not use it. AlarmGUID, times, Description, AlarmSeverity and AlarmType are ignored.
+            if (alarm != null && Code == alarm.Code && Parameters.Count == alarm.Parameters.Count)
+            {
+                for (int i = 0; i < Parameters.Count; i++)
+                {
+                    // Comparison is by position and by ToString text, so int 5 equals "5". A null
+                    // Value throws NullReferenceException.
+                    if (Parameters[i].Name != alarm.Parameters[i].Name || Parameters[i].Value.ToString() != alarm.Parameters[i].Value.ToString()) return false;
+                }
+                return true;
+            }
+            else return false;
+        }
+
+        /// <summary>
+        /// Property for the Severity field
+        /// </summary>
+        /// <value>Severity</value>
+        [DataMember]
+        public string AlarmSeverity
+        {
+            get { return _alarmSeverity; }
+            set { _alarmSeverity = value; }
+        }
+
+        /// <summary>
+        /// Property for the Type field
+        /// </summary>
+        /// <value>Type</value>
+        [DataMember]
+        public string AlarmType
+        {
+            get { return _alarmType; }
+            set { _alarmType = value; }
+        }
+        #endregion // properties
+    }
+}

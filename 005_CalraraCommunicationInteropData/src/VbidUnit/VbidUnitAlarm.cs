@@ -1,0 +1,204 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.Serialization;
+
+namespace Calrara.Communication.Interop.Data.VbidUnit
+{
+    /// <summary>
+    /// Class that represents a Alarm for a VBID Unit
+    /// </summary>
+    [Serializable, DataContract]
+    public class VbidUnitAlarm
+    {
+        #region member variables
+        /// <summary>
+        /// Class field - CalraraID
+        /// </summary>
+        private int _calraraID;
+
+        /// <summary>
+        /// Class field - Code
+        /// </summary>
+        private string _code;
+
+        /// <summary>
+        /// Class field - AlarmGUID
+        /// </summary>
+        private Guid _alarmGUID;
+
+        /// <summary>
+        /// Class field - StartTime
+        /// </summary>
+        private DateTime _startTime;
+
+        /// <summary>
+        /// Class field - EndTime
+        /// </summary>
+        private DateTime? _endTime;
+
+        /// <summary>
+        /// Class field - Description
+        /// </summary>
+        private string _description;
+
+        /// <summary>
+        /// Class field - Parameters
+        /// </summary>
+        private List<AlarmParameter> _parameters = new List<AlarmParameter>();
+
+        /// <summary>
+        /// Class field - Severity
+        /// </summary>
+        private string _alarmSeverity;
+
+        /// <summary>
+        /// Class field - Type
+        /// </summary>
+        private string _alarmType;
+        #endregion // member variables
+
+        #region properties
+        /// <summary>
+        /// Property for the CalraraID field
+        /// </summary>
+        /// <value>CalraraID</value>
+        [DataMember]
+        public int CalraraID
+        {
+            get { return _calraraID; }
+            set { _calraraID = value; }
+        }
+
+        /// <summary>
+        /// Property for the Code field
+        /// </summary>
+        /// <value>Code</value>
+        [DataMember]
+        public string Code
+        {
+            get { return _code; }
+            set { _code = value; }
+        }
+
+        /// <summary>
+        /// Property for the AlarmGUID field
+        /// </summary>
+        /// <value>AlarmGUID</value>
+        [DataMember]
+        public Guid AlarmGUID
+        {
+            get { return _alarmGUID; }
+            set { _alarmGUID = value; }
+        }
+
+        /// <summary>
+        /// Property for the StartTime field
+        /// </summary>
+        /// <value>StartTime</value>
+        [DataMember]
+        public DateTime StartTime
+        {
+            get { return _startTime; }
+            set { _startTime = value; }
+        }
+
+        /// <summary>
+        /// Property for the EndTime field
+        /// </summary>
+        /// <value>EndTime</value>
+        [DataMember]
+        public DateTime? EndTime
+        {
+            get { return _endTime; }
+            set { _endTime = value; }
+        }
+
+        /// <summary>
+        /// Property for the Description field
+        /// </summary>
+        /// <value>Description</value>
+        [DataMember]
+        public string Description
+        {
+            get { return _description; }
+            set { if (!string.IsNullOrEmpty(value)) value = value.Replace("\r\n", "").Replace("\n", "").Replace("\r", "").Trim(); _description = value; }
+        }
+
+        /// <summary>
+        /// Property for the Parameters field
+        /// </summary>
+        /// <value>Parameters</value>
+        [DataMember]
+        public List<AlarmParameter> Parameters
+        {
+            // The empty list comes from the field initializer and so exists only for instances
+            // built in code. A deserialized alarm whose message omits Parameters, or a caller
+            // assigning null, leaves this null, and AddParameter and Equals then throw.
+            get { return _parameters; }
+            set { _parameters = value; }
+        }
+
+        /// <summary>
+        /// Adds a new parameter to parameters list.
+        /// </summary>
+        /// <param name="parameterName">Parameter name.</param>
+        /// <param name="parameterValue">Parameter value.</param>
+        public void AddParameter(string parameterName, object parameterValue)
+        {
+            // Duplicate names are not checked; a second parameter with the same name is appended
+            // after the first.
+            AlarmParameter parameter = new AlarmParameter();
+            parameter.Name = parameterName;
+            parameter.Value = parameterValue;
+            Parameters.Add(parameter);
+        }
+
+        /// <summary>
+        /// Compares two alarms to see if they are the same. The field GUID is not compared
+        /// </summary>
+        /// <param name="alarm">The alarm to be compared with the current alarm</param>
+        /// <returns></returns>
+        public bool Equals(VbidUnitAlarm alarm)
+        {
+            // This overload is not an override of object.Equals. Collections and comparers that
+            // call object.Equals use reference equality and never reach it. AlarmGUID, the start
+            // and end times, Description, AlarmSeverity and AlarmType play no part in the result.
+            if (alarm != null && Code == alarm.Code && Parameters.Count == alarm.Parameters.Count)
+            {
+                for (int i = 0; i < Parameters.Count; i++)
+                {
+                    // Parameters are compared by position, so the same pairs in a different order
+                    // count as different. Values are compared through ToString, so int 5 equals
+                    // string "5", and a null Value on either side throws NullReferenceException.
+                    if (Parameters[i].Name != alarm.Parameters[i].Name || Parameters[i].Value.ToString() != alarm.Parameters[i].Value.ToString()) return false;
+                }
+                return true;
+            }
+            else return false;
+        }
+
+        /// <summary>
+        /// Property for the Severity field
+        /// </summary>
+        /// <value>Severity</value>
+        [DataMember]
+        public string AlarmSeverity
+        {
+            get { return _alarmSeverity; }
+            set { _alarmSeverity = value; }
+        }
+
+        /// <summary>
+        /// Property for the Type field
+        /// </summary>
+        /// <value>Type</value>
+        [DataMember]
+        public string AlarmType
+        {
+            get { return _alarmType; }
+            set { _alarmType = value; }
+        }
+        #endregion // properties
+    }
+}

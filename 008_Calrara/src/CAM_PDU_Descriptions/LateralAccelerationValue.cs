@@ -1,0 +1,34 @@
+using Com.Garlabex.Asn1.Runtime;
+using CSStatus = Com.Garlabex.Utils.Status;
+using static ITS_Container._ITS_Container;
+using static _ITS_ContainerValues;
+namespace CAM_PDU_Descriptions {
+/// <summary>
+/// Range -160 to 161 covers 322 values, encoded in 9 bits. 161 is reserved to mean unavailable.
+/// </summary>
+public class LateralAccelerationValue : Asn1Integer {
+    public const int pointOneMeterPerSecSquaredToRight = -1;
+    public const int pointOneMeterPerSecSquaredToLeft = 1;
+    public const int unavailable = 161;
+
+    static LateralAccelerationValue() {
+      _SetKey2(_rtkey);
+    }
+
+    public LateralAccelerationValue () : base() {
+    }
+
+    public LateralAccelerationValue (long value_) : base(value_) {
+    }
+
+    public override void Decode (Asn1PerDecodeBuffer buffer)  {
+        base.Decode(buffer, -160, 161);
+    }
+
+    public override void Encode (Asn1PerEncodeBuffer buffer)  {
+        base.Encode(buffer, -160, 161);
+    }
+
+} // LateralAccelerationValue
+
+} // CAM-PDU-Descriptions

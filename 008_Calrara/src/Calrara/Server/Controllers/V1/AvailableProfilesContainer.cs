@@ -1,0 +1,14 @@
+using System.Xml.Serialization;
+using System.Collections.Generic;
+using Calrara.Custom.Communication;
+
+namespace Calrara.Server.Controllers.V1
+{
+    /// <summary>
+    /// Container for available profiles.
+    /// </summary>
+    [XmlRoot("AvailableProfiles")]
+    public class AvailableProfilesContainer: List<AvailableProfile>
+    {        
+    }
+}

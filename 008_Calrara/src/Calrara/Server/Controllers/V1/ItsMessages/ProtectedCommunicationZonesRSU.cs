@@ -1,0 +1,23 @@
+namespace Calrara.Server.Controllers.V1.ItsMessages {
+    using System.Xml.Serialization;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.3038")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.obj-sys.com/ITS-Container")]
+    [System.Xml.Serialization.XmlRootAttribute("protectedCommunicationZonesRSU", Namespace="http://www.obj-sys.com/ITS-Container", IsNullable=false)]
+    public class ProtectedCommunicationZonesRSU {
+        private ProtectedCommunicationZone[] protectedCommunicationZoneField;
+
+        [System.Xml.Serialization.XmlElementAttribute("ProtectedCommunicationZone")]
+        public ProtectedCommunicationZone[] ProtectedCommunicationZone {
+            get {
+                return this.protectedCommunicationZoneField;
+            }
+            set {
+                this.protectedCommunicationZoneField = value;
+            }
+        }
+    }
+}

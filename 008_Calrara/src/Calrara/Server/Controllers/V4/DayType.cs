@@ -1,0 +1,20 @@
+using System;
+using System.Data.SqlClient;
+using Newtonsoft;
+using Newtonsoft.Json;
+
+using Calrara.Server.Services;
+using Calrara.Server.Util;
+using Calrara.Communication.Interop.Common;
+
+namespace Calrara.Server.Controllers.V4
+{
+	public class DayType
+	{        
+        public string Code { get; set; }
+
+        public string Description { get; set; }
+
+		public DateTime Date { get; set; }
+	}
+}

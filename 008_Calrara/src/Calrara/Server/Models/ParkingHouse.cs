@@ -1,0 +1,39 @@
+using System.Collections.Generic;
+using System.Xml.Serialization;
+
+namespace Calrara.Server.Models
+{
+    /// <summary>
+    /// Parking Houses
+    /// </summary>
+    [XmlRoot("ParkingHouses")]
+    public class ParkingHouseContainer: List<ParkingHouse>
+    {
+    }
+
+    /// <summary>
+    /// Parking House
+    /// </summary>
+    public class ParkingHouse : Equipment, IParameters
+    {
+        /// <summary>
+        /// ParkingHouse constructor
+        /// </summary>
+        public ParkingHouse()
+        {
+            // Initialized up front so the list is never null.
+            this.Parameters = new List<EquipmentParameter>();
+        }
+
+        /// <summary>
+        /// Capacity of the parking house.
+        /// </summary>
+        public int TotalPlaces { get; set; }
+
+        /// <summary>
+        /// Parking house parameters
+        /// </summary>
+        [XmlArrayItem("ParkingHouseParameter", typeof(EquipmentParameter))]
+        public List<EquipmentParameter> Parameters { get; set; }
+    }
+}

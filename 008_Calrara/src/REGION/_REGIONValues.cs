@@ -1,0 +1,7 @@
+namespace REGION
+{
+    public class _REGIONValues
+    {
+        public static readonly byte[] _rtkey = new byte[64];
+    }
+}
