@@ -3,18 +3,18 @@ using Microsoft.Win32;
 
 namespace Calrara.Server.Util
 {
-    public sealed class CalraraRegistry
+    public sealed class OmniaRegistry
     {
-        private static readonly CalraraRegistry instance = new CalraraRegistry();
+        private static readonly OmniaRegistry instance = new OmniaRegistry();
 
         private string _serviceName = "Calrara Server";
 
-        public CalraraRegistry()
+        public OmniaRegistry()
         {
             Init();
         }
 
-        public static CalraraRegistry Instance
+        public static OmniaRegistry Instance
         {
             get
             {
