@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Serialization;
 using System.ServiceModel;
 using System.Collections.Generic;
-using Calrara.Communication.Interop.Callback;
 
 namespace Calrara.Communication.Interop.Data.VariableMessageSign
 {

@@ -1,0 +1,13 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace Calrara.Communication.Interop.Data
+{
+    /// <summary>
+    /// Equipment status change the server sends to an adapter through SendEquipmentStatusChange.
+    /// </summary>
+    [Serializable, DataContract]
+    public class EquipmentStatusChange
+    {
+    }
+}
