@@ -24,7 +24,7 @@ namespace Calrara.Communication.Interop.Server
 		AddressFilterMode = AddressFilterMode.Any,
 		MaxItemsInObjectGraph = int.MaxValue,
 		ConcurrencyMode = ConcurrencyMode.Reentrant)]
-	internal class ServiceContracts : IServerContracts
+	public class ServiceContracts : IServerContracts
 	{
 
 		#region private members

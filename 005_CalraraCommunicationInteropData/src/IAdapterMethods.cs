@@ -21,7 +21,7 @@ namespace Calrara.Communication.Interop.Data
     /// separate feedback calls such as SendAlarmResult.
     /// </summary>
     [ServiceContract]
-    interface IAdapterMethods
+    public interface IAdapterMethods
     { 
         #region Traffic signals
 

@@ -20,7 +20,7 @@ namespace Calrara.Communication.Interop.Data
     [ServiceContract(
         CallbackContract = typeof(IAdapterMethods),
         SessionMode = SessionMode.Required)]
-    interface IServerContracts
+    public interface IServerContracts
     {
         #region Connessione/Disconessione Client
 
@@ -789,7 +789,7 @@ namespace Calrara.Communication.Interop.Data
     /// metodi per i Web Services
     /// </summary>
     [ServiceContract]
-    interface IServerWSContracts
+    public interface IServerWSContracts
     {
         #region Camera
 
@@ -1040,7 +1040,7 @@ namespace Calrara.Communication.Interop.Data
     /// metodi per gestire lo streaming
     /// </summary>
     [ServiceContract]
-    interface IStreamingContracts
+    public interface IStreamingContracts
     {
         /// <summary>
         /// This is a request-reply streaming operation. The transfer format depends on the

@@ -39,9 +39,9 @@ namespace Calrara.Communication.Interop.Adapter
         /// <param name="OmniaStreamingTCPPort">Port of streaming service, -1 nincs streaming szolgltats (opcionlis)</param>
         public OmniaAdapter(string OmniaTCPAddress, int OmniaTCPPort, int OmniaStreamingTCPPort = -1)
         {
-            string endPoindTCPAddress = GetEndpointAddress(OmniaTCPAddress, OmniaTCPPort, ProtocolType.Tcp);
+            string endPoindTCPAddress = GetEndpointAddress(OmniaTCPAddress, OmniaTCPPort, ProtocolType.TCP);
             _endPoindAddress = endPoindTCPAddress;
-            _protocol = ProtocolType.Tcp;
+            _protocol = ProtocolType.TCP;
             if (OmniaStreamingTCPPort != -1)    // Ez opcionlis! nem kell
                 _endPoindStreamingAddress = string.Format("net.tcp://{0}:{1}/OmniaStreamingService/", OmniaTCPAddress, OmniaStreamingTCPPort.ToString());
         }
@@ -56,10 +56,10 @@ namespace Calrara.Communication.Interop.Adapter
         /// <param name="OmniaStreamingTCPPort">Port of streaming service, -1 nincs streaming szolgltats (opcionlis)</param>
         public OmniaAdapter(string OmniaHTTPAddress, int OmniaHTTPPort, string OmniaHTTPCallbackAddress, int CallbackHTTPPort, int OmniaStreamingTCPPort = -1)
         {
-            string endPoindTCPAddress = GetEndpointAddress(OmniaHTTPAddress, OmniaHTTPPort, ProtocolType.Http);
-            string endPoindHTTPCallbackAddress = GetEndpointAddress(OmniaHTTPCallbackAddress, CallbackHTTPPort, ProtocolType.Http);
+            string endPoindTCPAddress = GetEndpointAddress(OmniaHTTPAddress, OmniaHTTPPort, ProtocolType.HTTP_DUAL_CHANNEL);
+            string endPoindHTTPCallbackAddress = GetEndpointAddress(OmniaHTTPCallbackAddress, CallbackHTTPPort, ProtocolType.HTTP_DUAL_CHANNEL);
             _endPoindAddress = endPoindTCPAddress;
-            _protocol = ProtocolType.Http;
+            _protocol = ProtocolType.HTTP_DUAL_CHANNEL;
             _callBackAddress = endPoindHTTPCallbackAddress;
             if (OmniaStreamingTCPPort != -1)    // Ez opcionlis! nem kell
                 _endPoindStreamingAddress = string.Format("net.tcp://{0}:{1}/OmniaStreamingService/", OmniaHTTPAddress, OmniaStreamingTCPPort.ToString());
@@ -67,7 +67,7 @@ namespace Calrara.Communication.Interop.Adapter
 
         private string GetEndpointAddress(string address, int port, ProtocolType protocol)
         {
-            if (protocol == ProtocolType.Tcp)
+            if (protocol == ProtocolType.TCP)
                 return string.Format("net.tcp://{0}:{1}/OmniaCommunicationService/", address, port);
             return string.Format("http://{0}:{1}/OmniaCommunicationService/", address, port);
         }
@@ -78,7 +78,7 @@ namespace Calrara.Communication.Interop.Adapter
         protected void MakeClient()
         {
             InstanceContext context = new InstanceContext(this);
-            if (_protocol != ProtocolType.Http)
+            if (_protocol != ProtocolType.HTTP_DUAL_CHANNEL)
             {
                 System.Xml.XmlDictionaryReaderQuotas myReaderQuotas = new System.Xml.XmlDictionaryReaderQuotas();
 
