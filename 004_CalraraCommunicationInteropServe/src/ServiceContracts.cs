@@ -35,7 +35,7 @@ namespace Calrara.Communication.Interop.Server
 
 		internal ServiceContracts()
         {
-            this._clients = new ConcurrentDictionary<IAdapterMethods, AdapterIdentity>();
+            this._clients = new ConcurrentDictionary<IAdapterMethods, AdapterIdentity>(new CallbackChannelComparer());
         }
 
 		internal void RemoveClient(IAdapterMethods client)
@@ -73,7 +73,7 @@ namespace Calrara.Communication.Interop.Server
 			if (OnSubscriberRegisterRequestComing != null)
 			{
 				RemoteEndpointMessageProperty clientEndpoint = OperationContext.Current.IncomingMessageProperties[RemoteEndpointMessageProperty.Name] as RemoteEndpointMessageProperty;
-				string remoteEndpointAddress = String.Format("{0}:{1}", clientEndpoint.Address, clientEndpoint.Port);
+				string remoteEndpointAddress = String.Format("{0}:{1}", clientEndpoint?.Address, clientEndpoint?.Port);
 			
 				var result = OnSubscriberRegisterRequestComing.BeginInvoke(remoteEndpointAddress, identity, null, null);
 				try
@@ -105,7 +105,7 @@ namespace Calrara.Communication.Interop.Server
 			if (OnSubscriberUnRegisterRequestComing != null)
 			{
 				RemoteEndpointMessageProperty clientEndpoint = OperationContext.Current.IncomingMessageProperties[RemoteEndpointMessageProperty.Name] as RemoteEndpointMessageProperty;
-				string remoteEndpointAddress = String.Format("{0}:{1}", clientEndpoint.Address, clientEndpoint.Port);
+				string remoteEndpointAddress = String.Format("{0}:{1}", clientEndpoint?.Address, clientEndpoint?.Port);
 
 				var result = OnSubscriberUnRegisterRequestComing.BeginInvoke(remoteEndpointAddress, identity, null, null);
 				try
