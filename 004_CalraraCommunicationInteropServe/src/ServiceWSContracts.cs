@@ -7,13 +7,10 @@ using System.ServiceModel.Channels;
 using System.ServiceModel.Security;
 using Calrara.Server.Database;
 using Calrara.Communication.Interop.Data;
-using Calrara.Communication.Interop.Server.Facility;
-using Calrara.Communication.Interop.Data.Database;
 using Calrara.Communication.Interop.Data.Traffic;
 using Calrara.Server.Util;
 using System.IO;
 using System.Reflection;
-using Calrara.Server.BusinessLayer;
 using SolvaNix.Security;
 using System.ServiceModel.Web;
 using System.Threading;
@@ -340,7 +337,7 @@ namespace Calrara.Communication.Interop.Server
                 int requestId = GetRequestId();
                 if (_commService != null)
                 {
-                    var responseStatus = ControllerCommandResultType.ControllerCommandResultTypeFailure;
+                    var responseStatus = ControllerCommandResultType.ERROR_GENERIC;
                     var responseRequestId = -1;
                     var waitHandle = new AutoResetEvent(false);
                     CommunicationService.EventEmergencyResponseComing callback =
@@ -363,7 +360,7 @@ namespace Calrara.Communication.Interop.Server
             catch (Exception)
             {
             }
-            return (int)ControllerCommandResultType.ControllerCommandResultTypeFailure;
+            return (int)ControllerCommandResultType.ERROR_GENERIC;
         }
 
         public int EmergencySectorActivation(int sectorId, int userId, int activationtype)
@@ -373,7 +370,7 @@ namespace Calrara.Communication.Interop.Server
                 int requestId = GetRequestId();
                 if (_commService != null)
                 {
-                    var responseStatus = ControllerCommandResultType.ControllerCommandResultTypeFailure;
+                    var responseStatus = ControllerCommandResultType.ERROR_GENERIC;
                     var responseRequestId = -1;
                     var waitHandle = new AutoResetEvent(false);
                     CommunicationService.EventEmergencyResponseComing callback =
@@ -396,7 +393,7 @@ namespace Calrara.Communication.Interop.Server
             catch (Exception)
             {
             }
-            return (int)ControllerCommandResultType.ControllerCommandResultTypeFailure;
+            return (int)ControllerCommandResultType.ERROR_GENERIC;
         }
 
         public int EmergencySegmentActivation(int segmentId, int userId, int activationtype)
@@ -406,7 +403,7 @@ namespace Calrara.Communication.Interop.Server
                 int requestId = GetRequestId();
                 if (_commService != null)
                 {
-                    var responseStatus = ControllerCommandResultType.ControllerCommandResultTypeFailure;
+                    var responseStatus = ControllerCommandResultType.ERROR_GENERIC;
                     var responseRequestId = -1;
                     var waitHandle = new AutoResetEvent(false);
                     CommunicationService.EventEmergencyResponseComing callback =
@@ -429,7 +426,7 @@ namespace Calrara.Communication.Interop.Server
             catch (Exception)
             {
             }
-            return (int)ControllerCommandResultType.ControllerCommandResultTypeFailure;
+            return (int)ControllerCommandResultType.ERROR_GENERIC;
         }
         #endregion
 

@@ -102,7 +102,7 @@ namespace SolvaNix.Util
             return new TimeSpan(ticks);
         }
 
-        public static long ToUnixTime(DateTime t)
+        public static long ToUnixTime(this DateTime t)
         {
             return (long)(t.ToUniversalTime() - new DateTime(1970, 1, 1, 0, 0, 0, 0)).TotalSeconds;
         }
@@ -125,6 +125,8 @@ namespace SolvaNix.Util
             dt = dt.AddMilliseconds(ut);
             return dt.ToLocalTime();
         }
+
+        public static string GetDatetimeToString(this DateTime value) => GetDatetimeToString((DateTime?)value);
 
         public static string GetDatetimeToString(DateTime? value)
         {

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Swarco.Italia.TC.Libs.GeoJson;
+using GeoJson;
 using OmniaServer.DataLayer.Events;
 
 namespace OmniaServer.DataLayer.V3.Events

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using OmniaServer.DataLayer.Events;
-using Swarco.Italia.TC.Libs.GeoJson;
+using GeoJson;
 
 namespace OmniaServer.DataLayer.V5.Events
 {

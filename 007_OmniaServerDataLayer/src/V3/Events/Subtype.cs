@@ -1,0 +1,9 @@
+namespace OmniaServer.DataLayer.V3.Events
+{
+    /// <summary>
+    /// Subtype of an event's category.
+    /// </summary>
+    public class Subtype
+    {
+    }
+}

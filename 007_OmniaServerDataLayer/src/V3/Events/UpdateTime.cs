@@ -1,0 +1,6 @@
+namespace OmniaServer.DataLayer.V3.Events
+{
+    public class UpdateTime : TimeBase
+    {
+    }
+}

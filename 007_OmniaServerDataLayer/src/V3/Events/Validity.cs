@@ -1,0 +1,9 @@
+namespace OmniaServer.DataLayer.V3.Events
+{
+    /// <summary>
+    /// When an event is valid.
+    /// </summary>
+    public class Validity
+    {
+    }
+}
