@@ -126,14 +126,14 @@ namespace Com.Garlabex.Asn1.Runtime
     /// </summary>
     public override void Encode(Asn1PerOutputStream outs)
     {
-      Encode(outs.EncodeBuf);
-      outs.FlushBuffer(false);
+      Encode(outs.buffer);
+      outs.CheckSize(false);
     }
 
     public void Encode(Asn1PerOutputStream outs, long lower, long upper)
     {
-      Encode(outs.EncodeBuf, lower, upper);
-			outs.FlushBuffer(false); 
+      Encode(outs.buffer, lower, upper);
+			outs.CheckSize(false); 
     }
   }
 }

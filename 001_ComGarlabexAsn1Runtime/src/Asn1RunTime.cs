@@ -13,7 +13,7 @@ namespace Com.Garlabex.Asn1.Runtime
 {
 	
 	
-	internal sealed class Asn1RunTime 
+	internal sealed partial class Asn1RunTime 
 	{
 		private const int gLicenseGood = 1;
 		private const int gLicenseManagerError = 5;

@@ -1,8 +1,6 @@
 using System.Collections;
 using Com.Garlabex.Asn1.Runtime;
-using CSStatus = Com.Garlabex.Utils.Status;
-using static ITS_Container._ITS_Container;
-using static _ITS_ContainerValues;
+using static CAM_PDU_Descriptions._ITS_ContainerValues;
 namespace CAM_PDU_Descriptions {
 /// <summary>
 /// A fixed-size bit string of exactly 7 bits. Each constant below is a bit index into it, from 0 to

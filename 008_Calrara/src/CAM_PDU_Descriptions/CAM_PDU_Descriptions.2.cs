@@ -1,7 +1,6 @@
 using System;
 
 using Com.Garlabex.Asn1.Runtime;
-using Com.Garlabex.Asn1.Runtime.Types;
 
 namespace CAM_PDU_Descriptions {
 

@@ -116,7 +116,7 @@ public class SpecialVehicleContainer : Asn1Choice {
         if (!extbit) { // Encode normally
         // This converts back to the zero-based index, so choiceID 1 is written as 0.
         buffer.EncodeConsWholeNumber(choiceID - 1, 7, "index");
-            Context.EventDispatcher.StartElement("ElemName");
+            buffer.Context.EventDispatcher.StartElement("ElemName");
         switch (choiceID) {
             case 1:
                 PublicTransportContainer publicTransportContainer =
@@ -163,14 +163,14 @@ public class SpecialVehicleContainer : Asn1Choice {
             // Reverses Decode, where choiceID 8 is written as extension index 0. The stored
             // element must be an Asn1OpenType, or the cast throws.
             buffer.EncodeSmallNonNegWholeNumber(choiceID - 8);
-            Context.EventDispatcher.StartElement("ElemName");
+            buffer.Context.EventDispatcher.StartElement("ElemName");
             Asn1OpenType openType =
             (Asn1OpenType)element;
             buffer.ByteAlign();
             openType.Encode(buffer);
     } // End of extbit
 
-    Context.EventDispatcher.StartElement("ElemName");
+    buffer.Context.EventDispatcher.StartElement("ElemName");
     }
     #endregion
 
@@ -407,31 +407,31 @@ public class CamParameters : Asn1Type {
        // The mandatory containers throw instead of being skipped. Leaving one out would silently
        // shift every later field.
        if (basicContainer != null) {
-       Context.EventDispatcher.StartElement("basicContainer");
+       buffer.Context.EventDispatcher.StartElement("basicContainer");
        basicContainer.Encode(buffer);
-       Context.EventDispatcher.EndElement("basicContainer");
+       buffer.Context.EventDispatcher.EndElement("basicContainer");
        }
        else
          throw new Asn1MissingRequiredException("basicContainer");
 
        if (highFrequencyContainer != null) {
-       Context.EventDispatcher.StartElement("highFrequencyContainer");
+       buffer.Context.EventDispatcher.StartElement("highFrequencyContainer");
        highFrequencyContainer.Encode(buffer);
-       Context.EventDispatcher.EndElement("highFrequencyContainer");
+       buffer.Context.EventDispatcher.EndElement("highFrequencyContainer");
        }
        else
          throw new Asn1MissingRequiredException("highFrequencyContainer");
 
        if (lowFrequencyContainer != null) {
-       Context.EventDispatcher.StartElement("lowFrequencyContainer");
+       buffer.Context.EventDispatcher.StartElement("lowFrequencyContainer");
        lowFrequencyContainer.Encode(buffer);
-       Context.EventDispatcher.EndElement("lowFrequencyContainer");
+       buffer.Context.EventDispatcher.EndElement("lowFrequencyContainer");
        }
 
        if (specialVehicleContainer != null) {
-       Context.EventDispatcher.StartElement("specialVehicleContainer");
+       buffer.Context.EventDispatcher.StartElement("specialVehicleContainer");
        specialVehicleContainer.Encode(buffer);
-       Context.EventDispatcher.EndElement("specialVehicleContainer");
+       buffer.Context.EventDispatcher.EndElement("specialVehicleContainer");
        }
 
        if (extbit) {
@@ -525,17 +525,17 @@ public class CoopAwareness : Asn1Type {
     public override void Encode(Asn1PerEncodeBuffer buffer)
     {
        if (generationDeltaTime != null) {
-       Context.EventDispatcher.StartElement("generationDeltaTime");
+       buffer.Context.EventDispatcher.StartElement("generationDeltaTime");
        generationDeltaTime.Encode(buffer);
-       Context.EventDispatcher.EndElement("generationDeltaTime");
+       buffer.Context.EventDispatcher.EndElement("generationDeltaTime");
        }
        else
          throw new Asn1MissingRequiredException("generationDeltaTime");
 
        if (camParameters != null) {
-       Context.EventDispatcher.StartElement("camParameters");
+       buffer.Context.EventDispatcher.StartElement("camParameters");
        camParameters.Encode(buffer);
-       Context.EventDispatcher.EndElement("camParameters");
+       buffer.Context.EventDispatcher.EndElement("camParameters");
        }
        else
          throw new Asn1MissingRequiredException("camParameters");
@@ -599,17 +599,17 @@ public class CAM : Asn1Type {
     public override void Encode(Asn1PerEncodeBuffer buffer)
     {
        if (header != null) {
-       Context.EventDispatcher.StartElement("header");
+       buffer.Context.EventDispatcher.StartElement("header");
        header.Encode(buffer);
-       Context.EventDispatcher.EndElement("header");
+       buffer.Context.EventDispatcher.EndElement("header");
        }
        else
          throw new Asn1MissingRequiredException("header");
 
        if (cam != null) {
-       Context.EventDispatcher.StartElement("cam");
+       buffer.Context.EventDispatcher.StartElement("cam");
        cam.Encode(buffer);
-       Context.EventDispatcher.EndElement("cam");
+       buffer.Context.EventDispatcher.EndElement("cam");
        }
        else
          throw new Asn1MissingRequiredException("cam");

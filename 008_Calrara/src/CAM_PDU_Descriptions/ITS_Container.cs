@@ -216,25 +216,25 @@ public class ItsPduHeader : Asn1Type {
     public override void Encode(Asn1PerEncodeBuffer buffer)
     {
        if (protocolVersion != null) {
-       Context.EventDispatcher.StartElement("protocolVersion");
+       buffer.Context.EventDispatcher.StartElement("protocolVersion");
        protocolVersion.Encode(buffer);
-       Context.EventDispatcher.EndElement("protocolVersion");
+       buffer.Context.EventDispatcher.EndElement("protocolVersion");
        }
        else
          throw new Asn1MissingRequiredException("protocolVersion");
 
        if (messageID != null) {
-       Context.EventDispatcher.StartElement("messageID");
+       buffer.Context.EventDispatcher.StartElement("messageID");
        messageID.Encode(buffer);
-       Context.EventDispatcher.EndElement("messageID");
+       buffer.Context.EventDispatcher.EndElement("messageID");
        }
        else
          throw new Asn1MissingRequiredException("messageID");
 
        if (stationID != null) {
-       Context.EventDispatcher.StartElement("stationID");
+       buffer.Context.EventDispatcher.StartElement("stationID");
        stationID.Encode(buffer);
-       Context.EventDispatcher.EndElement("stationID");
+       buffer.Context.EventDispatcher.EndElement("stationID");
        }
        else
          throw new Asn1MissingRequiredException("stationID");

@@ -1,7 +1,5 @@
 using Com.Garlabex.Asn1.Runtime;
-using CSStatus = Com.Garlabex.Utils.Status;
-using static ITS_Container._ITS_Container;
-using static _ITS_ContainerValues;
+using static CAM_PDU_Descriptions._ITS_ContainerValues;
 namespace CAM_PDU_Descriptions {
 /// <summary>
 /// Range 0 to 134217727, which is 2^27 - 1, so the ID encodes in a fixed 27 bits.

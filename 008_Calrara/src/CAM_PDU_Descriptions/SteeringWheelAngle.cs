@@ -1,7 +1,5 @@
 using Com.Garlabex.Asn1.Runtime;
-using CSStatus = Com.Garlabex.Utils.Status;
-using static ITS_Container._ITS_Container;
-using static _ITS_ContainerValues;
+using static CAM_PDU_Descriptions._ITS_ContainerValues;
 namespace CAM_PDU_Descriptions {
 /// <summary>
 /// Steering angle value paired with its confidence. Both are required, and they are decoded in the

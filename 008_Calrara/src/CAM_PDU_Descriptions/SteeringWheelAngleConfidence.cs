@@ -1,7 +1,5 @@
 using Com.Garlabex.Asn1.Runtime;
-using CSStatus = Com.Garlabex.Utils.Status;
-using static ITS_Container._ITS_Container;
-using static _ITS_ContainerValues;
+using static CAM_PDU_Descriptions._ITS_ContainerValues;
 namespace CAM_PDU_Descriptions {
 /// <summary>
 /// Range 1 to 127 encodes in 7 bits. 126 means out of range and 127 means unavailable.

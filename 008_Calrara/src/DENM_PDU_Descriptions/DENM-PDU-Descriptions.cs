@@ -1,7 +1,7 @@
 using System;
 using Com.Garlabex.Asn1.Runtime;
 
-using Itst = DENM_PDU_Descriptions.ITS_Container;
+using Itst = ITS_Container;
 
 namespace DENM_PDU_Descriptions
 {

@@ -3,10 +3,6 @@ namespace DSRC
 	using System;
 	using System.Collections.Generic;
 	using Com.Garlabex.Asn1.Runtime;
-	using Com.Garlabex.Asn1.Gser;
-	using Com.Garlabex.Asn1.Ber;
-	using Com.Garlabex.Asn1.Per;
-	using Com.Garlabex.Asn1.Xer;
 
 	/// <summary>
 	/// One lane connection's maneuver-assist record. connectionID is required. queueLength,

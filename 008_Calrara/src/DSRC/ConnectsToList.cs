@@ -3,10 +3,6 @@ namespace DSRC
 	using System;
 	using System.Collections.Generic;
 	using Com.Garlabex.Asn1.Runtime;
-	using Com.Garlabex.Asn1.Gser;
-	using Com.Garlabex.Asn1.Ber;
-	using Com.Garlabex.Asn1.Per;
-	using Com.Garlabex.Asn1.Xer;
 
 	/// <summary>
 	/// The lanes a lane connects to, holding 1 to 16 Connection entries. The same bound is enforced

@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.Xml;
-using Com.Legion.Util;
 using Com.Garlabex.Asn1.Runtime;
 
 namespace DSRC {

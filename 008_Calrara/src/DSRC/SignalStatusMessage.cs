@@ -1,7 +1,6 @@
 using System;
 using System.Xml;
 
-using Com.Garlabex.Utils;
 using Com.Garlabex.Asn1.Runtime;
 
 namespace DSRC

@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 using System.Collections;
 
-using Com.Garlabex.Utils;
 using Com.Garlabex.Asn1.Runtime;
 
 namespace DSRC

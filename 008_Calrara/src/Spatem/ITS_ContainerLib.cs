@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Xml;
-using Com.Legion.Util;
 using Com.Garlabex.Asn1.Runtime;
 
 namespace Spatem {

@@ -1,7 +1,6 @@
 namespace Spatem
 {
     using Com.Garlabex.Asn1.Runtime;
-    using Com.Garlabex.Asn1.Runtime.Xer;
     using System;
     using System.Xml;
 
