@@ -148,7 +148,7 @@ namespace Com.Garlabex.Asn1.Runtime
 				Array.Copy(mValue, data, mValue.Length);
 			}
 			buffer.SetSizeConstraint(lower, upper);
-			EncodeFragments(buffer, data, n, 1);
+			EncodeFragments(buffer, data, n, 1, upper >= 65536);
 		}
 
 		public override void Encode(Asn1XerEncoder buffer, string elemName)
@@ -385,7 +385,8 @@ namespace Com.Garlabex.Asn1.Runtime
 				done += frag;
 			}
 			while (done < count);
-			buffer.EncodeLengthEOM(count);
+			if (upper >= 65536)
+				buffer.EncodeLengthEOM(count);
 		}
 
 		public override void Decode(Asn1PerDecodeBuffer buffer)

@@ -118,8 +118,8 @@ namespace Com.Garlabex.Asn1.Runtime
 			return result.ToArray();
 		}
 
-		/// <summary> Writes count units of value with PER length determinants, fragments included.</summary>
-		internal static void EncodeFragments(Asn1PerEncodeBuffer buffer, byte[] value, int count, int bitsPerUnit)
+		/// <summary> Writes count units of value with PER length determinants, fragments included when the length is unconstrained.</summary>
+		internal static void EncodeFragments(Asn1PerEncodeBuffer buffer, byte[] value, int count, int bitsPerUnit, bool mayFragment)
 		{
 			int done = 0;
 			do
@@ -130,7 +130,8 @@ namespace Com.Garlabex.Asn1.Runtime
 				done += frag;
 			}
 			while (done < count);
-			buffer.EncodeLengthEOM(count);
+			if (mayFragment)
+				buffer.EncodeLengthEOM(count);
 		}
 	}
 
