@@ -23,7 +23,7 @@ namespace Calrara.Server.Models
         public List<Measure> MeasuresList { get; set; }
     }
 
-    public class Measure
+    public partial class Measure
     {
         public DateTime timestamp { get; set; }
         public int Count { get; set; }

@@ -2,8 +2,9 @@ namespace Calrara.Server.Models
 {
     /// <summary>
     /// Parking house counts; nothing here enforces reserved plus not-reserved equalling the total.
+    /// One class with Models/ParkingHouse.cs (008): the equipment with its parameters and places.
     /// </summary>
-    public class ParkingHouse : Equipment
+    public partial class ParkingHouse : Equipment
     {
         private int _parkingSpaces;
         private int _reservedParkingSpaces;
@@ -28,10 +29,6 @@ namespace Calrara.Server.Models
         {
             get { return _notReservedParkingSpaces; }
             set { _notReservedParkingSpaces = value; }
-        }
-
-        public ParkingHouse()
-        {
         }
     }
 }

@@ -433,7 +433,7 @@ namespace Calrara.Server.Services
 		/// <param name="paramValue">Parameter value</param>
 		/// <param name="type">SQL type</param>
 		/// <param name="size">Size, if any</param>
-		public void AddParameter(string paramName, object paramValue, SqlDbType type, int? size)
+		public void AddParameter(string paramName, object paramValue, SqlDbType type, int? size = null)
 		{
 			lock (_locker)
 			{
@@ -605,9 +605,9 @@ namespace Calrara.Server.Services
 		/// ExecuteNonQuery
 		/// </summary>
 		/// <param name="strQuery">SQL</param>
-		/// <param name="logerror">Log error if not successful; default true</param>
+		/// <param name="useTransaction">Run the command inside a transaction</param>
 		/// <returns><b>true</b> if success</returns>
-		public bool ExecuteNonQuery(string strQuery, bool logerror = true)
+		public bool ExecuteNonQuery(string strQuery, bool useTransaction = true)
 		{
 			lock (_locker)
 			{

@@ -104,7 +104,10 @@ namespace Calrara.Server.Services {
 				// Queries the Service Control Manager each time, so it fails when the service is
 				// not installed, as in console mode.
 				ServiceController thisService = new ServiceController(ServiceName);
-				return thisService.Status;
+				try { return thisService.Status; }
+				// Mono has no Service Control Manager to ask: the host that ran OnStart/OnStop
+				// (stubs/ScmHost) stands in for it, so the state they left is the answer.
+				catch (NotImplementedException) { return running ? ServiceControllerStatus.Running : ServiceControllerStatus.Stopped; }
 			}
 		}
 
@@ -148,6 +151,7 @@ namespace Calrara.Server.Services {
 
         private ArrayList terminalOutput = new ArrayList();
         private bool terminalOutputEnabled = false;
+        private bool running = false;
 
         public OmniaService()
         {
@@ -180,6 +184,7 @@ namespace Calrara.Server.Services {
                 StartService();
                 Logger.Instance.Info(ServiceName + ": started...");
                 lastStartTime = DateTime.Now;
+                running = true;
                 // The first callback runs at once, then every 30 s, on a thread-pool thread that
                 // can overlap with Notify below.
                 NotifyTimer = new System.Threading.Timer(new TimerCallback(NotifyStatus),null,0,30000);
@@ -207,6 +212,7 @@ namespace Calrara.Server.Services {
             {
                 Logger.Instance.Info(ServiceName + ": stopping...");
                 StopService();
+                running = false;
                 Logger.Instance.Info(ServiceName + ": stopped...");
                 // Throws if OnStart failed before the timer was created; the catch then logs it as
                 // a failed stop.

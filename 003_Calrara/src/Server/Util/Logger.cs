@@ -9,8 +9,9 @@ namespace Calrara.Server.Util
             Fatal,
             Error,
             Warning,
-            Information,
-            Debug
+            Info,
+            Debug,
+            SERVICE_ERROR
         }
 
 		private log4net.ILog log;

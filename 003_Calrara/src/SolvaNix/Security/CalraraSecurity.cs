@@ -26,7 +26,7 @@ namespace SolvaNix.Security
             string domain = null;
 
             string passwordHash = Md5Hash(password);
-            CalraraDatabaseLink dbl = new CalraraDatabaseLink();
+            Calrara.Server.Services.OmniaDatabaseLink dbl = new Calrara.Server.Services.OmniaDatabaseLink();
             dbl.CommandType = CommandType.StoredProcedure;
             int res = 0;
             dbl.AddParameter("username", username);

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
+using Calrara.Server.Controllers.V1;
 
 namespace Calrara.Server.Models
 {

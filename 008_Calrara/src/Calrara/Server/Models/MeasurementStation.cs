@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
+using Calrara.Server.Controllers.V1;
 
 namespace Calrara.Server.Models
 {
@@ -13,7 +14,7 @@ namespace Calrara.Server.Models
     /// <summary>
     /// Measure
     /// </summary>
-    public class Measure
+    public partial class Measure
     {
         /// <summary>
         /// Serialized as an XML attribute, so it must be a string; this code fills it with a

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
+using Calrara.Server.Controllers.V1;
 
 namespace Calrara.Server.Models
 {
@@ -14,7 +15,7 @@ namespace Calrara.Server.Models
     /// <summary>
     /// Parking House
     /// </summary>
-    public class ParkingHouse : Equipment, IParameters
+    public partial class ParkingHouse : Equipment, IParameters
     {
         /// <summary>
         /// ParkingHouse constructor
