@@ -1,5 +1,4 @@
 using Calrara.Server.Util;
-using OmniaServer.DataLayer.Protocols;
 using System;
 using System.Collections.Generic;
 using System.Data;
