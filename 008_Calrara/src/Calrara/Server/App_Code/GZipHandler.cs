@@ -19,7 +19,7 @@ namespace Calrara.Server.App_Code
             HttpRequestMessage request,
             CancellationToken cancellationToken)
         {
-            if (request.Content.Headers.ContentEncoding.Count > 0)
+            if (request.Content != null && request.Content.Headers.ContentEncoding.Count > 0)
             {
                 // Only the first listed content encoding is checked, so a body whose first
                 // encoding is not "gzip" passes through untouched.

@@ -1,0 +1,83 @@
+using System;
+using System.Net;
+using System.Net.Http;
+using System.Threading.Tasks;
+using System.Web.Http;
+using Calrara.Server.Services;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace Calrara.Tests.WebApi
+{
+    public class WebApiHostTests : IDisposable
+    {
+        private readonly HttpServer server;
+        private readonly HttpClient client;
+
+        public WebApiHostTests()
+        {
+            var config = new HttpConfiguration();
+            new OmniaWebAPIService().Configure(config);
+            config.IncludeErrorDetailPolicy = IncludeErrorDetailPolicy.Always;
+            server = new HttpServer(config);
+            client = new HttpClient(server) { BaseAddress = new Uri("http://127.0.0.1:8088/") };
+        }
+
+        public void Dispose()
+        {
+            client.Dispose();
+            server.Dispose();
+        }
+
+        private async Task<string> Get(string path, HttpStatusCode expected = HttpStatusCode.OK)
+        {
+            var response = await client.GetAsync(path);
+            Assert.True(expected == response.StatusCode, response.StatusCode + " " + (response.Content == null ? "" : await response.Content.ReadAsStringAsync()));
+            return response.Content == null ? null : await response.Content.ReadAsStringAsync();
+        }
+
+        [Fact]
+        public async Task VersionSelectsTheControllerOfItsNamespace()
+        {
+            var guid = Guid.NewGuid();
+            Assert.Equal("{\"thing\":{\"Name\":\"v1 Omnia Web API Service\"}}", await Get("api/v1/things?token=t"));
+            Assert.Equal("\"v3\"", await Get("api/v3/things/index"));
+            Assert.Equal("\"v3 hotspots " + guid + "\"", await Get("api/v3/things/" + guid + "/hotspots"));
+            Assert.Equal("\"legacy " + guid + "\"", await Get("api/legacythings/" + guid));
+        }
+
+        [Fact]
+        public async Task UnknownVersionControllerOrRouteAnswers404()
+        {
+            await Get("api/v4/things", HttpStatusCode.NotFound);
+            await Get("api/v1/nothing/index", HttpStatusCode.NotFound);
+            await Get("api/v3/things/" + Guid.Empty + "/hotspots", HttpStatusCode.NotFound);
+            await Get("nothing/at/all", HttpStatusCode.NotFound);
+        }
+
+        [Fact]
+        public async Task HeaderFilterAddsItsHeaderToTheActionsResponse()
+        {
+            var response = await client.GetAsync("api/v1/things");
+            Assert.Equal("*", string.Join(",", response.Headers.GetValues("Access-Control-Allow-Origin")));
+            Assert.False((await client.GetAsync("api/v3/things")).Headers.Contains("Access-Control-Allow-Origin"));
+            // An action that throws has no response for the filter to add to.
+            response = await client.GetAsync("api/v1/things/broken");
+            Assert.Equal(HttpStatusCode.InternalServerError, response.StatusCode);
+            Assert.False(response.Headers.Contains("Access-Control-Allow-Origin"));
+        }
+
+        [Fact]
+        public async Task SwaggerDocumentOfAVersionListsItsActionsThroughTheFilters()
+        {
+            JObject doc = JObject.Parse(await Get("swagger/docs/v3"));
+            var paths = (JObject)doc["paths"];
+            Assert.NotNull(paths["/api/v3/things"]);
+            var hotspots = paths["/api/v3/things/{guid}/hotspots"]["get"];
+            Assert.Equal("Things_hotspotsByguid", (string)hotspots["operationId"]);
+            Assert.DoesNotContain("version", hotspots.ToString());
+            Assert.Null(paths["/api/v1/things"]);
+            await Get("swagger/docs/v9", HttpStatusCode.NotFound);
+        }
+    }
+}
