@@ -25,6 +25,12 @@ namespace Calrara.Server.OmniaIP
         public const byte eObjectTypeDet1 = 12;
         public const byte eObjectTypeParkHouse = 17;		
 
+        /// <summary>Message classes of the traffic protocol (bClass).</summary>
+        public enum OmniaClass : byte { TRAFFIC = eOmniaServerMsgType.TrafficOperation }
+        /// <summary>Object types of sender and addressee (bSenderType, bAddresseeType).</summary>
+        public enum SenderType : byte { TrafficController = eObjectTypeContr, SpecialAddress = 255 }
+        public enum EMsgAddresseeType : byte { century = 3 }
+
         /// <summary>
         /// size of header
         /// </summary>

@@ -1,4 +1,3 @@
-using Calrara.Server.Log;
 using Calrara.Communication.Interop.Data.EnvironmentSensor;
 using Calrara.Communication.Interop.Data;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Net.Sockets;
-using Calrara.Server.Log;
 using Calrara.Communication.Interop.Data.Traffic;
 
 namespace Calrara.Server.OmniaIP

@@ -53,6 +53,9 @@ namespace Calrara.Server.OmniaIP
         /// </summary>
         GET_VEHICLES_LIST = 39,
         GET_AREA_DIAGNOSTIC = 40,
-        GET_DEPOTS_LIST = 41
+        GET_DEPOTS_LIST = 41,
+        ARRIVAL_PREDICTION_DATA = 42,
+        /// <summary>Result of any traffic operation (OmniaMsgTrafficOperationResult).</summary>
+        TransevoORFeedback = 43
     }
 }
