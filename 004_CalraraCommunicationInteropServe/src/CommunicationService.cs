@@ -35,7 +35,10 @@ namespace Calrara.Communication.Interop.Server
         /// <summary>
         /// Opens one host per binding on the given ports of <paramref name="hostName"/> (a port of 0
         /// or less is skipped). A binding that cannot be opened does not stop the others: the
-        /// returned list holds one message per host that failed.
+        /// returned list holds one message per host that failed. Under Mono: net.tcp (duplex), mex
+        /// and plain http work; WSDualHttpBinding is not implemented (its host always fails), and
+        /// net.tcp listens on the address <paramref name="hostName"/> resolves to ("localhost":
+        /// 127.0.0.1; an unspecified address such as 0.0.0.0 is refused).
         /// </summary>
         /// <param name="webService">IServerWSContracts implementation served on the http port, or null</param>
         public List<string> Start(string hostName, int tcpPort, int dualChannelPort, int httpPort, int mexPort, object webService = null)
