@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Net;
 using System.Net.Sockets;
+using System.ServiceModel;
 using Calrara.Communication.Interop.Adapter;
 using Calrara.Communication.Interop.Data;
 using Calrara.Communication.Interop.Data.LprUnit;
@@ -55,6 +56,42 @@ namespace Calrara.Tests.Interop
             finally
             {
                 adapter.Disconnect();
+                hub.Stop();
+            }
+        }
+
+        [Fact]
+        public void HubDropsMessagesOfUnregisteredSessionsAndForgetsAnAdapterThatUnregisters()
+        {
+            int port = FreePort();
+            var hub = new CommunicationService();
+            var statuses = new BlockingCollection<Guid>();
+            var gone = new BlockingCollection<AdapterIdentity>();
+            hub.OnLprUnitStatusDataComing += (data, identity) => statuses.Add(data.GUID);
+            hub.OnSubscriberUnRegisterRequestComing += (endpoint, identity) => gone.Add(identity);
+            Assert.Empty(hub.Start("127.0.0.1", port, 0, 0, 0));
+            var proxy = new ServerProxy(new InstanceContext(new OmniaAdapter("127.0.0.1", port)),
+                new NetTcpBinding(SecurityMode.None), new EndpointAddress(string.Format("net.tcp://127.0.0.1:{0}/OmniaCommunicationService/", port)));
+            try
+            {
+                Guid before = Guid.NewGuid(), after = Guid.NewGuid();
+                proxy.SendLprUnitStatusData(new LprUnitStatusData { GUID = before });
+                proxy.Register(new AdapterIdentity { Name = "late" });
+                proxy.SendLprUnitStatusData(new LprUnitStatusData { GUID = after });
+                Guid received;
+                Assert.True(statuses.TryTake(out received, 10000));
+                Assert.Equal(after, received);   // the one sent before Register was dropped
+
+                proxy.UnRegister();
+                AdapterIdentity identity;
+                Assert.True(gone.TryTake(out identity, 10000));
+                Assert.Equal("late", identity.Name);
+                Assert.Empty(hub.Clients);
+                Assert.Empty(statuses);
+            }
+            finally
+            {
+                proxy.Abort();
                 hub.Stop();
             }
         }
