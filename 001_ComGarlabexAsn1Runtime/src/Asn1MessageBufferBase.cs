@@ -20,11 +20,6 @@ namespace Com.Garlabex.Asn1.Runtime
 			mHandlers.Add(handler);
 		}
 
-		public void RemoveEventHandler(Asn1NamedEventHandler handler)
-		{
-			mHandlers.Remove(handler);
-		}
-
 		public void StartElement(string name, int index = -1)
 		{
 			foreach (Asn1NamedEventHandler h in mHandlers)

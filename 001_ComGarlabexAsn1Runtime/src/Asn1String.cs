@@ -251,17 +251,6 @@ namespace Com.Garlabex.Asn1.Runtime
 			return true;
 		}
 
-		public override bool Equals(object value)
-		{
-			Asn1OctetString o = value as Asn1OctetString;
-			return (o != null) ? Equals(o.mValue) : Equals(value as byte[]);
-		}
-
-		public override int GetHashCode()
-		{
-			return mValue.Length;
-		}
-
 		public override void Decode(Asn1PerDecodeBuffer buffer)
 		{
 			Decode(buffer, 0, long.MaxValue);

@@ -107,17 +107,6 @@ namespace Com.Garlabex.Asn1.Runtime
 		{
 			return mClass == tclass && mIDCode == idCode;
 		}
-
-		public override bool Equals(object obj)
-		{
-			Asn1Tag t = obj as Asn1Tag;
-			return t != null && Equals(t.mClass, t.mForm, t.mIDCode);
-		}
-
-		public override int GetHashCode()
-		{
-			return mClass ^ (mIDCode << 8);
-		}
 	}
 
 	/// <summary> Error texts of the runtime.</summary>

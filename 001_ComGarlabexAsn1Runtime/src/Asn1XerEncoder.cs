@@ -141,12 +141,6 @@ namespace Com.Garlabex.Asn1.Runtime
 		{
 			return mText.ToString();
 		}
-
-		public void Write(Stream outs)
-		{
-			byte[] data = Encoding.UTF8.GetBytes(mText.ToString());
-			outs.Write(data, 0, data.Length);
-		}
 	}
 
 	public partial class Asn1XmlUtil
