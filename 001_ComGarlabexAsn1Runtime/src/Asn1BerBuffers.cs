@@ -64,6 +64,8 @@ namespace Com.Garlabex.Asn1.Runtime
 			int len = 0;
 			for (int i = 0; i < n; i++)
 				len = (len << 8) | Next();
+			if (len < 0 || len > mInputStream.Length - mInputStream.Position)
+				throw new Asn1EndOfBufferException(this);
 			return len;
 		}
 

@@ -124,7 +124,8 @@ namespace Com.Garlabex.Asn1.Runtime
 
 		public virtual void Decode(Asn1PerDecodeBuffer buffer, long lower, long upper)
 		{
-			buffer.SetSizeConstraint(lower, upper);
+			if (upper < 65536)
+				buffer.SetSizeConstraint(lower, upper);
 			int nbits;
 			byte[] data = DecodeFragments(buffer, 1, upper >= 65536, out nbits);
 			Store(data, nbits);
@@ -147,7 +148,8 @@ namespace Com.Garlabex.Asn1.Runtime
 				data = new byte[(n + 7) / 8];
 				Array.Copy(mValue, data, mValue.Length);
 			}
-			buffer.SetSizeConstraint(lower, upper);
+			if (upper < 65536)
+				buffer.SetSizeConstraint(lower, upper);
 			EncodeFragments(buffer, data, n, 1, upper >= 65536);
 		}
 
@@ -259,7 +261,8 @@ namespace Com.Garlabex.Asn1.Runtime
 		public virtual void Decode(Asn1PerDecodeBuffer buffer, long lower, long upper)
 		{
 			int n;
-			buffer.SetSizeConstraint(lower, upper);
+			if (upper < 65536)
+				buffer.SetSizeConstraint(lower, upper);
 			mValue = DecodeFragments(buffer, 8, upper >= 65536, out n);
 			buffer.TypeCode = UNIVERSAL_OCTETSTRING;
 		}
@@ -273,7 +276,8 @@ namespace Com.Garlabex.Asn1.Runtime
 		{
 			if (mValue.Length < lower || mValue.Length > upper)
 				throw new Asn1ConsVioException("OCTET STRING length", mValue.Length);
-			buffer.SetSizeConstraint(lower, upper);
+			if (upper < 65536)
+				buffer.SetSizeConstraint(lower, upper);
 			buffer.EncodeOctetString(mValue, 0, mValue.Length);
 		}
 
@@ -345,7 +349,8 @@ namespace Com.Garlabex.Asn1.Runtime
 		/// <summary> Known-multiplier string (X.691 30.5): length in characters, then each character.</summary>
 		public virtual void Decode(Asn1PerDecodeBuffer buffer, Asn1CharSet charSet, long lower, long upper)
 		{
-			buffer.SetSizeConstraint(lower, upper);
+			if (upper < 65536)
+				buffer.SetSizeConstraint(lower, upper);
 			StringBuilder sb = new StringBuilder();
 			long len;
 			do
@@ -365,7 +370,8 @@ namespace Com.Garlabex.Asn1.Runtime
 			int count = mValue.Length;
 			if (count < lower || count > upper)
 				throw new Asn1ConsVioException("string length", count);
-			buffer.SetSizeConstraint(lower, upper);
+			if (upper < 65536)
+				buffer.SetSizeConstraint(lower, upper);
 			int done = 0;
 			do
 			{
