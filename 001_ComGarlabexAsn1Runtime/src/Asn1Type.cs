@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 
 namespace Com.Garlabex.Asn1.Runtime
 {
@@ -99,7 +98,7 @@ namespace Com.Garlabex.Asn1.Runtime
 		/// <summary> Reads the octets of a PER length-prefixed field, fragments included when the length is unconstrained.</summary>
 		internal static byte[] DecodeFragments(Asn1PerDecodeBuffer buffer, int bitsPerUnit, bool mayFragment, out int count)
 		{
-			List<byte> result = new List<byte>();
+			byte[] result = new byte[0];
 			int totalBits = 0;
 			long len;
 			do
@@ -107,15 +106,15 @@ namespace Com.Garlabex.Asn1.Runtime
 				len = buffer.DecodeLength();
 				int nbits = (int) len * bitsPerUnit;
 				byte[] part = new byte[(totalBits + nbits + 7) / 8];
-				result.CopyTo(part);
+				Array.Copy(result, part, result.Length);
 				if (nbits > 0)
 					buffer.DecodeBitsToOctetArray(part, totalBits / 8, totalBits % 8, nbits, null);
-				result = new List<byte>(part);
+				result = part;
 				totalBits += nbits;
 			}
 			while (mayFragment && len >= Asn1DecodeBitBuffer.ASN1_16K_BLOCK_SIZE);
 			count = totalBits / bitsPerUnit;
-			return result.ToArray();
+			return result;
 		}
 
 		/// <summary> Writes count units of value with PER length determinants, fragments included when the length is unconstrained.</summary>
