@@ -45,6 +45,13 @@ namespace Calrara.Tests.WebApi.V3
         {
             return "v3 hotspots " + guid;
         }
+
+        [HttpGet, ActionName("links")]
+        public string[] Links(Guid guid)
+        {
+            return new[] { Url.Link("SCS", new { controller = "things", action = "hotspots", identifier = guid }),
+                Url.Link("OMNIA API Versioning", new { controller = "others" }), Url.Link("DefaultApi", new { controller = "legacythings", id = guid }) };
+        }
     }
 }
 

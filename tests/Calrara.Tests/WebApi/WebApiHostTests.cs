@@ -47,6 +47,16 @@ namespace Calrara.Tests.WebApi
         }
 
         [Fact]
+        public async Task NamedRoutesBuildTheControllersLinks()
+        {
+            var guid = Guid.NewGuid();
+            var links = JArray.Parse(await Get("api/v3/things/links?guid=" + guid));
+            Assert.Equal("http://127.0.0.1:8088/api/v3/things/" + guid + "/hotspots", (string)links[0]);
+            Assert.Equal("http://127.0.0.1:8088/api/v3/others", (string)links[1]);
+            Assert.Equal("http://127.0.0.1:8088/api/legacythings/" + guid, (string)links[2]);
+        }
+
+        [Fact]
         public async Task UnknownVersionControllerOrRouteAnswers404()
         {
             await Get("api/v4/things", HttpStatusCode.NotFound);

@@ -88,12 +88,16 @@ namespace Calrara.Server.Services
             container.RegisterInstance(this);
             config.DependencyResolver = new UnityResolver(container);
 
-            var version = new { version = @"^v\d+$" };
+            // Incoming requests take the first route that fits; "SCS" (same shape as the {guid} route)
+            // and "DefaultApi" also serve the links the controllers build by route name.
+            string version = @"^v\d+$";
             config.Routes.MapHttpRoute("swagger_docs", "swagger/docs/{apiVersion}", null, null,
                 new SwaggerDocsHandler(IsVersionAction, new IOperationFilter[] { new MultipleOperationsWithSameVerbFilter() }, new IDocumentFilter[] { new CustomDocumentFilter() }));
             config.Routes.MapHttpRoute("VersionGuidApi", "api/{version}/{controller}/{guid}/{action}",
-                new { action = "index" }, new { version = @"^v\d+$", guid = new GuidConstraint() });
-            config.Routes.MapHttpRoute("VersionApi", "api/{version}/{controller}/{action}", new { action = "index" }, version);
+                new { action = "index" }, new { version, guid = new GuidConstraint() });
+            config.Routes.MapHttpRoute("SCS", "api/{version}/{controller}/{identifier}/{action}",
+                new { action = "index" }, new { version, identifier = new GuidConstraint() });
+            config.Routes.MapHttpRoute("OMNIA API Versioning", "api/{version}/{controller}/{action}", new { action = "index" }, new { version });
             config.Routes.MapHttpRoute("DefaultApi", "api/{controller}/{id}/{action}", new { action = "index" }, new { id = new GuidConstraint() });
             config.Routes.MapHttpRoute("ControllerApi", "api/{controller}/{action}", new { action = "index" });
 
@@ -107,7 +111,7 @@ namespace Calrara.Server.Services
         /// <summary>Swagger: an action belongs to version vn when its route has {version} and its controller lives in a .Vn namespace.</summary>
         private static bool IsVersionAction(ApiDescription description, string version)
         {
-            return description.Route.RouteTemplate.Contains("{version}")
+            return description.Route.RouteTemplate.Contains("{version}") && !description.Route.RouteTemplate.Contains("{identifier}")
                 && description.ActionDescriptor.ControllerDescriptor.ControllerType.Namespace.EndsWith("." + version, StringComparison.OrdinalIgnoreCase);
         }
 
