@@ -78,6 +78,19 @@ namespace Calrara.Tests.WebApi
         }
 
         [Fact]
+        public async Task WithAuthenticationATokenTheSecurityCannotReadIsRefused()
+        {
+            var config = new HttpConfiguration();
+            new OmniaWebAPIService().Configure(config);
+            config.Filters.Add(new OmniaWebAPIService.TokenAuthorizationFilter());
+            using (var secured = new HttpClient(new HttpServer(config)))
+            {
+                Assert.Equal(HttpStatusCode.Unauthorized, (await secured.GetAsync("http://127.0.0.1:8088/api/v1/things?token=forged")).StatusCode);
+                Assert.Equal(HttpStatusCode.Unauthorized, (await secured.GetAsync("http://127.0.0.1:8088/api/v1/things")).StatusCode);
+            }
+        }
+
+        [Fact]
         public async Task SwaggerDocumentOfAVersionListsItsActionsThroughTheFilters()
         {
             JObject doc = JObject.Parse(await Get("swagger/docs/v3"));

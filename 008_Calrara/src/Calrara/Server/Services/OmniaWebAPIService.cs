@@ -1,5 +1,7 @@
 namespace Calrara.Server.Services
 {
+    using Calrara.Communication.Interop.Adapter;
+    using Calrara.Communication.Interop.Data;
     using Calrara.Server.App_Code;
     using Calrara.Server.Util;
     using Swashbuckle.Application;
@@ -13,8 +15,10 @@ namespace Calrara.Server.Services
     using System.Web.Http.Controllers;
     using System.Web.Http.Description;
     using System.Web.Http.Dispatcher;
+    using System.Web.Http.Filters;
     using System.Web.Http.SelfHost;
     using System.Web.Http.Tracing;
+    using SolvaNix.Security;
     using Unity;
 
     /// <summary>
@@ -29,6 +33,8 @@ namespace Calrara.Server.Services
 
         private static readonly TestCounter testCounter = new TestCounter();
 
+        private static readonly Dictionary<string, OmniaAdapter> adapters = new Dictionary<string, OmniaAdapter>();
+
         private readonly List<HttpSelfHostServer> servers = new List<HttpSelfHostServer>();
 
         public OmniaWebAPIService()
@@ -40,6 +46,27 @@ namespace Calrara.Server.Services
         public static TestCounter TestInstance()
         {
             return testCounter;
+        }
+
+        /// <summary>
+        /// The adapter named <paramref name="name"/> ("" for the default one) through which the API
+        /// hands commands and feedback to the local communication service (net.tcp on Global
+        /// Settings WCF_HTTP_TCP_PORT); connected on first use, a failed connection throws.
+        /// </summary>
+        public static OmniaAdapter AdapterInstance(string name)
+        {
+            lock (adapters)
+            {
+                OmniaAdapter adapter;
+                if (!adapters.TryGetValue(name, out adapter))
+                {
+                    int port = Convert.ToInt32(OmniaRegistry.Instance.GetKey("Global Settings", "WCF_HTTP_TCP_PORT", "8085"));
+                    adapter = new OmniaAdapter("localhost", port);
+                    adapter.Connect(new AdapterIdentity { Name = ("Omnia Web API Service " + name).Trim(), Type = "WebAPI" });
+                    adapters[name] = adapter;
+                }
+                return adapter;
+            }
         }
 
         protected override void StartService()
@@ -76,6 +103,14 @@ namespace Calrara.Server.Services
                 server.Dispose();
             }
             servers.Clear();
+            lock (adapters)
+            {
+                foreach (var adapter in adapters.Values)
+                {
+                    adapter.Disconnect();
+                }
+                adapters.Clear();
+            }
         }
 
         /// <summary>
@@ -101,6 +136,10 @@ namespace Calrara.Server.Services
             config.Routes.MapHttpRoute("DefaultApi", "api/{controller}/{id}/{action}", new { action = "index" }, new { id = new GuidConstraint() });
             config.Routes.MapHttpRoute("ControllerApi", "api/{controller}/{action}", new { action = "index" });
 
+            if (Convert.ToInt32(OmniaRegistry.Instance.GetKey(ServiceName, "ENABLE_AUTHENTICATION", 0)) != 0)
+            {
+                config.Filters.Add(new TokenAuthorizationFilter());
+            }
             config.Services.Replace(typeof(IHttpControllerSelector), new VersionControllerSelector(config));
             config.Services.Replace(typeof(ITraceWriter), new SimpleTracer());
             config.Formatters.Remove(config.Formatters.JsonFormatter);
@@ -113,6 +152,24 @@ namespace Calrara.Server.Services
         {
             return description.Route.RouteTemplate.Contains("{version}") && !description.Route.RouteTemplate.Contains("{identifier}")
                 && description.ActionDescriptor.ControllerDescriptor.ControllerType.Namespace.EndsWith("." + version, StringComparison.OrdinalIgnoreCase);
+        }
+
+        /// <summary>
+        /// With ENABLE_AUTHENTICATION on, an action answers only a request whose "token" parameter
+        /// CalraraSecurity reads as a user's token, as the communication service's web contracts do.
+        /// </summary>
+        public class TokenAuthorizationFilter : AuthorizationFilterAttribute
+        {
+            public override void OnAuthorization(System.Web.Http.Controllers.HttpActionContext actionContext)
+            {
+                string token = actionContext.Request.GetQueryNameValuePairs()
+                    .Where(p => string.Equals(p.Key, "token", StringComparison.OrdinalIgnoreCase)).Select(p => p.Value).FirstOrDefault();
+                var user = token == null ? null : CalraraSecurity.GetUserCredentialsByToken(token);
+                if (user == null || string.IsNullOrEmpty(user.UserID))
+                {
+                    actionContext.Response = actionContext.Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "invalid token");
+                }
+            }
         }
 
         /// <summary>
