@@ -46,6 +46,12 @@ namespace Calrara.Tests.WebApi.V3
             return "v3 hotspots " + guid;
         }
 
+        [HttpPost, ActionName("echo")]
+        public Thing Echo(Thing thing)
+        {
+            return thing;
+        }
+
         [HttpGet, ActionName("links")]
         public string[] Links(Guid guid)
         {

@@ -1,5 +1,9 @@
 using System;
+using System.IO;
+using System.IO.Compression;
 using System.Net;
+using System.Net.Http.Headers;
+using System.Text;
 using System.Net.Http;
 using System.Threading.Tasks;
 using System.Web.Http;
@@ -88,6 +92,22 @@ namespace Calrara.Tests.WebApi
                 Assert.Equal(HttpStatusCode.Unauthorized, (await secured.GetAsync("http://127.0.0.1:8088/api/v1/things?token=forged")).StatusCode);
                 Assert.Equal(HttpStatusCode.Unauthorized, (await secured.GetAsync("http://127.0.0.1:8088/api/v1/things")).StatusCode);
             }
+        }
+
+        [Fact]
+        public async Task GzipBodyIsDecompressedBeforeTheActionReadsIt()
+        {
+            var packed = new MemoryStream();
+            using (var zip = new GZipStream(packed, CompressionMode.Compress, true))
+            {
+                byte[] json = Encoding.UTF8.GetBytes("{\"thing\":{\"Name\":\"zipped\"}}");
+                zip.Write(json, 0, json.Length);
+            }
+            var body = new ByteArrayContent(packed.ToArray());
+            body.Headers.ContentType = new MediaTypeHeaderValue("application/json");
+            body.Headers.ContentEncoding.Add("gzip");
+            var response = await client.PostAsync("api/v3/things/echo", body);
+            Assert.Equal("{\"thing\":{\"Name\":\"zipped\"}}", await response.Content.ReadAsStringAsync());
         }
 
         [Fact]
