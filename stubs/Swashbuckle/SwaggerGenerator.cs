@@ -46,7 +46,8 @@ namespace Swashbuckle.Swagger
                 host = rootUri.Authority,
                 basePath = rootUri.AbsolutePath,
                 schemes = new List<string> { rootUri.Scheme },
-                paths = new Dictionary<string, PathItem>()
+                // Paths that differ only in case (action names) are one path.
+                paths = new Dictionary<string, PathItem>(StringComparer.OrdinalIgnoreCase)
             };
             foreach (var description in descriptions)
             {
