@@ -147,7 +147,7 @@ namespace Calrara.Server.Controllers.V1
         /// <summary>
         /// Hands the alarms of a posted status to the alarms service, as the adapters' alarms go.
         /// </summary>
-        private static void ForwardGenericAlarm(Guid guid, Status status, string objectName, OmniaWebAPIService service)
+        internal static void ForwardGenericAlarm(Guid guid, Status status, string objectName, OmniaWebAPIService service)
         {
             OmniaAlarmsService alarmsService = service.FindKnownService(typeof(OmniaAlarmsService)) as OmniaAlarmsService;
             if (alarmsService == null || alarmsService.Status != System.ServiceProcess.ServiceControllerStatus.Running)

@@ -1,5 +1,6 @@
 namespace Calrara.Server.Controllers.V3.DatexII.v2_3 {
     using System.Xml.Serialization;
+    using Calrara.Server.Controllers.V3.DatexII.v2_2;
 
 
     /// <remarks/>
