@@ -14,6 +14,7 @@ using System.Net;
 using System.Net.Http;
 using System.Threading;
 using System.Web.Http;
+using Measure = Calrara.Server.Controllers.V1.Measure;
 
 namespace Calrara.Controllers.V1
 {

@@ -10,6 +10,7 @@ using System.Web.Http;
 
 using Swashbuckle.Swagger.Annotations;
 using System.Web.Http.Description;
+using Movement = Calrara.Server.Controllers.V1.Movement;
 
 namespace Calrara.Controllers.V1
 {

@@ -5,7 +5,6 @@ using System.Web.Http;
 using Calrara.Server.Services;
 using Newtonsoft.Json;
 using Calrara.Server.Util;
-using Calrara.Server.DataLayer;
 using Calrara.Server.Controllers;
 using Calrara.Server.Controllers.V1;
 using System.Net.Http;

@@ -1,5 +1,8 @@
 using Calrara.Server.Controllers;
 using Calrara.Server.Controllers.V3;
+using Calrara.Server.Controllers.V1;
+using Status = Calrara.Server.Controllers.V3.Status;
+using AlarmCollection = OmniaServer.DataLayer.V4.Alarms.AlarmCollection;
 using Calrara.Server.Services;
 using Calrara.Server.Services.Performance;
 using Swashbuckle.Swagger.Annotations;

@@ -8,8 +8,8 @@ using System.Web.Http;
 using Calrara.Server.Services;
 using Calrara.Server.Services.Performance;
 using System.Data;
-using Calrara.Server.Controllers.Logic.V3;
 using Calrara.Server.Controllers.V3;
+using Calrara.Server.Controllers.V1;
 
 namespace Calrara.Controllers.V3
 {

@@ -8,6 +8,8 @@ using Calrara.Server.Services;
 using Calrara.Server.Util;
 using Calrara.Server.Controllers;
 using Calrara.Server.Controllers.V3;
+using Calrara.Server.Controllers.V1;
+using Movement = Calrara.Server.Controllers.V1.Movement;
 using Swashbuckle.Swagger.Annotations;
 namespace Calrara.Controllers.V3
 {

@@ -3,6 +3,7 @@ using System.Net.Http;
 using System.Web.Http;
 using Calrara.Server.Controllers;
 using Calrara.Server.Controllers.V3;
+using Calrara.Server.Controllers.V1;
 using Calrara.Server.Util;
 using Swashbuckle.Swagger.Annotations;
 using Calrara.Server.Services;

@@ -1,5 +1,6 @@
 using Calrara.Server.Controllers;
 using Calrara.Server.Controllers.V3;
+using Calrara.Server.Controllers.V1;
 using Calrara.Server.Util;
 using Swashbuckle.Swagger.Annotations;
 using System;

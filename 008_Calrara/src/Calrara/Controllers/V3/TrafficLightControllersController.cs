@@ -25,23 +25,23 @@ namespace Calrara.Controllers.V3
         [ActionName("index")]
         [HttpHeader("Access-Control-Allow-Origin", "*")]
         [HttpGet]
-        public Server.Controllers.V3.TrafficLightControllerContainer GetData(string token)
+        public Server.Controllers.V1.TrafficLightControllerContainer GetData(string token)
         {
-            return (Server.Controllers.V3.TrafficLightControllerContainer)Server.Controllers.V3.Common.GetEquipments<Server.Controllers.V3.TrafficLightControllerContainer>("trafficlightcontroller", token, this.Url, true, -1, -1);
+            return (Server.Controllers.V1.TrafficLightControllerContainer)Server.Controllers.V3.Common.GetEquipments<Server.Controllers.V1.TrafficLightControllerContainer>("trafficlightcontroller", token, this.Url, true, -1, -1);
         }
 
         [SwaggerOperation(Tags = new[] { "TrafficLightControllers" })]
         [ActionName("index")]
         [HttpHeader("Access-Control-Allow-Origin", "*")]
         [HttpGet]
-        public Server.Controllers.V3.TrafficLightController GetEquipment(Guid guid, string token)
+        public Server.Controllers.V1.TrafficLightController GetEquipment(Guid guid, string token)
         {
             if (Guid.Empty != guid)
             {
                 int id = Server.Controllers.V3.Common.GetEquipmentID(guid, "trafficlightcontroller");
                 if (id != -1)
                 {
-                    return (Server.Controllers.V3.TrafficLightController)Server.Controllers.V3.Common.GetEquipments<Server.Controllers.V3.TrafficLightController>("trafficlightcontroller", token, this.Url, false, id, -1);
+                    return (Server.Controllers.V1.TrafficLightController)Server.Controllers.V3.Common.GetEquipments<Server.Controllers.V1.TrafficLightController>("trafficlightcontroller", token, this.Url, false, id, -1);
                 }
             }
 
@@ -89,12 +89,12 @@ namespace Calrara.Controllers.V3
         [HttpGet]
         [SwaggerOperation(Tags = new[] { "TrafficLightControllers" })]
         [HttpHeader("Access-Control-Allow-Origin", "*")]
-        public Server.Controllers.V3.CommandActivationsContainer CommandActivations(Guid guid)
+        public Server.Controllers.V1.CommandActivationsContainer CommandActivations(Guid guid)
         {
-            var commandActivationsContainer = new Server.Controllers.V3.CommandActivationsContainer();
-            var commandActivation = new Server.Controllers.V3.CommandActivation();
+            var commandActivationsContainer = new Server.Controllers.V1.CommandActivationsContainer();
+            var commandActivation = new Server.Controllers.V1.CommandActivation();
             commandActivation.CommandType = "TIME_PLAN";
-            var commandParameter = new Server.Controllers.V3.CommandParameter();
+            var commandParameter = new Server.Controllers.V1.CommandParameter();
             commandParameter.Parameter = "PROGRAM";
 
             commandParameter.Value = "12";
@@ -108,7 +108,7 @@ namespace Calrara.Controllers.V3
         [HttpPost]
         [SwaggerOperation(Tags = new[] { "TrafficLightControllers" })]
         [HttpHeader("Access-Control-Allow-Origin", "*")]
-        public Server.Controllers.V3.CommandActivationsContainer CommandActivations(Server.Controllers.V3.CommandActivationsContainer commandActivationsContainer, Guid guid)
+        public Server.Controllers.V1.CommandActivationsContainer CommandActivations(Server.Controllers.V1.CommandActivationsContainer commandActivationsContainer, Guid guid)
         {
             if (commandActivationsContainer == null)
                 throw new Exception("Unable to deserialize CommandActivations");
@@ -183,7 +183,7 @@ namespace Calrara.Controllers.V3
         [HttpGet]
         [SwaggerOperation(Tags = new[] { "TrafficLightControllers" })]
         [HttpHeader("Access-Control-Allow-Origin", "*")]
-        public Server.Controllers.V3.SupportedCommandsContainer SupportedCommands(Guid guid)
+        public Server.Controllers.V1.SupportedCommandsContainer SupportedCommands(Guid guid)
         {
             var databaseLink = new OmniaDatabaseLink();
             databaseLink.CommandType = CommandType.Text;
@@ -225,13 +225,13 @@ namespace Calrara.Controllers.V3
 						C.Guid = '{0}'
 					)", guid);
             DataTable dataTable = databaseLink.ExecuteQuery(query);
-            var commands = new Server.Controllers.V3.SupportedCommandsContainer();
+            var commands = new Server.Controllers.V1.SupportedCommandsContainer();
             if (dataTable != null)
             {
                 for (int i = 0; i < dataTable.Rows.Count; i++)
                 {
                     DataRow row = dataTable.Rows[i];
-                    var command = new Server.Controllers.V3.SupportedCommand();
+                    var command = new Server.Controllers.V1.SupportedCommand();
                     int commandId = (int)row["ID"];
                     string functionCode = (string)row["FunctionCode"];
                     command.CommandType = (string)row["Name"];
@@ -240,11 +240,11 @@ namespace Calrara.Controllers.V3
                     DataTable dataTable2 = databaseLink.ExecuteQuery(parameterQuery);
                     if (dataTable2 != null)
                     {
-                        command.SupportedCommandParameters = new List<Server.Controllers.V3.SupportedCommandParameter>();
+                        command.SupportedCommandParameters = new List<Server.Controllers.V1.SupportedCommandParameter>();
                         for (int k = 0; k < dataTable2.Rows.Count; k++)
                         {
                             DataRow row2 = dataTable2.Rows[k];
-                            var supportedCommandParameter = new Server.Controllers.V3.SupportedCommandParameter();
+                            var supportedCommandParameter = new Server.Controllers.V1.SupportedCommandParameter();
                             supportedCommandParameter.Parameter = (string)row2["ParameterName"];
                             string range = (row2["ParameterRange"] != DBNull.Value) ? (string)row2["ParameterRange"] : null;
                             int type = (int)row2["ParameterTypeId"];
@@ -284,7 +284,7 @@ namespace Calrara.Controllers.V3
                                     for (int l = 0; l < dataTable3.Rows.Count; l++)
                                     {
                                         DataRow row3 = dataTable3.Rows[l];
-                                        var supportedValue = new Server.Controllers.V3.SupportedValue();
+                                        var supportedValue = new Server.Controllers.V1.SupportedValue();
 
                                         supportedValue.Value = ((int)row3["ProgressID"]).ToString();
                                         if (row3["Name"] != DBNull.Value)
@@ -321,7 +321,7 @@ namespace Calrara.Controllers.V3
                                             for (int l = 0; l < dataTable3.Rows.Count; l++)
                                             {
                                                 DataRow row3 = dataTable3.Rows[l];
-                                                var supportedValue = new Server.Controllers.V3.SupportedValue();
+                                                var supportedValue = new Server.Controllers.V1.SupportedValue();
 
                                                 supportedValue.Value = ((int)row3["ProgressID"]).ToString();
                                                 if (row3["Name"] != DBNull.Value)
@@ -363,7 +363,7 @@ namespace Calrara.Controllers.V3
                                                     {
                                                         for (int m = min; m <= max; m++)
                                                         {
-                                                            var supportedValue = new Server.Controllers.V3.SupportedValue();
+                                                            var supportedValue = new Server.Controllers.V1.SupportedValue();
                                                             supportedValue.Value = m.ToString();
                                                             supportedCommandParameter.SupportedValues.Add(supportedValue);
                                                         }
@@ -373,7 +373,7 @@ namespace Calrara.Controllers.V3
                                                 {
                                                     for (int i1 = 0; i1 < splitted.Length; i1++)
                                                     {
-                                                        var supportedValue = new Server.Controllers.V3.SupportedValue();
+                                                        var supportedValue = new Server.Controllers.V1.SupportedValue();
                                                         supportedValue.Value = splitted[i1];
                                                         supportedCommandParameter.SupportedValues.Add(supportedValue);
                                                     }
@@ -384,7 +384,7 @@ namespace Calrara.Controllers.V3
                                                 string[] splitted = range.Split('_');
                                                 for (int n = 0; n < splitted.Length; n++)
                                                 {
-                                                    var supportedValue = new Server.Controllers.V3.SupportedValue();
+                                                    var supportedValue = new Server.Controllers.V1.SupportedValue();
                                                     supportedValue.Value = splitted[n];
                                                     supportedCommandParameter.SupportedValues.Add(supportedValue);
 
@@ -410,7 +410,7 @@ namespace Calrara.Controllers.V3
         [ActionName("feedback")]
         [HttpPost]
         [HttpHeader("Access-Control-Allow-Origin", "*")]
-        public HttpResponseMessage PostFeedback(string token, Guid guid, Server.Controllers.V3.SignalGroupFeedbacks fbdata)
+        public HttpResponseMessage PostFeedback(string token, Guid guid, Server.Controllers.V1.SignalGroupFeedbacks fbdata)
         {
             return Server.Controllers.V3.Common.PostFeedback(fbdata, guid, "controller", this.Request, _service);
         }
@@ -419,14 +419,14 @@ namespace Calrara.Controllers.V3
         [ActionName("movements")]
         [HttpHeader("Access-Control-Allow-Origin", "*")]
         [HttpGet]
-        public Server.Controllers.V3.MovementContainer Movements(Guid guid, string token)
+        public Server.Controllers.V1.MovementContainer Movements(Guid guid, string token)
         {
             if (Guid.Empty != guid)
             {
                 int id = Server.Controllers.V3.Common.GetEquipmentID(guid, "trafficlightcontroller");
                 if (id != -1)
                 {
-                    return (Server.Controllers.V3.MovementContainer)Server.Controllers.V3.Common.GetEquipments<Server.Controllers.V3.MovementContainer>("movement", token, this.Url, true, -1, id);
+                    return (Server.Controllers.V1.MovementContainer)Server.Controllers.V3.Common.GetEquipments<Server.Controllers.V1.MovementContainer>("movement", token, this.Url, true, -1, id);
                 }
             }
 
@@ -438,7 +438,7 @@ namespace Calrara.Controllers.V3
         [ActionName("measures")]
         [HttpGet]
         [HttpHeader("Access-Control-Allow-Origin", "*")]
-        public Server.Controllers.V3.Measurement GetMeasurement(Guid guid, string token, DateTime fromDate, DateTime toDate)
+        public Server.Controllers.V1.Measurement GetMeasurement(Guid guid, string token, DateTime fromDate, DateTime toDate)
         {
             if (Guid.Empty != guid)
             {
@@ -457,7 +457,7 @@ namespace Calrara.Controllers.V3
         [ActionName("measures")]
         [HttpPost]
         [HttpHeader("Access-Control-Allow-Origin", "*")]
-        public HttpResponseMessage PostMeasurement(string token, Guid guid, Server.Controllers.V3.Measurement tdata)
+        public HttpResponseMessage PostMeasurement(string token, Guid guid, Server.Controllers.V1.Measurement tdata)
         {
             return Server.Controllers.V3.Common.PostMeasurement(tdata, guid, "trafficlightcontroller", this.Request, _service);
         }
@@ -468,7 +468,7 @@ namespace Calrara.Controllers.V3
         [ActionName("alarms")]
         [HttpPost]
         [HttpHeader("Access-Control-Allow-Origin", "*")]
-        public HttpResponseMessage PostAlarms(string token, Guid guid, Server.Controllers.V3.AlarmCollection alarms)
+        public HttpResponseMessage PostAlarms(string token, Guid guid, global::OmniaServer.DataLayer.V4.Alarms.AlarmCollection alarms)
         {
             return Server.Controllers.V3.Common.PostAlarms(alarms, guid, "trafficlightcontroller", this.Request, _service);
         }

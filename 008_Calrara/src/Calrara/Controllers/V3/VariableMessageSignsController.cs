@@ -25,23 +25,23 @@ namespace Calrara.Controllers.V3
         [System.Web.Http.HttpGet]
         [System.Web.Http.ActionName("index")]
         [Calrara.Server.Controllers.HttpHeader("Access-Control-Allow-Origin", "*")]
-        public Calrara.Server.Controllers.V3.VariableMessageSignContainer GetData(string token)
+        public Calrara.Server.Controllers.V1.VariableMessageSignContainer GetData(string token)
         {
-            return ((Calrara.Server.Controllers.V3.VariableMessageSignContainer)(Calrara.Server.Controllers.V3.Common.GetEquipments<Calrara.Server.Controllers.V3.VariableMessageSignContainer>("variablemessagesign", token, this.Url, true, -1, -1)));
+            return ((Calrara.Server.Controllers.V1.VariableMessageSignContainer)(Calrara.Server.Controllers.V3.Common.GetEquipments<Calrara.Server.Controllers.V1.VariableMessageSignContainer>("variablemessagesign", token, this.Url, true, -1, -1)));
         }
 
         [SwaggerOperation(Tags = new[] { "VariableMessageSigns" })]
         [System.Web.Http.HttpGet]
         [System.Web.Http.ActionName("index")]
         [Calrara.Server.Controllers.HttpHeader("Access-Control-Allow-Origin", "*")]
-        public Calrara.Server.Controllers.V3.VariableMessageSign GetEquipment(System.Guid guid, string token)
+        public Calrara.Server.Controllers.V1.VariableMessageSign GetEquipment(System.Guid guid, string token)
         {
             if ((System.Guid.Empty != guid))
             {
                 int equipmentId = Calrara.Server.Controllers.V3.Common.GetEquipmentID(guid, "variablemessagesign");
                 if ((equipmentId != -1))
                 {
-                    return ((Calrara.Server.Controllers.V3.VariableMessageSign)(Calrara.Server.Controllers.V3.Common.GetEquipments<Calrara.Server.Controllers.V3.VariableMessageSign>("variablemessagesign", token, this.Url, false, equipmentId, -1)));
+                    return ((Calrara.Server.Controllers.V1.VariableMessageSign)(Calrara.Server.Controllers.V3.Common.GetEquipments<Calrara.Server.Controllers.V1.VariableMessageSign>("variablemessagesign", token, this.Url, false, equipmentId, -1)));
                 }
             }
             System.Net.Http.HttpResponseMessage res = new System.Net.Http.HttpResponseMessage(System.Net.HttpStatusCode.NotFound);
@@ -86,9 +86,9 @@ namespace Calrara.Controllers.V3
         [SwaggerOperation(Tags = new[] { "VariableMessageSigns" })]
         [System.Web.Http.HttpGet]
         [Calrara.Server.Controllers.HttpHeader("Access-Control-Allow-Origin", "*")]
-        public Calrara.Server.Controllers.V3.VariableMessageSignMessageContainer Messages(System.Guid guid, string token)
+        public Calrara.Server.Controllers.V1.VariableMessageSignMessageContainer Messages(System.Guid guid, string token)
         {
-            Calrara.Server.Controllers.V3.VariableMessageSignMessageContainer lst = new Calrara.Server.Controllers.V3.VariableMessageSignMessageContainer();
+            Calrara.Server.Controllers.V1.VariableMessageSignMessageContainer lst = new Calrara.Server.Controllers.V1.VariableMessageSignMessageContainer();
             Calrara.Server.Services.MisticDatabaseLink db = new Calrara.Server.Services.MisticDatabaseLink();
             db.CommandType = System.Data.CommandType.Text;
             string cmd = string.Format(@"
@@ -105,7 +105,7 @@ namespace Calrara.Controllers.V3
             {
                 foreach (System.Data.DataRow row in result.Rows)
                 {
-                    Calrara.Server.Controllers.V3.VariableMessageSignMessage message = new Calrara.Server.Controllers.V3.VariableMessageSignMessage();
+                    Calrara.Server.Controllers.V1.VariableMessageSignMessage message = new Calrara.Server.Controllers.V1.VariableMessageSignMessage();
                     message.GUID = row["GUID"].ToString();
                     message.Description = row["Description"].ToString();
                     message.Type = "VmsMessage";
@@ -118,21 +118,21 @@ namespace Calrara.Controllers.V3
         [SwaggerOperation(Tags = new[] { "VariableMessageSigns" })]
         [System.Web.Http.HttpGet]
         [Calrara.Server.Controllers.HttpHeader("Access-Control-Allow-Origin", "*")]
-        public Calrara.Server.Controllers.V3.SupportedCommandsContainer SupportedCommands(System.Guid guid, string token)
+        public Calrara.Server.Controllers.V1.SupportedCommandsContainer SupportedCommands(System.Guid guid, string token)
         {
-            Calrara.Server.Controllers.V3.SupportedCommandsContainer lst = new Calrara.Server.Controllers.V3.SupportedCommandsContainer();
-            Calrara.Server.Controllers.V3.SupportedCommand cmd = new Calrara.Server.Controllers.V3.SupportedCommand();
+            Calrara.Server.Controllers.V1.SupportedCommandsContainer lst = new Calrara.Server.Controllers.V1.SupportedCommandsContainer();
+            Calrara.Server.Controllers.V1.SupportedCommand cmd = new Calrara.Server.Controllers.V1.SupportedCommand();
             cmd.CommandType = "SET_MESSAGE";
-            cmd.SupportedCommandParameters = new List<Calrara.Server.Controllers.V3.SupportedCommandParameter>();
-            Calrara.Server.Controllers.V3.SupportedCommandParameter param = new Calrara.Server.Controllers.V3.SupportedCommandParameter();
+            cmd.SupportedCommandParameters = new List<Calrara.Server.Controllers.V1.SupportedCommandParameter>();
+            Calrara.Server.Controllers.V1.SupportedCommandParameter param = new Calrara.Server.Controllers.V1.SupportedCommandParameter();
             param.Parameter = "MESSAGE";
             param.ParameterType = "STRING";
             cmd.SupportedCommandParameters.Add(param);
-            param.SupportedValues = new List<Calrara.Server.Controllers.V3.SupportedValue>();
-            Calrara.Server.Controllers.V3.VariableMessageSignMessageContainer ms = Messages(guid, token);
-            foreach (Calrara.Server.Controllers.V3.VariableMessageSignMessage item in ms)
+            param.SupportedValues = new List<Calrara.Server.Controllers.V1.SupportedValue>();
+            Calrara.Server.Controllers.V1.VariableMessageSignMessageContainer ms = Messages(guid, token);
+            foreach (Calrara.Server.Controllers.V1.VariableMessageSignMessage item in ms)
             {
-                param.SupportedValues.Add(new Calrara.Server.Controllers.V3.SupportedValue()
+                param.SupportedValues.Add(new Calrara.Server.Controllers.V1.SupportedValue()
                 { Value = item.GUID, Detail = item.Description });
             }
             lst.Add(cmd);
@@ -142,7 +142,7 @@ namespace Calrara.Controllers.V3
         [SwaggerOperation(Tags = new[] { "VariableMessageSigns" })]
         [System.Web.Http.HttpPost]
         [Calrara.Server.Controllers.HttpHeader("Access-Control-Allow-Origin", "*")]
-        public Calrara.Server.Controllers.V3.CommandActivationsContainer CommandActivations(string token, System.Guid guid, Calrara.Server.Controllers.V3.CommandActivationsContainer commandActivationsContainer)
+        public Calrara.Server.Controllers.V1.CommandActivationsContainer CommandActivations(string token, System.Guid guid, Calrara.Server.Controllers.V1.CommandActivationsContainer commandActivationsContainer)
         {
             if ((commandActivationsContainer == null))
             {
@@ -171,7 +171,7 @@ namespace Calrara.Controllers.V3
                 }
                 for (int i = 0; (i < commandActivationsContainer.CommandActivations.Count); i = (i + 1))
                 {
-                    Calrara.Server.Controllers.V3.CommandActivation cmd = commandActivationsContainer.CommandActivations[i];
+                    Calrara.Server.Controllers.V1.CommandActivation cmd = commandActivationsContainer.CommandActivations[i];
                     cmd.StartTime = cmd.StartTime.ToLocalTime();
                     cmd.StopTime = cmd.StopTime.ToLocalTime();
                     if ((cmd.CommandType != "SET_MESSAGE"))
@@ -199,7 +199,7 @@ namespace Calrara.Controllers.V3
                     {
                         validTo = cmd.StopTime;
                     }
-                    foreach (Calrara.Server.Controllers.V3.CommandParameter param in cmd.CommandParameters)
+                    foreach (Calrara.Server.Controllers.V1.CommandParameter param in cmd.CommandParameters)
                     {
                         string id = param.Parameter;
                         if ((id == "MESSAGE"))
@@ -280,7 +280,7 @@ namespace Calrara.Controllers.V3
         [System.Web.Http.HttpPost]
         [System.Web.Http.ActionName("alarms")]
         [Calrara.Server.Controllers.HttpHeader("Access-Control-Allow-Origin", "*")]
-        public System.Net.Http.HttpResponseMessage PostAlarms(string token, System.Guid guid, Calrara.Server.Controllers.V3.AlarmCollection alarms)
+        public System.Net.Http.HttpResponseMessage PostAlarms(string token, System.Guid guid, global::OmniaServer.DataLayer.V4.Alarms.AlarmCollection alarms)
         {
             return Calrara.Server.Controllers.V3.Common.PostAlarms(alarms, guid, "variablemessagesign", Request, _service);
         }

@@ -23,23 +23,23 @@ namespace Calrara.Controllers.V3
         [System.Web.Http.HttpGet]
         [System.Web.Http.ActionName("index")]
         [Calrara.Server.Controllers.HttpHeader("Access-Control-Allow-Origin", "*")]
-        public Calrara.Server.Controllers.V3.VbidUnitContainer GetData(string token)
+        public Calrara.Server.Controllers.V1.VbidUnitContainer GetData(string token)
         {
-            return ((Calrara.Server.Controllers.V3.VbidUnitContainer)(Calrara.Server.Controllers.V3.Common.GetEquipments<Calrara.Server.Controllers.V3.VbidUnitContainer>("vbidunit", token, this.Url, true, -1, -1)));
+            return ((Calrara.Server.Controllers.V1.VbidUnitContainer)(Calrara.Server.Controllers.V3.Common.GetEquipments<Calrara.Server.Controllers.V1.VbidUnitContainer>("vbidunit", token, this.Url, true, -1, -1)));
         }
 
         [SwaggerOperation(Tags = new[] { "VbidUnits" })]
         [System.Web.Http.HttpGet]
         [System.Web.Http.ActionName("index")]
         [Calrara.Server.Controllers.HttpHeader("Access-Control-Allow-Origin", "*")]
-        public Calrara.Server.Controllers.V3.VbidUnit GetEquipment(System.Guid guid, string token)
+        public Calrara.Server.Controllers.V1.VbidUnit GetEquipment(System.Guid guid, string token)
         {
             if ((System.Guid.Empty != guid))
             {
                 int equipmentId = Calrara.Server.Controllers.V3.Common.GetEquipmentID(guid, "vbidunit");
                 if ((equipmentId != -1))
                 {
-                    return ((Calrara.Server.Controllers.V3.VbidUnit)(Calrara.Server.Controllers.V3.Common.GetEquipments<Calrara.Server.Controllers.V3.VbidUnit>("vbidunit", token, this.Url, false, equipmentId, -1)));
+                    return ((Calrara.Server.Controllers.V1.VbidUnit)(Calrara.Server.Controllers.V3.Common.GetEquipments<Calrara.Server.Controllers.V1.VbidUnit>("vbidunit", token, this.Url, false, equipmentId, -1)));
                 }
             }
             System.Net.Http.HttpResponseMessage res = new System.Net.Http.HttpResponseMessage(System.Net.HttpStatusCode.NotFound);
@@ -85,7 +85,7 @@ namespace Calrara.Controllers.V3
         [System.Web.Http.HttpPost]
         [System.Web.Http.ActionName("alarms")]
         [Calrara.Server.Controllers.HttpHeader("Access-Control-Allow-Origin", "*")]
-        public System.Net.Http.HttpResponseMessage PostAlarms(string token, System.Guid guid, Calrara.Server.Controllers.V3.AlarmCollection alarms)
+        public System.Net.Http.HttpResponseMessage PostAlarms(string token, System.Guid guid, global::OmniaServer.DataLayer.V4.Alarms.AlarmCollection alarms)
         {
             return Calrara.Server.Controllers.V3.Common.PostAlarms(alarms, guid, "vbidunit", Request, _service);
         }

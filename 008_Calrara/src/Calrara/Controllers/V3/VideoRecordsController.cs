@@ -8,7 +8,7 @@ using System.Web.Http;
 
 namespace Calrara.Controllers.V3
 {
-    public class VideoRecord : Calrara.Server.Controllers.V3.SCSObject
+    public class VideoRecord : Calrara.Server.Controllers.V1.SCSObject
     {
         public Nullable<Guid> Guid { get; set; }
         public Nullable<Guid> CameraGuid { get; set; }

@@ -3,7 +3,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Calrara.Server.Database;
 using Calrara.Server.Models;
-using Calrara.Server.Models.Base;
 using Calrara.Server.Services;
 using Calrara.Server.Util;
 using System;
@@ -14,7 +13,8 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Web.Http;
-using static Calrara.Communication.Interop.Data.Traffic;
+using System.Web.Http.Description;
+using Calrara.Communication.Interop.Data.Traffic;
 
 namespace Calrara.Server.Controllers
 {

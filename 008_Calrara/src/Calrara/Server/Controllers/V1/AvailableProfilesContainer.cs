@@ -1,6 +1,5 @@
 using System.Xml.Serialization;
 using System.Collections.Generic;
-using Calrara.Custom.Communication;
 
 namespace Calrara.Server.Controllers.V1
 {

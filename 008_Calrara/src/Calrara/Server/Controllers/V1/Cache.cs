@@ -3,7 +3,6 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using Calrara.Communication.Interop.Data.Client;
 using Calrara.Communication.Interop.Data.LprUnit;
 using Calrara.Communication.Interop.Data.Traffic;
 using Calrara.Communication.Interop.Data.VbidUnit;

@@ -8,16 +8,10 @@ using System.Transactions;
 using System;
 using System.Net.Http;
 using OmniaServer.DataLayer;
-using Braroro.Elvovia.TC.Libs.DataModels.Protobuf.Manipulation;
-using Braroro.Elvovia.TC.Libs.DataModels.Protobuf;
 using System.Web.Http.Routing;
-using static Calrara.Server.Controllers.V1.ParameterController;
-using OmniaServer.Models.Extension;
 using System.Net.Http.Headers;
 using Calrara.Server.Models;
-using OmniaServer.Services;
 using System.Text.RegularExpressions;
-using Calrara.Server.Models.Equipments;
 
 namespace Calrara.Server.Controllers.V1
 {

@@ -1,5 +1,3 @@
-using Calrara.Server.Models.Orm;
-using Calrara.Server.Unity;
 using System;
 using Newtonsoft.Json;
 using System.Collections.Generic;
@@ -9,7 +7,6 @@ using System.Web.Http;
 using System.Web.Http.Description;
 using System.ServiceModel.Configuration;
 using System.Data;
-using Microsoft.Practices.Unity;
 using Calrara.Server.Services;
 using System.Globalization;
 

@@ -2,22 +2,13 @@ using Newtonsoft.Json;
 using Calrara.Server.Controllers.V1.ItsMessages;
 using Calrara.Server.Database;
 using Calrara.Server.OmniaIP;
-using Calrara.Server.OmniaIP.Requests;
 using Calrara.Server.Services;
-using Calrara.Server.Services.CanCore;
-using Calrara.Server.Services.Can.Data;
 using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using System.Web.Http;
 using System.Xml.Serialization;
-using Calrara.Communication.Interop.Data.EquipmentManager;
 using Calrara.Communication.Interop.Data.Traffic;
-using Calrara.Communication.Interop.Data.Traffic.ItsStations;
-using Calrara.Server.Elvovia.Peripherals.DetectionUnit;
-using Calrara.Server.Controllers.CanCore;
-using Calrara.Server.Communication.InteropTypes;
-using Calrara.Server.Database.Data;
 
 namespace Calrara.Server.Controllers.V1
 {

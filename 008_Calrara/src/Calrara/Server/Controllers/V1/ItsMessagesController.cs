@@ -4,8 +4,6 @@ using System.Web.Http;
 using System.Xml.Serialization;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Calrara.Server.Controllers.SCS;
-using Calrara.Server.DataLayer;
 using Calrara.Server.Services;
 
 namespace Calrara.Server.Controllers.V1

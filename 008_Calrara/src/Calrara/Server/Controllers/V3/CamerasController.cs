@@ -1,12 +1,12 @@
-using Calrara.Server.RaiseException;
 using Calrara.Server.Services;
-using RestSharp;
 using Swashbuckle.Swagger.Annotations;
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Web.Http;
+using Calrara.Server.Controllers.V1;
+using AlarmCollection = OmniaServer.DataLayer.V4.Alarms.AlarmCollection;
 
 namespace Calrara.Server.Controllers.V3
 {

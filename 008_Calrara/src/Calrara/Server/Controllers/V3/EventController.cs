@@ -1,6 +1,7 @@
 using Calrara.Server.Controllers.V3;
 using System.Collections.Generic;
 using System.Xml.Serialization;
+using Calrara.Server.Controllers.V1;
 
 namespace Calrara.Server.Controllers.V3
 {

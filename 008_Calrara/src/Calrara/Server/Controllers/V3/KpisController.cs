@@ -10,6 +10,7 @@ using System.Web.Http.Description;
 using Calrara.Server.Models;
 using Calrara.Server.Services;
 using Swashbuckle.Swagger.Annotations;
+using Calrara.Server.Controllers.V1;
 
 namespace Calrara.Server.Controllers.V3
 {

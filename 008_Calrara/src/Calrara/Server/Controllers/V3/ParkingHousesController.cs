@@ -9,8 +9,10 @@ using Calrara.Server.Models;
 using Calrara.Server.Services;
 using Swashbuckle.Swagger.Annotations;
 using System.Data;
-using Calrara.Server.Extensions;
 using System.Web.Http.Description;
+using Calrara.Server.Controllers.V1;
+using ParkingHouse = Calrara.Server.Controllers.V1.ParkingHouse;
+using AlarmCollection = OmniaServer.DataLayer.V4.Alarms.AlarmCollection;
 
 namespace Calrara.Server.Controllers.V3
 {

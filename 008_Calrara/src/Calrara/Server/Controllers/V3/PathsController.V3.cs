@@ -9,9 +9,9 @@ using System.Web.Http;
 using System.Xml.Serialization;
 using Calrara.Server.Models;
 using Calrara.Server.Services.Performance;
-using Calrara.Server.Repositories;
 using Calrara.Server.Services;
-using Calrara.Server.DataLayer.Repositories;
+using Calrara.Server.Controllers.V1;
+using Measure = Calrara.Server.Controllers.V1.Measure;
 namespace Calrara.Server.Controllers.V3
 {
   public class PathsController : ApiController

@@ -7,6 +7,7 @@ using System.Data;
 using System.Net;
 using System.Net.Http;
 using System.Web.Http;
+using Calrara.Server.Controllers.V1;
 
 namespace Calrara.Server.Controllers.V3
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Web;
 using System.Xml.Serialization;
+using Calrara.Server.Controllers.V1;
 
 namespace Calrara.Server.Controllers.V3
 {

@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using Calrara.Server.Services;
 using Calrara.Server.Services.Performance;
-using Calrara.Server.Utilities;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -9,6 +8,7 @@ using System.Net;
 using System.Net.Http;
 using System.Web.Http;
 using System.Web.Http.Results;
+using Calrara.Server.Controllers.V1;
 
 namespace Calrara.Server.Controllers.V3
 {

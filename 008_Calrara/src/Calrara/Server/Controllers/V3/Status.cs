@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Calrara.Server.Controllers.V1;
 
 namespace Calrara.Server.Controllers.V3
 {

@@ -8,7 +8,6 @@ using Newtonsoft.Json;
 
 using Calrara.Server.Services;
 using Calrara.Server.Util;
-using Calrara.Communication.Interop.Common;
 
 namespace Calrara.Server.Controllers.V4
 {

@@ -1,5 +1,4 @@
 using Calrara.Server.Controllers;
-using Calrara.Server.Control.MisticHistory;
 using Calrara.Server.Models;
 using Calrara.Server.Services;
 using Calrara.Server.Services.Performance;

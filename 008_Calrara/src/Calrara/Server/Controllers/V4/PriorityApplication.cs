@@ -1,11 +1,9 @@
 using System;
 using System.Data;
 
-using OmniaServer.DataLayer.AppDatabaseModel;
 using System.Collections;
 using System.Collections.Generic;
 using Calrara.Server.Util;
-using Calrara.Server.Control.CachedConfigProxy.CachedConfigProxies;
 using Calrara.Server.Models;
 using Calrara.Server.Services;
 

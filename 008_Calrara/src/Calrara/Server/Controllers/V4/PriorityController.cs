@@ -2,11 +2,9 @@ using System;
 using System.Web.Http;
 using Swashbuckle.Swagger.Annotations;
 using Calrara.Server.Controllers;
-using Calrara.Server.Control;
 using Calrara.Server.Util;
 using Calrara.Server.Models;
 using Calrara.Server.Services;
-using Calrara.Server.ConnectionInterop;
 using SolvaNix;
 
 namespace Calrara.Server.Controllers.V4

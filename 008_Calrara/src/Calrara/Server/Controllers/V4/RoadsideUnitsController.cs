@@ -6,12 +6,10 @@ using System.Net.Http;
 using System.Net;
 
 using Swashbuckle.Swagger.Annotations;
-using Calrara.Communication.Interop.Common;
 
 using System.ServiceModel;
 
 using Calrara.Server.Util;
-using Microsoft.Practices.Unity;
 using OmniaServer.DataLayer;
 using OmniaServer.DataLayer.V4.Status;
 

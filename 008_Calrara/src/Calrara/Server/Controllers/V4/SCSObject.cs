@@ -1,4 +1,3 @@
-using Calrara.Server.Converters;
 using System.Collections.Generic;
 using System.Xml.Schema;
 using System.Xml.Serialization;

@@ -1,8 +1,6 @@
 using Newtonsoft.Json;
 using Calrara.Communication.Interop.Data.Traffic;
 using Calrara.Server.Controllers.V3;
-using Calrara.Server.Converters;
-using Calrara.Server.DataLayer.V2.Enums;
 using Calrara.Server.Database;
 using Calrara.Server.OmniaIP;
 using Calrara.Server.Services;
@@ -79,7 +77,7 @@ namespace Calrara.Server.Controllers.V4
         [SwaggerOperation(Tags = new[] { "TrafficLightControllerGroups" })]
         [HttpHeader("Access-Control-Allow-Origin", "*")]
         [HttpPost]
-        public V3.CommandActivationsContainer CommandActivations(V3.CommandActivationsContainer commandActivationsContainer, Guid guid)
+        public V1.CommandActivationsContainer CommandActivations(V1.CommandActivationsContainer commandActivationsContainer, Guid guid)
         {
             if (commandActivationsContainer == null)
                 throw new Exception("Unable to deserialize CommandActivations");
@@ -130,7 +128,7 @@ namespace Calrara.Server.Controllers.V4
         [SwaggerOperation(Tags = new[] { "TrafficLightControllerGroups" })]
         [HttpHeader("Access-Control-Allow-Origin", "*")]
         [HttpGet]
-        public V3.SupportedCommandsContainer SupportedCommands(Guid guid)
+        public V1.SupportedCommandsContainer SupportedCommands(Guid guid)
         {
             //Find all IncidentPlan belonging to the group identified with uid
             OmniaDatabaseLink link = new OmniaDatabaseLink();
@@ -144,21 +142,21 @@ namespace Calrara.Server.Controllers.V4
 
             DataTable resultTable = link.ExecuteQuery(query);
 
-            V3.SupportedCommandsContainer response = new V3.SupportedCommandsContainer();
+            V1.SupportedCommandsContainer response = new V1.SupportedCommandsContainer();
             if (resultTable != null && resultTable.Rows.Count > 0)
             {
-                V3.SupportedCommand command = new V3.SupportedCommand();
+                V1.SupportedCommand command = new V1.SupportedCommand();
                 command.CommandType = "ScatsRunIncidentPlan";
-                command.SupportedCommandParameters = new List<V3.SupportedCommandParameter>();
+                command.SupportedCommandParameters = new List<V1.SupportedCommandParameter>();
 
-                V3.SupportedCommandParameter scp = new V3.SupportedCommandParameter();
+                V1.SupportedCommandParameter scp = new V1.SupportedCommandParameter();
                 scp.Parameter = "INCIDENT_PLAN_ID";
                 scp.ParameterType = "INTEGER";
                 foreach (DataRow row in resultTable.Rows)
                 {
                     int id = (int)row["IncidentPlanID"];
                     string desc = row["Description"].ToString();
-                    V3.SupportedValue sup = new V3.SupportedValue();
+                    V1.SupportedValue sup = new V1.SupportedValue();
                     sup.Value = id.ToString();
                     sup.Detail = desc;
                     scp.SupportedValues.Add(sup);

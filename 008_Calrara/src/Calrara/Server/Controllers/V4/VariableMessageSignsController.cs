@@ -1,5 +1,4 @@
 using Calrara.Server.Controllers.V3;
-using Calrara.Server.Converters;
 using Calrara.Server.Database;
 using Swashbuckle.Swagger.Annotations;
 using System;
@@ -8,13 +7,9 @@ using System.Net;
 using System.Net.Http;
 using System.Web.Http;
 using System.Xml.Serialization;
-using Calrara.Server.Wrappers;
 using Calrara.Server.Services;
 using System.Linq.Dynamic.Core;
-using Calrara.Server.StaticFunctions;
 using Newtonsoft.Json;
-using Calrara.Server.Converters.Json;
-using Calrara.Server.Services.DataSourceModels;
 
 namespace Calrara.Server.Controllers.V4
 {

@@ -1,4 +1,3 @@
-using OmniaServer.DataLayer.DataStructures.Database.DatabaseModel;
 using System;
 
 namespace Calrara.Server.Managers.Dto
