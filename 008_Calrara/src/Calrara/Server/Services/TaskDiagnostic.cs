@@ -1,0 +1,85 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+
+using Calrara.Server.OmniaIP;
+
+namespace Calrara.Server.Services
+{
+    /// <summary>
+    /// Diagnostics (OmniaCoreService.taskDiagno): stores controller states (2.2) in D_ControllerStatus
+    /// and sensor states (2.3) in D_DetectorStatus, and keeps the last emergency status (2.5) of each
+    /// controller.
+    /// </summary>
+    public class TaskDiagnostic : OmniaCoreTask
+    {
+        public int iStored = 0;
+        public readonly Dictionary<string, OmniaMsgEmgStatus> LastEmergency = new Dictionary<string, OmniaMsgEmgStatus>();
+
+        public TaskDiagnostic(OmniaCoreService ocs) : base(ocs, 0, 0, 0)
+        {
+        }
+
+        public override string TaskName { get { return "Diagnostic"; } }
+
+        public override string AdditionalInfo { get { return iStored + " states stored"; } }
+
+        public override void Work()
+        {
+            OmniaMsgHeader msg;
+            while ((msg = ReadInbox()) != null)
+            {
+                try
+                {
+                    if (msg is OmniaMsgContrState)
+                        StoreControllerState((OmniaMsgContrState)msg);
+                    else if (msg is OmniaMsgSensorState)
+                        StoreSensorState((OmniaMsgSensorState)msg);
+                    else if (msg is OmniaMsgEmgStatus emg)
+                    {
+                        lock (LastEmergency)
+                            LastEmergency[emg.state.ControllerCode ?? ""] = emg;
+                        Info("controller " + emg.state.ControllerCode + " emergency action " + emg.state.ActionId + (emg.state.Active ? " active" : " ended"));
+                    }
+                    else
+                        Warning("Unexpected msg type " + msg.bClass + "." + msg.bType);
+                }
+                catch (Exception ex)
+                {
+                    Error("unable to store msg " + msg.bClass + "." + msg.bType, ex);
+                }
+            }
+        }
+
+        private void StoreControllerState(OmniaMsgContrState msg)
+        {
+            OmniaDatabaseLink link = new OmniaDatabaseLink();
+            link.CommandType = CommandType.Text;
+            link.AddParameter("@ControllerID", msg.idSender);
+            link.AddParameter("@StatusTime", msg.timestamp);
+            link.AddParameter("@StatusID", (int)msg.bState);
+            link.AddParameter("@OpModeID", (int)msg.bOpMode);
+            link.AddParameter("@CustomModeID", (int)msg.bCustom);
+            link.AddParameter("@PlanID", (int)msg.bPlan);
+            if (link.ExecuteNonQuery(@"INSERT INTO D_ControllerStatus (ControllerID, StatusTime, ControllerStatusID, ControllerOpModeID, CustomModeID, PlanID)
+                VALUES (@ControllerID, @StatusTime, @StatusID, @OpModeID, @CustomModeID, @PlanID)"))
+                iStored++;
+        }
+
+        private void StoreSensorState(OmniaMsgSensorState msg)
+        {
+            for (int i = 0; msg.vState != null && i < msg.bNSensors && i < msg.vState.Length; i++)
+            {
+                OmniaDatabaseLink link = new OmniaDatabaseLink();
+                link.CommandType = CommandType.Text;
+                link.AddParameter("@ControllerID", msg.idSender);
+                link.AddParameter("@ProgressID", i + 1);
+                link.AddParameter("@StatusTime", msg.timestamp);
+                link.AddParameter("@StatusID", (int)msg.vState[i]);
+                if (link.ExecuteNonQuery(@"INSERT INTO D_DetectorStatus (DetectorID, StatusTime, DetectorStatusID)
+                    SELECT DetectorID, @StatusTime, @StatusID FROM Detectors WHERE Deleted = 0 AND ControllerID = @ControllerID AND ProgressID = @ProgressID"))
+                    iStored++;
+            }
+        }
+    }
+}
