@@ -11,6 +11,9 @@ namespace Ini
     {
         public string path;
 
+        // The profile API lives in kernel32 only; elsewhere the managed typed IniFile does the work.
+        private static readonly bool OffWindows = System.Environment.OSVersion.Platform != System.PlatformID.Win32NT;
+
         /// <summary>
         /// The native function returns a BOOL, but it is declared here as long and its result is
         /// never read.
@@ -44,6 +47,7 @@ namespace Ini
         public void IniWriteValue(string Section, string Key, string Value)
         {
             // A null Key or Value deletes the entry or section instead of writing it.
+            if (OffWindows) { new Calrara.Server.Util.IniFile(path).WriteString(Section, Key, Value); return; }
             WritePrivateProfileString(Section, Key, Value, this.path);
         }
 
@@ -57,6 +61,7 @@ namespace Ini
         {
             // Values longer than 254 characters are cut off, since one slot of the buffer holds
             // the terminator.
+            if (OffWindows) return new Calrara.Server.Util.IniFile(path).ReadString(Section, Key, "");
             StringBuilder temp = new StringBuilder(255);
             // A missing key or file gives the empty default.
             int i = GetPrivateProfileString(Section, Key, "", temp,

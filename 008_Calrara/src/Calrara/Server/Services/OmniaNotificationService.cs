@@ -1,4 +1,5 @@
 using Calrara.Server.Util;
+using Calrara.Server.Util.MapProvider;
 using OmniaServer.DataLayer;
 using System;
 using System.Collections;

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Collections;
-using Calrara.Server.DataLayer;
-using OmniaDBLibrary;
 using Calrara.Server.Util;
 using SolvaNix.Util;
 using System.Data;
@@ -469,7 +467,7 @@ namespace Calrara.Server.Services
             }
             // The file header is the window end as Unix seconds, the same timestamp that is stored
             // in PE_Indexes.
-            int tstamp = (int)tSched.ToUnixTime();
+            int tstamp = (int)DateTimeExtensions.ToUnixTime(tSched);
             try {
                 // FileMode.Create truncates, so each run replaces the previous export. If writing
                 // throws, the writer is never closed.

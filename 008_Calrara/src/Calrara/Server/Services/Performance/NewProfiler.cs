@@ -301,7 +301,7 @@ namespace Calrara.Server.Services.Performance
                         // Any matching row makes the day a holiday regardless of its weekday. A
                         // yearly entry matches by day of year, so in a leap year it lands one
                         // calendar day off from March onward.
-                        dayTypeId = (int)Services.Environment.CalendarServices.DaysOfWeek.HOLIDAY;
+                        dayTypeId = (int)CalendarServices.DaysOfWeek.HOLIDAY;
                     }
                     else
                     {
@@ -310,37 +310,37 @@ namespace Calrara.Server.Services.Performance
                         dayTypeId = (int)week + 1;
                     }
 
-                    switch ((Services.Environment.CalendarServices.DaysOfWeek)dayTypeId)
+                    switch ((CalendarServices.DaysOfWeek)dayTypeId)
                     {
-                        case Services.Environment.CalendarServices.DaysOfWeek.SUNDAY:
+                        case CalendarServices.DaysOfWeek.SUNDAY:
                             dayTypeTag += "U"; // U for sunday
                             break;
 
-                        case Services.Environment.CalendarServices.DaysOfWeek.MONDAY:
+                        case CalendarServices.DaysOfWeek.MONDAY:
                             dayTypeTag += "M"; // M for Monday
                             break;
 
-                        case Services.Environment.CalendarServices.DaysOfWeek.TUESDAY:
+                        case CalendarServices.DaysOfWeek.TUESDAY:
                             dayTypeTag += "T"; // T for Tuesday
                             break;
 
-                        case Services.Environment.CalendarServices.DaysOfWeek.WEDNESDAY:
+                        case CalendarServices.DaysOfWeek.WEDNESDAY:
                             dayTypeTag += "W"; // W for Wednesday
                             break;
 
-                        case Services.Environment.CalendarServices.DaysOfWeek.THURSDAY:
+                        case CalendarServices.DaysOfWeek.THURSDAY:
                             dayTypeTag += "H"; // H for tHursday
                             break;
 
-                        case Services.Environment.CalendarServices.DaysOfWeek.FRIDAY:
+                        case CalendarServices.DaysOfWeek.FRIDAY:
                             dayTypeTag += "F"; // F for Friday
                             break;
 
-                        case Services.Environment.CalendarServices.DaysOfWeek.SATURDAY:
+                        case CalendarServices.DaysOfWeek.SATURDAY:
                             dayTypeTag += "S"; // S for Saturday
                             break;
 
-                        case Services.Environment.CalendarServices.DaysOfWeek.HOLIDAY:
+                        case CalendarServices.DaysOfWeek.HOLIDAY:
                             // Holidays share the letter F with Friday, so GetProfileDescription
                             // reads a holiday tag as Friday.
                             dayTypeTag += "F";

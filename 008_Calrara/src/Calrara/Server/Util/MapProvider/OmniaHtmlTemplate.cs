@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Calrara.Server.Services;
 using System.Data;
 using System.IO;
 using System.Net;
@@ -26,7 +27,7 @@ namespace Calrara.Server.Util.MapProvider
             {
                 // The path always ends with a backslash, e.g. "C:\img" becomes "C:\img\". A null
                 // value throws here.
-                _imgPath = value + (value.EndsWith(@"\")?"":@"\");
+                _imgPath = value + (value.EndsWith(Path.DirectorySeparatorChar.ToString())?"":Path.DirectorySeparatorChar.ToString());
             }
         }
         public string TemplateFile { get; set; }

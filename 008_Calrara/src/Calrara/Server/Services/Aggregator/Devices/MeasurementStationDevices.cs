@@ -1,5 +1,3 @@
-using Calrara.Communication.Interop.Adapter.Import;
-using Calrara.Communication.Interop.Data.Types;
 using Calrara.Server.Database;
 using Calrara.Server.Services.Aggregator.Devices;
 using Calrara.Server.Services.Aggregator.Measures;

@@ -12,7 +12,6 @@ using OfficeOpenXml.Drawing.Chart;
 using Calrara.Server.Jobs;
 using Calrara.Server.Util;
 using SolvaNix.Data;
-using SolvaNix.Log;
 using SolvaNix.Util;
 
 namespace Calrara.Server.Services.Plugins.ReportConfiguration

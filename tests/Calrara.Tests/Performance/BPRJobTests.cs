@@ -1,0 +1,31 @@
+using System;
+using System.Collections.Generic;
+using Calrara.Server.Services.Performance;
+using Xunit;
+
+namespace Calrara.Tests.Performance
+{
+    public class BPRJobTests
+    {
+        [Fact]
+        public void CurveIsFittedOnCleanedCyclesAndTooFewCyclesGiveNone()
+        {
+            var job = new OmniaBPRJob("BPR - System last 30 days", OmniaBPRJob.JobType.System, 0, new DateTime(2024, 1, 1), new DateTime(2024, 1, 31), 60, 0);
+            var data = new List<double[]>();
+            var random = new Random(7);
+            for (int q = 50; q <= 800; q += 5)
+            {
+                // t = 20 + 60 (q/800)^2, +-3 % noise
+                double t = 20 + 60 * Math.Pow(q / 800.0, 2);
+                data.Add(new[] { (double)q, t * (0.97 + 0.06 * random.NextDouble()) });
+            }
+
+            var bpr = job.Compute(data.ToArray());
+
+            Assert.NotNull(bpr);
+            Assert.InRange(bpr.GetValueFor(400), 35 * 0.9, 35 * 1.1);
+            Assert.InRange(bpr.GetValueFor(800), 80 * 0.9, 80 * 1.1);
+            Assert.Null(job.Compute(data.GetRange(0, OmniaBPRJob.MinSamples - 1).ToArray()));
+        }
+    }
+}
