@@ -54,10 +54,9 @@ namespace ScmHost
             }
             hook.SetValue(null, Delegate.CreateDelegate(hook.FieldType, this, typeof(Runner).GetMethod("RunServices", BindingFlags.Instance | BindingFlags.NonPublic)));
 
-            Assembly assembly = Assembly.LoadFrom(exe);
-            MethodInfo main = assembly.EntryPoint;
-            object[] mainArgs = main.GetParameters().Length == 0 ? null : new object[] { args };
-            main.Invoke(null, mainArgs);
+            // ExecuteAssembly (not a reflection call of Main) makes the exe this domain's entry
+            // assembly, as when the SCM starts it: the server finds its folder through it.
+            AppDomain.CurrentDomain.ExecuteAssembly(exe, args);
             // Main returns when ServiceBase.Run returns; no service ran if it never reached it.
             return started > 0 ? 0 : 1;
         }

@@ -605,9 +605,10 @@ namespace Calrara.Server.Services
 		/// ExecuteNonQuery
 		/// </summary>
 		/// <param name="strQuery">SQL</param>
-		/// <param name="useTransaction">Run the command inside a transaction</param>
+		/// <param name="logerror">Log error if not successful; default true</param>
+		/// <param name="useTransaction">Run the command inside a transaction; default false</param>
 		/// <returns><b>true</b> if success</returns>
-		public bool ExecuteNonQuery(string strQuery, bool useTransaction = true)
+		public bool ExecuteNonQuery(string strQuery, bool logerror = true, bool useTransaction = false)
 		{
 			lock (_locker)
 			{
@@ -617,7 +618,8 @@ namespace Calrara.Server.Services
 					using (var serverCnx = new SqlConnection(ConnectionString))
 					{
 						serverCnx.Open();
-						using (var myCommand = new SqlCommand(strQuery, serverCnx))
+						using (var transaction = useTransaction ? serverCnx.BeginTransaction() : null)
+						using (var myCommand = new SqlCommand(strQuery, serverCnx, transaction))
 						{
 							myCommand.CommandTimeout = CommandTimeout;
 							myCommand.CommandType = CommandType;
@@ -627,6 +629,7 @@ namespace Calrara.Server.Services
 							}
 
 							myCommand.ExecuteNonQuery();
+							transaction?.Commit();
 						}
 					}
 					ConnectionDBRestabilished();

@@ -81,9 +81,9 @@ namespace Calrara.Server.Database
 		/// <summary>
 		/// Executes a statement; the link logs the failure unless the database is lost
 		/// </summary>
-		public bool ExecSQL(string strQuery, bool useTransaction)
+		public bool ExecSQL(string strQuery, bool logError)
 		{
-			return link.ExecuteNonQuery(strQuery, useTransaction);
+			return link.ExecuteNonQuery(strQuery, logError);
 		}
 
 		/// <summary>

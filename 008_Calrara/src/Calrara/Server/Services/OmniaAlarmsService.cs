@@ -137,7 +137,7 @@ namespace Calrara.Server.Services
 					link.AddParameter("@Value" + i, parameters[i].Value, SqlDbType.NVarChar);
 					insert += string.Format("\n insert into D_{0}AlarmsParameters ({0}AlarmInstanceID, ParameterProgressID, ParameterName, ParameterValue) select ID, {1}, @Name{1}, @Value{1} from @Instance", objType, i);
 				}
-				if (!link.ExecuteNonQuery(insert + "\n end", true))
+				if (!link.ExecuteNonQuery(insert + "\n end", useTransaction: true))
 					return false;
 			}
 			return true;
