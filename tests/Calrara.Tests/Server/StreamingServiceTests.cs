@@ -1,0 +1,46 @@
+using System.ServiceModel;
+using Calrara.Communication.Interop.Adapter;
+using Calrara.Communication.Interop.Data;
+using Calrara.Server.Services;
+using Calrara.Server.Util;
+using Xunit;
+
+namespace Calrara.Tests.Server
+{
+    public class StreamingServiceTests
+    {
+        private class StreamingService : OmniaStreamingService
+        {
+            public void Start() { StartService(); }
+            public void Stop() { StopService(); }
+        }
+
+        [Fact]
+        public void TheAdaptersStreamingClientReachesTheService()
+        {
+            object port = OmniaRegistry.Instance.GetKey("Global Settings", "STREAMING_SERVICE_PORT");
+            int testPort = SmsServiceTests.FreePort();
+            OmniaRegistry.Instance.WriteKey("Global Settings", "STREAMING_SERVICE_PORT", testPort.ToString());
+            StreamingService service = new StreamingService();
+            try
+            {
+                service.Start();
+
+                // The binding OmniaAdapter gives its streaming client.
+                NetTcpBinding binding = new NetTcpBinding();
+                binding.Security.Mode = SecurityMode.None;
+                binding.TransferMode = TransferMode.Streamed;
+                binding.MaxReceivedMessageSize = 2147483647;
+                StreamingProxy proxy = new StreamingProxy(binding, new EndpointAddress("net.tcp://localhost:" + testPort + "/OmniaStreamingService/"));
+
+                Assert.NotNull(proxy.GetRemoteFile(new RemoteFileName()));
+                proxy.Close();
+            }
+            finally
+            {
+                service.Stop();
+                OmniaRegistry.Instance.WriteKey("Global Settings", "STREAMING_SERVICE_PORT", port);
+            }
+        }
+    }
+}
