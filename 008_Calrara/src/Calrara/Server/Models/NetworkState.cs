@@ -4,7 +4,7 @@ using System.Web.Http;
 using System.Xml.Serialization;
 using Calrara.Server.Services;
 using Swashbuckle.Swagger.Annotations;
-using Calrara.Server.Extensions;
+using Calrara.Server.Controllers.V1;
 using System.Web.Http.Description;
 using System.Data.SqlClient;
 
