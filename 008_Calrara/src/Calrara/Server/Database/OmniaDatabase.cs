@@ -12,7 +12,7 @@ namespace Calrara.Server.Database
 	/// The settings are read from SystemVariables ([KEY], [VALUE]) when the database answers,
 	/// otherwise they keep their defaults.
 	/// </summary>
-	public class OmniaDatabase
+	public partial class OmniaDatabase
 	{
 		private static readonly object instanceLock = new object();
 		private static OmniaDatabase instance;
