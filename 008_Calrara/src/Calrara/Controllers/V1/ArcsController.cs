@@ -15,6 +15,7 @@ using System.Net.Http;
 using System.Threading;
 using System.Web.Http;
 using Measure = Calrara.Server.Controllers.V1.Measure;
+using GeoInfo = Calrara.Server.Controllers.V1.GeoInfo;
 
 namespace Calrara.Controllers.V1
 {

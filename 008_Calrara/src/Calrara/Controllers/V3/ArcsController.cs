@@ -1,6 +1,7 @@
 using Newtonsoft.Json;
 using Calrara.Server.Controllers.V3;
 using Calrara.Server.Controllers.V1;
+using Common = Calrara.Server.Controllers.V3.Common;
 using Measure = Calrara.Server.Controllers.V1.Measure;
 using Calrara.Server.Models;
 using Calrara.Server.Services;

@@ -10,6 +10,7 @@ using Calrara.Server.Services.Performance;
 using System.Data;
 using Calrara.Server.Controllers.V3;
 using Calrara.Server.Controllers.V1;
+using Common = Calrara.Server.Controllers.V3.Common;
 
 namespace Calrara.Controllers.V3
 {

@@ -9,6 +9,7 @@ using Calrara.Server.Util;
 using Calrara.Server.Controllers;
 using Calrara.Server.Controllers.V3;
 using Calrara.Server.Controllers.V1;
+using Common = Calrara.Server.Controllers.V3.Common;
 using Movement = Calrara.Server.Controllers.V1.Movement;
 using Swashbuckle.Swagger.Annotations;
 namespace Calrara.Controllers.V3

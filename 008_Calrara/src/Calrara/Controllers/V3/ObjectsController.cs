@@ -1,6 +1,7 @@
 using Calrara.Server.Controllers;
 using Calrara.Server.Controllers.V3;
 using Calrara.Server.Controllers.V1;
+using Common = Calrara.Server.Controllers.V3.Common;
 using Calrara.Server.Util;
 using Swashbuckle.Swagger.Annotations;
 using System;

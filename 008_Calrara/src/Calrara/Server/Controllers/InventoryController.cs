@@ -14,6 +14,7 @@ using System.Net;
 using System.Net.Http;
 using System.Web.Http;
 using System.Web.Http.Description;
+using Detector = Calrara.Server.Models.Detector;
 using Calrara.Communication.Interop.Data.Traffic;
 
 namespace Calrara.Server.Controllers

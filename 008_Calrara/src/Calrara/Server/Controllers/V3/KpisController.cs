@@ -7,7 +7,6 @@ using System.Net.Http;
 using System.Web;
 using System.Web.Http;
 using System.Web.Http.Description;
-using Calrara.Server.Models;
 using Calrara.Server.Services;
 using Swashbuckle.Swagger.Annotations;
 using Calrara.Server.Controllers.V1;
@@ -308,7 +307,7 @@ namespace Calrara.Server.Controllers.V3
                 // carrying the exception message.
                 if (ex is HttpResponseException) throw ex;
                 else throw new HttpResponseException(Request.CreateResponse(HttpStatusCode.InternalServerError,
-                    new Error("generic error:" + ex.Message)));
+                    new Models.Error("generic error:" + ex.Message)));
             }
         }
     }
