@@ -1,5 +1,9 @@
 using System;
+using System.IO;
+using System.IO.Compression;
 using System.Net;
+using System.Net.Http.Headers;
+using System.Text;
 using System.Net.Http;
 using System.Threading.Tasks;
 using System.Web.Http;
@@ -47,6 +51,16 @@ namespace Calrara.Tests.WebApi
         }
 
         [Fact]
+        public async Task NamedRoutesBuildTheControllersLinks()
+        {
+            var guid = Guid.NewGuid();
+            var links = JArray.Parse(await Get("api/v3/things/links?guid=" + guid));
+            Assert.Equal("http://127.0.0.1:8088/api/v3/things/" + guid + "/hotspots", (string)links[0]);
+            Assert.Equal("http://127.0.0.1:8088/api/v3/others", (string)links[1]);
+            Assert.Equal("http://127.0.0.1:8088/api/legacythings/" + guid, (string)links[2]);
+        }
+
+        [Fact]
         public async Task UnknownVersionControllerOrRouteAnswers404()
         {
             await Get("api/v4/things", HttpStatusCode.NotFound);
@@ -65,6 +79,35 @@ namespace Calrara.Tests.WebApi
             response = await client.GetAsync("api/v1/things/broken");
             Assert.Equal(HttpStatusCode.InternalServerError, response.StatusCode);
             Assert.False(response.Headers.Contains("Access-Control-Allow-Origin"));
+        }
+
+        [Fact]
+        public async Task WithAuthenticationATokenTheSecurityCannotReadIsRefused()
+        {
+            var config = new HttpConfiguration();
+            new OmniaWebAPIService().Configure(config);
+            config.Filters.Add(new OmniaWebAPIService.TokenAuthorizationFilter());
+            using (var secured = new HttpClient(new HttpServer(config)))
+            {
+                Assert.Equal(HttpStatusCode.Unauthorized, (await secured.GetAsync("http://127.0.0.1:8088/api/v1/things?token=forged")).StatusCode);
+                Assert.Equal(HttpStatusCode.Unauthorized, (await secured.GetAsync("http://127.0.0.1:8088/api/v1/things")).StatusCode);
+            }
+        }
+
+        [Fact]
+        public async Task GzipBodyIsDecompressedBeforeTheActionReadsIt()
+        {
+            var packed = new MemoryStream();
+            using (var zip = new GZipStream(packed, CompressionMode.Compress, true))
+            {
+                byte[] json = Encoding.UTF8.GetBytes("{\"thing\":{\"Name\":\"zipped\"}}");
+                zip.Write(json, 0, json.Length);
+            }
+            var body = new ByteArrayContent(packed.ToArray());
+            body.Headers.ContentType = new MediaTypeHeaderValue("application/json");
+            body.Headers.ContentEncoding.Add("gzip");
+            var response = await client.PostAsync("api/v3/things/echo", body);
+            Assert.Equal("{\"thing\":{\"Name\":\"zipped\"}}", await response.Content.ReadAsStringAsync());
         }
 
         [Fact]
