@@ -35,6 +35,7 @@ namespace Calrara.Server
                 cfg.CreateMap<IDataReader, LayoutImageEditDto>();
                 cfg.CreateMap<IDataReader, PanelModulesDto>();
                 cfg.CreateMap<IDataReader, VuQueueDetailsDto>();
+                cfg.CreateMap<IDataReader, Managers.Dto.EventsDto>();
                 // RequestTypeID -1 maps to "Operator" and any other value to "Vehicle"; a null ID
                 // fails the int cast.
                 cfg.CreateMap<IDataReader, EmergencyReportRowDto>()
