@@ -16,6 +16,7 @@ using System.Threading;
 using System.Web.Http;
 using Measure = Calrara.Server.Controllers.V1.Measure;
 using GeoInfo = Calrara.Server.Controllers.V1.GeoInfo;
+using Profile = Calrara.Server.Controllers.V1.Profile;
 
 namespace Calrara.Controllers.V1
 {

@@ -3,6 +3,7 @@ using Calrara.Server.Controllers.V3;
 using Calrara.Server.Controllers.V1;
 using Common = Calrara.Server.Controllers.V3.Common;
 using Measure = Calrara.Server.Controllers.V1.Measure;
+using GeoInfo = Calrara.Server.Controllers.V1.GeoInfo;
 using Calrara.Server.Models;
 using Calrara.Server.Services;
 using Calrara.Server.Services.Performance;

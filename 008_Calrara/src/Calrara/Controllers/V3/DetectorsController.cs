@@ -2,6 +2,7 @@ using Calrara.Server.Controllers;
 using Calrara.Server.Controllers.V3;
 using Calrara.Server.Controllers.V1;
 using Status = Calrara.Server.Controllers.V3.Status;
+using Common = Calrara.Server.Controllers.V3.Common;
 using AlarmCollection = OmniaServer.DataLayer.V4.Alarms.AlarmCollection;
 using Calrara.Server.Services;
 using Calrara.Server.Services.Performance;

@@ -415,11 +415,11 @@ namespace Calrara.Controllers.V3
 						inner join MeasurementStations M on M.MeasurementStationID = P.MeasurementStationID
 						WHERE M.GUID = '{0}' AND P.Measure IS NOT NULL AND P.Timestamp > '{1}' AND P.Timestamp <= '{2}'
 						ORDER BY P.ProfileId, P.Timestamp", guid, fromDate.ToString("s"), toDate.ToString("s"));
-                    using (var dt = db.ExecuteQuery(query))
+                    using (var dtPredictions = db.ExecuteQuery(query))
                     {
-                        if (dt != null)
+                        if (dtPredictions != null)
                         {
-                            foreach (DataRow dr in dt.Rows)
+                            foreach (DataRow dr in dtPredictions.Rows)
                             {
                                 // MinValue marks a row whose Timestamp is null, so such rows are
                                 // skipped instead of being grouped.

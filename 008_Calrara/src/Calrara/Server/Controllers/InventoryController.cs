@@ -15,6 +15,7 @@ using System.Net.Http;
 using System.Web.Http;
 using System.Web.Http.Description;
 using Detector = Calrara.Server.Models.Detector;
+using SignalGroup = Calrara.Server.Models.SignalGroup;
 using Calrara.Communication.Interop.Data.Traffic;
 
 namespace Calrara.Server.Controllers
@@ -232,7 +233,7 @@ namespace Calrara.Server.Controllers
                             Severity = drl["ErrorSeverity"] != DBNull.Value ? (string)drl["ErrorSeverity"] : null,
                             UpdateTime = DateTime.Now.ToUniversalTime(),
                             StartTime = ((DateTime)drl["AlarmTime"]).ToUniversalTime(),
-                            Status = AlarmStatus.Warning
+                            Status = AlarmStatus.Active
                         });
                     }
                     // Left at its default when the alarm query returns null.
@@ -494,7 +495,7 @@ namespace Calrara.Server.Controllers
                     Severity = rw["Severity"] != DBNull.Value ? (string)rw["Severity"] : null,
                     UpdateTime = DateTime.Now.ToUniversalTime(),
                     StartTime = ((DateTime)rw["AlarmTime"]).ToUniversalTime(),
-                    Status = AlarmStatus.Warning
+                    Status = AlarmStatus.Active
                 });
             }
 
@@ -2497,7 +2498,7 @@ namespace Calrara.Server.Controllers
                 data.bCompleteList = true;
                 data.ControllerCode = equipment.Code;
                 data.TimeStamp = feedback.TimeStamp;
-                data.PlanType = ControllerPlanType.TimePlan;
+                data.PlanType = ControllerPlanType.TIME_PLAN;
                 // A missing plan id is sent as plan 0.
                 data.PlanProgressId = feedback.PlanProgressId != null ? (int)feedback.PlanProgressId : 0;
                 data.ControllerStatus = (ControllerStatusType)Enum.Parse(typeof(ControllerStatusType), feedback.Status);

@@ -127,7 +127,7 @@ namespace Calrara.Server.Managers
                 {
                     if (!client.CreateEvent(code, now, 0, isUntrusted))
                         errors.Add("Event not created");
-                    else if (!client.CreateEventInstance(request).CreateEventInstanceResult)
+                    else if (!((WS_MisticSoap)client).CreateEventInstance(request).CreateEventInstanceResult)
                         errors.Add("Event instance not created");
                     client.Close();
                 }
@@ -159,9 +159,9 @@ namespace Calrara.Server.Managers
                 {
                     EventCode = dto.eventCode,
                     Description = dto.eventTitle,
-                    StartTime = new OmniaServer.DataLayer.V3.Events.StartTime(dto.startTime),
-                    EndTime = new OmniaServer.DataLayer.V3.Events.EndTime(dto.stopTime),
-                    UpdateTime = new OmniaServer.DataLayer.V3.Events.UpdateTime(dto.updateTime),
+                    StartTime = new OmniaServer.DataLayer.V3.Events.StartTime { Value = dto.startTime },
+                    EndTime = new OmniaServer.DataLayer.V3.Events.EndTime { Value = dto.stopTime },
+                    UpdateTime = new OmniaServer.DataLayer.V3.Events.UpdateTime { Value = dto.updateTime },
                     Status = new Status { Id = dto.status, Description = dto.status },
                     CreatorUserName = dto.CreatorUsername,
                     ValidatorUserName = dto.ValidatorUsername,

@@ -364,7 +364,7 @@ namespace Calrara.Server.Controllers.V4
 
             if (string.IsNullOrEmpty(profileCode))
             {
-                DayType dayType = MisticHistory.Control.MisticProfiler.CurrentDayType(fromTime);
+                DayType dayType = MisticProfiler.CurrentDayType(fromTime);
                 profileCode = dayType?.Code;
             }
 
@@ -387,7 +387,7 @@ namespace Calrara.Server.Controllers.V4
 
             Profile profile = new Profile();
             profile.ProfileCode = profileCode;
-            profile.ProfileDescription = MisticHistory.Control.MisticProfiler.GetProfileDescription(profileCode);
+            profile.ProfileDescription = MisticProfiler.GetProfileDescription(profileCode);
 
             string exactDwString = null;
             string query = $"EXEC ProfilerDayTypeSelect @startDate = N'{fromTime.ToString("yyyy-MM-dd")}', @endDate = N'{fromTime.ToString("yyyy-MM-dd")}'";
