@@ -6,7 +6,6 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
 using Calrara.Server.OmniaIP;
-using Calrara.Server.DB;
 using SolvaNix.Util;
 
 namespace Calrara.Server.Services

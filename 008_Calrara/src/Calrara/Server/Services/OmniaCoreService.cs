@@ -14,11 +14,11 @@ namespace Calrara.Server.Services
     {
         public TaskCommunicationService taskCommunicationService;
         public TaskTrafficDirectory taskTrafficDirectory;
-        public TaskSignalFeedback taskSignal;
-        public TaskScaeAdapter taskScae;
+        public OmniaCoreTask taskSignal;
+        public OmniaCoreTask taskScae;
         public TaskUtopiaAdapter taskUtopia;
         public TaskPriorityService taskPriority;
-        public TaskMessageBroker taskMessageBroker;
+        public OmniaCoreTask taskMessageBroker;
         public TaskTrafficCollector taskTrafColl;
         public TaskCollector taskCollector;
         public TaskMasterForwarder taskMasterForwarder;
@@ -61,10 +61,10 @@ namespace Calrara.Server.Services
             taskCommandService = Add(new TaskCommandService(this), true);
             taskPriority = Add(new TaskPriorityService(this), true);
             // links to outside systems: off until configured
-            taskSignal = Add(new TaskSignalFeedback(this), false);
-            taskScae = Add(new TaskScaeAdapter(this), false);
+//            taskSignal = Add(new TaskSignalFeedback(this), false);
+//            taskScae = Add(new TaskScaeAdapter(this), false);
             taskUtopia = Add(new TaskUtopiaAdapter(this), false);
-            taskMessageBroker = Add(new TaskMessageBroker(this), false);
+//            taskMessageBroker = Add(new TaskMessageBroker(this), false);
             taskClassCentre = Add(new TaskClassCentre(this), true);
             taskCommunicationService = Add(new TaskCommunicationService(this), true);
             taskWatcher = Add(new TaskWatcher(this), true);

@@ -4,16 +4,11 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Web;
 using System.IO.Compression;
-using Calrara.Server.Utils;
-using Calrara.Server.Sqls;
 using Calrara.Server.OmniaIP;
-using Omnia.Utils;
-using Calrara.Server.Interface;
 using System.Net.Sockets;
 using System.Net.NetworkInformation;
 using Calrara.Communication.Interop;
 using Calrara.Communication.Interop.Data;
-using Calrara.Server.Utils.Redirect;
 
 namespace Calrara.Server.Services
 {
@@ -353,7 +348,7 @@ namespace Calrara.Server.Services
             // The query is deferred and runs only at ToList below. A null Parameters collection
             // becomes an empty list, while a null Alarms collection throws at ToList. This LPR
             // mapping copies OmniaID, which the other alarm handlers do not.
-            var alarms = from a in alarm.Alarms select new Calrara.Server.OmniaIP.GenericAlarm { AlarmSeverity = a.AlarmSeverity, AlarmType = a.AlarmType, Code = a.Code, Description = a.Description, EndTime = a.EndTime, OmniaID = a.OmniaID, Parameters = a.Parameters != null ? (from p in a.Parameters select new Calrara.Server.OmniaIP.GenericAlarmParameter { Name = p.Name, Value = p.Value }).ToList() : new List<Calrara.Server.OmniaIP.GenericAlarmParameter>(), StartTime = a.StartTime};
+            var alarms = from a in alarm.Alarms select new Calrara.Server.OmniaIP.GenericAlarm { AlarmSeverity = a.AlarmSeverity, AlarmType = a.AlarmType, Code = a.Code, Description = a.Description, EndTime = a.EndTime, OmniaID = a.CalraraID, Parameters = a.Parameters != null ? (from p in a.Parameters select new Calrara.Server.OmniaIP.GenericAlarmParameter { Name = p.Name, Value = p.Value }).ToList() : new List<Calrara.Server.OmniaIP.GenericAlarmParameter>(), StartTime = a.StartTime};
 
             OmniaMsgGenericAlarm msg = new OmniaMsgGenericAlarm();
             msg.PrepareToSend();

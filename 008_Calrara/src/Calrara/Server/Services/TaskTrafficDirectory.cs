@@ -3,25 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
-using Calrara.Server.TrafficIP;
-using Calrara.Server.DataLayer;
-using Calrara.Server.Security;
 using Calrara.Server.OmniaIP;
-using Calrara.Server.Exceptions;
-using Calrara.Server.PopUpWindows;
-using Calrara.Server.MainForm;
-using Calrara.Server.Configuration;
-using Calrara.Server.Services.Communications;
-using Calrara.Server.Services.Base;
-using Calrara.Server.ServiceList;
-using Calrara.Server.TrafficIP.DataObject;
 
 using Calrara.Communication.Interop.Data;
 using Calrara.Communication.Interop.Data.Traffic;
 using Calrara.Communication.Interop.Data.Vehicle;
 using Calrara.Communication.Interop.Data.Depot;
 using Calrara.Communication.Interop.Data.Area;
-using Calrara.Communication.Interop.Data.Global;
+using FeedbackResultType = Calrara.Communication.Interop.Data.Traffic.FeedbackResultType;
 
 namespace Calrara.Server.Services
 {
@@ -114,21 +103,21 @@ namespace Calrara.Server.Services
                     // Once built, the list always holds one item, so this branch always yields Ok.
                     if (controller.Count > 0)
                     {
-                        result.ResultType = FeedbackResultType.Ok;
+                        result.ResultType = FeedbackResultType.OK;
                     }
                     else
                     {
-                        result.ResultType = FeedbackResultType.ErrorCanceled;
+                        result.ResultType = FeedbackResultType.NOT_FOUND;
                     }
                 }
                 else
                 {
-                    result.ResultType = FeedbackResultType.ErrorRetry;
+                    result.ResultType = FeedbackResultType.INTERNAL_ERROR;
                 }
             }
             else
             {
-                result.ResultType = FeedbackResultType.ErrorCanceled;
+                result.ResultType = FeedbackResultType.NOT_FOUND;
             }
 
             result.ControllersList = controller;
@@ -292,11 +281,11 @@ namespace Calrara.Server.Services
 
             if (controllersList != null)
             {
-                result.ResultType = FeedbackResultType.Ok;
+                result.ResultType = FeedbackResultType.OK;
             }
             else
             {
-                result.ResultType = FeedbackResultType.ErrorRetry;
+                result.ResultType = FeedbackResultType.INTERNAL_ERROR;
             }
 
             result.PrepareToSend();
@@ -390,11 +379,11 @@ namespace Calrara.Server.Services
 
             if (vehiclesList != null)
             {
-                result.ResultType = FeedbackResultType.Ok;
+                result.ResultType = FeedbackResultType.OK;
             }
             else
             {
-                result.ResultType = FeedbackResultType.ErrorRetry;
+                result.ResultType = FeedbackResultType.INTERNAL_ERROR;
             }
             result.PrepareToSend();
 
@@ -529,11 +518,11 @@ namespace Calrara.Server.Services
 
             if (areaList != null)
             {
-                result.ResultType = FeedbackResultType.Ok;
+                result.ResultType = FeedbackResultType.OK;
             }
             else
             {
-                result.ResultType = FeedbackResultType.ErrorRetry;
+                result.ResultType = FeedbackResultType.INTERNAL_ERROR;
             }
             result.PrepareToSend();
 
@@ -609,11 +598,11 @@ namespace Calrara.Server.Services
 
             if (depotsList != null)
             {
-                result.ResultType = FeedbackResultType.Ok;
+                result.ResultType = FeedbackResultType.OK;
             }
             else
             {
-                result.ResultType = FeedbackResultType.ErrorRetry;
+                result.ResultType = FeedbackResultType.INTERNAL_ERROR;
             }
             result.PrepareToSend();
 
@@ -633,7 +622,7 @@ namespace Calrara.Server.Services
                 result.RequestId = msg.RequestId;
                 // The reply starts as ErrorRetry. It becomes Ok only when the update fully
                 // succeeds, and ErrorCanceled when the code is unknown.
-                result.ResultType = FeedbackResultType.ErrorRetry;
+                result.ResultType = FeedbackResultType.INTERNAL_ERROR;
 
                 // msg.Device must hold a Controller here. Any other type throws, and the catch
                 // then sends no reply at all.
@@ -644,12 +633,12 @@ namespace Calrara.Server.Services
                 {
                     if (UpdateController(controllerId, controller))
                     {
-                        result.ResultType = FeedbackResultType.Ok;
+                        result.ResultType = FeedbackResultType.OK;
                     }
                 }
                 else
                 {
-                    result.ResultType = FeedbackResultType.ErrorCanceled;
+                    result.ResultType = FeedbackResultType.NOT_FOUND;
                 }
 
                 List<Controller> controllerList = new List<Controller>();

@@ -1,0 +1,187 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+using Calrara.Server.OmniaIP;
+using Calrara.Server.Util;
+using Calrara.Communication.Interop.Data;
+using Calrara.Communication.Interop.Server;
+
+namespace Calrara.Server.Services
+{
+    /// <summary>
+    /// The communication task's core: it hosts the adapters' hub (CommunicationService) on the WCF
+    /// ports of Global Settings, wires the hub's events to the communicationService_On* handlers (the
+    /// "Rx" part), hands adapter registrations to the adapters service (class 13) and passes the
+    /// core's notifications (traffic operation results, equipment and system status changes) on to
+    /// the registered adapters.
+    /// </summary>
+    public partial class TaskCommunicationService
+    {
+        private CommunicationService communicationService;
+
+        public TaskCommunicationService(OmniaCoreService ocs) : base(ocs, 0, 0, 0)
+        {
+        }
+
+        public override string TaskName { get { return "Communication Service"; } }
+
+        public override string ConnectionsInfo
+        {
+            get { return communicationService == null ? "" : communicationService.Clients.Count + " adapters"; }
+        }
+
+        /// <summary>The adapters' hub, null until the task starts.</summary>
+        public CommunicationService Hub { get { return communicationService; } }
+
+        private static int Port(string key, string defaultValue)
+        {
+            return Convert.ToInt32(OmniaRegistry.Instance.GetKey("Global Settings", key, defaultValue));
+        }
+
+        protected override void OnStart()
+        {
+            communicationService = new CommunicationService();
+            Wire(communicationService);
+            string host = OmniaRegistry.Instance.GetKey(father.ServiceName + "\\" + TaskName, "Host", "localhost").ToString();
+            int tcp = Port("WCF_HTTP_TCP_PORT", "8085"), dual = Port("WCF_HTTP_DUAL_CHANNEL_PORT", "8086"), mex = Port("WCF_MEX_PORT", "9000");
+            foreach (string error in communicationService.Start(host, tcp, dual, 0, mex))
+                Error("unable to open " + error);
+            Info("adapters hub on net.tcp://" + host + ":" + tcp + "/" + CommunicationService.ServiceName + "/ and http://" + host + ":" + dual + "/" + CommunicationService.ServiceName + "/");
+        }
+
+        protected override void OnStop()
+        {
+            communicationService?.Stop();
+        }
+
+        private void Wire(CommunicationService s)
+        {
+            s.OnSubscriberRegisterRequestComing += communicationService_OnSubscriberRegisterRequestComing;
+            s.OnSubscriberUnRegisterRequestComing += communicationService_OnSubscriberUnRegisterRequestComing;
+            s.OnUpdateControllerPlanComing += communicationService_OnUpdateControllerPlanComing;
+            s.OnGetSignalGroupsListComing += communicationService_OnGetSignalGroupsListComing;
+            s.OnGetSignalGroupComing += communicationService_OnGetSignalGroupComing;
+            s.OnGetDetectorsListComing += communicationService_OnGetDetectorsListComing;
+            s.OnGetDetectorComing += communicationService_OnGetDetectorComing;
+            s.OnGetControllerPlansListComing += communicationService_OnGetControllerPlansListComing;
+            s.OnGetControllerPlanComing += communicationService_OnGetControllerPlanComing;
+            s.OnDeleteSignalGroupComing += communicationService_OnDeleteSignalGroupComing;
+            s.OnDeleteDetectorComing += communicationService_OnDeleteDetectorComing;
+            s.OnDeleteControllerPlanComing += communicationService_OnDeleteControllerPlanComing;
+            s.OnAddSignalGroupComing += communicationService_OnAddSignalGroupComing;
+            s.OnAddDetectorComing += communicationService_OnAddDetectorComing;
+            s.OnAddControllerPlanComing += communicationService_OnAddControllerPlanComing;
+            s.OnGetControllersListComing += communicationService_OnGetControllersListComing;
+            s.OnDeleteControllerComing += communicationService_OnDeleteControllerComing;
+            s.OnUpdateControllerComing += communicationService_OnUpdateControllerComing;
+            s.OnGetControllerComing += communicationService_OnGetControllerComing;
+            s.OnAddControllerComing += communicationService_OnAddControllerComing;
+            s.OnControllerEmergencyStatusDataComing += communicationService_OnControllerEmergencyStatusDataComing;
+            s.OnPriorityRequestDataComing += communicationService_OnPriorityRequestDataComing;
+            s.OnLprUnitStatusDataComing += communicationService_OnLprUnitStatusDataComing;
+            s.OnLprUnitAlarmDataComing += communicationService_OnLprUnitAlarmDataComing;
+            s.OnVbidUnitStatusDataComing += communicationService_OnVbidUnitStatusDataComing;
+            s.OnVbidUnitAlarmDataComing += communicationService_OnVbidUnitAlarmDataComing;
+            s.OnVehicleStatusDataComing += communicationService_OnVehicleStatusDataComing;
+            s.OnVehicleAlarmDataComing += communicationService_OnVehicleAlarmDataComing;
+            s.OnAreaAlarmDataComing += communicationService_OnAreaAlarmDataComing;
+            s.OnGetVehiclesListComing += communicationService_OnGetVehiclesListComing;
+        }
+
+        /// <summary>
+        /// Hands the message to the task unless its timestamp is further than Global Settings
+        /// TIME_CHECK_PERIOD seconds from now (a device with a wrong clock), which is dropped.
+        /// </summary>
+        protected bool SendToInboxWithTimeCheck(OmniaCoreTask task, OmniaMsgHeader msg)
+        {
+            int period = Convert.ToInt32(OmniaRegistry.Instance.GetKey("Global Settings", "TIME_CHECK_PERIOD", "31536000"));
+            if (Math.Abs((DateTime.Now - msg.timestamp).TotalSeconds) > period)
+            {
+                Warning("msg " + msg.bClass + "." + msg.bType + " from " + msg.idSender + " dropped: timestamp " + msg.timestamp + " out of the time check period");
+                return false;
+            }
+            return AppendToInbox(task, msg);
+        }
+
+        private OmniaMsgAdapter MakeAdapter(string remoteEndpointAddress, AdapterIdentity identity, int status)
+        {
+            return new OmniaMsgAdapter { Identity = identity, RemoteAddress = remoteEndpointAddress, Status = status, StatusTime = DateTime.Now, Visible = true };
+        }
+
+        private void ToAdaptersService(OmniaMsgHeader msg)
+        {
+            OmniaAdaptersService adapters = father.FindKnownService(typeof(OmniaAdaptersService)) as OmniaAdaptersService;
+            if (adapters == null)
+            {
+                Warning("adapters service not found: " + msg.bClass + "." + msg.bType + " dropped");
+                return;
+            }
+            adapters.AppendToInbox(msg);
+        }
+
+        private void communicationService_OnSubscriberRegisterRequestComing(string remoteEndpointAddress, AdapterIdentity identity)
+        {
+            OmniaMsgAdapterRegister msg = new OmniaMsgAdapterRegister { Adapter = MakeAdapter(remoteEndpointAddress, identity, 1) };
+            msg.PrepareToSend();
+            msg.timestamp = DateTime.Now;
+            ToAdaptersService(msg);
+        }
+
+        private void communicationService_OnSubscriberUnRegisterRequestComing(string remoteEndpointAddress, AdapterIdentity identity)
+        {
+            OmniaMsgAdapterUnRegister msg = new OmniaMsgAdapterUnRegister { Adapter = MakeAdapter(remoteEndpointAddress, identity, 2) };
+            msg.PrepareToSend();
+            msg.timestamp = DateTime.Now;
+            ToAdaptersService(msg);
+        }
+
+        /// <summary>Calls every registered adapter (or only the one named), forgetting those whose channel failed.</summary>
+        private int ToAdapters(string adapterName, Action<IAdapterMethods> call)
+        {
+            int n = 0;
+            if (communicationService == null)
+                return 0;
+            foreach (var client in communicationService.Clients.ToList())
+            {
+                if (adapterName != null && client.Value?.Name != adapterName)
+                    continue;
+                try
+                {
+                    call(client.Key);
+                    n++;
+                }
+                catch (Exception ex)
+                {
+                    Warning("adapter " + client.Value?.Name + " unreachable, removed", ex);
+                    communicationService.RemoveAdapter(client.Key);
+                }
+            }
+            return n;
+        }
+
+        public override void Work()
+        {
+            OmniaMsgHeader msg;
+            while ((msg = ReadInbox()) != null)
+            {
+                if (msg is OmniaMsgTrafficOperationResult result)
+                {
+                    if (ToAdapters(result.adapter?.Name, a => a.SendTrafficFeedbackEvent(new OmniaFeedback())) == 0)
+                        Warning("result of " + result.OperationType + " request " + result.RequestId + ": adapter " + result.adapter?.Name + " not registered");
+                }
+                else if (msg is OmniaMsgEquipmentStatusChange)
+                    ToAdapters(null, a => a.SendEquipmentStatusChange(new EquipmentStatusChange()));
+                else if (msg is OmniaMsgEquipmentChange)
+                    ToAdapters(null, a => a.SendEquipmentChange(new EquipmentChange()));
+                else if (msg is OmniaMsgSystemStatusChange status)
+                {
+                    Info("system status " + status.ModuleName + ": " + status.Status);
+                    ToAdapters(null, a => a.SendSystemStatusChange(new SystemStatus()));
+                }
+                else
+                    Warning("Unexpected msg type " + msg.bClass + "." + msg.bType);
+            }
+        }
+    }
+}
