@@ -10,7 +10,7 @@ namespace Calrara.Server.Services
     /// whose &lt;service&gt;\&lt;TaskName&gt;\Enabled key is 1 (written with the task's default when missing).
     /// A MasterHost key makes this server a slave of that master (ServiceBroker.SlaveConfiguration).
     /// </summary>
-    public class OmniaCoreService : OmniaService
+    public class OmniaCoreService : OmniaWatchableService
     {
         public TaskCommunicationService taskCommunicationService;
         public TaskTrafficDirectory taskTrafficDirectory;

@@ -1,0 +1,127 @@
+using System;
+using CAM_PDU_Descriptions;
+using Com.Garlabex.Asn1.Runtime;
+using Xunit;
+
+namespace Calrara.Tests.Asn1
+{
+    // The runtime's licence check stays in force: with no licence file, the PER buffers' checked
+    // entries refuse, every time.
+    public class LicenceCheckTests
+    {
+        // Built as VehicleServiceController.GetCams builds its test message.
+        private static CAM BuildCam(int i)
+        {
+            CAM camMsg = new CAM();
+            camMsg.header = new ItsPduHeader();
+            camMsg.header.protocolVersion = new ItsPduHeader_protocolVersion(1);
+            camMsg.header.stationID = new StationID(100000);
+            camMsg.header.messageID = new ItsPduHeader_messageID(i + 1);
+
+            camMsg.cam = new CoopAwareness();
+            camMsg.cam.generationDeltaTime = new GenerationDeltaTime(0);
+            camMsg.cam.camParameters = new CamParameters();
+            camMsg.cam.camParameters.basicContainer = new BasicContainer();
+            camMsg.cam.camParameters.basicContainer.referencePosition = new ReferencePosition();
+            camMsg.cam.camParameters.basicContainer.referencePosition.latitude = new Latitude((long)(45.03219 * Math.Pow(10, 7)));
+            camMsg.cam.camParameters.basicContainer.referencePosition.longitude = new Longitude((long)(45.03219 * Math.Pow(10, 7)));
+            camMsg.cam.camParameters.basicContainer.referencePosition.altitude = new Altitude();
+            camMsg.cam.camParameters.basicContainer.referencePosition.altitude.altitudeValue = new AltitudeValue(0);
+            camMsg.cam.camParameters.basicContainer.referencePosition.altitude.altitudeConfidence = AltitudeConfidence.alt_000_01();
+            camMsg.cam.camParameters.basicContainer.referencePosition.positionConfidenceEllipse = new PosConfidenceEllipse();
+            camMsg.cam.camParameters.basicContainer.referencePosition.positionConfidenceEllipse.semiMinorConfidence = new SemiAxisLength(0);
+            camMsg.cam.camParameters.basicContainer.referencePosition.positionConfidenceEllipse.semiMajorConfidence = new SemiAxisLength(0);
+            camMsg.cam.camParameters.basicContainer.referencePosition.positionConfidenceEllipse.semiMajorOrientation = new HeadingValue(0);
+
+            BasicVehicleContainerHighFrequency vehicleContainerHF = new BasicVehicleContainerHighFrequency();
+            vehicleContainerHF.speed = new Speed();
+            vehicleContainerHF.speed.speedValue = new SpeedValue(0);
+            vehicleContainerHF.speed.speedConfidence = new SpeedConfidence(100);
+            vehicleContainerHF.longitudinalAcceleration = new LongitudinalAcceleration();
+            vehicleContainerHF.longitudinalAcceleration.longitudinalAccelerationValue = new LongitudinalAccelerationValue(161);
+            vehicleContainerHF.longitudinalAcceleration.longitudinalAccelerationConfidence = new AccelerationConfidence(102);
+            vehicleContainerHF.driveDirection = DriveDirection.unavailable();
+            vehicleContainerHF.vehicleLength = new VehicleLength();
+            vehicleContainerHF.vehicleLength.vehicleLengthValue = new VehicleLengthValue(1023);
+            vehicleContainerHF.vehicleLength.vehicleLengthConfidenceIndication = VehicleLengthConfidenceIndication.unavailable();
+            vehicleContainerHF.vehicleWidth = new VehicleWidth(62);
+            vehicleContainerHF.curvature = new Curvature();
+            vehicleContainerHF.curvature.curvatureValue = new CurvatureValue(30001);
+            vehicleContainerHF.curvature.curvatureConfidence = CurvatureConfidence.unavailable();
+            vehicleContainerHF.curvatureCalculationMode = CurvatureCalculationMode.unavailable();
+            vehicleContainerHF.yawRate = new YawRate();
+            vehicleContainerHF.yawRate.yawRateValue = new YawRateValue(32767);
+            vehicleContainerHF.yawRate.yawRateConfidence = YawRateConfidence.unavailable();
+            vehicleContainerHF.heading = new CAM_PDU_Descriptions.Heading();
+            vehicleContainerHF.heading.headingConfidence = new HeadingConfidence(1);
+            vehicleContainerHF.heading.headingValue = new HeadingValue(100);
+
+            camMsg.cam.camParameters.highFrequencyContainer = new HighFrequencyContainer();
+            camMsg.cam.camParameters.highFrequencyContainer.Set_basicVehicleContainerHighFrequency(vehicleContainerHF);
+            camMsg.cam.camParameters.basicContainer.stationType = new StationType(6);
+
+            BasicVehicleContainerLowFrequency vehicleContainerLF = new BasicVehicleContainerLowFrequency();
+            camMsg.cam.camParameters.lowFrequencyContainer = new LowFrequencyContainer();
+            vehicleContainerLF.vehicleRole = VehicleRole.publicTransport();
+            vehicleContainerLF.exteriorLights = new ExteriorLights(new bool[8]);
+            vehicleContainerLF.pathHistory = new PathHistory(new PathPoint[] { });
+            camMsg.cam.camParameters.lowFrequencyContainer.Set_basicVehicleContainerLowFrequency(vehicleContainerLF);
+            return camMsg;
+        }
+
+        [Fact]
+        public void CamEncodingReachesThePerBufferAndStopsAtTheLicenceCheck()
+        {
+            for (int i = 0; i < 2; i++)
+            {
+                Asn1PerEncodeBuffer encBuf = new Asn1PerEncodeBuffer(false);
+                SystemException e = Assert.Throws<SystemException>(() => BuildCam(i).Encode(encBuf));
+                Assert.Contains("licence", e.Message);
+                Assert.Equal(0, encBuf.MsgBitCnt);
+            }
+        }
+
+        [Fact]
+        public void CamDecodingStopsAtTheLicenceCheck()
+        {
+            // PostCams: a payload is decoded through an unaligned PER decode buffer.
+            Asn1PerDecodeBuffer decBuf = new Asn1PerDecodeBuffer(new byte[] { 0x01, 0x02, 0x00, 0x01, 0x86, 0xA0 }, false);
+            SystemException e = Assert.Throws<SystemException>(() => new CAM().Decode(decBuf));
+            Assert.Contains("licence", e.Message);
+        }
+
+        [Fact]
+        public void DenmEncodingStopsAtTheLicenceCheck()
+        {
+            // Built as VehicleServiceController.GetDenmsForApplication builds one per traffic event.
+            DENM_PDU_Descriptions.DENM denm = new DENM_PDU_Descriptions.DENM();
+            denm.header = new ITS_Container.ItsPduHeader();
+            denm.header.protocolVersion = new ITS_Container.ItsPduHeader_protocolVersion(1);
+            denm.header.stationID = new ITS_Container.StationID(100000);
+            denm.header.messageID = new ITS_Container.ItsPduHeader_messageID(1);
+            denm.denm = new DENM_PDU_Descriptions.DecentralizedEnvironmentalNotificationMessage();
+            denm.denm.management = new DENM_PDU_Descriptions.ManagementContainer();
+            denm.denm.management.actionID = new ITS_Container.ActionID(denm.header.stationID, new ITS_Container.SequenceNumber(7));
+            denm.denm.management.detectionTime = new ITS_Container.TimestampIts(400000000000L);
+            denm.denm.management.referenceTime = new ITS_Container.TimestampIts(400000000000L);
+            ITS_Container.ReferencePosition rp = new ITS_Container.ReferencePosition();
+            rp.latitude = new ITS_Container.Latitude(450321900);
+            rp.longitude = new ITS_Container.Longitude(450321900);
+            rp.altitude = new ITS_Container.Altitude(0, ITS_Container.AltitudeConfidence.alt_100_00());
+            rp.positionConfidenceEllipse = new ITS_Container.PosConfidenceEllipse(0, 0, 0);
+            denm.denm.management.eventPosition = rp;
+            denm.denm.management.validityDuration = new ITS_Container.ValidityDuration(600);
+            denm.denm.management.stationType = new ITS_Container.StationType(5);
+            denm.denm.situation = new DENM_PDU_Descriptions.SituationContainer();
+            denm.denm.situation.informationQuality = new ITS_Container.InformationQuality(0);
+            ITS_Container.CauseCode causeCode = new ITS_Container.CauseCode();
+            causeCode.causeCode = new ITS_Container.CauseCodeType(3);
+            causeCode.subCauseCode = new ITS_Container.SubCauseCodeType(0);
+            denm.denm.situation.eventType = causeCode;
+
+            Asn1PerEncodeBuffer encBuf = new Asn1PerEncodeBuffer(false);
+            SystemException e = Assert.Throws<SystemException>(() => denm.Encode(encBuf));
+            Assert.Contains("licence", e.Message);
+        }
+    }
+}
