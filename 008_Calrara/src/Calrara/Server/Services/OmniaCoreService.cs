@@ -59,11 +59,12 @@ namespace Calrara.Server.Services
             taskMasterForwarder = Add(new TaskMasterForwarder(this), true);
             taskTrafficDirectory = Add(new TaskTrafficDirectory(this), true);
             taskCommandService = Add(new TaskCommandService(this), true);
-            taskPriority = Add(new TaskPriorityService(this), true);
             // links to outside systems: off until configured
 //            taskSignal = Add(new TaskSignalFeedback(this), false);
 //            taskScae = Add(new TaskScaeAdapter(this), false);
             taskUtopia = Add(new TaskUtopiaAdapter(this), false);
+            // subscribes to the Utopia adapter in its constructor
+            taskPriority = Add(new TaskPriorityService(this), true);
 //            taskMessageBroker = Add(new TaskMessageBroker(this), false);
             taskClassCentre = Add(new TaskClassCentre(this), true);
             taskCommunicationService = Add(new TaskCommunicationService(this), true);

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 
 using Calrara.Server.OmniaIP;
+using Calrara.Server.Database;
 
 namespace Calrara.Server.Services
 {
@@ -58,7 +59,7 @@ namespace Calrara.Server.Services
             return id;
         }
 
-        private object Value(float v) { return v < 0 ? (object)DBNull.Value : v; }
+        private static float At(float[] v, int i) { return v != null && i < v.Length ? v[i] : -1; }
 
         private void StoreMeasurements(OmniaMsgMeasurements msg)
         {
@@ -70,35 +71,31 @@ namespace Calrara.Server.Services
                     Warning("no detector " + (i + 1) + " for sender " + msg.idSender);
                     continue;
                 }
-                OmniaDatabaseLink link = new OmniaDatabaseLink();
-                link.CommandType = CommandType.Text;
-                link.AddParameter("@DetectorID", detectorId);
-                link.AddParameter("@Timestamp", msg.timestamp);
-                link.AddParameter("@Vehicles", msg.vsCount != null && msg.vsCount[i] >= 0 ? (object)msg.vsCount[i] : DBNull.Value);
-                link.AddParameter("@Speed", msg.vsSpeed != null ? Value(msg.vsSpeed[i]) : DBNull.Value);
-                link.AddParameter("@Occupancy", msg.vsOccup != null ? Value(msg.vsOccup[i]) : DBNull.Value);
-                link.AddParameter("@Accuracy", msg.vsAccur != null ? Value(msg.vsAccur[i]) : DBNull.Value);
-                link.AddParameter("@Gap", msg.vsGap != null ? Value(msg.vsGap[i]) : DBNull.Value);
-                link.AddParameter("@Headway", msg.vsHeadway != null ? Value(msg.vsHeadway[i]) : DBNull.Value);
-                if (link.ExecuteNonQuery(@"INSERT INTO TM_DetectorMeasures (DetectorID, Timestamp, Vehicles, Speed, Occupancy, Accuracy, Gap, Headway)
-                    VALUES (@DetectorID, @Timestamp, @Vehicles, @Speed, @Occupancy, @Accuracy, @Gap, @Headway)"))
+                short count = msg.vsCount != null && i < msg.vsCount.Length ? msg.vsCount[i] : (short)-1;
+                if (OmniaDatabase.Instance.SaveMeasure(detectorId, msg.timestamp, count, At(msg.vsOccup, i), At(msg.vsSpeed, i),
+                        At(msg.vsAccur, i), At(msg.vsGap, i), At(msg.vsHeadway, i), At(msg.vsVehicleLength, i)))
                     iStored++;
             }
         }
 
-        private void StoreClass(OmniaMsgHeader msg, int detectorId, int classProgressId, int count, float speed, float length)
+        /// <summary>Class j (0-based) is the detector's class with progress j+1 of its class parameter set.</summary>
+        private void StoreClass(OmniaMsgHeader msg, int detectorId, int classProgressId, int count, float speed)
+        {
+            int classId = OmniaDatabase.Instance.GetClassID(GetClassParameterId(detectorId), classProgressId);
+            if (classId == 0)
+                return;
+            if (OmniaDatabase.Instance.SaveClassMeasure(detectorId, msg.timestamp, classId, (short)count, (int)speed))
+                iStored++;
+        }
+
+        private int GetClassParameterId(int detectorId)
         {
             OmniaDatabaseLink link = new OmniaDatabaseLink();
             link.CommandType = CommandType.Text;
             link.AddParameter("@DetectorID", detectorId);
-            link.AddParameter("@Timestamp", msg.timestamp);
-            link.AddParameter("@ClassProgressID", classProgressId);
-            link.AddParameter("@Counts", count);
-            link.AddParameter("@Speed", Value(speed));
-            link.AddParameter("@Length", Value(length));
-            if (link.ExecuteNonQuery(@"INSERT INTO CD_DetectorMeasures (DetectorID, Timestamp, ClassID, Counts, Speed, Length)
-                SELECT @DetectorID, @Timestamp, ClassID, @Counts, @Speed, @Length FROM CD_Classes WHERE ProgressID = @ClassProgressID"))
-                iStored++;
+            int id = 0;
+            link.ExecuteScalar("SELECT ParameterID FROM CD_Detectors WHERE DetectorID = @DetectorID", ref id, 0);
+            return id;
         }
 
         private void StoreClassification(OmniaMsgClassification msg)
@@ -109,7 +106,7 @@ namespace Calrara.Server.Services
                 if (detectorId < 0)
                     continue;
                 for (int j = 0; j < msg.nclasses && j < msg.sensors[i].classes.Length; j++)
-                    StoreClass(msg, detectorId, j + 1, msg.sensors[i].classes[j].count, msg.sensors[i].classes[j].speed, -1);
+                    StoreClass(msg, detectorId, j + 1, msg.sensors[i].classes[j].count, msg.sensors[i].classes[j].speed);
             }
         }
 
@@ -124,7 +121,7 @@ namespace Calrara.Server.Services
                 {
                     CClassMeasure c = msg.Sensors[i].classes[j];
                     if (c != null && c.count >= 0)
-                        StoreClass(msg, detectorId, j + 1, c.count, c.avg_speed, c.avg_length);
+                        StoreClass(msg, detectorId, j + 1, c.count, c.avg_speed);
                 }
             }
         }

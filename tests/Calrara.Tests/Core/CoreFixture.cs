@@ -1,0 +1,72 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using Calrara.Server.OmniaIP;
+using Calrara.Server.Services;
+using Calrara.Server.Util;
+
+namespace Calrara.Tests.Core
+{
+    /// <summary>
+    /// A core service under its own registry section, known to itself only (no alarms service), with
+    /// log4net switched on in memory so that the tasks' events are recorded.
+    /// </summary>
+    public class TestCore : OmniaCoreService
+    {
+        static TestCore()
+        {
+            if (!log4net.LogManager.GetRepository().Configured)
+                log4net.Config.BasicConfigurator.Configure(new log4net.Appender.MemoryAppender());
+        }
+
+        public TestCore()
+        {
+            ServiceName = "Tests\\Core " + Guid.NewGuid().ToString("N");
+            SetKnownServices(new OmniaService[] { this });
+        }
+
+        public void Begin() { StartService(); }
+
+        public void End() { StopService(); }
+
+        public void Enable(string taskName, bool enabled)
+        {
+            OmniaRegistry.Instance.WriteKey(ServiceName + "\\" + taskName, "Enabled", enabled ? 1 : 0);
+        }
+
+        public static bool WaitFor(Func<bool> condition, int ms = 10000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            while (!condition())
+            {
+                if (DateTime.Now > end)
+                    return false;
+                Thread.Sleep(20);
+            }
+            return true;
+        }
+
+        public static bool Logged(OmniaCoreTask task, string text)
+        {
+            return WaitFor(() => task.Events.Any(e => e.Description.Contains(text)));
+        }
+    }
+
+    /// <summary>Stands in for the communication task where a test reads what the core sends to it.</summary>
+    public class ProbeCommunication : TaskCommunicationService
+    {
+        public readonly List<OmniaMsgHeader> Received = new List<OmniaMsgHeader>();
+
+        public ProbeCommunication(OmniaCoreService core) : base(core) { }
+
+        protected override void OnStart() { }
+
+        public override void Work()
+        {
+            OmniaMsgHeader m;
+            while ((m = ReadInbox()) != null)
+                lock (Received) Received.Add(m);
+        }
+    }
+}

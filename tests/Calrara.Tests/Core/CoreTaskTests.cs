@@ -1,0 +1,161 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using LprUnitStatusData = Calrara.Communication.Interop.Data.LprUnit.LprUnitStatusData;
+using LprUnitStatusType = Calrara.Communication.Interop.Data.LprUnit.LprUnitStatusType;
+using Calrara.Communication.Interop.Data.Traffic;
+using Calrara.Server.OmniaIP;
+using Calrara.Server.Services;
+using Calrara.Server.Util;
+using Xunit;
+
+namespace Calrara.Tests.Core
+{
+    [Collection("NoDatabase")]
+    public class CoreTaskTests
+    {
+        [Fact]
+        public void CoreStartsTheTasksWhoseEnabledKeyIsOneAndWritesTheMissingDefaults()
+        {
+            var core = new TestCore();
+            core.Enable("Communication Service", false);
+            core.Enable("Classification Centre", false);
+            core.Enable("Task Watcher", false);
+            core.Enable("Collector", false);
+            core.Begin();
+            try
+            {
+                Assert.True(core.taskDiagno.IsRunning);
+                Assert.True(core.taskTrafficDirectory.IsRunning);
+                Assert.False(core.taskCollector.IsRunning);
+                Assert.False(core.taskCommunicationService.IsRunning);
+                Assert.Equal(1, OmniaRegistry.Instance.GetKey(core.ServiceName + "\\Traffic Collector", "Enabled"));
+                Assert.Equal(0, OmniaRegistry.Instance.GetKey(core.ServiceName + "\\Utopia Adapter", "Enabled") ?? 0);
+            }
+            finally
+            {
+                core.End();
+            }
+            Assert.All(core.Tasks, t => Assert.False(t.IsRunning));
+        }
+
+        [Fact]
+        public void TrafficCollectorLooksUpTheDetectorOfEachSensor()
+        {
+            var task = new TaskTrafficCollector(new TestCore());
+            task.Start();
+            // as the Scae adapter builds a 3.3 measurement of controller 7
+            var msg = new OmniaMsgMeasurements { idSender = 7, bSenderType = 3, timestamp = DateTime.Now, bNSensors = 1,
+                vsCount = new short[] { 5 }, vsOccup = new float[] { 10 }, vsSpeed = new float[] { 50 }, vsAccur = new float[] { 100 } };
+            msg.PrepareToSend();
+            task.AppendToInbox(msg);
+            Assert.True(TestCore.Logged(task, "no detector 1 for sender 7"));
+            Assert.Equal(0, task.iStored);
+            task.Stop();
+        }
+
+        [Fact]
+        public void CollectorStoresStatesOfKnownDevicesOnlyAndRejectsOtherMessages()
+        {
+            var task = new TaskCollector(new TestCore());
+            task.Start();
+            var guid = Guid.NewGuid();
+            var lpr = new OmniaMsgLprState { state = new LprUnitStatusData { GUID = guid, Status = LprUnitStatusType.UP, TimeStamp = DateTime.Now } };
+            lpr.PrepareToSend();
+            task.AppendToInbox(lpr);
+            task.AppendToInbox(new OmniaMsgDuStatus());
+            Assert.True(TestCore.Logged(task, "LprUnit " + guid + " not found"));
+            Assert.True(TestCore.Logged(task, "Unexpected msg type"));
+            task.Stop();
+        }
+
+        [Fact]
+        public void DiagnosticKeepsTheLastEmergencyStatusOfEachController()
+        {
+            var task = new TaskDiagnostic(new TestCore());
+            task.Start();
+            foreach (bool active in new[] { true, false })
+            {
+                var msg = new OmniaMsgEmgStatus { state = new ControllerEmergencyStatusData { ControllerCode = "C1", ActionId = 3, Active = active, TimeStamp = DateTime.Now } };
+                msg.PrepareToSend();
+                task.AppendToInbox(msg);
+            }
+            Assert.True(TestCore.WaitFor(() => { lock (task.LastEmergency) return task.LastEmergency.ContainsKey("C1") && !task.LastEmergency["C1"].state.Active; }));
+            task.Stop();
+        }
+
+        [Fact]
+        public void CommandServiceMatchesRepliesToPendingCommands()
+        {
+            var task = new TaskCommandService(new TestCore());
+            task.Start();
+            var cmd = new OmniaMsgContrCommand { CommandList = new List<ControllerCommand> { new ControllerCommand { RequestId = 42, ControllerCode = "C1", CommandName = "FLASH" } } };
+            cmd.PrepareToSend();
+            task.AppendToInbox(cmd);
+            Assert.True(TestCore.Logged(task, "command not delivered: message broker not running"));
+            foreach (int id in new[] { 42, 43 })
+            {
+                var reply = new OmniaMsgContrReply { Reply = new ControllerCommandResultData { RequestId = id, Result = ControllerCommandResultType.EXECUTED } };
+                reply.PrepareToSend();
+                task.AppendToInbox(reply);
+            }
+            Assert.True(TestCore.Logged(task, "command 42 result EXECUTED"));
+            Assert.True(TestCore.Logged(task, "reply to unknown command 43"));
+            Assert.Equal("0 commands pending", task.AdditionalInfo);
+            task.Stop();
+        }
+
+        [Fact]
+        public void TrafficDirectoryAnswersEachOperationToTheCommunicationTask()
+        {
+            var core = new TestCore();
+            var comm = new ProbeCommunication(core);
+            core.taskCommunicationService = comm;
+            var task = new TaskTrafficDirectory(core);
+            comm.Start();
+            task.Start();
+            foreach (var op in new[] { TrafficOperationType.GET_SIGNAL_GROUPS_LIST, TrafficOperationType.ADD_DETECTOR })
+            {
+                var msg = new OmniaMsgTrafficOperation { MsgType = op, ControllerCode = "NOPE", RequestId = (int)op };
+                msg.PrepareToSend();
+                task.AppendToInbox(msg);
+            }
+            Assert.True(TestCore.WaitFor(() => { lock (comm.Received) return comm.Received.Count == 2; }));
+            var results = comm.Received.Cast<OmniaMsgTrafficOperationResult>().ToList();
+            Assert.Equal(new[] { (int)TrafficOperationType.GET_SIGNAL_GROUPS_LIST, (int)TrafficOperationType.ADD_DETECTOR }, results.Select(r => r.RequestId));
+            Assert.All(results, r => Assert.Equal(FeedbackResultType.NOT_FOUND, r.ResultType));
+            Assert.All(results, r => Assert.Equal(eOmniaServerMsgType.TrafficOperation, r.bClass));
+            task.Stop();
+            comm.Stop();
+        }
+
+        [Fact]
+        public void VehicleInformationEncodesPredictionsAndForgetsEndedEvents()
+        {
+            var task = new TaskVehicleInformation(new TestCore());
+            long now = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalMilliseconds;
+            task.AddPrediction(12, now, "0A0BFF", "Town A");
+            task.AddPrediction(13, now - 3600000, "AQI=", "town a");
+
+            MobilePrediction fresh = task.GetEncoded(12, "town a");
+            Assert.Equal(new byte[] { 0x0A, 0x0B, 0xFF }, fresh.Body.EncodedSpat);
+            Assert.Equal(3, fresh.Head.Payload);
+            Assert.Equal(1, fresh.Head.State);
+            MobilePrediction old = task.GetEncoded(13, "TOWN A");
+            Assert.Equal(new byte[] { 1, 2 }, old.Body.EncodedSpat);
+            Assert.Equal(0, old.Head.State);
+            Assert.Null(task.GetEncoded(12, "town b"));
+            Assert.Equal(new[] { 12, 13 }, task.Get(new ArrayList { 12, 13, 14 }, "town a").Select(p => p.IntersectionId));
+
+            task.AddTrafficEvents(new List<TrafficEvent>
+            {
+                new TrafficEvent { StationID = 1, SequenceNumber = 1, ExpirationTime = DateTime.Now.AddMinutes(5) },
+                new TrafficEvent { StationID = 1, SequenceNumber = 2, ExpirationTime = DateTime.Now.AddMinutes(-1) },
+                new TrafficEvent { StationID = 2, SequenceNumber = 1 },
+            });
+            task.AddTrafficEvents(new List<TrafficEvent> { new TrafficEvent { StationID = 2, SequenceNumber = 1, Termination = 0 } });
+            Assert.Equal(new[] { 1 }, task.GetTrafficEvents().Select(e => e.SequenceNumber));
+        }
+    }
+}
