@@ -1,0 +1,143 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using Calrara.Communication.Interop.Adapter;
+using Calrara.Communication.Interop.Data;
+using Calrara.Server.OmniaIP;
+using Calrara.Server.Services;
+using Calrara.Server.Util;
+using Xunit;
+using LprUnitStatusData = Calrara.Communication.Interop.Data.LprUnit.LprUnitStatusData;
+
+namespace Calrara.Tests.Core
+{
+    /// <summary>Stands in for the traffic collector where a test reads what is sent to it.</summary>
+    public class ProbeTrafficCollector : TaskTrafficCollector
+    {
+        public readonly List<OmniaMsgHeader> Received = new List<OmniaMsgHeader>();
+
+        public ProbeTrafficCollector(OmniaCoreService core) : base(core) { }
+
+        public override void Work()
+        {
+            OmniaMsgHeader m;
+            while ((m = ReadInbox()) != null)
+                lock (Received) Received.Add(m);
+        }
+    }
+
+    [Collection("NoDatabase")]
+    public class CoreLinkTests
+    {
+        static int FreePort()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        [Fact]
+        public void CommunicationTaskHandsAdapterDataOnAndDropsDataOutsideTheTimeCheckPeriod()
+        {
+            var keys = new[] { "WCF_HTTP_TCP_PORT", "WCF_HTTP_DUAL_CHANNEL_PORT", "WCF_MEX_PORT" };
+            var old = keys.Select(k => OmniaRegistry.Instance.GetKey("Global Settings", k)).ToArray();
+            int port = FreePort();
+            OmniaRegistry.Instance.WriteKey("Global Settings", keys[0], port.ToString());
+            OmniaRegistry.Instance.WriteKey("Global Settings", keys[1], "0");
+            OmniaRegistry.Instance.WriteKey("Global Settings", keys[2], "0");
+            var core = new TestCore();
+            OmniaRegistry.Instance.WriteKey(core.ServiceName + "\\Communication Service", "Host", "127.0.0.1");
+            core.taskCollector = new TaskCollector(core);
+            var comm = new TaskCommunicationService(core);
+            core.taskCommunicationService = comm;
+            core.taskCollector.Start();
+            comm.Start();
+            var adapter = new OmniaAdapter("127.0.0.1", port);
+            try
+            {
+                adapter.Connect(new AdapterIdentity { Name = "lpr-1", Version = "1", Type = "LPR", Credential = new AdapterCredential { UserName = "u", Password = "p" } });
+                // the registration is the adapters service's message 13.1
+                Assert.True(TestCore.Logged(comm, "adapters service not found: 13.1 dropped"));
+
+                Guid recent = Guid.NewGuid(), stale = Guid.NewGuid();
+                adapter.SendLprUnitStatusData(new LprUnitStatusData { GUID = stale, TimeStamp = DateTime.Now.AddYears(-2) });
+                adapter.SendLprUnitStatusData(new LprUnitStatusData { GUID = recent, TimeStamp = DateTime.Now });
+                Assert.True(TestCore.Logged(core.taskCollector, "LprUnit " + recent + " not found"));
+                Assert.True(TestCore.Logged(comm, "out of the time check period"));
+                Assert.DoesNotContain(core.taskCollector.Events, e => e.Description.Contains(stale.ToString()));
+            }
+            finally
+            {
+                adapter.Disconnect();
+                comm.Stop();
+                core.taskCollector.Stop();
+                for (int i = 0; i < keys.Length; i++)
+                    OmniaRegistry.Instance.WriteKey("Global Settings", keys[i], old[i]);
+            }
+        }
+
+        [Fact]
+        public void ClassificationCentreDecodesMessage202FromItsTcpPort()
+        {
+            int port = FreePort();
+            string dbase = Path.Combine(Path.GetTempPath(), "dbase" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dbase);
+            File.WriteAllText(Path.Combine(dbase, "processi.ini"), "[PROCESSI]\nclasscentre=127.0.0.1 " + port + "\n");
+            Environment.SetEnvironmentVariable("dbase", dbase);
+            var core = new TestCore();
+            var coll = new ProbeTrafficCollector(core);
+            core.taskTrafColl = coll;
+            var task = new TaskClassCentre(core);
+            coll.Start();
+            task.Start();
+            try
+            {
+                // 2-byte length, type 202, det. unit 9, 2013-05-06 07:08:09, 2 classes, 1 sensor, terminator
+                var m = new List<byte> { 0, 0, 202, 0, 9, 0, 0, 0, 13, 5, 6, 7, 8, 9, 2, 1 };
+                m.AddRange(new byte[] { 40, 0, 90, 4, 20, 0 });     // occupancy, accuracy, length, headway
+                m.AddRange(new byte[] { 7, 0, 50, 3, 0, 30 });      // class 1: 7 at 50, class 2: 3 at 30
+                m.Add(3);
+                m[0] = (byte)m.Count;
+                using (var tcp = new TcpClient("127.0.0.1", port))
+                    tcp.GetStream().Write(m.ToArray(), 0, m.Count);
+
+                Assert.True(TestCore.WaitFor(() => { lock (coll.Received) return coll.Received.Count == 1; }));
+                var msg = (OmniaMsgClassification)coll.Received[0];
+                Assert.Equal(9, msg.idSender);
+                Assert.Equal(12, msg.bSenderType);
+                Assert.Equal(new DateTime(2013, 5, 6, 7, 8, 9), msg.timestamp);
+                Assert.Equal(1, msg.nsensors);
+                Assert.Equal(new short[] { 7, 3 }, msg.sensors[0].classes.Take(2).Select(c => c.count));
+                Assert.Equal(new byte[] { 50, 30 }, msg.sensors[0].classes.Take(2).Select(c => c.speed));
+            }
+            finally
+            {
+                task.Stop();
+                coll.Stop();
+                Directory.Delete(dbase, true);
+            }
+        }
+
+        [Fact]
+        public void WatcherRunsOneWorkerPerEnabledObjectAndStopsThem()
+        {
+            var core = new TestCore();
+            string section = core.ServiceName + "\\Task Watcher";
+            foreach (string o in new[] { "Controller", "Camera", "DetectionUnit", "Detector", "EnvironmentSensor", "LprUnit", "ParkingHouse", "ParkingSign", "SignalGroup", "VariableMessageSign", "VbidUnit", "Vehicle" })
+            {
+                OmniaRegistry.Instance.WriteKey(section + "\\" + o, "Status", o == "Controller" ? 1 : 0);
+                OmniaRegistry.Instance.WriteKey(section + "\\" + o, "Inventory", o == "Camera" ? 1 : 0);
+            }
+            var task = new TaskWatcher(core);
+            task.Start();
+            Assert.True(TestCore.WaitFor(() => task.AdditionalInfo == "2 workers running"));
+            task.Stop();
+            Assert.True(TestCore.WaitFor(() => task.AdditionalInfo == "0 workers running", 15000));
+        }
+    }
+}
