@@ -4,7 +4,6 @@ using System.Web.Http;
 using Calrara.Server;
 using Calrara.Server.Controllers;
 using System.Xml.Serialization;
-using Calrara.Server.Controllers.V5;
 
 namespace Calrara.Custom.Prediction
 {

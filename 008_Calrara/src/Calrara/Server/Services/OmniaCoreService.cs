@@ -10,15 +10,15 @@ namespace Calrara.Server.Services
     /// whose &lt;service&gt;\&lt;TaskName&gt;\Enabled key is 1 (written with the task's default when missing).
     /// A MasterHost key makes this server a slave of that master (ServiceBroker.SlaveConfiguration).
     /// </summary>
-    public class OmniaCoreService : OmniaService
+    public class OmniaCoreService : OmniaWatchableService
     {
         public TaskCommunicationService taskCommunicationService;
         public TaskTrafficDirectory taskTrafficDirectory;
-        public TaskSignalFeedback taskSignal;
-        public TaskScaeAdapter taskScae;
+        public OmniaCoreTask taskSignal;
+        public OmniaCoreTask taskScae;
         public TaskUtopiaAdapter taskUtopia;
         public TaskPriorityService taskPriority;
-        public TaskMessageBroker taskMessageBroker;
+        public OmniaCoreTask taskMessageBroker;
         public TaskTrafficCollector taskTrafColl;
         public TaskCollector taskCollector;
         public TaskMasterForwarder taskMasterForwarder;
@@ -59,12 +59,13 @@ namespace Calrara.Server.Services
             taskMasterForwarder = Add(new TaskMasterForwarder(this), true);
             taskTrafficDirectory = Add(new TaskTrafficDirectory(this), true);
             taskCommandService = Add(new TaskCommandService(this), true);
-            taskPriority = Add(new TaskPriorityService(this), true);
             // links to outside systems: off until configured
-            taskSignal = Add(new TaskSignalFeedback(this), false);
-            taskScae = Add(new TaskScaeAdapter(this), false);
+//            taskSignal = Add(new TaskSignalFeedback(this), false);
+//            taskScae = Add(new TaskScaeAdapter(this), false);
             taskUtopia = Add(new TaskUtopiaAdapter(this), false);
-            taskMessageBroker = Add(new TaskMessageBroker(this), false);
+            // subscribes to the Utopia adapter in its constructor
+            taskPriority = Add(new TaskPriorityService(this), true);
+//            taskMessageBroker = Add(new TaskMessageBroker(this), false);
             taskClassCentre = Add(new TaskClassCentre(this), true);
             taskCommunicationService = Add(new TaskCommunicationService(this), true);
             taskWatcher = Add(new TaskWatcher(this), true);

@@ -40,7 +40,7 @@ namespace Calrara.Server.Services
             OmniaMsgHeader msg;
             while ((msg = ReadInbox()) != null)
             {
-                if (msg is OmniaMsgPlanCommand)
+                if (msg.bClass == eOmniaServerMsgType.ContrCommand && msg.bType == (byte)eOmniaServerMsgSubType.PLAN_COMMAND)
                 {
                     if (!AppendToInbox(father.taskScae, msg))
                         Warning("plan command for controller " + msg.idAddressee + " not delivered: Scae adapter not running");

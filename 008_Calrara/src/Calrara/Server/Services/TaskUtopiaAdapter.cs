@@ -4,13 +4,9 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using System.Threading;
-using Calrara.Server.Job;
 using Calrara.Server.OmniaIP;
 using IPCLib;
-using Calrara.Server.OmniaDain.DataLogic;
 using Calrara.Server.Util;
-using OmniaDBLibrary;
-using Calrara.Server.DataLayer;
 
 namespace Calrara.Server.Services
 {
