@@ -467,7 +467,7 @@ namespace Calrara.Server.Services
             }
             // The file header is the window end as Unix seconds, the same timestamp that is stored
             // in PE_Indexes.
-            int tstamp = (int)DateTimeExtensions.ToUnixTime(tSched);
+            int tstamp = (int)tSched.ToUnixTime();
             try {
                 // FileMode.Create truncates, so each run replaces the previous export. If writing
                 // throws, the writer is never closed.
