@@ -60,12 +60,8 @@ namespace Calrara.Tests.Server
         [Fact]
         public void TheRetryPassSendsTheQueuedMailAndEmptiesTheQueue()
         {
-            EmailService service = new EmailService();
-            string section = service.ServiceName;
-            object address = OmniaRegistry.Instance.GetKey(section, "SmtpServerAddress");
-            object port = OmniaRegistry.Instance.GetKey(section, "SmtpServerPort");
-            object user = OmniaRegistry.Instance.GetKey(section, "SmtpServerUsername");
-            object password = OmniaRegistry.Instance.GetKey(section, "SmtpServerPassword");
+            // A section of its own, so the settings of the installed service are left alone.
+            EmailService service = new EmailService { ServiceName = "Tests\\" + Guid.NewGuid().ToString("N") };
             TcpListener smtp = new TcpListener(IPAddress.Loopback, 0);
             smtp.Start();
             int smtpPort = ((IPEndPoint)smtp.LocalEndpoint).Port;
@@ -91,10 +87,6 @@ namespace Calrara.Tests.Server
             {
                 service.Stop();
                 smtp.Stop();
-                OmniaRegistry.Instance.WriteKey(section, "SmtpServerAddress", address);
-                OmniaRegistry.Instance.WriteKey(section, "SmtpServerPort", port);
-                OmniaRegistry.Instance.WriteKey(section, "SmtpServerUsername", user);
-                OmniaRegistry.Instance.WriteKey(section, "SmtpServerPassword", password);
             }
         }
     }

@@ -1,3 +1,4 @@
+using System;
 using System.Net;
 using Calrara.Server.Services;
 using Calrara.Server.Util;
@@ -16,10 +17,10 @@ namespace Calrara.Tests.Server
         [Fact]
         public void TheSystemPageListsTheServicesOfTheProcess()
         {
-            WebAdministration web = new WebAdministration();
+            // A section of its own, so the port of the installed service is left alone.
+            WebAdministration web = new WebAdministration { ServiceName = "Tests\\" + Guid.NewGuid().ToString("N") };
             OmniaService[] services = { web, new OmniaSMSService(), new OmniaLicenseManagerService() };
             web.SetKnownServices(services);
-            object port = OmniaRegistry.Instance.GetKey(web.ServiceName, "webport");
             int testPort = SmsServiceTests.FreePort();
             OmniaRegistry.Instance.WriteKey(web.ServiceName, "webport", testPort);
             try
@@ -27,7 +28,7 @@ namespace Calrara.Tests.Server
                 web.Start();
                 string page = new WebClient().DownloadString("http://127.0.0.1:" + testPort + "/system");
 
-                Assert.Contains("Omnia Web Administration Service is listening on port:" + testPort, page);
+                Assert.Contains(web.ServiceName + " is listening on port:" + testPort, page);
                 Assert.Contains("Omnia SMS Service status Stopped", page);
                 Assert.Contains("Omnia License Manager Service", page);
                 WebException missing = Assert.Throws<WebException>(() => new WebClient().DownloadString("http://127.0.0.1:" + testPort + "/nothing.html"));
@@ -36,7 +37,6 @@ namespace Calrara.Tests.Server
             finally
             {
                 web.Stop();
-                OmniaRegistry.Instance.WriteKey(web.ServiceName, "webport", port);
             }
         }
     }
