@@ -6,22 +6,10 @@ using Xunit;
 
 namespace Calrara.Tests.Server
 {
-    public class DatabaseServiceTests : IDisposable
+    // No SQL Server here: the key points at a server name that fails at once.
+    [Collection("NoDatabase")]
+    public class DatabaseServiceTests
     {
-        private readonly object server = OmniaRegistry.Instance.GetKey("Global Settings", "DATABASE_SERVER");
-
-        // A server name SqlClient refuses at once, so the "database lost" paths run without
-        // waiting for a connect timeout.
-        public DatabaseServiceTests()
-        {
-            OmniaRegistry.Instance.WriteKey("Global Settings", "DATABASE_SERVER", "np:unreachable");
-        }
-
-        public void Dispose()
-        {
-            OmniaRegistry.Instance.WriteKey("Global Settings", "DATABASE_SERVER", server);
-        }
-
         // DoActivity matches each activity's schedule through Cron on every 10 s tick.
         private static bool Due(OmniaDatabaseActivity job, DateTime time)
         {
