@@ -120,6 +120,7 @@ namespace Calrara.Tests.WebApi
             Assert.Equal("Things_hotspotsByguid", (string)hotspots["operationId"]);
             Assert.DoesNotContain("version", hotspots.ToString());
             Assert.Null(paths["/api/v1/things"]);
+            Assert.Null(paths["/api/v3/things/{guid}"]);
             await Get("swagger/docs/v9", HttpStatusCode.NotFound);
         }
     }

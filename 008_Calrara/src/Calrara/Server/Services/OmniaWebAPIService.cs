@@ -147,10 +147,15 @@ namespace Calrara.Server.Services
             config.MessageHandlers.Add(new GzipHandler());
         }
 
-        /// <summary>Swagger: an action belongs to version vn when its route has {version} and its controller lives in a .Vn namespace.</summary>
+        /// <summary>
+        /// Swagger: an action belongs to version vn when its route has {version} and its controller
+        /// lives in a .Vn namespace; it is listed under the {guid} route only when it takes a guid.
+        /// </summary>
         private static bool IsVersionAction(ApiDescription description, string version)
         {
-            return description.Route.RouteTemplate.Contains("{version}") && !description.Route.RouteTemplate.Contains("{identifier}")
+            string template = description.Route.RouteTemplate;
+            return template.Contains("{version}") && !template.Contains("{identifier}")
+                && (!template.Contains("{guid}") || description.ActionDescriptor.GetParameters().Any(p => p.ParameterName == "guid"))
                 && description.ActionDescriptor.ControllerDescriptor.ControllerType.Namespace.EndsWith("." + version, StringComparison.OrdinalIgnoreCase);
         }
 
