@@ -1,7 +1,5 @@
 using Google.Protobuf;
 using Google.Protobuf.WellKnownTypes;
-using Messaging.Abstractions;
-using Messaging.Models;
 using Calrara.Communication.Interop.Data.Traffic;
 using Calrara.Server.Database;
 using Calrara.Server.OmniaIP;
@@ -447,7 +445,7 @@ namespace Calrara.Server.Services
         {
             try
             {
-                OmniaDebugLog($"Received {e.Message.ToHexString()}");
+                Debug($"Received {Calrara.Util.StringUtils.ByteArrayToHexString(e.Message)}");
 
                 // The counter is raised before parsing, so messages that later fail to parse are
                 // still counted as received.
@@ -503,7 +501,7 @@ namespace Calrara.Server.Services
                             Reply = new ControllerCommandResultData
                             {
                                 RequestId = int.Parse(response.CommandUid),
-                                Result = response.Response,
+                                Result = (ControllerCommandResultType)response.Response,
                             }
                         };
                         msg.PrepareToSend();

@@ -1,6 +1,4 @@
-using Calrara.Server.Packets;
 using Calrara.Server.OmniaIP;
-using Calrara.Server.Protocol;
 using Calrara.Server.Models;
 using System.Data.SqlClient;
 using System.Data;

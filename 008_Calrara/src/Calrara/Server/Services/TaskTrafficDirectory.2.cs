@@ -1,4 +1,3 @@
-using Omnia;
 using Calrara.Communication.Interop.Data;
 using Calrara.Communication.Interop.Data.Traffic;
 using System;
@@ -462,7 +461,7 @@ namespace Calrara.Server.Services
 								signalGroup.ProgressId = (int)row["ProgressID"];
 
 								//type - default - 0 \ anything
-								signalGroup.Type = SignalGroupType.Any;
+								signalGroup.Type = SignalGroupType.VEHICLE;
 							}
 							catch (Exception ex)
 							{
