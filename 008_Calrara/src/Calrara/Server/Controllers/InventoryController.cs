@@ -2836,7 +2836,7 @@ namespace Calrara.Server.Controllers
 			dbLink.AddParameter("@Offset", plan.Offset, SqlDbType.Int);
 
 			// The GUID is produced by the procedure and read back from outParams.
-			dbLink.AddParameter("@GUID", guid, ParameterDirection.Output, SqlDbType.UniqueIdentifier);
+			dbLink.AddParameter("@GUID", guid, ParameterDirection.Output, SqlDbType.UniqueIdentifier, null);
 			Dictionary<string, object> outParams = new Dictionary<string, object>();
 			outParams.Add("@GUID", null);
 
