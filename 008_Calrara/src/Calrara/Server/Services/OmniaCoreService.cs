@@ -31,9 +31,11 @@ namespace Calrara.Server.Services
         /// <summary>The tasks in start order, each with its default for the Enabled key.</summary>
         private readonly List<KeyValuePair<OmniaCoreTask, bool>> m_tasks = new List<KeyValuePair<OmniaCoreTask, bool>>();
 
+        public const string CoreServiceName = "Omnia Core Service";
+
         public OmniaCoreService() : base()
         {
-            this.ServiceName = "Omnia Core Service";
+            this.ServiceName = CoreServiceName;
         }
 
         public List<OmniaCoreTask> Tasks
