@@ -73,11 +73,11 @@ namespace Calrara.Tests.Core
             }
             finally
             {
-                adapter.Disconnect();
-                comm.Stop();
-                core.taskCollector.Stop();
                 for (int i = 0; i < keys.Length; i++)
                     OmniaRegistry.Instance.WriteKey("Global Settings", keys[i], old[i]);
+                comm.Stop();
+                core.taskCollector.Stop();
+                adapter.Disconnect();
             }
         }
 
