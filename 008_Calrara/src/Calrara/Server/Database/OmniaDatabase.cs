@@ -12,7 +12,7 @@ namespace Calrara.Server.Database
 	/// The settings are read from SystemVariables ([KEY], [VALUE]) when the database answers,
 	/// otherwise they keep their defaults.
 	/// </summary>
-	public class OmniaDatabase
+	public partial class OmniaDatabase
 	{
 		private static readonly object instanceLock = new object();
 		private static OmniaDatabase instance;
@@ -81,9 +81,9 @@ namespace Calrara.Server.Database
 		/// <summary>
 		/// Executes a statement; the link logs the failure unless the database is lost
 		/// </summary>
-		public bool ExecSQL(string strQuery, bool useTransaction)
+		public bool ExecSQL(string strQuery, bool logError)
 		{
-			return link.ExecuteNonQuery(strQuery, useTransaction);
+			return link.ExecuteNonQuery(strQuery, logError);
 		}
 
 		/// <summary>
