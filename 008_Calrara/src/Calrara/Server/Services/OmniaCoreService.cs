@@ -14,11 +14,11 @@ namespace Calrara.Server.Services
     {
         public TaskCommunicationService taskCommunicationService;
         public TaskTrafficDirectory taskTrafficDirectory;
-        public OmniaCoreTask taskSignal;
-        public OmniaCoreTask taskScae;
+        public TaskSignalFeedback taskSignal;
+        public TaskScaeAdapter taskScae;
         public TaskUtopiaAdapter taskUtopia;
         public TaskPriorityService taskPriority;
-        public OmniaCoreTask taskMessageBroker;
+        public TaskMessageBroker taskMessageBroker;
         public TaskTrafficCollector taskTrafColl;
         public TaskCollector taskCollector;
         public TaskMasterForwarder taskMasterForwarder;
@@ -62,12 +62,12 @@ namespace Calrara.Server.Services
             taskTrafficDirectory = Add(new TaskTrafficDirectory(this), true);
             taskCommandService = Add(new TaskCommandService(this), true);
             // links to outside systems: off until configured
-//            taskSignal = Add(new TaskSignalFeedback(this), false);
-//            taskScae = Add(new TaskScaeAdapter(this), false);
+            taskSignal = Add(new TaskSignalFeedback(this), false);
+            taskScae = Add(new TaskScaeAdapter(this), false);
             taskUtopia = Add(new TaskUtopiaAdapter(this), false);
             // subscribes to the Utopia adapter in its constructor
             taskPriority = Add(new TaskPriorityService(this), true);
-//            taskMessageBroker = Add(new TaskMessageBroker(this), false);
+            taskMessageBroker = Add(new TaskMessageBroker(this), false);
             taskClassCentre = Add(new TaskClassCentre(this), true);
             taskCommunicationService = Add(new TaskCommunicationService(this), true);
             taskWatcher = Add(new TaskWatcher(this), true);
