@@ -157,5 +157,60 @@ namespace Calrara.Tests.Core
             task.AddTrafficEvents(new List<TrafficEvent> { new TrafficEvent { StationID = 2, SequenceNumber = 1, Termination = 0 } });
             Assert.Equal(new[] { 1 }, task.GetTrafficEvents().Select(e => e.SequenceNumber));
         }
+
+        [Fact]
+        public void PriorityServiceDecodesBusPassagesFromTheUtopiaAdapter()
+        {
+            var core = new TestCore();
+            core.taskUtopia = new TaskUtopiaAdapter(core);
+            var task = new TaskPriorityService(core);
+            task.Start();
+            // class 5 type 8 as the Utopia adapter forwards it: controller 4 at 18, date 24-05-06 07:08:09 at 46
+            byte[] packet = new byte[70];
+            packet[0] = 8;
+            packet[18] = 4;
+            new byte[] { 24, 5, 6, 7, 8, 9 }.CopyTo(packet, 46);
+            foreach (byte[] p in new[] { packet, new byte[20] })
+                task.AppendToInbox(new OmniaMsg { bClass = 5, bType = 8, PacketBytes = p });
+            Assert.True(TestCore.Logged(task, "Failed DB insertion on Bus Passage Msg Type"));
+            Assert.True(TestCore.Logged(task, "Bus Passage Msg packet too short: 20 bytes"));
+            task.Stop();
+        }
+
+        [Fact]
+        public void SignalFeedbackTakesSignalPicturesOfKnownControllersOnly()
+        {
+            var task = new TaskSignalFeedback(new TestCore());
+            task.Start();
+            var msg = new OmniaMsgSignalDectPicture { idSender = 5, timestamp = DateTime.Now, iIncrementalTag = 1 };
+            msg.PrepareToSend();
+            task.AppendToInbox(msg);
+            Assert.True(TestCore.Logged(task, "Signal feedback from unknown controller 5"));
+            task.Stop();
+        }
+
+        [Fact]
+        public void ScaeAdapterTakesDataRequestsAndRejectsOtherMessages()
+        {
+            var task = new TaskScaeAdapter(new TestCore());
+            task.Start();
+            var req = new OmniaMsgDataRequest { idAddressee = 3, bReqPeriod = 5 };
+            req.PrepareToSend();
+            task.AppendToInbox(req);
+            task.AppendToInbox(new OmniaMsgDuStatus { bClass = 6, bType = 1 });
+            Assert.True(TestCore.Logged(task, "data req every 5 s, contr 3"));
+            Assert.True(TestCore.Logged(task, "Unexpected msg type 6.1"));
+            task.Stop();
+        }
+
+        [Fact]
+        public void MasterForwarderDropsWhatItGetsOnAServerThatIsNoSlave()
+        {
+            var task = new TaskMasterForwarder(new TestCore());
+            task.Start();
+            task.AppendToInbox(new OmniaMsgDuStatus { bClass = OmniaMsgClasses.MSG_MODFRAMEWORK, bType = OmniaModuleFrameworkMessageTypes.msgControllerMeasure });
+            Assert.True(TestCore.Logged(task, "not a slave: msg 25.3 dropped"));
+            task.Stop();
+        }
     }
 }
