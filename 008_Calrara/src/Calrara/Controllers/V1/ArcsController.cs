@@ -15,6 +15,8 @@ using System.Net.Http;
 using System.Threading;
 using System.Web.Http;
 using Measure = Calrara.Server.Controllers.V1.Measure;
+using Measurement = Calrara.Server.Controllers.V1.Measurement;
+using Datum = Calrara.Server.Controllers.V1.Datum;
 using GeoInfo = Calrara.Server.Controllers.V1.GeoInfo;
 using Profile = Calrara.Server.Controllers.V1.Profile;
 

@@ -3,6 +3,8 @@ using Calrara.Server.Controllers.V3;
 using Calrara.Server.Controllers.V1;
 using Common = Calrara.Server.Controllers.V3.Common;
 using Measure = Calrara.Server.Controllers.V1.Measure;
+using Measurement = Calrara.Server.Controllers.V1.Measurement;
+using Datum = Calrara.Server.Controllers.V1.Datum;
 using GeoInfo = Calrara.Server.Controllers.V1.GeoInfo;
 using Calrara.Server.Models;
 using Calrara.Server.Services;

@@ -12,6 +12,8 @@ using System.Data;
 using System.Web.Http.Description;
 using Calrara.Server.Controllers.V1;
 using ParkingHouse = Calrara.Server.Controllers.V1.ParkingHouse;
+using ParkingHouseContainer = Calrara.Server.Controllers.V1.ParkingHouseContainer;
+using Measurement = Calrara.Server.Controllers.V1.Measurement;
 using AlarmCollection = OmniaServer.DataLayer.V4.Alarms.AlarmCollection;
 
 namespace Calrara.Server.Controllers.V3

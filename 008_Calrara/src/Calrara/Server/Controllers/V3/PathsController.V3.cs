@@ -12,6 +12,8 @@ using Calrara.Server.Services.Performance;
 using Calrara.Server.Services;
 using Calrara.Server.Controllers.V1;
 using Measure = Calrara.Server.Controllers.V1.Measure;
+using Measurement = Calrara.Server.Controllers.V1.Measurement;
+using Datum = Calrara.Server.Controllers.V1.Datum;
 using Path = Calrara.Server.Controllers.V4.Path;
 using PathContainer = Calrara.Server.Controllers.V4.PathContainer;
 using PathContainerAndCount = Calrara.Server.Controllers.V4.PathContainerAndCount;
