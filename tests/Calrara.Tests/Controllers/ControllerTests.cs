@@ -90,6 +90,7 @@ namespace Calrara.Tests.Controllers
             var api = new OmniaWebAPIService();
             var known = new OmniaService[] { api, core.Service };
             api.SetKnownServices(known);
+            core.Service.SetKnownServices(known);
             ServiceBroker.Instance.SetKnownServices(known);
             var config = new HttpConfiguration();
             api.Configure(config);
@@ -161,6 +162,95 @@ namespace Calrara.Tests.Controllers
             // an unreadable VOLUME rejects the whole request
             measurement.Measures[0].Sensors[0].Data[0].Value = "many";
             Assert.Contains("VOLUME", await Send(HttpMethod.Post, "api/v1/detectionunits/measures?token=t&guid=" + unit, measurement, HttpStatusCode.BadRequest));
+        }
+        [Fact]
+        public async Task TrafficLightCommandConnectsTheApiAsAnAdapterToTheHub()
+        {
+            var keys = new[] { "WCF_HTTP_TCP_PORT", "WCF_HTTP_DUAL_CHANNEL_PORT", "WCF_MEX_PORT" };
+            var old = keys.Select(k => OmniaRegistry.Instance.GetKey("Global Settings", k)).ToArray();
+            var listener = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            OmniaRegistry.Instance.WriteKey("Global Settings", keys[0], port.ToString());
+            OmniaRegistry.Instance.WriteKey("Global Settings", keys[1], "0");
+            OmniaRegistry.Instance.WriteKey("Global Settings", keys[2], "0");
+            OmniaRegistry.Instance.WriteKey(core.Service.ServiceName + "\\Communication Service", "Host", "127.0.0.1");
+            var hub = new TaskCommunicationService(core.Service);
+            core.Service.taskCommunicationService = hub;
+            hub.Enable();
+            hub.Start();
+            try
+            {
+                Assert.True(TestCore.WaitFor(() => { try { new System.Net.Sockets.TcpClient("127.0.0.1", port).Close(); return true; } catch { return false; } }));
+                var commands = new CommandActivationsContainer { CommandActivations = new List<CommandActivation> { new CommandActivation
+                {
+                    CommandType = "SET_PLAN", StartTime = DateTime.Now, StopTime = DateTime.Now.AddMinutes(5), Priority = 1,
+                    CommandParameters = new List<CommandParameter> { new CommandParameter { Parameter = "PLAN", Value = "2" } },
+                } } };
+                // the controller's external code is read from the database: with none, the command
+                // is answered as posted, after the API has registered as an adapter at the hub
+                string answer = await Send(HttpMethod.Post, "api/v3/trafficlightcontrollers/commandactivations?token=t&guid=" + Guid.NewGuid(), commands, HttpStatusCode.OK);
+                Assert.Contains("SET_PLAN", answer);
+                Assert.True(TestCore.Logged(hub, "13.1 dropped"));
+                await Send(HttpMethod.Post, "api/v3/trafficlightcontrollers/commandactivations?token=t&guid=" + Guid.NewGuid(), null, HttpStatusCode.InternalServerError);
+            }
+            finally
+            {
+                hub.Stop();
+                for (int i = 0; i < keys.Length; i++)
+                    OmniaRegistry.Instance.WriteKey("Global Settings", keys[i], old[i]);
+            }
+        }
+
+        [Fact]
+        public async Task PostedSpatIsPredictedForItsIntersection()
+        {
+            var spat = new SPATV2.SPAT { intersections = new SPATV2.IntersectionStateList { IntersectionState = new[] { new SPATV2.IntersectionState
+            {
+                id = new SPATV2.IntersectionReferenceID { id = 7 }, revision = 1, status = "0000000000000000", moy = "1000",
+                states = new SPATV2.MovementList { MovementState = new[] { new SPATV2.MovementState { signalGroup = 2, statetimespeed = new SPATV2.MovementEventList { MovementEvent = new[]
+                {
+                    new SPATV2.MovementEvent { eventState = SPATV2.MovementPhaseState.protectedMovementAllowed, timing = new SPATV2.TimeChangeDetails { minEndTime = 100, likelyTime = 120, confidence = 3 } },
+                } } } } },
+            } } } };
+            await Send(HttpMethod.Post, "api/v1/itsmessages/spats2", new IntersectionMessageContainer { LocationCode = "100", sPAT = spat }, HttpStatusCode.OK);
+
+            JToken prediction = JToken.Parse(await Send(HttpMethod.Get, "api/v2/itsmessages/predictions?locationCodeORregionId=100&intersectionCode=7", null, HttpStatusCode.OK));
+            JToken state = prediction.SelectToken("$..IntersectionState[0]");
+            Assert.Equal(7, (int)state.SelectToken("id.id"));
+            Assert.Equal(2, (int)state.SelectToken("states.MovementState[0].signalGroup"));
+            JToken movementEvent = state.SelectToken("states.MovementState[0].state_time_speed.MovementEvent[0]");
+            Assert.Equal((int)Calrara.Custom.Prediction.EMovState.protected_Movement_Allowed, (int)movementEvent["eventState"]);
+            Assert.Equal(120, (int)movementEvent.SelectToken("timing.likelyTime"));
+            // another intersection has no prediction
+            Assert.Empty(JToken.Parse(await Send(HttpMethod.Get, "api/v2/itsmessages/predictions?locationCodeORregionId=100&intersectionCode=8", null, HttpStatusCode.OK)).SelectToken("$..IntersectionState"));
+        }
+
+        [Fact]
+        public async Task EventsNeedAFilterAndACreatorAndAreReadFromTheEventsDatabase()
+        {
+            Assert.Contains("at least one is required", await Send(HttpMethod.Get, "api/v4/events?token=t", null, HttpStatusCode.BadRequest));
+            // no events database: no event
+            JToken events = JToken.Parse(await Send(HttpMethod.Get, "api/v4/events?token=t&eventCode=E1", null, HttpStatusCode.OK));
+            Assert.Empty(events.SelectToken("$..Events"));
+            var created = new OmniaServer.DataLayer.V4.Events.EventCollection(new OmniaServer.DataLayer.V4.Events.Event { Description = "queue" });
+            Assert.Contains("creatorUserName not valid", await Send(HttpMethod.Post, "api/v4/events/create?language=ENG&creatorUserName=", created, HttpStatusCode.BadRequest));
+            // an unknown creator (the users are in the events database)
+            Assert.Contains("creatorUserName not valid", await Send(HttpMethod.Post, "api/v4/events/create?language=ENG&creatorUserName=op", created, HttpStatusCode.BadRequest));
+        }
+
+        [Fact]
+        public async Task SignInventoryIsADatex2VmsTablePublication()
+        {
+            JToken model = JToken.Parse(await Send(HttpMethod.Get, "api/v3/variablemessagesigns/VmsInventory?token=t", null, HttpStatusCode.OK));
+            Assert.Equal("2", (string)model.SelectToken("$..modelBaseVersion"));
+            JToken table = model.SelectToken("$..vmsUnitTable[0]");
+            Assert.Equal("VMS", (string)table["id"]);
+            // no sign database: no sign
+            Assert.Null(table["vmsUnitRecord"]?.FirstOrDefault());
+            JToken status = JToken.Parse(await Send(HttpMethod.Get, "api/v3/variablemessagesigns/VisualizedStatus?token=t", null, HttpStatusCode.OK));
+            Assert.Empty(status.SelectToken("$..vmsUnit"));
         }
     }
 }
