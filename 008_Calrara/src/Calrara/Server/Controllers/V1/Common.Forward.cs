@@ -181,7 +181,7 @@ namespace Calrara.Server.Controllers.V1
             int number;
             ControllerStatusData data = new ControllerStatusData();
             data.GuiID = guid.ToString();
-            data.ControllerCode = GetSubsystemExtCode(guid, objectName);
+            data.ControllerCode = new OmniaDatabaseLink().GetControllerExternalCodeFromControllerId(oID);
             data.ControllerStatus = (ControllerStatusType)sID;
             data.TimeStamp = ConvertUTCTimeStringToDatetimeLocal(status.LastUpdateTimeUTC);
             if (param("OPERATING_MODE") != null)

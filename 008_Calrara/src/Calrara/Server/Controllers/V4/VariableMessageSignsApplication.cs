@@ -1,9 +1,13 @@
 using AutoMapper;
 using DatexIIVmsRestApi;
 using HtmlAgilityPack;
+using Calrara.Server.Controllers.V4.MultiString;
 using Calrara.Server.Database;
+using Calrara.Server.DataModels;
+using Calrara.Server.Model;
 using Calrara.Server.Services;
 using Calrara.Server.Util;
+using RestSharp;
 using System;
 using System.Collections.Generic;
 using System.Data;
