@@ -33,7 +33,7 @@ namespace Calrara.Server.Controllers.V1
 	public class CommandActivationsContainer
 	{
 		#region Properties
-		public List<CommandActivation> CommandActivations { get; set; }
+		public List<CommandActivation> CommandActivations { get; set; } = new List<CommandActivation>();
 		#endregion
 	}
 }
