@@ -38,6 +38,15 @@ namespace Calrara.Tests.Controllers
         public List<OmniaMsgHeader> Mail() { return GetAllMails(); }
     }
 
+    /// <summary>Stands in for the diagnostic task: keeps what is sent to it.</summary>
+    public class DiagnosticProbe : TaskDiagnostic
+    {
+        public DiagnosticProbe(OmniaCoreService core) : base(core) { }
+        protected override void OnStart() { }
+        public override void Work() { }
+        public List<OmniaMsgHeader> Mail() { return GetAllMails(); }
+    }
+
     /// <summary>
     /// A running core service (the API finds it by its exact type) with none of its own tasks, and
     /// probes as its collectors.
@@ -47,6 +56,7 @@ namespace Calrara.Tests.Controllers
         public readonly OmniaCoreService Service = new OmniaCoreService { ServiceName = "Tests\\Api core " + Guid.NewGuid().ToString("N") };
         public readonly TrafficCollectorProbe TrafficCollector;
         public readonly CollectorProbe Collector;
+        public readonly DiagnosticProbe Diagnostic;
 
         public ApiCore()
         {
@@ -55,8 +65,10 @@ namespace Calrara.Tests.Controllers
             Call("OnStart", new object[] { new string[0] });
             Service.taskTrafColl = TrafficCollector = new TrafficCollectorProbe(Service);
             Service.taskCollector = Collector = new CollectorProbe(Service);
+            Service.taskDiagno = Diagnostic = new DiagnosticProbe(Service);
             TrafficCollector.Start();
             Collector.Start();
+            Diagnostic.Start();
         }
 
         private void Call(string method, object[] args)
@@ -68,6 +80,7 @@ namespace Calrara.Tests.Controllers
         {
             TrafficCollector.Stop();
             Collector.Stop();
+            Diagnostic.Stop();
             Call("OnStop", new object[0]);
         }
     }
@@ -143,6 +156,15 @@ namespace Calrara.Tests.Controllers
             var state = core.Collector.Mail().OfType<OmniaMsgCameraState>().Single().state;
             Assert.Equal(camera, state.GUID);
             Assert.Equal("DOWN", state.Status.ToString());
+
+            // a controller's status is a controller state for the diagnostic task
+            Guid controller = Known(43);
+            var controllerStatus = new Status { LastUpdateTimeUTC = "2026-01-02T03:04:05Z", StatusParameters = { new StatusParameter { Parameter = "STATUS", Value = "ON" }, new StatusParameter { Parameter = "PLAN_PROGRESSID", Value = "3" } } };
+            await Send(HttpMethod.Post, "api/v1/trafficlightcontrollers/status?token=t&guid=" + controller, controllerStatus, HttpStatusCode.OK);
+            var contrState = core.Diagnostic.Mail().OfType<OmniaMsgContrState>().Single();
+            Assert.Equal(43, contrState.idSender);
+            Assert.Equal((byte)Calrara.Communication.Interop.Data.Traffic.ControllerStatusType.ON, contrState.bState);
+            Assert.Equal(3, contrState.bPlan);
         }
 
         [Fact]

@@ -85,13 +85,15 @@ namespace Calrara.Server.Controllers.V1
         }
 
         /// <summary>
-        /// Hands a posted status to the core's collector as the adapter status message of its type,
-        /// with sID (a value of the type's status enum or list) as the state.
+        /// Hands a posted status to the core as the adapter status message of its type, with sID (a
+        /// value of the type's status enum or list) as the state: detector states to the diagnostic
+        /// task, the others to the collector.
         /// </summary>
         private static void ForwardGenericStatus(Guid guid, Status status, string objectName, OmniaWebAPIService service, int sID, int oID)
         {
             OmniaCoreService core = RunningCore(service);
-            if (core == null || core.taskCollector == null || !core.taskCollector.IsRunning)
+            OmniaCoreTask task = core == null ? null : "detector".Equals(objectName) ? (OmniaCoreTask)core.taskDiagno : core.taskCollector;
+            if (task == null || !task.IsRunning)
                 return;
             DateTime time = ConvertUTCTimeStringToDatetimeLocal(status.LastUpdateTimeUTC);
             OmniaMsgHeader msg = null;
@@ -127,7 +129,7 @@ namespace Calrara.Server.Controllers.V1
             msg.PrepareToSend();
             msg.idSender = oID;
             msg.timestamp = time;
-            core.taskCollector.AppendToInbox(msg);
+            task.AppendToInbox(msg);
         }
 
         private static List<GenericAlarm> ToGenericAlarms(List<Alarm> alarms)
@@ -161,8 +163,9 @@ namespace Calrara.Server.Controllers.V1
         }
 
         /// <summary>
-        /// Hands a posted controller status to the core's traffic collector as controller status
-        /// data (with its alarms when forwardAlarms), and on a slave node also to the master.
+        /// Hands a posted controller status to the core's diagnostic task as a controller state (its
+        /// alarms to the alarms service when forwardAlarms), and on a slave node also to the master.
+        /// A status without a readable time takes the time it arrived.
         /// </summary>
         private static void ForwardControllerStatus(Guid guid, Status status, string objectName, OmniaWebAPIService service, int sID, int oID, bool forwardAlarms, DateTime arrivalTime)
         {
@@ -175,31 +178,25 @@ namespace Calrara.Server.Controllers.V1
                 mf.PrepareToSend();
                 core.taskMasterForwarder.AppendToInbox(mf);
             }
-            if (core.taskTrafColl == null || !core.taskTrafColl.IsRunning)
+            if (forwardAlarms && status.Alarms != null && status.Alarms.Count > 0)
+                ForwardGenericAlarm(guid, status, "controller", service);
+            if (core.taskDiagno == null || !core.taskDiagno.IsRunning)
                 return;
             Func<string, string> param = name => status.StatusParameters.Where(p => p.Parameter != null && p.Parameter.ToUpperInvariant() == name).Select(p => p.Value).FirstOrDefault();
-            int number;
-            ControllerStatusData data = new ControllerStatusData();
-            data.GuiID = guid.ToString();
-            data.ControllerCode = new OmniaDatabaseLink().GetControllerExternalCodeFromControllerId(oID);
-            data.ControllerStatus = (ControllerStatusType)sID;
-            data.TimeStamp = ConvertUTCTimeStringToDatetimeLocal(status.LastUpdateTimeUTC);
-            if (param("OPERATING_MODE") != null)
-                data.ControllerOperatingMode = (ControllerOperatingModeType)m_cache.GetControllerOpModeID(param("OPERATING_MODE"));
-            if (param("PLAN_TYPE") != null)
-                data.PlanType = (ControllerPlanType)m_cache.GetControllerPlanTypeID(param("PLAN_TYPE"));
-            if (int.TryParse(param("CUSTOM_MODE"), out number))
-                data.CustomModeId = number;
-            if (int.TryParse(param("PLAN_PROGRESSID") ?? param("PLAN"), out number))
-                data.PlanProgressId = number;
-            OmniaMsgContrAlarm msg = new OmniaMsgContrAlarm { data = data };
+            byte number;
+            OmniaMsgContrState msg = new OmniaMsgContrState();
             msg.PrepareToSend();
             msg.idSender = oID;
             msg.bSenderType = OmniaMsgHeader.eObjectTypeContr;
-            msg.timestamp = arrivalTime;
-            core.taskTrafColl.AppendToInbox(msg);
-            if (forwardAlarms && status.Alarms != null && status.Alarms.Count > 0)
-                ForwardGenericAlarm(guid, status, "controller", service);
+            msg.timestamp = ConvertTimeStringToNullableDatetime(status.LastUpdateTimeUTC) ?? arrivalTime;
+            msg.bState = (byte)sID;
+            if (param("OPERATING_MODE") != null)
+                msg.bOpMode = (byte)m_cache.GetControllerOpModeID(param("OPERATING_MODE"));
+            if (byte.TryParse(param("CUSTOM_MODE"), out number))
+                msg.bCustom = number;
+            if (byte.TryParse(param("PLAN_PROGRESSID") ?? param("PLAN"), out number))
+                msg.bPlan = number;
+            core.taskDiagno.AppendToInbox(msg);
         }
 
         /// <summary>
