@@ -66,6 +66,7 @@ namespace Calrara.Server.Services
 					if (item is OmniaMsgGenericAlarm msg)
 					{
 						Store(msg.ObjTypeName, "GUID", msg.GUID, msg.Alarms ?? new List<GenericAlarm>());
+						Forward();
 					}
 					else if (item is SoftwareModuleAlarmData data)
 					{
@@ -76,6 +77,7 @@ namespace Calrara.Server.Services
 							Parameters = (a.Parameters ?? new List<Calrara.Communication.Interop.Data.AlarmParameter>()).Select(p => new GenericAlarmParameter { Name = p.Name, Value = p.Value }).ToList()
 						}).ToList();
 						Store("SoftwareModule", "Code", data.Code, alarms);
+						Forward();
 					}
 				}
 				catch (Exception ex)
@@ -83,6 +85,26 @@ namespace Calrara.Server.Services
 					Logger.Instance.Error(ServiceName + ": unable to store alarms", ex);
 				}
 			}
+		}
+
+		/// <summary>
+		/// With Global FORWARD_ALARMS_TO_MESSAGE_BROKER = 1, hands the alarms to the core's
+		/// message broker task, which pushes them to the fault topics
+		/// </summary>
+		private void Forward()
+		{
+			if ((int)OmniaRegistry.Instance.GetKey("Global Settings", "FORWARD_ALARMS_TO_MESSAGE_BROKER", 0) != 1)
+				return;
+			OmniaCoreService core = FindKnownService(typeof(OmniaCoreService)) as OmniaCoreService;
+			if (core == null || core.taskMessageBroker == null || !core.taskMessageBroker.IsRunning)
+			{
+				Logger.Instance.Warning(ServiceName + ": alarms not forwarded, the message broker task is not running");
+				return;
+			}
+			OmniaMsgAlarmToPushAsServiceRequest push = new OmniaMsgAlarmToPushAsServiceRequest();
+			push.PrepareToSend();
+			push.AlarmCollectionData = new Swarco.Mizar.TC.Libs.DataModels.Protobuf.AlarmCollection();
+			core.taskMessageBroker.AppendToInbox(push);
 		}
 
 		/// <summary>
