@@ -212,5 +212,23 @@ namespace Calrara.Tests.Core
             Assert.True(TestCore.Logged(task, "not a slave: msg 25.3 dropped"));
             task.Stop();
         }
+
+        [Fact]
+        public void VehicleInformationKeepsTheLastSpatStateOfEachIntersection()
+        {
+            var task = new TaskVehicleInformation(new TestCore());
+            Func<ushort, string, SPATV2.IntersectionState> state = (id, name) => new SPATV2.IntersectionState { id = new SPATV2.IntersectionReferenceID { id = id }, name = name };
+            Action<long, SPATV2.IntersectionState[]> post = (time, states) => task.AddPredictionV2(new Calrara.Server.Controllers.V1.ItsMessages.IntersectionMessageContainer
+                { LocationCode = "L1", TimestampMessage = time, sPAT = new SPATV2.SPAT { intersections = new SPATV2.IntersectionStateList { IntersectionState = states } } });
+            post(1, new[] { state(1, "a"), state(2, "b") });
+            post(2, new[] { state(1, "a2") });
+
+            var one = task.GetPredictions(new ArrayList { "1" }, "l1");
+            Assert.Equal(new[] { "a2" }, one.sPAT.intersections.IntersectionState.Select(s => s.name));
+            Assert.Equal(2, one.TimestampMessage);
+            var all = task.GetPredictions(new ArrayList { "" }, "L1");
+            Assert.Equal(new[] { "a2", "b" }, all.sPAT.intersections.IntersectionState.Select(s => s.name).OrderBy(n => n));
+            Assert.Empty(task.GetPredictions(new ArrayList { "1" }, "L2").sPAT.intersections.IntersectionState);
+        }
     }
 }
