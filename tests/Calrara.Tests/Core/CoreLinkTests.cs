@@ -44,14 +44,13 @@ namespace Calrara.Tests.Core
         [Fact]
         public void CommunicationTaskHandsAdapterDataOnAndDropsDataOutsideTheTimeCheckPeriod()
         {
-            var keys = new[] { "WCF_HTTP_TCP_PORT", "WCF_HTTP_DUAL_CHANNEL_PORT", "WCF_MEX_PORT" };
-            var old = keys.Select(k => OmniaRegistry.Instance.GetKey("Global Settings", k)).ToArray();
             int port = FreePort();
-            OmniaRegistry.Instance.WriteKey("Global Settings", keys[0], port.ToString());
-            OmniaRegistry.Instance.WriteKey("Global Settings", keys[1], "0");
-            OmniaRegistry.Instance.WriteKey("Global Settings", keys[2], "0");
             var core = new TestCore();
-            OmniaRegistry.Instance.WriteKey(core.ServiceName + "\\Communication Service", "Host", "127.0.0.1");
+            string section = core.ServiceName + "\\Communication Service";
+            OmniaRegistry.Instance.WriteKey(section, "Host", "127.0.0.1");
+            OmniaRegistry.Instance.WriteKey(section, "WCF_HTTP_TCP_PORT", port.ToString());
+            OmniaRegistry.Instance.WriteKey(section, "WCF_HTTP_DUAL_CHANNEL_PORT", "0");
+            OmniaRegistry.Instance.WriteKey(section, "WCF_MEX_PORT", "0");
             core.taskCollector = new TaskCollector(core);
             var comm = new TaskCommunicationService(core);
             core.taskCommunicationService = comm;
@@ -73,8 +72,6 @@ namespace Calrara.Tests.Core
             }
             finally
             {
-                for (int i = 0; i < keys.Length; i++)
-                    OmniaRegistry.Instance.WriteKey("Global Settings", keys[i], old[i]);
                 comm.Stop();
                 core.taskCollector.Stop();
                 adapter.Disconnect();

@@ -11,7 +11,7 @@ namespace Calrara.Server.Services
 {
     /// <summary>
     /// The communication task's core: it hosts the adapters' hub (CommunicationService) on the WCF
-    /// ports of Global Settings, wires the hub's events to the communicationService_On* handlers (the
+    /// ports of Global Settings (or of its own section), wires the hub's events to the communicationService_On* handlers (the
     /// "Rx" part), hands adapter registrations to the adapters service (class 13) and passes the
     /// core's notifications (traffic operation results, equipment and system status changes) on to
     /// the registered adapters.
@@ -34,9 +34,11 @@ namespace Calrara.Server.Services
         /// <summary>The adapters' hub, null until the task starts.</summary>
         public CommunicationService Hub { get { return communicationService; } }
 
-        private static int Port(string key, string defaultValue)
+        /// <summary>A WCF port of the hub: the task's own key if set, else the Global Settings one.</summary>
+        private int Port(string key, string defaultValue)
         {
-            return Convert.ToInt32(OmniaRegistry.Instance.GetKey("Global Settings", key, defaultValue));
+            return Convert.ToInt32(OmniaRegistry.Instance.GetKey(father.ServiceName + "\\" + TaskName, key)
+                ?? OmniaRegistry.Instance.GetKey("Global Settings", key, defaultValue));
         }
 
         protected override void OnStart()
