@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
-using System.Reflection;
 using System.Text;
 
 using Calrara.Server.OmniaIP;
@@ -61,16 +60,28 @@ namespace Calrara.Server.Services
         /// <summary>URL and JSON body of a message for the master's API, null if it has none.</summary>
         public KeyValuePair<string, string>? Route(OmniaMsgHeader msg, OmniaSlaveConfiguration cfg)
         {
-            if (msg.bClass != OmniaMsgClasses.MSG_MODFRAMEWORK || !Routes.TryGetValue(msg.bType, out string route))
+            Guid id = Guid.Empty;
+            object body;
+            if (msg is OmniaMsgMFSignalGroupFeedback feedback)
+            {
+                id = feedback.ID;
+                body = new Dictionary<string, object> { { "SignalGroupFeedbacks", new[] { feedback.Feedback } } };
+            }
+            else if (msg is OmniaMsgMFControllerStatus status)
+            {
+                id = status.ID;
+                body = status.Status;
+            }
+            else if (msg is OmniaMsgMFControllerMeasure measure)
+            {
+                id = measure.ID;
+                body = measure.Measure;
+            }
+            else if (msg is OmniaMsgMFControllerSignalPrediction prediction)
+                body = new SPATV2.SPAT { intersections = new SPATV2.IntersectionStateList { IntersectionState = new[] { prediction.Spat } } };
+            else
                 return null;
-            FieldInfo[] fields = msg.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
-            object id = fields.FirstOrDefault(f => f.Name == "ID")?.GetValue(msg);
-            object body = fields.FirstOrDefault(f => f.Name != "ID")?.GetValue(msg);
-            if (msg.bType == OmniaModuleFrameworkMessageTypes.msgSignalGroupFeedback)
-                body = new Dictionary<string, object> { { "SignalGroupFeedbacks", new[] { body } } };
-            else if (msg.bType == OmniaModuleFrameworkMessageTypes.msgControllerSignalPrediction)
-                body = new { intersections = new { IntersectionState = new[] { body } } };
-            string url = "http://" + cfg.MasterHost + ":" + cfg.MasterPort + "/" + string.Format(route, id) + "?token=" + Uri.EscapeDataString(m_token ?? "");
+            string url = "http://" + cfg.MasterHost + ":" + cfg.MasterPort + "/" + string.Format(Routes[msg.bType], id) + "?token=" + Uri.EscapeDataString(m_token ?? "");
             return new KeyValuePair<string, string>(url, Newtonsoft.Json.JsonConvert.SerializeObject(body));
         }
 
