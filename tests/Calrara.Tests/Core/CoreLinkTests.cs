@@ -42,7 +42,7 @@ namespace Calrara.Tests.Core
         }
 
         [Fact]
-        public void CommunicationTaskHandsAdapterDataOnAndDropsDataOutsideTheTimeCheckPeriod()
+        public void CommunicationTaskHandsAdapterDataOnAndAnswersItsRequests()
         {
             int port = FreePort();
             var core = new TestCore();
@@ -52,9 +52,11 @@ namespace Calrara.Tests.Core
             OmniaRegistry.Instance.WriteKey(section, "WCF_HTTP_DUAL_CHANNEL_PORT", "0");
             OmniaRegistry.Instance.WriteKey(section, "WCF_MEX_PORT", "0");
             core.taskCollector = new TaskCollector(core);
+            core.taskTrafficDirectory = new TaskTrafficDirectory(core);
             var comm = new TaskCommunicationService(core);
             core.taskCommunicationService = comm;
             core.taskCollector.Start();
+            core.taskTrafficDirectory.Start();
             comm.Start();
             var adapter = new OmniaAdapter("127.0.0.1", port);
             try
@@ -69,10 +71,17 @@ namespace Calrara.Tests.Core
                 Assert.True(TestCore.Logged(core.taskCollector, "LprUnit " + recent + " not found"));
                 Assert.True(TestCore.Logged(comm, "out of the time check period"));
                 Assert.DoesNotContain(core.taskCollector.Events, e => e.Description.Contains(stale.ToString()));
+
+                // a traffic request goes to the traffic directory, whose answer comes back to this adapter
+                var answered = new System.Threading.ManualResetEventSlim();
+                adapter.OnTrafficFeedbackEventComing += f => answered.Set();
+                adapter.GetControllersList(5);
+                Assert.True(answered.Wait(10000));
             }
             finally
             {
                 comm.Stop();
+                core.taskTrafficDirectory.Stop();
                 core.taskCollector.Stop();
                 adapter.Disconnect();
             }
