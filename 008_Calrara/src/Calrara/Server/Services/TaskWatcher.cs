@@ -8,7 +8,8 @@ namespace Calrara.Server.Services
 {
     /// <summary>
     /// Watches the equipment tables: one StatusWorker and one InventoryWorker thread per object type,
-    /// each enabled by &lt;core&gt;\Task Watcher\&lt;object&gt;\{Status,Inventory}. The workers post their
+    /// each enabled by &lt;core&gt;\Task Watcher\&lt;object&gt;\{Status,Inventory}; they check every CheckPeriod
+    /// seconds and sleep RunSleep ms between looks at the clock. The workers post their
     /// change messages through this task (AppendToInbox(task,msg)) and log through it. A worker that
     /// ended on an error is started again after RestartDelay seconds.
     /// </summary>
@@ -29,6 +30,7 @@ namespace Calrara.Server.Services
         private readonly List<Worker> m_workers = new List<Worker>();
         private CancellationTokenSource m_cts;
         private int m_checkPeriod;
+        private int m_runSleep;
         private int m_restartDelay;
 
         public TaskWatcher(OmniaCoreService ocs) : base(ocs, 0, 0, 1000)
@@ -46,6 +48,7 @@ namespace Calrara.Server.Services
         {
             string section = father.ServiceName + "\\" + TaskName;
             m_checkPeriod = Convert.ToInt32(OmniaRegistry.Instance.GetKey(section, "CheckPeriod", 10));
+            m_runSleep = Convert.ToInt32(OmniaRegistry.Instance.GetKey(section, "RunSleep", 1000));
             m_restartDelay = Convert.ToInt32(OmniaRegistry.Instance.GetKey(section, "RestartDelay", 60));
             m_cts = new CancellationTokenSource();
             lock (m_workers)
@@ -69,9 +72,9 @@ namespace Calrara.Server.Services
             {
                 // Both workers run their loop inside the constructor until cancelled or failed.
                 if (w.On == TrackOn.STATUS)
-                    new StatusWorker(father, this, ct, w.ObjectName, m_checkPeriod);
+                    new StatusWorker(father, this, ct, w.ObjectName, m_checkPeriod, m_runSleep);
                 else
-                    new InventoryWorker(father, this, ct, w.ObjectName, m_checkPeriod);
+                    new InventoryWorker(father, this, ct, w.ObjectName, m_checkPeriod, m_runSleep);
                 w.Ended = DateTime.Now;
             });
             w.Thread.IsBackground = true;
