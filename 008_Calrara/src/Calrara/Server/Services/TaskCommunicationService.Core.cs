@@ -119,7 +119,15 @@ namespace Calrara.Server.Services
                 Warning("adapters service not found: " + msg.bClass + "." + msg.bType + " dropped");
                 return;
             }
-            adapters.AppendToInbox(msg);
+            try
+            {
+                adapters.AppendToInbox(msg);
+            }
+            catch (Exception ex)
+            {
+                // the adapters service's mailbox exists once it has started
+                Warning("adapters service not ready: " + msg.bClass + "." + msg.bType + " dropped", ex);
+            }
         }
 
         private void communicationService_OnSubscriberRegisterRequestComing(string remoteEndpointAddress, AdapterIdentity identity)
