@@ -110,9 +110,15 @@ namespace Calrara.Tests.Core
                 m.Add(3);
                 m[0] = (byte)m.Count;
                 using (var tcp = new TcpClient("127.0.0.1", port))
+                {
+                    // a frame without its terminator is dropped whole, and the next one read
+                    var bad = m.ToArray();
+                    bad[bad.Length - 1] = 0;
+                    tcp.GetStream().Write(bad, 0, bad.Length);
+                    Assert.True(TestCore.Logged(task, "missing message terminator"));
                     tcp.GetStream().Write(m.ToArray(), 0, m.Count);
-
-                Assert.True(TestCore.WaitFor(() => { lock (coll.Received) return coll.Received.Count == 1; }));
+                    Assert.True(TestCore.WaitFor(() => { lock (coll.Received) return coll.Received.Count == 1; }));
+                }
                 var msg = (OmniaMsgClassification)coll.Received[0];
                 Assert.Equal(9, msg.idSender);
                 Assert.Equal(12, msg.bSenderType);

@@ -88,7 +88,9 @@ namespace Calrara.Tests.Core
         [Fact]
         public void CommandServiceMatchesRepliesToPendingCommands()
         {
-            var task = new TaskCommandService(new TestCore());
+            var core = new TestCore();
+            OmniaRegistry.Instance.WriteKey(core.ServiceName + "\\Command Service", "CommandTimeout", 1);
+            var task = new TaskCommandService(core);
             task.Start();
             var cmd = new OmniaMsgContrCommand { CommandList = new List<ControllerCommand> { new ControllerCommand { RequestId = 42, ControllerCode = "C1", CommandName = "FLASH" } } };
             cmd.PrepareToSend();
@@ -103,6 +105,12 @@ namespace Calrara.Tests.Core
             Assert.True(TestCore.Logged(task, "command 42 result EXECUTED"));
             Assert.True(TestCore.Logged(task, "reply to unknown command 43"));
             Assert.Equal("0 commands pending", task.AdditionalInfo);
+
+            // a command with no reply is given up after CommandTimeout seconds
+            var lost = new OmniaMsgContrCommand { CommandList = new List<ControllerCommand> { new ControllerCommand { RequestId = 44, ControllerCode = "C2", CommandName = "DARK" } } };
+            lost.PrepareToSend();
+            task.AppendToInbox(lost);
+            Assert.True(TestCore.Logged(task, "no reply to command 44 (DARK to C2)"));
             task.Stop();
         }
 
