@@ -88,7 +88,9 @@ namespace Calrara.Tests.Core
         [Fact]
         public void CommandServiceMatchesRepliesToPendingCommands()
         {
-            var task = new TaskCommandService(new TestCore());
+            var core = new TestCore();
+            OmniaRegistry.Instance.WriteKey(core.ServiceName + "\\Command Service", "CommandTimeout", 1);
+            var task = new TaskCommandService(core);
             task.Start();
             var cmd = new OmniaMsgContrCommand { CommandList = new List<ControllerCommand> { new ControllerCommand { RequestId = 42, ControllerCode = "C1", CommandName = "FLASH" } } };
             cmd.PrepareToSend();
@@ -103,6 +105,12 @@ namespace Calrara.Tests.Core
             Assert.True(TestCore.Logged(task, "command 42 result EXECUTED"));
             Assert.True(TestCore.Logged(task, "reply to unknown command 43"));
             Assert.Equal("0 commands pending", task.AdditionalInfo);
+
+            // a command with no reply is given up after CommandTimeout seconds
+            var lost = new OmniaMsgContrCommand { CommandList = new List<ControllerCommand> { new ControllerCommand { RequestId = 44, ControllerCode = "C2", CommandName = "DARK" } } };
+            lost.PrepareToSend();
+            task.AppendToInbox(lost);
+            Assert.True(TestCore.Logged(task, "no reply to command 44 (DARK to C2)"));
             task.Stop();
         }
 
@@ -211,6 +219,24 @@ namespace Calrara.Tests.Core
             task.AppendToInbox(new OmniaMsgDuStatus { bClass = OmniaMsgClasses.MSG_MODFRAMEWORK, bType = OmniaModuleFrameworkMessageTypes.msgControllerMeasure });
             Assert.True(TestCore.Logged(task, "not a slave: msg 25.3 dropped"));
             task.Stop();
+        }
+
+        [Fact]
+        public void VehicleInformationKeepsTheLastSpatStateOfEachIntersection()
+        {
+            var task = new TaskVehicleInformation(new TestCore());
+            Func<ushort, string, SPATV2.IntersectionState> state = (id, name) => new SPATV2.IntersectionState { id = new SPATV2.IntersectionReferenceID { id = id }, name = name };
+            Action<long, SPATV2.IntersectionState[]> post = (time, states) => task.AddPredictionV2(new Calrara.Server.Controllers.V1.ItsMessages.IntersectionMessageContainer
+                { LocationCode = "L1", TimestampMessage = time, sPAT = new SPATV2.SPAT { intersections = new SPATV2.IntersectionStateList { IntersectionState = states } } });
+            post(1, new[] { state(1, "a"), state(2, "b") });
+            post(2, new[] { state(1, "a2") });
+
+            var one = task.GetPredictions(new ArrayList { "1" }, "l1");
+            Assert.Equal(new[] { "a2" }, one.sPAT.intersections.IntersectionState.Select(s => s.name));
+            Assert.Equal(2, one.TimestampMessage);
+            var all = task.GetPredictions(new ArrayList { "" }, "L1");
+            Assert.Equal(new[] { "a2", "b" }, all.sPAT.intersections.IntersectionState.Select(s => s.name).OrderBy(n => n));
+            Assert.Empty(task.GetPredictions(new ArrayList { "1" }, "L2").sPAT.intersections.IntersectionState);
         }
     }
 }
