@@ -7,7 +7,6 @@ using System.Reflection;
 using System.Text;
 using System.Threading.Tasks;
 using Calrara.Server.Services;
-using Calrara.Server.Util;
 using Calrara.Server.Util.MapProvider;
 using Xunit;
 
@@ -50,14 +49,8 @@ namespace Calrara.Tests.Performance
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             var mail = ReceiveOneMail(listener);
-            const string section = "Omnia Email Service";
-            var oldAddress = OmniaRegistry.Instance.GetKey(section, "SmtpServerAddress");
-            var oldPort = OmniaRegistry.Instance.GetKey(section, "SmtpServerPort");
             try
             {
-                OmniaRegistry.Instance.WriteKey(section, "SmtpServerAddress", "127.0.0.1");
-                OmniaRegistry.Instance.WriteKey(section, "SmtpServerPort", ((IPEndPoint)listener.LocalEndpoint).Port.ToString());
-
                 // The notification service's defaults (sender) and its HTML, sent as
                 // SendDeviceNotificationMails does: images from the template's image folder.
                 var service = new OmniaNotificationService();
@@ -71,7 +64,11 @@ namespace Calrara.Tests.Performance
                 html.Generate();
                 var images = html.ImagesToAttach.ConvertAll(i => dir + "/" + i);
 
-                new OmniaEmailService().Send("ops@example.org", "Omnia. C12", html.OutputHtml, images);
+                // The server address and port the e-mail service reads from its registry section,
+                // given here so concurrent test runs never share those keys.
+                var email = new OmniaEmailService();
+                email.Send(email.Sender, "ops@example.org", null, null, "Omnia. C12", html.OutputHtml, null, null,
+                    "127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port.ToString(), "", "", false, null, images);
 
                 Assert.True(mail.Wait(10000));
                 string received = mail.Result;
@@ -82,8 +79,6 @@ namespace Calrara.Tests.Performance
             }
             finally
             {
-                OmniaRegistry.Instance.WriteKey(section, "SmtpServerAddress", oldAddress);
-                OmniaRegistry.Instance.WriteKey(section, "SmtpServerPort", oldPort);
                 listener.Stop();
             }
         }
