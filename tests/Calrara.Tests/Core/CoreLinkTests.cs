@@ -42,20 +42,21 @@ namespace Calrara.Tests.Core
         }
 
         [Fact]
-        public void CommunicationTaskHandsAdapterDataOnAndDropsDataOutsideTheTimeCheckPeriod()
+        public void CommunicationTaskHandsAdapterDataOnAndAnswersItsRequests()
         {
-            var keys = new[] { "WCF_HTTP_TCP_PORT", "WCF_HTTP_DUAL_CHANNEL_PORT", "WCF_MEX_PORT" };
-            var old = keys.Select(k => OmniaRegistry.Instance.GetKey("Global Settings", k)).ToArray();
             int port = FreePort();
-            OmniaRegistry.Instance.WriteKey("Global Settings", keys[0], port.ToString());
-            OmniaRegistry.Instance.WriteKey("Global Settings", keys[1], "0");
-            OmniaRegistry.Instance.WriteKey("Global Settings", keys[2], "0");
             var core = new TestCore();
-            OmniaRegistry.Instance.WriteKey(core.ServiceName + "\\Communication Service", "Host", "127.0.0.1");
+            string section = core.ServiceName + "\\Communication Service";
+            OmniaRegistry.Instance.WriteKey(section, "Host", "127.0.0.1");
+            OmniaRegistry.Instance.WriteKey(section, "WCF_HTTP_TCP_PORT", port.ToString());
+            OmniaRegistry.Instance.WriteKey(section, "WCF_HTTP_DUAL_CHANNEL_PORT", "0");
+            OmniaRegistry.Instance.WriteKey(section, "WCF_MEX_PORT", "0");
             core.taskCollector = new TaskCollector(core);
+            core.taskTrafficDirectory = new TaskTrafficDirectory(core);
             var comm = new TaskCommunicationService(core);
             core.taskCommunicationService = comm;
             core.taskCollector.Start();
+            core.taskTrafficDirectory.Start();
             comm.Start();
             var adapter = new OmniaAdapter("127.0.0.1", port);
             try
@@ -70,12 +71,17 @@ namespace Calrara.Tests.Core
                 Assert.True(TestCore.Logged(core.taskCollector, "LprUnit " + recent + " not found"));
                 Assert.True(TestCore.Logged(comm, "out of the time check period"));
                 Assert.DoesNotContain(core.taskCollector.Events, e => e.Description.Contains(stale.ToString()));
+
+                // a traffic request goes to the traffic directory, whose answer comes back to this adapter
+                var answered = new System.Threading.ManualResetEventSlim();
+                adapter.OnTrafficFeedbackEventComing += f => answered.Set();
+                adapter.GetControllersList(5);
+                Assert.True(answered.Wait(10000));
             }
             finally
             {
-                for (int i = 0; i < keys.Length; i++)
-                    OmniaRegistry.Instance.WriteKey("Global Settings", keys[i], old[i]);
                 comm.Stop();
+                core.taskTrafficDirectory.Stop();
                 core.taskCollector.Stop();
                 adapter.Disconnect();
             }
@@ -104,9 +110,15 @@ namespace Calrara.Tests.Core
                 m.Add(3);
                 m[0] = (byte)m.Count;
                 using (var tcp = new TcpClient("127.0.0.1", port))
+                {
+                    // a frame without its terminator is dropped whole, and the next one read
+                    var bad = m.ToArray();
+                    bad[bad.Length - 1] = 0;
+                    tcp.GetStream().Write(bad, 0, bad.Length);
+                    Assert.True(TestCore.Logged(task, "missing message terminator"));
                     tcp.GetStream().Write(m.ToArray(), 0, m.Count);
-
-                Assert.True(TestCore.WaitFor(() => { lock (coll.Received) return coll.Received.Count == 1; }));
+                    Assert.True(TestCore.WaitFor(() => { lock (coll.Received) return coll.Received.Count == 1; }));
+                }
                 var msg = (OmniaMsgClassification)coll.Received[0];
                 Assert.Equal(9, msg.idSender);
                 Assert.Equal(12, msg.bSenderType);
