@@ -275,8 +275,9 @@ namespace Calrara.Server.Controllers.V1
         }
 
         /// <summary>
-        /// Saves posted KPI measures: each datum key names a KpiMeasurements row (as the GET reads
-        /// them back), the value goes to TM_KpiMeasurements of the KPI.
+        /// Saves posted KPI measures: each datum key names a KpiMeasurements row, the value goes to
+        /// TM_KpiMeasurements of the KPI under the latest simulation outside any group (where the
+        /// GET without a simulation reads them back).
         /// </summary>
         private static HttpResponseMessage PostKpiMeasurements(int kpiID, Measurement meas, HttpRequestMessage Request)
         {
@@ -294,8 +295,9 @@ namespace Calrara.Server.Controllers.V1
                     link.AddParameter("@Name", d.Key, SqlDbType.NVarChar);
                     link.AddParameter("@MeasureTime", time, SqlDbType.DateTime);
                     link.AddParameter("@Measure", value, SqlDbType.Float);
-                    if (!link.ExecuteNonQuery(@"INSERT INTO TM_KpiMeasurements (KpiID, KpiMeasurementID, MeasureTime, Measure)
-                        SELECT @KpiID, M.KpiMeasurementID, @MeasureTime, @Measure FROM KpiMeasurements M WHERE M.Name = @Name"))
+                    if (!link.ExecuteNonQuery(@"INSERT INTO TM_KpiMeasurements (KpiID, KpiMeasurementID, SimulationID, MeasureTime, Measure)
+                        SELECT @KpiID, M.KpiMeasurementID, (SELECT TOP 1 SimulationID FROM Simulations WHERE SimulationGroupID IS NULL ORDER BY SimulationID DESC), @MeasureTime, @Measure
+                        FROM KpiMeasurements M WHERE M.Name = @Name"))
                         return Request.CreateResponse(HttpStatusCode.InternalServerError, new Error("Unable to save Measurement data"));
                 }
             }
