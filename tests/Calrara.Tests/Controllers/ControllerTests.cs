@@ -219,6 +219,8 @@ namespace Calrara.Tests.Controllers
             }
             finally
             {
+                // the API's adapter would otherwise keep trying to reach the stopped hub
+                OmniaWebAPIService.AdapterInstance("").Disconnect();
                 hub.Stop();
                 for (int i = 0; i < keys.Length; i++)
                     OmniaRegistry.Instance.WriteKey("Global Settings", keys[i], old[i]);
