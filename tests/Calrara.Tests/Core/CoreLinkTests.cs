@@ -71,6 +71,11 @@ namespace Calrara.Tests.Core
                 Assert.True(TestCore.Logged(core.taskCollector, "LprUnit " + recent + " not found"));
                 Assert.True(TestCore.Logged(comm, "out of the time check period"));
                 Assert.DoesNotContain(core.taskCollector.Events, e => e.Description.Contains(stale.ToString()));
+                Guid camera = Guid.NewGuid();
+                adapter.SendCameraStatusData(new Calrara.Communication.Interop.Data.Camera.CameraStatusData { GUID = camera, TimeStamp = DateTime.Now });
+                Assert.True(TestCore.Logged(core.taskCollector, "Camera " + camera + " not found"));
+                adapter.SendTrafficMeasureData(new Calrara.Communication.Interop.Data.Traffic.DetectorTrafficMeasureData { ControllerCode = "C9", DetectorsNumber = 1, TimeStamp = DateTime.Now });
+                Assert.True(TestCore.Logged(comm, "measures of unknown controller C9 dropped"));
 
                 // a traffic request goes to the traffic directory, whose answer comes back to this adapter
                 var answered = new System.Threading.ManualResetEventSlim();

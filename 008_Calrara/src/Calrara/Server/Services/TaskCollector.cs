@@ -9,7 +9,8 @@ namespace Calrara.Server.Services
 {
     /// <summary>
     /// Collector of the field equipment other than traffic detectors (OmniaCoreService.taskCollector):
-    /// LPR, VBID and vehicle states go to D_&lt;Object&gt;Status (the table the status watcher reads),
+    /// the states of LPR and VBID units, vehicles, cameras, parking houses and signs, environment sensors
+    /// and message signs go to D_&lt;Object&gt;Status (the table the status watcher reads),
     /// parking-house and environment-sensor measures to their TM_ tables.
     /// </summary>
     public class TaskCollector : OmniaCoreTask
@@ -37,6 +38,16 @@ namespace Calrara.Server.Services
                         StoreStatus("VbidUnit", vbid.state.GUID, vbid.timestamp, (int)vbid.state.Status);
                     else if (msg is OmniaMsgVehicleState veh)
                         StoreStatus("Vehicle", veh.state.GUID, veh.timestamp, (int)veh.state.Status);
+                    else if (msg is OmniaMsgCameraState cam)
+                        StoreStatus("Camera", cam.state.GUID, cam.timestamp, (int)cam.state.Status);
+                    else if (msg is OmniaMsgParkHouseState house)
+                        StoreStatus("ParkingHouse", house.state.GUID, house.timestamp, (int)house.state.Status);
+                    else if (msg is OmniaMsgParkSignState sign)
+                        StoreStatus("ParkingSign", sign.state.GUID, sign.timestamp, (int)sign.state.Status);
+                    else if (msg is OmniaMsgEnvSensorState sensor)
+                        StoreStatus("EnvironmentSensor", sensor.state.GUID, sensor.timestamp, (int)sensor.state.Status);
+                    else if (msg is OmniaMsgVariableMessageSignState vms)
+                        StoreStatus("VariableMessageSign", vms.state.GUID, vms.timestamp, (int)vms.state.Status);
                     else if (msg is OmniaMsgParkHouseMeasure park)
                         StoreMeasures("ParkingHouse", park.measure.GUID, park.timestamp, park.measure.Measurements);
                     else if (msg is OmniaMsgEnvSensorMeasure env)

@@ -89,6 +89,45 @@ namespace Calrara.Server.Services
             s.OnVehicleAlarmDataComing += communicationService_OnVehicleAlarmDataComing;
             s.OnAreaAlarmDataComing += communicationService_OnAreaAlarmDataComing;
             s.OnGetVehiclesListComing += communicationService_OnGetVehiclesListComing;
+            s.OnDetectorTrafficMeasureDataComing += communicationService_OnDetectorTrafficMeasureDataComing;
+            s.OnCameraStatusDataComing += (data, adapter) => ToCollector(new OmniaMsgCameraState { state = data, adapter = adapter }, data.TimeStamp);
+            s.OnParkingHouseStatusDataComing += (data, adapter) => ToCollector(new OmniaMsgParkHouseState { state = data, adapter = adapter }, data.TimeStamp);
+            s.OnParkSignStatusDataComing += (data, adapter) => ToCollector(new OmniaMsgParkSignState { state = data, adapter = adapter }, data.TimeStamp);
+            s.OnEnvironmentSensorStatusDataComing += (data, adapter) => ToCollector(new OmniaMsgEnvSensorState { state = data, adapter = adapter }, data.TimeStamp);
+            s.OnVariableMessageSignStatusDataComing += (data, adapter) => ToCollector(new OmniaMsgVariableMessageSignState { state = data, adapter = adapter }, data.TimeStamp);
+        }
+
+        /// <summary>Equipment states go to the collector with the device's own timestamp, as the LPR ones do.</summary>
+        private void ToCollector(OmniaMsgHeader msg, DateTime timeStamp)
+        {
+            msg.PrepareToSend();
+            msg.timestamp = timeStamp;
+            SendToInboxWithTimeCheck(father.taskCollector, msg);
+        }
+
+        /// <summary>A controller's detector measures (3.3) for the traffic collector; sensor i is detector i+1.</summary>
+        private void communicationService_OnDetectorTrafficMeasureDataComing(Calrara.Communication.Interop.Data.Traffic.DetectorTrafficMeasureData data, AdapterIdentity adapter)
+        {
+            Calrara.Server.Database.CController contr = Calrara.Server.Database.OmniaDatabase.Instance.GetControllerExtCode(data.ControllerCode);
+            if (contr == null)
+            {
+                Warning("measures of unknown controller " + data.ControllerCode + " dropped");
+                return;
+            }
+            int n = data.DetectorsNumber;
+            OmniaMsgMeasurements msg = new OmniaMsgMeasurements
+            {
+                idSender = contr.id,
+                bSenderType = OmniaMsgHeader.eObjectTypeContr,
+                bNSensors = (byte)n,
+                vsCount = (data.TrafficMeasuresVehiclesCount ?? new int[n]).Select(c => (short)c).ToArray(),
+                vsOccup = data.TrafficMeasuresOccupancy,
+                vsSpeed = data.TrafficMeasuresSpeed,
+                vsAccur = data.TrafficMeasuresAccuracy
+            };
+            msg.PrepareToSend();
+            msg.timestamp = data.TimeStamp;
+            SendToInboxWithTimeCheck(father.taskTrafColl, msg);
         }
 
         /// <summary>
