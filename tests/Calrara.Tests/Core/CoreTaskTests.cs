@@ -186,7 +186,7 @@ namespace Calrara.Tests.Core
         }
 
         [Fact]
-        public void SignalFeedbackTakesSignalPicturesOfKnownControllersOnly()
+        public void SignalFeedbackTakesSignalPicturesOfKnownControllersAndForwardsVbidRequests()
         {
             var task = new TaskSignalFeedback(new TestCore());
             task.Start();
@@ -194,6 +194,11 @@ namespace Calrara.Tests.Core
             msg.PrepareToSend();
             task.AppendToInbox(msg);
             Assert.True(TestCore.Logged(task, "Signal feedback from unknown controller 5"));
+            // a VRA request for the WCM goes out on the SPX link, which has no WCM here
+            var vbid = new OmniaMsgVbidToWCM { vRec = new byte[] { 13, 0, 0, 0, 0, 0, 0, 8 } };
+            vbid.PrepareToSend();
+            task.AppendToInbox(vbid);
+            Assert.True(TestCore.Logged(task, "sending message 13 to WCM"));
             task.Stop();
         }
 
