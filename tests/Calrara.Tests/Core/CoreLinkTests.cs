@@ -76,6 +76,8 @@ namespace Calrara.Tests.Core
                 Assert.True(TestCore.Logged(core.taskCollector, "Camera " + camera + " not found"));
                 adapter.SendTrafficMeasureData(new Calrara.Communication.Interop.Data.Traffic.DetectorTrafficMeasureData { ControllerCode = "C9", DetectorsNumber = 1, TimeStamp = DateTime.Now });
                 Assert.True(TestCore.Logged(comm, "measures of unknown controller C9 dropped"));
+                adapter.SendControllerStatusData(new Calrara.Communication.Interop.Data.Traffic.ControllerStatusData { ControllerCode = "C9", TimeStamp = DateTime.Now });
+                Assert.True(TestCore.Logged(comm, "status of unknown controller C9 dropped"));
 
                 // a traffic request goes to the traffic directory, whose answer comes back to this adapter
                 var answered = new System.Threading.ManualResetEventSlim();

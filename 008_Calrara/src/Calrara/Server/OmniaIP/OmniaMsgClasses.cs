@@ -127,11 +127,11 @@ namespace Calrara.Server.OmniaIP
     /// <summary>Special addresses of the traffic protocol (idSender/idAddressee).</summary>
     public enum TrafficAddress : int { NONE = 0, SOURCE_TO_ALL = -1 }
 
-    /// <summary>Controller operational state (OmniaMsgContrState.bState).</summary>
-    public enum EContrState : byte { NONE = 0, ON = 1, FLASH = 2, ALLRED = 3, DARK = 4 }
+    /// <summary>Controller operational state (OmniaMsgContrState.bState), numbered as the adapters' ControllerStatusType.</summary>
+    public enum EContrState : byte { NONE = 0, ON = 1, DARK = 3, FLASH = 4, ALLRED = 6 }
 
-    /// <summary>Controller operational mode (OmniaMsgContrState.bOpMode).</summary>
-    public enum EContrMode : byte { NONE = 0, COORD = 1, LINKED = 2, ISOL = 3, MANUAL = 4, FAILURE = 5 }
+    /// <summary>Controller operational mode (OmniaMsgContrState.bOpMode), numbered as the adapters' ControllerOperatingModeType.</summary>
+    public enum EContrMode : byte { NONE = 0, MANUAL = 1, LINKED = 2, ISOL = 3, COORD = 4, FAILURE = 9 }
 
     /// <summary>Local state asked by a plan command (bState); NONE leaves the state alone.</summary>
     public enum eLocalMode : byte { NONE = 0, NORMAL = 1, YELOUT = 2, FLASH = 3, ALLRED = 4 }

@@ -90,6 +90,7 @@ namespace Calrara.Server.Services
             s.OnAreaAlarmDataComing += communicationService_OnAreaAlarmDataComing;
             s.OnGetVehiclesListComing += communicationService_OnGetVehiclesListComing;
             s.OnDetectorTrafficMeasureDataComing += communicationService_OnDetectorTrafficMeasureDataComing;
+            s.OnControllerStatusDataComing += communicationService_OnControllerStatusDataComing;
             s.OnCameraStatusDataComing += (data, adapter) => ToCollector(new OmniaMsgCameraState { state = data, adapter = adapter }, data.TimeStamp);
             s.OnParkingHouseStatusDataComing += (data, adapter) => ToCollector(new OmniaMsgParkHouseState { state = data, adapter = adapter }, data.TimeStamp);
             s.OnParkSignStatusDataComing += (data, adapter) => ToCollector(new OmniaMsgParkSignState { state = data, adapter = adapter }, data.TimeStamp);
@@ -103,6 +104,33 @@ namespace Calrara.Server.Services
             msg.PrepareToSend();
             msg.timestamp = timeStamp;
             SendToInboxWithTimeCheck(father.taskCollector, msg);
+        }
+
+        /// <summary>A controller's state (2.2) for the diagnostics, with its alarms and parameters.</summary>
+        private void communicationService_OnControllerStatusDataComing(Calrara.Communication.Interop.Data.Traffic.ControllerStatusData data, AdapterIdentity adapter)
+        {
+            Calrara.Server.Database.CController contr = Calrara.Server.Database.OmniaDatabase.Instance.GetControllerExtCode(data.ControllerCode);
+            if (contr == null)
+            {
+                Warning("status of unknown controller " + data.ControllerCode + " dropped");
+                return;
+            }
+            OmniaMsgContrState msg = new OmniaMsgContrState
+            {
+                idSender = contr.id,
+                bSenderType = OmniaMsgHeader.eObjectTypeContr,
+                bState = (byte)data.ControllerStatus,
+                bOpMode = (byte)data.ControllerOperatingMode,
+                bCustom = (byte)data.CustomModeId,
+                bPlan = (byte)data.PlanProgressId,
+                iErrorMask = data.BasicAlarmsMask,
+                iSourceId = data.SourceId,
+                Alarms = data.Alarms,
+                parameters = data.Parameters ?? new List<Calrara.Communication.Interop.Data.Traffic.ControllerStatusParameter>()
+            };
+            msg.PrepareToSend();
+            msg.timestamp = data.TimeStamp;
+            SendToInboxWithTimeCheck(father.taskDiagno, msg);
         }
 
         /// <summary>A controller's detector measures (3.3) for the traffic collector; sensor i is detector i+1.</summary>

@@ -61,8 +61,9 @@ namespace Calrara.Server.Services
             link.AddParameter("@OpModeID", (int)msg.bOpMode);
             link.AddParameter("@CustomModeID", (int)msg.bCustom);
             link.AddParameter("@PlanID", (int)msg.bPlan);
-            if (link.ExecuteNonQuery(@"INSERT INTO D_ControllerStatus (ControllerID, StatusTime, ControllerStatusID, ControllerOpModeID, CustomModeID, PlanID)
-                VALUES (@ControllerID, @StatusTime, @StatusID, @OpModeID, @CustomModeID, @PlanID)"))
+            link.AddParameter("@SourceID", msg.iSourceId);
+            if (link.ExecuteNonQuery(@"INSERT INTO D_ControllerStatus (ControllerID, StatusTime, ControllerStatusID, ControllerOpModeID, CustomModeID, PlanID, ControllerStatusSourceID)
+                VALUES (@ControllerID, @StatusTime, @StatusID, @OpModeID, @CustomModeID, @PlanID, @SourceID)"))
                 iStored++;
         }
 
