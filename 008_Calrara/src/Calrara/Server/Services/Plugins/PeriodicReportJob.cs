@@ -33,7 +33,7 @@ namespace Calrara.Server.Services.Plugins
                 long interval = Math.Max(1000, offlineInterval);
                 long now = DateTime.Now.TimeOfDay.Ticks / TimeSpan.TicksPerMillisecond;
                 long due = ((now / interval) + 1) * interval + offlineOffset - now;
-                timer = new Timer(o => Run(DateTime.Now), null, due % interval, interval);
+                timer = new Timer(o => RunSafe(), null, due % interval, interval);
                 Status = JobStatus.SCHEDULED;
                 Logger.Instance.Debug(Name + ": first run in " + (due % interval) / 1000 + " s");
             }
@@ -48,6 +48,21 @@ namespace Calrara.Server.Services.Plugins
         {
             if (timer != null)
                 timer.Dispose();
+        }
+
+        private void RunSafe()
+        {
+            // An exception left on a timer thread would end the whole server.
+            try
+            {
+                Run(DateTime.Now);
+            }
+            catch (Exception ex)
+            {
+                Status = JobStatus.ERROR;
+                AddEvent(Logger.EventType.Error, Name + ": " + ex.Message);
+                Logger.Instance.Error(ex.ToString());
+            }
         }
 
         private void Run(DateTime now)
