@@ -56,7 +56,7 @@ namespace Calrara.Tests.WebApi.V3
         public string[] Links(Guid guid)
         {
             return new[] { Url.Link("SCS", new { controller = "things", action = "hotspots", identifier = guid }),
-                Url.Link("OMNIA API Versioning", new { controller = "others" }), Url.Link("DefaultApi", new { controller = "legacythings", id = guid }) };
+                Url.Link("DefaultApi", new { controller = "legacythings", id = guid }) };
         }
     }
 }

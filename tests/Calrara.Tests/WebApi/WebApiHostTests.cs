@@ -43,9 +43,15 @@ namespace Calrara.Tests.WebApi
         [Fact]
         public async Task VersionSelectsTheControllerOfItsNamespace()
         {
+            // The project's v1 and v3 Objects controllers share their name; v3 links by "OMNIA API Versioning".
+            string v1 = await Get("api/v1/objects/supportedtypes?token=t");
+            Assert.Contains("\"Type\":\"Camera\"", v1);
+            Assert.DoesNotContain("/api/v3/", v1);
+            Assert.Contains("\"Uri\":\"http://127.0.0.1:8088/api/v3/cameras?token=t\"", await Get("api/v3/objects/supportedtypes?token=t"));
+            Assert.Contains("FlowLayerUrl", await Get("api/v4/networks/status?sampleTime=2026-01-01T00:00:00&token=t"));
+
             var guid = Guid.NewGuid();
             Assert.Equal("{\"thing\":{\"Name\":\"v1 Omnia Web API Service\"}}", await Get("api/v1/things?token=t"));
-            Assert.Equal("\"v3\"", await Get("api/v3/things/index"));
             Assert.Equal("\"v3 hotspots " + guid + "\"", await Get("api/v3/things/" + guid + "/hotspots"));
             Assert.Equal("\"legacy " + guid + "\"", await Get("api/legacythings/" + guid));
         }
@@ -56,8 +62,7 @@ namespace Calrara.Tests.WebApi
             var guid = Guid.NewGuid();
             var links = JArray.Parse(await Get("api/v3/things/links?guid=" + guid));
             Assert.Equal("http://127.0.0.1:8088/api/v3/things/" + guid + "/hotspots", (string)links[0]);
-            Assert.Equal("http://127.0.0.1:8088/api/v3/others", (string)links[1]);
-            Assert.Equal("http://127.0.0.1:8088/api/legacythings/" + guid, (string)links[2]);
+            Assert.Equal("http://127.0.0.1:8088/api/legacythings/" + guid, (string)links[1]);
         }
 
         [Fact]

@@ -121,6 +121,7 @@ namespace Calrara.Server.Services
         {
             var container = new UnityContainer();
             container.RegisterInstance(this);
+            container.RegisterSingleton<Managers.EventManager>();
             config.DependencyResolver = new UnityResolver(container);
 
             // Incoming requests take the first route that fits; "SCS" (same shape as the {guid} route)
