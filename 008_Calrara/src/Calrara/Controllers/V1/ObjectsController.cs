@@ -55,7 +55,7 @@ namespace Calrara.Controllers.V1
         EquipmentType CreateType(string objectType, string token, System.Web.Http.Routing.UrlHelper uh)
         {
             // build a link to the list of equipments of this type
-            var uri = uh.Link("OMNIA API Versioning", new { type = objectType + "s" });
+            var uri = uh.Link("OMNIA API Versioning", new { controller = objectType + "s" });
             // The link names the plural of the type, e.g. "camera" links to "cameras", and the
             // caller's token is appended as given.
             var type = new EquipmentType()
