@@ -253,8 +253,8 @@ namespace Calrara.Server.Controllers.V1
                                 {
                                     e.Uri = uh.Link("SCS", new
                                     {
-                                        controller = "index",
-                                        area = originalObjectType + "s",
+                                        controller = originalObjectType + "s",
+                                        action = "index",
                                         identifier = (Guid)row["GUID"]
                                     }) + "?token=" + token;
                                     e.Uri = e.Uri.Replace("/index", "");
@@ -368,8 +368,8 @@ namespace Calrara.Server.Controllers.V1
                                 {
                                     e.Uri = uh.Link("SCS", new
                                     {
-                                        controller = "index",
-                                        area = originalObjectType + "s",
+                                        controller = originalObjectType + "s",
+                                        action = "index",
                                         identifier = (Guid)row["GUID"]
                                     }) + "?token=" + token;
                                     e.Uri = e.Uri.Replace("/index", "");
