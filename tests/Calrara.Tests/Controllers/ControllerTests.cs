@@ -47,6 +47,16 @@ namespace Calrara.Tests.Controllers
         public List<OmniaMsgHeader> Mail() { return GetAllMails(); }
     }
 
+    /// <summary>Stands in for the signal task: keeps what is sent to it.</summary>
+    public class SignalProbe : TaskSignalFeedback
+    {
+        public SignalProbe(OmniaCoreService core) : base(core) { }
+        protected override void OnStart() { }
+        protected override void OnStop() { }
+        public override void Work() { }
+        public List<OmniaMsgHeader> Mail() { return GetAllMails(); }
+    }
+
     /// <summary>
     /// A running core service (the API finds it by its exact type) with none of its own tasks, and
     /// probes as its collectors.
@@ -57,6 +67,7 @@ namespace Calrara.Tests.Controllers
         public readonly TrafficCollectorProbe TrafficCollector;
         public readonly CollectorProbe Collector;
         public readonly DiagnosticProbe Diagnostic;
+        public readonly SignalProbe Signal;
 
         public ApiCore()
         {
@@ -66,6 +77,8 @@ namespace Calrara.Tests.Controllers
             Service.taskTrafColl = TrafficCollector = new TrafficCollectorProbe(Service);
             Service.taskCollector = Collector = new CollectorProbe(Service);
             Service.taskDiagno = Diagnostic = new DiagnosticProbe(Service);
+            Service.taskSignal = Signal = new SignalProbe(Service);
+            Signal.Start();
             TrafficCollector.Start();
             Collector.Start();
             Diagnostic.Start();
@@ -81,6 +94,7 @@ namespace Calrara.Tests.Controllers
             TrafficCollector.Stop();
             Collector.Stop();
             Diagnostic.Stop();
+            Signal.Stop();
             Call("OnStop", new object[0]);
         }
     }
@@ -225,6 +239,31 @@ namespace Calrara.Tests.Controllers
                 for (int i = 0; i < keys.Length; i++)
                     OmniaRegistry.Instance.WriteKey("Global Settings", keys[i], old[i]);
             }
+        }
+
+        [Fact]
+        public async Task SignalGroupFeedbackIsASignalPictureForTheSignalTask()
+        {
+            Guid controller = Known(44);
+            var feedbacks = new SignalGroupFeedbacks { Feedbacks = new List<SignalGroupFeedback> { new SignalGroupFeedback
+            {
+                FeedbackTimeUTC = "2026-01-02T03:04:05Z", BaseCycleCounter = "10", WorkingCycleCounter = "12", Stage = "2",
+                SignalGroupData = new List<SignalGroupDatum> { new SignalGroupDatum { ProgressID = "1", Status = "GREEN" }, new SignalGroupDatum { ProgressID = "3", Status = "RED" } },
+                DetectorData = new List<DetectorDatum> { new DetectorDatum { ProgressID = "2", Status = "OCCUPIED" }, new DetectorDatum { ProgressID = "9", Status = "FREE" } },
+            } } };
+            await Send(HttpMethod.Post, "api/v1/trafficlightcontrollers/feedback?token=t&guid=" + controller, feedbacks, HttpStatusCode.OK);
+            var picture = core.Signal.Mail().OfType<OmniaMsgSignalDectPicture>().Single();
+            Assert.Equal(44, picture.idSender);
+            Assert.Equal(new byte[] { 10, 12, 2 }, new[] { picture.bBaseCnt, picture.bWorkCnt, picture.bStage });
+            var green = (byte)Calrara.Communication.Interop.Data.Traffic.SignalGroupStatusType.GREEN;
+            var red = (byte)Calrara.Communication.Interop.Data.Traffic.SignalGroupStatusType.RED;
+            Assert.Equal(new byte[] { green, 0, red }, picture.vGroupCol);
+            // detector 2 occupied, detectors up to 9 known: two mask bytes
+            Assert.Equal(9, picture.bSensors);
+            Assert.Equal(new byte[] { 2, 0 }, picture.vDectMask);
+
+            feedbacks.Feedbacks[0].FeedbackTimeUTC = "yesterday";
+            Assert.Contains("FeedbackTimeUTC", await Send(HttpMethod.Post, "api/v1/trafficlightcontrollers/feedback?token=t&guid=" + controller, feedbacks, HttpStatusCode.BadRequest));
         }
 
         [Fact]
