@@ -91,6 +91,7 @@ namespace Calrara.Server.Services
             s.OnGetVehiclesListComing += communicationService_OnGetVehiclesListComing;
             s.OnDetectorTrafficMeasureDataComing += communicationService_OnDetectorTrafficMeasureDataComing;
             s.OnControllerStatusDataComing += communicationService_OnControllerStatusDataComing;
+            s.OnDetectorStatusDataComing += communicationService_OnDetectorStatusDataComing;
             s.OnCameraStatusDataComing += (data, adapter) => ToCollector(new OmniaMsgCameraState { state = data, adapter = adapter }, data.TimeStamp);
             s.OnParkingHouseStatusDataComing += (data, adapter) => ToCollector(new OmniaMsgParkHouseState { state = data, adapter = adapter }, data.TimeStamp);
             s.OnParkSignStatusDataComing += (data, adapter) => ToCollector(new OmniaMsgParkSignState { state = data, adapter = adapter }, data.TimeStamp);
@@ -128,6 +129,30 @@ namespace Calrara.Server.Services
                 Alarms = data.Alarms,
                 parameters = data.Parameters ?? new List<Calrara.Communication.Interop.Data.Traffic.ControllerStatusParameter>()
             };
+            msg.PrepareToSend();
+            msg.timestamp = data.TimeStamp;
+            SendToInboxWithTimeCheck(father.taskDiagno, msg);
+        }
+
+        /// <summary>
+        /// Detector states (2.3) for the diagnostics: those of a controller's detectors (sensor i is
+        /// detector i+1), or of one detector by its GUID.
+        /// </summary>
+        private void communicationService_OnDetectorStatusDataComing(Calrara.Communication.Interop.Data.Traffic.DetectorStatusData data, AdapterIdentity adapter)
+        {
+            OmniaMsgSensorState msg = new OmniaMsgSensorState { state = data, adapter = adapter, bSenderType = OmniaMsgHeader.eObjectTypeContr };
+            if (data.DetectorStatus != null && !string.IsNullOrEmpty(data.ControllerCode))
+            {
+                Calrara.Server.Database.CController contr = Calrara.Server.Database.OmniaDatabase.Instance.GetControllerExtCode(data.ControllerCode);
+                if (contr == null)
+                {
+                    Warning("detector states of unknown controller " + data.ControllerCode + " dropped");
+                    return;
+                }
+                msg.idSender = contr.id;
+                msg.bNSensors = (byte)Math.Min(data.DetectorsNumber, data.DetectorStatus.Length);
+                msg.vState = data.DetectorStatus.Select(d => (byte)d).ToArray();
+            }
             msg.PrepareToSend();
             msg.timestamp = data.TimeStamp;
             SendToInboxWithTimeCheck(father.taskDiagno, msg);

@@ -8,7 +8,7 @@ namespace Calrara.Server.Services
 {
     /// <summary>
     /// Diagnostics (OmniaCoreService.taskDiagno): stores controller states (2.2) in D_ControllerStatus
-    /// and sensor states (2.3) in D_DetectorStatus, and keeps the last emergency status (2.5) of each
+    /// and sensor states (2.3, of a controller's detectors or of one detector) in D_DetectorStatus, and keeps the last emergency status (2.5) of each
     /// controller.
     /// </summary>
     public class TaskDiagnostic : OmniaCoreTask
@@ -69,6 +69,18 @@ namespace Calrara.Server.Services
 
         private void StoreSensorState(OmniaMsgSensorState msg)
         {
+            if (msg.vState == null && msg.state != null && msg.state.GUID != Guid.Empty)
+            {
+                OmniaDatabaseLink one = new OmniaDatabaseLink();
+                one.CommandType = CommandType.Text;
+                one.AddParameter("@GUID", msg.state.GUID);
+                one.AddParameter("@StatusTime", msg.timestamp);
+                one.AddParameter("@StatusID", (int)msg.state.Status);
+                if (one.ExecuteNonQuery(@"INSERT INTO D_DetectorStatus (DetectorID, StatusTime, DetectorStatusID)
+                    SELECT DetectorID, @StatusTime, @StatusID FROM Detectors WHERE Deleted = 0 AND GUID = @GUID"))
+                    iStored++;
+                return;
+            }
             for (int i = 0; msg.vState != null && i < msg.bNSensors && i < msg.vState.Length; i++)
             {
                 OmniaDatabaseLink link = new OmniaDatabaseLink();
