@@ -92,6 +92,7 @@ namespace Calrara.Server.Services
             s.OnDetectorTrafficMeasureDataComing += communicationService_OnDetectorTrafficMeasureDataComing;
             s.OnControllerStatusDataComing += communicationService_OnControllerStatusDataComing;
             s.OnDetectorStatusDataComing += communicationService_OnDetectorStatusDataComing;
+            s.OnClassifiedDetectorsDataComing += communicationService_OnClassifiedDetectorsDataComing;
             s.OnCameraStatusDataComing += (data, adapter) => ToCollector(new OmniaMsgCameraState { state = data, adapter = adapter }, data.TimeStamp);
             s.OnParkingHouseStatusDataComing += (data, adapter) => ToCollector(new OmniaMsgParkHouseState { state = data, adapter = adapter }, data.TimeStamp);
             s.OnParkSignStatusDataComing += (data, adapter) => ToCollector(new OmniaMsgParkSignState { state = data, adapter = adapter }, data.TimeStamp);
@@ -156,6 +157,68 @@ namespace Calrara.Server.Services
             msg.PrepareToSend();
             msg.timestamp = data.TimeStamp;
             SendToInboxWithTimeCheck(father.taskDiagno, msg);
+        }
+
+        /// <summary>
+        /// Classified counts of the detectors of a controller or of a detection unit (by GUID) for the
+        /// traffic collector; sensor i is detector i+1, class j the class with progress j+1.
+        /// </summary>
+        private void communicationService_OnClassifiedDetectorsDataComing(Calrara.Communication.Interop.Data.Traffic.ClassifiedDetectorsData data, AdapterIdentity adapter)
+        {
+            Guid guid;
+            if (!Guid.TryParse(data.Guid, out guid))
+            {
+                Warning("classified data with a bad GUID " + data.Guid + " dropped");
+                return;
+            }
+            OmniaMsgClassifiedTrafficData msg = new OmniaMsgClassifiedTrafficData { Adapter = adapter };
+            Calrara.Server.Database.CController contr = Calrara.Server.Database.OmniaDatabase.Instance.GetController(guid);
+            if (contr != null)
+            {
+                msg.idSender = contr.id;
+                msg.bSenderType = OmniaMsgHeader.eObjectTypeContr;
+            }
+            else
+            {
+                OmniaDatabaseLink link = new OmniaDatabaseLink();
+                link.CommandType = System.Data.CommandType.Text;
+                link.AddParameter("@GUID", guid);
+                int id = -1;
+                link.ExecuteScalar("SELECT DetectionUnitID FROM DetectionUnits WHERE Deleted = 0 AND GUID = @GUID", ref id, -1);
+                if (id < 0)
+                {
+                    Warning("classified data of unknown equipment " + guid + " dropped");
+                    return;
+                }
+                msg.idSender = id;
+                msg.bSenderType = OmniaMsgHeader.eObjectTypeDet1;
+            }
+            Func<float[], int, float> at = (v, i) => v != null && i < v.Length ? v[i] : -1;
+            int n = data.DetectorsNumber;
+            msg.nSensors = (byte)n;
+            msg.nClasses = (byte)data.ClassesNumber;
+            msg.Sensors = new CClassSensor[n];
+            for (int i = 0; i < n; i++)
+            {
+                List<Calrara.Communication.Interop.Data.Traffic.ClassifiedMeasure> classes = data.ClassifiedData != null && i < data.ClassifiedData.Count ? data.ClassifiedData[i] : null;
+                msg.Sensors[i] = new CClassSensor
+                {
+                    gap = at(data.Gap, i),
+                    headway = at(data.Headway, i),
+                    vehicleLength = at(data.VehicleLength, i),
+                    classes = (classes ?? new List<Calrara.Communication.Interop.Data.Traffic.ClassifiedMeasure>()).Select(c => new CClassMeasure
+                    {
+                        count = c.Count ?? -1,
+                        avg_speed = c.AverageSpeed ?? -1,
+                        avg_length = c.AverageLength ?? -1,
+                        avg_weight = c.AverageWeight ?? -1,
+                        accuracy = c.Accuracy ?? -1
+                    }).ToArray()
+                };
+            }
+            msg.PrepareToSend();
+            msg.timestamp = data.TimeStamp;
+            SendToInboxWithTimeCheck(father.taskTrafColl, msg);
         }
 
         /// <summary>A controller's detector measures (3.3) for the traffic collector; sensor i is detector i+1.</summary>
