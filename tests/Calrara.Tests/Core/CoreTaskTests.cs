@@ -64,7 +64,7 @@ namespace Calrara.Tests.Core
             var lpr = new OmniaMsgLprState { state = new LprUnitStatusData { GUID = guid, Status = LprUnitStatusType.UP, TimeStamp = DateTime.Now } };
             lpr.PrepareToSend();
             task.AppendToInbox(lpr);
-            task.AppendToInbox(new OmniaMsgDuStatus());
+            task.AppendToInbox(new OmniaMsgEmgStatus());
             Assert.True(TestCore.Logged(task, "LprUnit " + guid + " not found"));
             Assert.True(TestCore.Logged(task, "Unexpected msg type"));
             task.Stop();

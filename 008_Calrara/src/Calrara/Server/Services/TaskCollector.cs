@@ -9,7 +9,7 @@ namespace Calrara.Server.Services
 {
     /// <summary>
     /// Collector of the field equipment other than traffic detectors (OmniaCoreService.taskCollector):
-    /// the states of LPR and VBID units, vehicles, cameras, parking houses and signs, environment sensors
+    /// the states of detection units, LPR and VBID units, vehicles, cameras, parking houses and signs, environment sensors
     /// and message signs go to D_&lt;Object&gt;Status (the table the status watcher reads),
     /// parking-house and environment-sensor measures to their TM_ tables.
     /// </summary>
@@ -38,6 +38,8 @@ namespace Calrara.Server.Services
                         StoreStatus("VbidUnit", vbid.state.GUID, vbid.timestamp, (int)vbid.state.Status);
                     else if (msg is OmniaMsgVehicleState veh)
                         StoreStatus("Vehicle", veh.state.GUID, veh.timestamp, (int)veh.state.Status);
+                    else if (msg is OmniaMsgDuStatus du)
+                        StoreStatus("DetectionUnit", du.idSender, du.timestamp, du.bState);
                     else if (msg is OmniaMsgCameraState cam)
                         StoreStatus("Camera", cam.state.GUID, cam.timestamp, (int)cam.state.Status);
                     else if (msg is OmniaMsgParkHouseState house)
@@ -79,10 +81,13 @@ namespace Calrara.Server.Services
         {
             int id = GetObjectId(objectName, guid);
             if (id < 0)
-            {
                 Warning(objectName + " " + guid + " not found");
-                return;
-            }
+            else
+                StoreStatus(objectName, id, time, statusId);
+        }
+
+        private void StoreStatus(string objectName, int id, DateTime time, int statusId)
+        {
             OmniaDatabaseLink link = new OmniaDatabaseLink();
             link.CommandType = CommandType.Text;
             link.AddParameter("@ID", id);

@@ -93,6 +93,7 @@ namespace Calrara.Server.Services
             s.OnControllerStatusDataComing += communicationService_OnControllerStatusDataComing;
             s.OnDetectorStatusDataComing += communicationService_OnDetectorStatusDataComing;
             s.OnClassifiedDetectorsDataComing += communicationService_OnClassifiedDetectorsDataComing;
+            s.OnDetectionUnitStatusDataComing += communicationService_OnDetectionUnitStatusDataComing;
             s.OnCameraStatusDataComing += (data, adapter) => ToCollector(new OmniaMsgCameraState { state = data, adapter = adapter }, data.TimeStamp);
             s.OnParkingHouseStatusDataComing += (data, adapter) => ToCollector(new OmniaMsgParkHouseState { state = data, adapter = adapter }, data.TimeStamp);
             s.OnParkSignStatusDataComing += (data, adapter) => ToCollector(new OmniaMsgParkSignState { state = data, adapter = adapter }, data.TimeStamp);
@@ -159,6 +160,29 @@ namespace Calrara.Server.Services
             SendToInboxWithTimeCheck(father.taskDiagno, msg);
         }
 
+        /// <summary>Id of the not deleted detection unit with that GUID, -1 if none.</summary>
+        private static int DetectionUnitId(Guid guid)
+        {
+            OmniaDatabaseLink link = new OmniaDatabaseLink();
+            link.CommandType = System.Data.CommandType.Text;
+            link.AddParameter("@GUID", guid);
+            int id = -1;
+            link.ExecuteScalar("SELECT DetectionUnitID FROM DetectionUnits WHERE Deleted = 0 AND GUID = @GUID", ref id, -1);
+            return id;
+        }
+
+        /// <summary>A detection unit's state for the collector.</summary>
+        private void communicationService_OnDetectionUnitStatusDataComing(Calrara.Communication.Interop.Data.Traffic.DetectionUnitStatusData data, AdapterIdentity adapter)
+        {
+            int id = DetectionUnitId(data.GuiID);
+            if (id < 0)
+            {
+                Warning("state of unknown detection unit " + data.GuiID + " dropped");
+                return;
+            }
+            ToCollector(new OmniaMsgDuStatus { idSender = id, bSenderType = OmniaMsgHeader.eObjectTypeDet1, bState = (byte)data.StatusType }, data.TimeStamp);
+        }
+
         /// <summary>
         /// Classified counts of the detectors of a controller or of a detection unit (by GUID) for the
         /// traffic collector; sensor i is detector i+1, class j the class with progress j+1.
@@ -180,11 +204,7 @@ namespace Calrara.Server.Services
             }
             else
             {
-                OmniaDatabaseLink link = new OmniaDatabaseLink();
-                link.CommandType = System.Data.CommandType.Text;
-                link.AddParameter("@GUID", guid);
-                int id = -1;
-                link.ExecuteScalar("SELECT DetectionUnitID FROM DetectionUnits WHERE Deleted = 0 AND GUID = @GUID", ref id, -1);
+                int id = DetectionUnitId(guid);
                 if (id < 0)
                 {
                     Warning("classified data of unknown equipment " + guid + " dropped");
