@@ -53,10 +53,12 @@ namespace Calrara.Tests.Core
             OmniaRegistry.Instance.WriteKey(section, "WCF_MEX_PORT", "0");
             core.taskCollector = new TaskCollector(core);
             core.taskTrafficDirectory = new TaskTrafficDirectory(core);
+            core.taskCommandService = new TaskCommandService(core);
             var comm = new TaskCommunicationService(core);
             core.taskCommunicationService = comm;
             core.taskCollector.Start();
             core.taskTrafficDirectory.Start();
+            core.taskCommandService.Start();
             comm.Start();
             var adapter = new OmniaAdapter("127.0.0.1", port);
             try
@@ -81,6 +83,8 @@ namespace Calrara.Tests.Core
                 Guid unit = Guid.NewGuid();
                 adapter.SendClassifiedDetectorsData(new Calrara.Communication.Interop.Data.Traffic.ClassifiedDetectorsData { Guid = unit.ToString(), TimeStamp = DateTime.Now });
                 Assert.True(TestCore.Logged(comm, "classified data of unknown equipment " + unit + " dropped"));
+                adapter.SendControllerCommandResultData(new Calrara.Communication.Interop.Data.Traffic.ControllerCommandResultData { RequestId = 91, Result = Calrara.Communication.Interop.Data.Traffic.ControllerCommandResultType.EXECUTED });
+                Assert.True(TestCore.Logged(core.taskCommandService, "reply to unknown command 91: EXECUTED"));
 
                 // a traffic request goes to the traffic directory, whose answer comes back to this adapter
                 var answered = new System.Threading.ManualResetEventSlim();
@@ -92,6 +96,7 @@ namespace Calrara.Tests.Core
             {
                 comm.Stop();
                 core.taskTrafficDirectory.Stop();
+                core.taskCommandService.Stop();
                 core.taskCollector.Stop();
                 adapter.Disconnect();
             }

@@ -94,6 +94,8 @@ namespace Calrara.Server.Services
             s.OnDetectorStatusDataComing += communicationService_OnDetectorStatusDataComing;
             s.OnClassifiedDetectorsDataComing += communicationService_OnClassifiedDetectorsDataComing;
             s.OnDetectionUnitStatusDataComing += communicationService_OnDetectionUnitStatusDataComing;
+            s.OnControllerCommandDataComing += communicationService_OnControllerCommandDataComing;
+            s.OnControllerCommandResultDataComing += communicationService_OnControllerCommandResultDataComing;
             s.OnCameraStatusDataComing += (data, adapter) => ToCollector(new OmniaMsgCameraState { state = data, adapter = adapter }, data.TimeStamp);
             s.OnParkingHouseStatusDataComing += (data, adapter) => ToCollector(new OmniaMsgParkHouseState { state = data, adapter = adapter }, data.TimeStamp);
             s.OnParkSignStatusDataComing += (data, adapter) => ToCollector(new OmniaMsgParkSignState { state = data, adapter = adapter }, data.TimeStamp);
@@ -158,6 +160,24 @@ namespace Calrara.Server.Services
             msg.PrepareToSend();
             msg.timestamp = data.TimeStamp;
             SendToInboxWithTimeCheck(father.taskDiagno, msg);
+        }
+
+        /// <summary>A controller command an adapter asks for, to the command service.</summary>
+        private void communicationService_OnControllerCommandDataComing(Calrara.Communication.Interop.Data.Traffic.ControllerCommand data, AdapterIdentity adapter)
+        {
+            OmniaMsgContrCommand msg = new OmniaMsgContrCommand { CommandList = new List<Calrara.Communication.Interop.Data.Traffic.ControllerCommand> { data } };
+            msg.PrepareToSend();
+            msg.timestamp = DateTime.Now;
+            AppendToInbox(father.taskCommandService, msg);
+        }
+
+        /// <summary>The result of a controller command, from the adapter that ran it, to the command service.</summary>
+        private void communicationService_OnControllerCommandResultDataComing(Calrara.Communication.Interop.Data.Traffic.ControllerCommandResultData data, AdapterIdentity adapter)
+        {
+            OmniaMsgContrReply msg = new OmniaMsgContrReply { Reply = data, ClientAdapter = adapter };
+            msg.PrepareToSend();
+            msg.timestamp = DateTime.Now;
+            AppendToInbox(father.taskCommandService, msg);
         }
 
         /// <summary>Id of the not deleted detection unit with that GUID, -1 if none.</summary>
