@@ -80,6 +80,8 @@ namespace Calrara.Tests.Core
                 Assert.True(TestCore.Logged(comm, "measures of unknown controller C9 dropped"));
                 adapter.SendControllerStatusData(new Calrara.Communication.Interop.Data.Traffic.ControllerStatusData { ControllerCode = "C9", TimeStamp = DateTime.Now });
                 Assert.True(TestCore.Logged(comm, "status of unknown controller C9 dropped"));
+                adapter.SendSignalGroupData(new Calrara.Communication.Interop.Data.Traffic.SignalGroupData { ControllerCode = "C9", TimeStamp = DateTime.Now });
+                Assert.True(TestCore.Logged(comm, "signal picture of unknown controller C9 dropped"));
                 Guid unit = Guid.NewGuid();
                 adapter.SendClassifiedDetectorsData(new Calrara.Communication.Interop.Data.Traffic.ClassifiedDetectorsData { Guid = unit.ToString(), TimeStamp = DateTime.Now });
                 Assert.True(TestCore.Logged(comm, "classified data of unknown equipment " + unit + " dropped"));

@@ -94,6 +94,7 @@ namespace Calrara.Server.Services
             s.OnDetectorStatusDataComing += communicationService_OnDetectorStatusDataComing;
             s.OnClassifiedDetectorsDataComing += communicationService_OnClassifiedDetectorsDataComing;
             s.OnDetectionUnitStatusDataComing += communicationService_OnDetectionUnitStatusDataComing;
+            s.OnSignalGroupDataComing += communicationService_OnSignalGroupDataComing;
             s.OnControllerCommandDataComing += communicationService_OnControllerCommandDataComing;
             s.OnControllerCommandResultDataComing += communicationService_OnControllerCommandResultDataComing;
             s.OnCameraStatusDataComing += (data, adapter) => ToCollector(new OmniaMsgCameraState { state = data, adapter = adapter }, data.TimeStamp);
@@ -160,6 +161,45 @@ namespace Calrara.Server.Services
             msg.PrepareToSend();
             msg.timestamp = data.TimeStamp;
             SendToInboxWithTimeCheck(father.taskDiagno, msg);
+        }
+
+        /// <summary>Bit i of the mask: channel i occupied.</summary>
+        private static byte[] Mask(Calrara.Communication.Interop.Data.Traffic.DetectorActivityStatusType[] v, int n)
+        {
+            byte[] mask = new byte[(n + 7) / 8];
+            for (int i = 0; v != null && i < n && i < v.Length; i++)
+                if (v[i] == Calrara.Communication.Interop.Data.Traffic.DetectorActivityStatusType.OCCUPIED)
+                    mask[i / 8] |= (byte)(1 << (i % 8));
+            return mask;
+        }
+
+        /// <summary>A controller's signal picture (2.4: group colours, detector and i/o activity) for the signal feedback.</summary>
+        private void communicationService_OnSignalGroupDataComing(Calrara.Communication.Interop.Data.Traffic.SignalGroupData data, AdapterIdentity adapter)
+        {
+            Calrara.Server.Database.CController contr = Calrara.Server.Database.OmniaDatabase.Instance.GetControllerExtCode(data.ControllerCode);
+            if (contr == null)
+            {
+                Warning("signal picture of unknown controller " + data.ControllerCode + " dropped");
+                return;
+            }
+            OmniaMsgSignalDectPicture msg = new OmniaMsgSignalDectPicture();
+            msg.PrepareToSend();
+            msg.idSender = contr.id;
+            msg.bSenderType = OmniaMsgHeader.eObjectTypeContr;
+            msg.timestamp = data.TimeStamp;
+            msg.iIncrementalTag = data.IncrementalTag ?? 0;
+            msg.bBaseCnt = (byte)(data.BaseCycleCounter ?? 0);
+            msg.bWorkCnt = (byte)(data.CycleCounter ?? 0);
+            msg.bStage = (byte)(data.Stage ?? 0);
+            msg.vGroupCol = (data.SignalGroupStatus ?? new Calrara.Communication.Interop.Data.Traffic.SignalGroupStatusType[0]).Take(data.NumberOfSignalGroups).Select(c => (byte)c).ToArray();
+            msg.bGroups = (byte)msg.vGroupCol.Length;
+            msg.bSensors = (byte)data.NumberOfDetectors;
+            msg.vDectMask = Mask(data.DetectorActivityStatus, data.NumberOfDetectors);
+            msg.bInputs = (byte)data.NumberOfInputChannels;
+            msg.vInputMask = Mask(data.InputActivity, data.NumberOfInputChannels);
+            msg.bOutputs = (byte)data.NumberOfOutputChannels;
+            msg.vOutputMask = Mask(data.OutputActivity, data.NumberOfOutputChannels);
+            SendToInboxWithTimeCheck(father.taskSignal, msg);
         }
 
         /// <summary>A controller command an adapter asks for, to the command service.</summary>
