@@ -95,6 +95,10 @@ namespace Calrara.Server.Services
             s.OnClassifiedDetectorsDataComing += communicationService_OnClassifiedDetectorsDataComing;
             s.OnDetectionUnitStatusDataComing += communicationService_OnDetectionUnitStatusDataComing;
             s.OnSignalGroupDataComing += communicationService_OnSignalGroupDataComing;
+            s.OnCameraAlarmDataComing += (data, adapter) => ToAlarms(data.GUID, "Camera", data.Alarms?.Select(a => Alarm(a.Code, a.Description, a.StartTime, a.EndTime, a.AlarmSeverity, a.AlarmType, a.Parameters)));
+            s.OnParkingHouseAlarmDataComing += (data, adapter) => ToAlarms(data.GUID, "ParkingHouse", data.Alarms?.Select(a => Alarm(a.Code, a.Description, a.StartTime, a.EndTime, a.AlarmSeverity, a.AlarmType, a.Parameters)));
+            s.OnParkSignAlarmDataComing += (data, adapter) => ToAlarms(data.GUID, "ParkingSign", data.Alarms?.Select(a => Alarm(a.Code, a.Description, a.StartTime, a.EndTime, a.AlarmSeverity, a.AlarmType, a.Parameters)));
+            s.OnVariableMessageSignAlarmDataComing += (data, adapter) => ToAlarms(data.GUID, "VariableMessageSign", data.Alarms?.Select(a => Alarm(a.Code, a.Description, a.StartTime, a.EndTime, a.AlarmSeverity, a.AlarmType, a.Parameters)));
             s.OnControllerCommandDataComing += communicationService_OnControllerCommandDataComing;
             s.OnControllerCommandResultDataComing += communicationService_OnControllerCommandResultDataComing;
             s.OnCameraStatusDataComing += (data, adapter) => ToCollector(new OmniaMsgCameraState { state = data, adapter = adapter }, data.TimeStamp);
@@ -161,6 +165,37 @@ namespace Calrara.Server.Services
             msg.PrepareToSend();
             msg.timestamp = data.TimeStamp;
             SendToInboxWithTimeCheck(father.taskDiagno, msg);
+        }
+
+        private static GenericAlarm Alarm(string code, string description, DateTime start, DateTime? end, string severity, string type, List<AlarmParameter> parameters)
+        {
+            return new GenericAlarm
+            {
+                Code = code, Description = description, StartTime = start, EndTime = end, AlarmSeverity = severity, AlarmType = type,
+                Parameters = (parameters ?? new List<AlarmParameter>()).Select(p => new GenericAlarmParameter { Name = p.Name, Value = p.Value }).ToList()
+            };
+        }
+
+        /// <summary>An equipment's alarms straight to the alarms service, as the LPR unit's are.</summary>
+        private void ToAlarms(Guid guid, string objTypeName, IEnumerable<GenericAlarm> alarms)
+        {
+            OmniaMsgGenericAlarm msg = new OmniaMsgGenericAlarm();
+            msg.PrepareToSend();
+            msg.GUID = guid;
+            msg.ObjTypeName = objTypeName;
+            msg.Alarms = alarms != null ? alarms.ToList() : new List<GenericAlarm>();
+            OmniaAlarmsService alarmsService = father.FindKnownService(typeof(OmniaAlarmsService)) as OmniaAlarmsService;
+            if (alarmsService != null && alarmsService.Status == System.ServiceProcess.ServiceControllerStatus.Running)
+            {
+                try
+                {
+                    alarmsService.AppendToInbox(msg);
+                }
+                catch (Exception ex)
+                {
+                    Warning(objTypeName + " alarms lost", ex);
+                }
+            }
         }
 
         /// <summary>Bit i of the mask: channel i occupied.</summary>
