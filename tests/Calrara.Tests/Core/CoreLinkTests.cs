@@ -85,6 +85,8 @@ namespace Calrara.Tests.Core
                 Guid unit = Guid.NewGuid();
                 adapter.SendClassifiedDetectorsData(new Calrara.Communication.Interop.Data.Traffic.ClassifiedDetectorsData { Guid = unit.ToString(), TimeStamp = DateTime.Now });
                 Assert.True(TestCore.Logged(comm, "classified data of unknown equipment " + unit + " dropped"));
+                adapter.SendTrafficStationData(new Calrara.Communication.Interop.Data.Traffic.MeasurementStationTrafficData { Guid = unit.ToString(), TimeStamp = DateTime.Now });
+                Assert.True(TestCore.Logged(comm, "measures of unknown measurement station " + unit + " dropped"));
                 adapter.SendControllerCommandResultData(new Calrara.Communication.Interop.Data.Traffic.ControllerCommandResultData { RequestId = 91, Result = Calrara.Communication.Interop.Data.Traffic.ControllerCommandResultType.EXECUTED });
                 Assert.True(TestCore.Logged(core.taskCommandService, "reply to unknown command 91: EXECUTED"));
 

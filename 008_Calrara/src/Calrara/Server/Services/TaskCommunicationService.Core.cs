@@ -93,6 +93,7 @@ namespace Calrara.Server.Services
             s.OnControllerStatusDataComing += communicationService_OnControllerStatusDataComing;
             s.OnDetectorStatusDataComing += communicationService_OnDetectorStatusDataComing;
             s.OnClassifiedDetectorsDataComing += communicationService_OnClassifiedDetectorsDataComing;
+            s.OnClassifiedStationDataComing += communicationService_OnClassifiedStationDataComing;
             s.OnDetectionUnitStatusDataComing += communicationService_OnDetectionUnitStatusDataComing;
             s.OnSignalGroupDataComing += communicationService_OnSignalGroupDataComing;
             s.OnCameraAlarmDataComing += (data, adapter) => ToAlarms(data.GUID, "Camera", data.Alarms?.Select(a => Alarm(a.Code, a.Description, a.StartTime, a.EndTime, a.AlarmSeverity, a.AlarmType, a.Parameters)));
@@ -331,6 +332,41 @@ namespace Calrara.Server.Services
                     }).ToArray()
                 };
             }
+            msg.PrepareToSend();
+            msg.timestamp = data.TimeStamp;
+            SendToInboxWithTimeCheck(father.taskTrafColl, msg);
+        }
+
+        /// <summary>A measurement station's measures for the traffic collector.</summary>
+        private void communicationService_OnClassifiedStationDataComing(Calrara.Communication.Interop.Data.Traffic.MeasurementStationTrafficData data, AdapterIdentity adapter)
+        {
+            Guid guid;
+            int id = -1;
+            if (Guid.TryParse(data.Guid, out guid))
+            {
+                OmniaDatabaseLink link = new OmniaDatabaseLink();
+                link.CommandType = System.Data.CommandType.Text;
+                link.AddParameter("@GUID", guid);
+                link.ExecuteScalar("SELECT MeasurementStationID FROM MeasurementStations WHERE Deleted = 0 AND GUID = @GUID", ref id, -1);
+            }
+            if (id < 0)
+            {
+                Warning("measures of unknown measurement station " + data.Guid + " dropped");
+                return;
+            }
+            OmniaMsgStationData msg = new OmniaMsgStationData
+            {
+                Adapter = adapter,
+                idSender = id,
+                count = data.VehiclesCount ?? -1,
+                speed = data.Speed ?? -1,
+                occupancy = data.Occupancy ?? -1,
+                accuracy = data.Accuracy ?? -1,
+                gap = data.Gap ?? -1,
+                headway = data.Headway ?? -1,
+                vlength = data.VehicleLength ?? -1,
+                nClasses = (byte)data.ClassesNumber
+            };
             msg.PrepareToSend();
             msg.timestamp = data.TimeStamp;
             SendToInboxWithTimeCheck(father.taskTrafColl, msg);

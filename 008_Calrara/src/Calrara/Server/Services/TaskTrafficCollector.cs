@@ -7,7 +7,7 @@ using Calrara.Server.Database;
 namespace Calrara.Server.Services
 {
     /// <summary>
-    /// Traffic collector (OmniaCoreService.taskTrafColl): stores the detector measurements posted by
+    /// Traffic collector (OmniaCoreService.taskTrafColl): stores the detector (and station) measurements posted by
     /// the adapters, the REST API and the classification centre. Sensor i of a message is the detector
     /// with ProgressID i+1 of the sender (a controller, sender type 3, or a detection unit, 12).
     /// </summary>
@@ -36,6 +36,8 @@ namespace Calrara.Server.Services
                         StoreClassification((OmniaMsgClassification)msg);
                     else if (msg is OmniaMsgClassifiedTrafficData)
                         StoreClassifiedData((OmniaMsgClassifiedTrafficData)msg);
+                    else if (msg is OmniaMsgStationData)
+                        StoreStationData((OmniaMsgStationData)msg);
                     else
                         Warning("Unexpected msg type " + msg.bClass + "." + msg.bType);
                 }
@@ -96,6 +98,34 @@ namespace Calrara.Server.Services
             int id = 0;
             link.ExecuteScalar("SELECT ParameterID FROM CD_Detectors WHERE DetectorID = @DetectorID", ref id, 0);
             return id;
+        }
+
+        private static object Value(float v) { return v < 0 ? (object)DBNull.Value : v; }
+
+        /// <summary>A measurement station's measures (TM_StationMeasures, the length in TM_StationAVCMeasures).</summary>
+        private void StoreStationData(OmniaMsgStationData msg)
+        {
+            OmniaDatabaseLink link = new OmniaDatabaseLink();
+            link.CommandType = CommandType.Text;
+            link.AddParameter("@StationID", msg.idSender);
+            link.AddParameter("@Timestamp", msg.timestamp);
+            link.AddParameter("@Vehicles", msg.count < 0 ? (object)DBNull.Value : msg.count);
+            link.AddParameter("@Speed", Value(msg.speed));
+            link.AddParameter("@Occupancy", Value(msg.occupancy));
+            link.AddParameter("@Accuracy", Value(msg.accuracy));
+            link.AddParameter("@Gap", Value(msg.gap));
+            link.AddParameter("@Headway", Value(msg.headway));
+            if (!link.ExecuteNonQuery(@"INSERT INTO TM_StationMeasures (MeasurementStationID, Timestamp, Vehicles, Speed, Occupancy, Accuracy, Gap, Headway)
+                VALUES (@StationID, @Timestamp, @Vehicles, @Speed, @Occupancy, @Accuracy, @Gap, @Headway)"))
+                return;
+            iStored++;
+            if (msg.vlength > 0)
+            {
+                link.AddParameter("@StationID", msg.idSender);
+                link.AddParameter("@Timestamp", msg.timestamp);
+                link.AddParameter("@Length", msg.vlength);
+                link.ExecuteNonQuery("INSERT INTO TM_StationAVCMeasures (MeasurementStationID, Timestamp, Length) VALUES (@StationID, @Timestamp, @Length)");
+            }
         }
 
         private void StoreClassification(OmniaMsgClassification msg)
