@@ -91,6 +91,17 @@ namespace Calrara.Server.Services
             s.OnGetVehiclesListComing += communicationService_OnGetVehiclesListComing;
             s.OnDetectorTrafficMeasureDataComing += communicationService_OnDetectorTrafficMeasureDataComing;
             s.OnControllerStatusDataComing += communicationService_OnControllerStatusDataComing;
+            s.OnDetectorStatusDataComing += communicationService_OnDetectorStatusDataComing;
+            s.OnClassifiedDetectorsDataComing += communicationService_OnClassifiedDetectorsDataComing;
+            s.OnClassifiedStationDataComing += communicationService_OnClassifiedStationDataComing;
+            s.OnDetectionUnitStatusDataComing += communicationService_OnDetectionUnitStatusDataComing;
+            s.OnSignalGroupDataComing += communicationService_OnSignalGroupDataComing;
+            s.OnCameraAlarmDataComing += (data, adapter) => ToAlarms(data.GUID, "Camera", data.Alarms?.Select(a => Alarm(a.Code, a.Description, a.StartTime, a.EndTime, a.AlarmSeverity, a.AlarmType, a.Parameters)));
+            s.OnParkingHouseAlarmDataComing += (data, adapter) => ToAlarms(data.GUID, "ParkingHouse", data.Alarms?.Select(a => Alarm(a.Code, a.Description, a.StartTime, a.EndTime, a.AlarmSeverity, a.AlarmType, a.Parameters)));
+            s.OnParkSignAlarmDataComing += (data, adapter) => ToAlarms(data.GUID, "ParkingSign", data.Alarms?.Select(a => Alarm(a.Code, a.Description, a.StartTime, a.EndTime, a.AlarmSeverity, a.AlarmType, a.Parameters)));
+            s.OnVariableMessageSignAlarmDataComing += (data, adapter) => ToAlarms(data.GUID, "VariableMessageSign", data.Alarms?.Select(a => Alarm(a.Code, a.Description, a.StartTime, a.EndTime, a.AlarmSeverity, a.AlarmType, a.Parameters)));
+            s.OnControllerCommandDataComing += communicationService_OnControllerCommandDataComing;
+            s.OnControllerCommandResultDataComing += communicationService_OnControllerCommandResultDataComing;
             s.OnCameraStatusDataComing += (data, adapter) => ToCollector(new OmniaMsgCameraState { state = data, adapter = adapter }, data.TimeStamp);
             s.OnParkingHouseStatusDataComing += (data, adapter) => ToCollector(new OmniaMsgParkHouseState { state = data, adapter = adapter }, data.TimeStamp);
             s.OnParkSignStatusDataComing += (data, adapter) => ToCollector(new OmniaMsgParkSignState { state = data, adapter = adapter }, data.TimeStamp);
@@ -131,6 +142,234 @@ namespace Calrara.Server.Services
             msg.PrepareToSend();
             msg.timestamp = data.TimeStamp;
             SendToInboxWithTimeCheck(father.taskDiagno, msg);
+        }
+
+        /// <summary>
+        /// Detector states (2.3) for the diagnostics: those of a controller's detectors (sensor i is
+        /// detector i+1), or of one detector by its GUID.
+        /// </summary>
+        private void communicationService_OnDetectorStatusDataComing(Calrara.Communication.Interop.Data.Traffic.DetectorStatusData data, AdapterIdentity adapter)
+        {
+            OmniaMsgSensorState msg = new OmniaMsgSensorState { state = data, adapter = adapter, bSenderType = OmniaMsgHeader.eObjectTypeContr };
+            if (data.DetectorStatus != null && !string.IsNullOrEmpty(data.ControllerCode))
+            {
+                Calrara.Server.Database.CController contr = Calrara.Server.Database.OmniaDatabase.Instance.GetControllerExtCode(data.ControllerCode);
+                if (contr == null)
+                {
+                    Warning("detector states of unknown controller " + data.ControllerCode + " dropped");
+                    return;
+                }
+                msg.idSender = contr.id;
+                msg.bNSensors = (byte)Math.Min(data.DetectorsNumber, data.DetectorStatus.Length);
+                msg.vState = data.DetectorStatus.Select(d => (byte)d).ToArray();
+            }
+            msg.PrepareToSend();
+            msg.timestamp = data.TimeStamp;
+            SendToInboxWithTimeCheck(father.taskDiagno, msg);
+        }
+
+        private static GenericAlarm Alarm(string code, string description, DateTime start, DateTime? end, string severity, string type, List<AlarmParameter> parameters)
+        {
+            return new GenericAlarm
+            {
+                Code = code, Description = description, StartTime = start, EndTime = end, AlarmSeverity = severity, AlarmType = type,
+                Parameters = (parameters ?? new List<AlarmParameter>()).Select(p => new GenericAlarmParameter { Name = p.Name, Value = p.Value }).ToList()
+            };
+        }
+
+        /// <summary>An equipment's alarms straight to the alarms service, as the LPR unit's are.</summary>
+        private void ToAlarms(Guid guid, string objTypeName, IEnumerable<GenericAlarm> alarms)
+        {
+            OmniaMsgGenericAlarm msg = new OmniaMsgGenericAlarm();
+            msg.PrepareToSend();
+            msg.GUID = guid;
+            msg.ObjTypeName = objTypeName;
+            msg.Alarms = alarms != null ? alarms.ToList() : new List<GenericAlarm>();
+            OmniaAlarmsService alarmsService = father.FindKnownService(typeof(OmniaAlarmsService)) as OmniaAlarmsService;
+            if (alarmsService != null && alarmsService.Status == System.ServiceProcess.ServiceControllerStatus.Running)
+            {
+                try
+                {
+                    alarmsService.AppendToInbox(msg);
+                }
+                catch (Exception ex)
+                {
+                    Warning(objTypeName + " alarms lost", ex);
+                }
+            }
+        }
+
+        /// <summary>Bit i of the mask: channel i occupied.</summary>
+        private static byte[] Mask(Calrara.Communication.Interop.Data.Traffic.DetectorActivityStatusType[] v, int n)
+        {
+            byte[] mask = new byte[(n + 7) / 8];
+            for (int i = 0; v != null && i < n && i < v.Length; i++)
+                if (v[i] == Calrara.Communication.Interop.Data.Traffic.DetectorActivityStatusType.OCCUPIED)
+                    mask[i / 8] |= (byte)(1 << (i % 8));
+            return mask;
+        }
+
+        /// <summary>A controller's signal picture (2.4: group colours, detector and i/o activity) for the signal feedback.</summary>
+        private void communicationService_OnSignalGroupDataComing(Calrara.Communication.Interop.Data.Traffic.SignalGroupData data, AdapterIdentity adapter)
+        {
+            Calrara.Server.Database.CController contr = Calrara.Server.Database.OmniaDatabase.Instance.GetControllerExtCode(data.ControllerCode);
+            if (contr == null)
+            {
+                Warning("signal picture of unknown controller " + data.ControllerCode + " dropped");
+                return;
+            }
+            OmniaMsgSignalDectPicture msg = new OmniaMsgSignalDectPicture();
+            msg.PrepareToSend();
+            msg.idSender = contr.id;
+            msg.bSenderType = OmniaMsgHeader.eObjectTypeContr;
+            msg.timestamp = data.TimeStamp;
+            msg.iIncrementalTag = data.IncrementalTag ?? 0;
+            msg.bBaseCnt = (byte)(data.BaseCycleCounter ?? 0);
+            msg.bWorkCnt = (byte)(data.CycleCounter ?? 0);
+            msg.bStage = (byte)(data.Stage ?? 0);
+            msg.vGroupCol = (data.SignalGroupStatus ?? new Calrara.Communication.Interop.Data.Traffic.SignalGroupStatusType[0]).Take(data.NumberOfSignalGroups).Select(c => (byte)c).ToArray();
+            msg.bGroups = (byte)msg.vGroupCol.Length;
+            msg.bSensors = (byte)data.NumberOfDetectors;
+            msg.vDectMask = Mask(data.DetectorActivityStatus, data.NumberOfDetectors);
+            msg.bInputs = (byte)data.NumberOfInputChannels;
+            msg.vInputMask = Mask(data.InputActivity, data.NumberOfInputChannels);
+            msg.bOutputs = (byte)data.NumberOfOutputChannels;
+            msg.vOutputMask = Mask(data.OutputActivity, data.NumberOfOutputChannels);
+            SendToInboxWithTimeCheck(father.taskSignal, msg);
+        }
+
+        /// <summary>A controller command an adapter asks for, to the command service.</summary>
+        private void communicationService_OnControllerCommandDataComing(Calrara.Communication.Interop.Data.Traffic.ControllerCommand data, AdapterIdentity adapter)
+        {
+            OmniaMsgContrCommand msg = new OmniaMsgContrCommand { CommandList = new List<Calrara.Communication.Interop.Data.Traffic.ControllerCommand> { data } };
+            msg.PrepareToSend();
+            msg.timestamp = DateTime.Now;
+            AppendToInbox(father.taskCommandService, msg);
+        }
+
+        /// <summary>The result of a controller command, from the adapter that ran it, to the command service.</summary>
+        private void communicationService_OnControllerCommandResultDataComing(Calrara.Communication.Interop.Data.Traffic.ControllerCommandResultData data, AdapterIdentity adapter)
+        {
+            OmniaMsgContrReply msg = new OmniaMsgContrReply { Reply = data, ClientAdapter = adapter };
+            msg.PrepareToSend();
+            msg.timestamp = DateTime.Now;
+            AppendToInbox(father.taskCommandService, msg);
+        }
+
+        /// <summary>Id of the not deleted detection unit with that GUID, -1 if none.</summary>
+        private static int DetectionUnitId(Guid guid)
+        {
+            OmniaDatabaseLink link = new OmniaDatabaseLink();
+            link.CommandType = System.Data.CommandType.Text;
+            link.AddParameter("@GUID", guid);
+            int id = -1;
+            link.ExecuteScalar("SELECT DetectionUnitID FROM DetectionUnits WHERE Deleted = 0 AND GUID = @GUID", ref id, -1);
+            return id;
+        }
+
+        /// <summary>A detection unit's state for the collector.</summary>
+        private void communicationService_OnDetectionUnitStatusDataComing(Calrara.Communication.Interop.Data.Traffic.DetectionUnitStatusData data, AdapterIdentity adapter)
+        {
+            int id = DetectionUnitId(data.GuiID);
+            if (id < 0)
+            {
+                Warning("state of unknown detection unit " + data.GuiID + " dropped");
+                return;
+            }
+            ToCollector(new OmniaMsgDuStatus { idSender = id, bSenderType = OmniaMsgHeader.eObjectTypeDet1, bState = (byte)data.StatusType }, data.TimeStamp);
+        }
+
+        /// <summary>
+        /// Classified counts of the detectors of a controller or of a detection unit (by GUID) for the
+        /// traffic collector; sensor i is detector i+1, class j the class with progress j+1.
+        /// </summary>
+        private void communicationService_OnClassifiedDetectorsDataComing(Calrara.Communication.Interop.Data.Traffic.ClassifiedDetectorsData data, AdapterIdentity adapter)
+        {
+            Guid guid;
+            if (!Guid.TryParse(data.Guid, out guid))
+            {
+                Warning("classified data with a bad GUID " + data.Guid + " dropped");
+                return;
+            }
+            OmniaMsgClassifiedTrafficData msg = new OmniaMsgClassifiedTrafficData { Adapter = adapter };
+            Calrara.Server.Database.CController contr = Calrara.Server.Database.OmniaDatabase.Instance.GetController(guid);
+            if (contr != null)
+            {
+                msg.idSender = contr.id;
+                msg.bSenderType = OmniaMsgHeader.eObjectTypeContr;
+            }
+            else
+            {
+                int id = DetectionUnitId(guid);
+                if (id < 0)
+                {
+                    Warning("classified data of unknown equipment " + guid + " dropped");
+                    return;
+                }
+                msg.idSender = id;
+                msg.bSenderType = OmniaMsgHeader.eObjectTypeDet1;
+            }
+            Func<float[], int, float> at = (v, i) => v != null && i < v.Length ? v[i] : -1;
+            int n = data.DetectorsNumber;
+            msg.nSensors = (byte)n;
+            msg.nClasses = (byte)data.ClassesNumber;
+            msg.Sensors = new CClassSensor[n];
+            for (int i = 0; i < n; i++)
+            {
+                List<Calrara.Communication.Interop.Data.Traffic.ClassifiedMeasure> classes = data.ClassifiedData != null && i < data.ClassifiedData.Count ? data.ClassifiedData[i] : null;
+                msg.Sensors[i] = new CClassSensor
+                {
+                    gap = at(data.Gap, i),
+                    headway = at(data.Headway, i),
+                    vehicleLength = at(data.VehicleLength, i),
+                    classes = (classes ?? new List<Calrara.Communication.Interop.Data.Traffic.ClassifiedMeasure>()).Select(c => new CClassMeasure
+                    {
+                        count = c.Count ?? -1,
+                        avg_speed = c.AverageSpeed ?? -1,
+                        avg_length = c.AverageLength ?? -1,
+                        avg_weight = c.AverageWeight ?? -1,
+                        accuracy = c.Accuracy ?? -1
+                    }).ToArray()
+                };
+            }
+            msg.PrepareToSend();
+            msg.timestamp = data.TimeStamp;
+            SendToInboxWithTimeCheck(father.taskTrafColl, msg);
+        }
+
+        /// <summary>A measurement station's measures for the traffic collector.</summary>
+        private void communicationService_OnClassifiedStationDataComing(Calrara.Communication.Interop.Data.Traffic.MeasurementStationTrafficData data, AdapterIdentity adapter)
+        {
+            Guid guid;
+            int id = -1;
+            if (Guid.TryParse(data.Guid, out guid))
+            {
+                OmniaDatabaseLink link = new OmniaDatabaseLink();
+                link.CommandType = System.Data.CommandType.Text;
+                link.AddParameter("@GUID", guid);
+                link.ExecuteScalar("SELECT MeasurementStationID FROM MeasurementStations WHERE Deleted = 0 AND GUID = @GUID", ref id, -1);
+            }
+            if (id < 0)
+            {
+                Warning("measures of unknown measurement station " + data.Guid + " dropped");
+                return;
+            }
+            OmniaMsgStationData msg = new OmniaMsgStationData
+            {
+                Adapter = adapter,
+                idSender = id,
+                count = data.VehiclesCount ?? -1,
+                speed = data.Speed ?? -1,
+                occupancy = data.Occupancy ?? -1,
+                accuracy = data.Accuracy ?? -1,
+                gap = data.Gap ?? -1,
+                headway = data.Headway ?? -1,
+                vlength = data.VehicleLength ?? -1,
+                nClasses = (byte)data.ClassesNumber
+            };
+            msg.PrepareToSend();
+            msg.timestamp = data.TimeStamp;
+            SendToInboxWithTimeCheck(father.taskTrafColl, msg);
         }
 
         /// <summary>A controller's detector measures (3.3) for the traffic collector; sensor i is detector i+1.</summary>
