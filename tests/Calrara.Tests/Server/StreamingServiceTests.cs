@@ -16,7 +16,7 @@ namespace Calrara.Tests.Server
         }
 
         [Fact]
-        public void TheAdaptersStreamingClientReachesTheService()
+        public void TheAdaptersStreamingClientGetsAFileFromTheService()
         {
             object port = OmniaRegistry.Instance.GetKey("Global Settings", "STREAMING_SERVICE_PORT");
             int testPort = SmsServiceTests.FreePort();
@@ -33,8 +33,15 @@ namespace Calrara.Tests.Server
                 binding.MaxReceivedMessageSize = 2147483647;
                 StreamingProxy proxy = new StreamingProxy(binding, new EndpointAddress("net.tcp://localhost:" + testPort + "/OmniaStreamingService/"));
 
-                Assert.NotNull(proxy.GetRemoteFile(new RemoteFileName()));
+                string path = System.IO.Path.GetTempFileName();
+                System.IO.File.WriteAllText(path, "streamed content");
+                using (RemoteFileInfo info = proxy.GetRemoteFile(new RemoteFileName { FileName = path }))
+                {
+                    Assert.Equal(16, info.Length);
+                    Assert.Equal("streamed content", new System.IO.StreamReader(info.FileByteStream).ReadToEnd());
+                }
                 proxy.Close();
+                System.IO.File.Delete(path);
             }
             finally
             {

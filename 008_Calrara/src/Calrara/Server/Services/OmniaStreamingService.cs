@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.ServiceModel;
 using Calrara.Communication.Interop.Data;
 using Calrara.Server.Util;
@@ -50,14 +51,14 @@ namespace Calrara.Server.Services
 		}
 
 		/// <summary>
-		/// The streaming operation. RemoteFileName and RemoteFileInfo (005) carry no members yet,
-		/// so the request names no file and the reply has nothing to fill.
+		/// The streaming operation: streams the file named by its full path on the server.
 		/// </summary>
 		private class StreamingContracts : IStreamingContracts
 		{
 			public RemoteFileInfo GetRemoteFile(RemoteFileName fileName)
 			{
-				return new RemoteFileInfo();
+				FileInfo file = new FileInfo(fileName.FileName);
+				return new RemoteFileInfo { FileName = file.Name, Length = file.Length, FileByteStream = file.OpenRead() };
 			}
 		}
 	}
