@@ -83,6 +83,8 @@ namespace Calrara.Server.Services
             try
             {
                 var config = new ExtendedHttpSelfHostConfiguration(baseAddress);
+                // Under Mono each pending receive holds a pool thread: keep as many as there are processors.
+                config.MaxConcurrentRequests = Environment.ProcessorCount;
                 Configure(config);
                 var server = new HttpSelfHostServer(config);
                 server.OpenAsync().Wait();
