@@ -8,6 +8,7 @@ namespace Com.Garlabex.Asn1.Runtime
 	{
 		/// <summary> Length value that stands for the indefinite form.</summary>
 		public const int INDEFINITE_LENGTH = -9999;
+		static private Asn1RunTime asn1RunTimeProperties = Asn1RunTime.GetInstance();
 
 		public Asn1BerDecodeBuffer(byte[] data) : base(new MemoryStream(data, false))
 		{
@@ -34,6 +35,7 @@ namespace Com.Garlabex.Asn1.Runtime
 		/// <summary> Reads an identifier octet (and its continuation octets for numbers above 30).</summary>
 		public virtual Asn1Tag DecodeTag()
 		{
+			asn1RunTimeProperties.CheckLicense(1);
 			int b = Next();
 			int id = b & 0x1F;
 			if (id == 0x1F)
@@ -53,6 +55,7 @@ namespace Com.Garlabex.Asn1.Runtime
 		/// <summary> Reads a length; INDEFINITE_LENGTH for the indefinite form.</summary>
 		public virtual int DecodeLength()
 		{
+			asn1RunTimeProperties.CheckLicense(1);
 			int b = Next();
 			if (b < 0x80)
 				return b;
@@ -152,6 +155,7 @@ namespace Com.Garlabex.Asn1.Runtime
 		private byte[] mData = new byte[1024];
 		/// <summary> Index of the first written octet.</summary>
 		private int mOffset = 1024;
+		static private Asn1RunTime asn1RunTimeProperties = Asn1RunTime.GetInstance();
 
 		private void CheckSize(int nbytes)
 		{
@@ -166,12 +170,14 @@ namespace Com.Garlabex.Asn1.Runtime
 
 		public virtual void Copy(byte value)
 		{
+			asn1RunTimeProperties.CheckLicense(1);
 			CheckSize(1);
 			mData[--mOffset] = value;
 		}
 
 		public virtual void Copy(byte[] value)
 		{
+			asn1RunTimeProperties.CheckLicense(1);
 			CheckSize(value.Length);
 			mOffset -= value.Length;
 			Array.Copy(value, 0, mData, mOffset, value.Length);

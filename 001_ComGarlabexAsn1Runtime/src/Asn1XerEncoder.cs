@@ -65,6 +65,7 @@ namespace Com.Garlabex.Asn1.Runtime
 		private int mLevel;
 		/// <summary> Set after a start tag whose content is still open on the same line.</summary>
 		private bool mInlineContent;
+		static private Asn1RunTime asn1RunTimeProperties = Asn1RunTime.GetInstance();
 
 		public void IncrLevel()
 		{
@@ -86,6 +87,7 @@ namespace Com.Garlabex.Asn1.Runtime
 		/// <summary> Appends text as it is.</summary>
 		public void Copy(string text)
 		{
+			asn1RunTimeProperties.CheckLicense(4);
 			mText.Append(text);
 		}
 
@@ -96,6 +98,7 @@ namespace Com.Garlabex.Asn1.Runtime
 
 		public void EncodeStartElement(string elemName, string nsPrefix, bool hasContent)
 		{
+			asn1RunTimeProperties.CheckLicense(4);
 			NewLine();
 			mText.Append('<').Append(QName(elemName, nsPrefix)).Append(hasContent ? ">" : "/>");
 			mInlineContent = hasContent;
@@ -108,6 +111,7 @@ namespace Com.Garlabex.Asn1.Runtime
 
 		public void EncodeEndElement(string elemName, string nsPrefix)
 		{
+			asn1RunTimeProperties.CheckLicense(4);
 			if (!mInlineContent)
 				NewLine();
 			mText.Append("</").Append(QName(elemName, nsPrefix)).Append('>');
@@ -116,6 +120,7 @@ namespace Com.Garlabex.Asn1.Runtime
 
 		public void EncodeNamedValue(string value, string elemName)
 		{
+			asn1RunTimeProperties.CheckLicense(4);
 			NewLine();
 			mText.Append('<').Append(elemName).Append("><").Append(value).Append("/></").Append(elemName).Append('>');
 			mInlineContent = false;
@@ -124,6 +129,7 @@ namespace Com.Garlabex.Asn1.Runtime
 		/// <summary> Adds an attribute to the start tag just written.</summary>
 		public void EncodeAttr(string name, string value)
 		{
+			asn1RunTimeProperties.CheckLicense(4);
 			int end = mText.Length - 1;
 			if (end < 0 || mText[end] != '>')
 				throw new Asn1Exception("attribute " + name + " outside a start tag");

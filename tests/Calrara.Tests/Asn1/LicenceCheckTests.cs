@@ -5,8 +5,8 @@ using Xunit;
 
 namespace Calrara.Tests.Asn1
 {
-    // The runtime's licence check stays in force: with no licence file, the PER buffers' checked
-    // entries refuse, every time.
+    // The runtime's licence check stays in force: with no licence file, the PER and BER buffers' and
+    // the XER encoder's checked entries refuse, every time.
     public class LicenceCheckTests
     {
         // Built as VehicleServiceController.GetCams builds its test message.
@@ -67,6 +67,25 @@ namespace Calrara.Tests.Asn1
             vehicleContainerLF.pathHistory = new PathHistory(new PathPoint[] { });
             camMsg.cam.camParameters.lowFrequencyContainer.Set_basicVehicleContainerLowFrequency(vehicleContainerLF);
             return camMsg;
+        }
+
+        [Fact]
+        public void BerAndXerStopAtTheLicenceCheck()
+        {
+            // BER as the licence code writes its check-out request, here outside its ignoreChecks.
+            RunTimeLicCheckOutReq req = new RunTimeLicCheckOutReq(5, 0, new Asn1BigInteger(new BigInteger(300)));
+            Asn1BerEncodeBuffer berOut = new Asn1BerEncodeBuffer();
+            Assert.Contains("licence", Assert.Throws<SystemException>(() => req.Encode(berOut, true)).Message);
+            Assert.Empty(berOut.MsgCopy);
+            byte[] tlv = { 0x30, 0x0A, 0x80, 0x01, 0x05, 0x81, 0x01, 0x00, 0x82, 0x02, 0x01, 0x2C };
+            Assert.Contains("licence", Assert.Throws<SystemException>(() => new RunTimeLicCheckOutReq().Decode(new Asn1BerDecodeBuffer(tlv))).Message);
+
+            DSRC.IntersectionReferenceID id = new DSRC.IntersectionReferenceID();
+            id.region = new DSRC.RoadRegulatorID(5);
+            id.id = new DSRC.IntersectionID(12);
+            Asn1XmlXerEncoder xer = new Asn1XmlXerEncoder();
+            Assert.Contains("licence", Assert.Throws<SystemException>(() => id.Encode(xer, null)).Message);
+            Assert.Equal("", xer.ToString());
         }
 
         [Fact]
