@@ -4,6 +4,7 @@ using System.Data;
 using System.Linq;
 
 using Calrara.Server.OmniaIP;
+using Calrara.Server.Services;
 
 namespace Calrara.Server.Database
 {
@@ -135,7 +136,9 @@ namespace Calrara.Server.Database
             if (nSignals <= m_iGrpSignalID.Length && m_tSignalsRead.AddHours(1) > DateTime.Now)
                 return;
             m_tSignalsRead = DateTime.Now;
-            DataTable dt = OmniaDatabase.Instance.Select("select ProgressID, SignalGroupID from SignalGroups where Deleted = 0 and ControllerID = " + m_contr.id);
+            OmniaDatabaseLink link = new OmniaDatabaseLink();
+            link.AddParameter("@ControllerID", m_contr.id, SqlDbType.Int);
+            DataTable dt = link.ExecuteQuery("select ProgressID, SignalGroupID from SignalGroups where Deleted = 0 and ControllerID = @ControllerID");
             if (dt == null)
                 return;
             int[] ids = new int[Math.Max(nSignals, dt.Rows.Count == 0 ? 0 : dt.AsEnumerable().Max(r => Convert.ToInt32(r["ProgressID"])))];
