@@ -291,6 +291,22 @@ namespace Calrara.Tests.Controllers
         }
 
         [Fact]
+        public async Task PostedPredictionIsSentAsTheMobileSpatFrame()
+        {
+            string xml = "<predictions><loCode>Town A</loCode><intersection><intersectionId>12</intersectionId><predictionData>"
+                + "<timestampPredictionCreated>1000</timestampPredictionCreated><prediction>Cgv/</prediction></predictionData></intersection></predictions>";
+            Assert.Equal(HttpStatusCode.OK, (await client.PostAsync("api/VehicleService/spats", new StringContent(xml))).StatusCode);
+
+            HttpResponseMessage response = await client.GetAsync("api/VehicleService/mspats?token=t&intersectionid=12&locationcode=town_a");
+            Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+            byte[] frame = await response.Content.ReadAsByteArrayAsync();
+            // 28 bytes of head (the body's size last), the marker time, then the posted base64 decoded
+            Assert.Equal(28 + 8 + 3, frame.Length);
+            Assert.Equal(new byte[] { 0, 0, 0, 11 }, frame.Skip(24).Take(4));
+            Assert.Equal(new byte[] { 0, 0, 0, 0, 0, 0, 3, 0xE8, 0x0A, 0x0B, 0xFF }, frame.Skip(28));
+        }
+
+        [Fact]
         public async Task EventsNeedAFilterAndACreatorAndAreReadFromTheEventsDatabase()
         {
             Assert.Contains("at least one is required", await Send(HttpMethod.Get, "api/v4/events?token=t", null, HttpStatusCode.BadRequest));

@@ -143,15 +143,15 @@ namespace Calrara.Tests.Core
         {
             var task = new TaskVehicleInformation(new TestCore());
             long now = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalMilliseconds;
-            task.AddPrediction(12, now, "0A0BFF", "Town A");
+            task.AddPrediction(12, now, "Cgv/", "Town A");
             task.AddPrediction(13, now - 3600000, "AQI=", "town a");
 
             MobilePrediction fresh = task.GetEncoded(12, "town a");
-            Assert.Equal(new byte[] { 0x0A, 0x0B, 0xFF }, fresh.Body.EncodedSpat);
+            Assert.Equal("Cgv/", fresh.Body.EncodedSpat);
             Assert.Equal(3, fresh.Head.Payload);
             Assert.Equal(1, fresh.Head.State);
             MobilePrediction old = task.GetEncoded(13, "TOWN A");
-            Assert.Equal(new byte[] { 1, 2 }, old.Body.EncodedSpat);
+            Assert.Equal("AQI=", old.Body.EncodedSpat);
             Assert.Equal(0, old.Head.State);
             Assert.Null(task.GetEncoded(12, "town b"));
             Assert.Equal(new[] { 12, 13 }, task.Get(new ArrayList { 12, 13, 14 }, "town a").Select(p => p.IntersectionId));

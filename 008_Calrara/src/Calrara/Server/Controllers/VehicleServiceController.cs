@@ -249,7 +249,7 @@ namespace Calrara.Server.Controllers
                         for (int i = 0; i < 8; i++)
                             MobileSpatBody[i] = markerTime[i];
 
-                        byte[] spatBody = msg.Body.EncodedSpat;
+                        byte[] spatBody = convertToByteArray(msg.Body.EncodedSpat);
                         int spatBodyPos = 8;
                         for (int i = spatBodyPos; i < spatBody.Length + spatBodyPos; i++)
                             MobileSpatBody[i] = spatBody[i - spatBodyPos];

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Text;
 
 using Calrara.Server.OmniaIP;
 
@@ -69,14 +68,15 @@ namespace Calrara.Server.Services
             public int State;
             /// <summary>Server time, ms since 1970 UTC.</summary>
             public long ServerTime;
-            /// <summary>Length of EncodedSpat.</summary>
+            /// <summary>Length of the bytes EncodedSpat stands for.</summary>
             public int Payload;
         }
 
         public class MobileBody
         {
             public long MarkerTime;
-            public byte[] EncodedSpat;
+            /// <summary>The prediction as posted (base64).</summary>
+            public string EncodedSpat;
         }
 
         public MobileHead Head;
@@ -195,28 +195,12 @@ namespace Calrara.Server.Services
             return list;
         }
 
-        /// <summary>Prediction bytes: the text is hexadecimal or base64.</summary>
-        private static byte[] Decode(string data)
-        {
-            data = (data ?? "").Trim();
-            if (data.Length % 2 == 0 && data.All(Uri.IsHexDigit))
-            {
-                byte[] b = new byte[data.Length / 2];
-                for (int i = 0; i < b.Length; i++)
-                    b[i] = Convert.ToByte(data.Substring(2 * i, 2), 16);
-                return b;
-            }
-            try { return Convert.FromBase64String(data); }
-            catch (FormatException) { return Encoding.UTF8.GetBytes(data); }
-        }
-
         public MobilePrediction GetEncoded(int intersectionId, string locationCode)
         {
             Prediction p;
             lock (m_predictions)
                 if (!m_predictions.TryGetValue(Key(locationCode, intersectionId), out p))
                     return null;
-            byte[] spat = Decode(p.Data);
             long now = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalMilliseconds;
             return new MobilePrediction
             {
@@ -226,9 +210,9 @@ namespace Calrara.Server.Services
                     IntersectionId = intersectionId,
                     State = now - p.TimestampPredictionCreated <= PredictionValidity * 1000L ? 1 : 0,
                     ServerTime = now,
-                    Payload = spat.Length
+                    Payload = Convert.FromBase64String(p.Data).Length
                 },
-                Body = new MobilePrediction.MobileBody { MarkerTime = p.TimestampPredictionCreated, EncodedSpat = spat }
+                Body = new MobilePrediction.MobileBody { MarkerTime = p.TimestampPredictionCreated, EncodedSpat = p.Data }
             };
         }
 
