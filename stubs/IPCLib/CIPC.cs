@@ -194,12 +194,14 @@ namespace IPCLib
                     }
                     if (l.socket != null && l.socket.Poll(0, SelectMode.SelectRead) && l.socket.Available == 0)
                     {
+                        Split(l);
                         Drop(l, "closed by peer");
                         continue;
                     }
                 }
                 catch (Exception e)
                 {
+                    Split(l);
                     Drop(l, e.Message);
                     continue;
                 }

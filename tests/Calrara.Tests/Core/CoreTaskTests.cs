@@ -217,6 +217,41 @@ namespace Calrara.Tests.Core
         }
 
         [Fact]
+        public void ScaeAdapterReadsWhatItsPeerSentJustBeforeClosing()
+        {
+            var peer = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            peer.Start();
+            string dir = OmniaService.GetWorkingFolder();
+            System.IO.File.WriteAllText(dir + "spxtcp.dat", "ScaeFE 127.0.0.1 " + ((System.Net.IPEndPoint)peer.LocalEndpoint).Port + "\n");
+            var task = new TaskScaeAdapter(new TestCore());
+            try
+            {
+                task.Start();
+                Assert.True(TestCore.WaitFor(peer.Pending));
+                using (var s = peer.AcceptSocket())
+                {
+                    // a Scae frame (version 1, not 2) in an SPX frame from ScaeFE, then the peer closes
+                    var scae = new CScaeMsg();
+                    scae.PrepareToSend(new byte[12], 12);
+                    byte[] name = System.Text.Encoding.ASCII.GetBytes("ScaeFE");
+                    var frame = new List<byte>(BitConverter.GetBytes(1 + name.Length + scae.iLen)) { (byte)name.Length };
+                    frame.AddRange(name);
+                    frame.AddRange(scae.vBuffer.Take(scae.iLen));
+                    s.Send(frame.ToArray());
+                }
+                Assert.True(TestCore.Logged(task, "ScaeFE msg error -3"));
+            }
+            finally
+            {
+                task.Stop();
+                peer.Stop();
+                System.Threading.Thread.Sleep(500);     // the task's thread ends after its current Work
+                System.IO.File.Delete(dir + "spxtcp.dat");
+                System.IO.File.Delete(dir + "ipcScae.log");
+            }
+        }
+
+        [Fact]
         public void MasterForwarderDropsWhatItGetsOnAServerThatIsNoSlave()
         {
             var task = new TaskMasterForwarder(new TestCore());
