@@ -54,8 +54,8 @@ namespace Calrara.Server.Services
 
         /// <summary>
         /// The lists of one controller (detectors, signal groups, plans, intersections, parameters) and
-        /// single items of them by code; the operations that change them are not served here and
-        /// are answered ErrorCanceled.
+        /// single items of them by code; an unknown controller and the operations that change them
+        /// (not served here) are answered NOT_FOUND, a list the database does not give INTERNAL_ERROR.
         /// </summary>
         private void TrafficManagerGetControllerItems(OmniaMsgTrafficOperation msg)
         {

@@ -1,6 +1,6 @@
-// Message contracts of the WS_Mistic SOAP operations that the proxy (WS_MisticSoap.cs,
-// WS_MisticSoapClient.cs) names but whose classes were not in the first commit: the responses
-// and the two user requests, in the shape of the neighbouring MisticWSWCF.Designer.cs ones.
+// Message contracts of WS_Mistic SOAP operations that the proxy (WS_MisticSoap.cs,
+// WS_MisticSoapClient.cs) uses: the responses and the two user requests, wrapped in the
+// http://omnia.elvovia.it/ namespace.
 namespace Calrara.Server.WS_Mistic {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ServiceModel.MessageContractAttribute(WrapperName="CreateEventInstanceResponse", WrapperNamespace="http://omnia.elvovia.it/", IsWrapped=true)]
