@@ -143,15 +143,15 @@ namespace Calrara.Tests.Core
         {
             var task = new TaskVehicleInformation(new TestCore());
             long now = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalMilliseconds;
-            task.AddPrediction(12, now, "0A0BFF", "Town A");
+            task.AddPrediction(12, now, "Cgv/", "Town A");
             task.AddPrediction(13, now - 3600000, "AQI=", "town a");
 
             MobilePrediction fresh = task.GetEncoded(12, "town a");
-            Assert.Equal(new byte[] { 0x0A, 0x0B, 0xFF }, fresh.Body.EncodedSpat);
+            Assert.Equal("Cgv/", fresh.Body.EncodedSpat);
             Assert.Equal(3, fresh.Head.Payload);
             Assert.Equal(1, fresh.Head.State);
             MobilePrediction old = task.GetEncoded(13, "TOWN A");
-            Assert.Equal(new byte[] { 1, 2 }, old.Body.EncodedSpat);
+            Assert.Equal("AQI=", old.Body.EncodedSpat);
             Assert.Equal(0, old.Head.State);
             Assert.Null(task.GetEncoded(12, "town b"));
             Assert.Equal(new[] { 12, 13 }, task.Get(new ArrayList { 12, 13, 14 }, "town a").Select(p => p.IntersectionId));
@@ -214,6 +214,41 @@ namespace Calrara.Tests.Core
             Assert.True(TestCore.Logged(task, "data req every 5 s, contr 3"));
             Assert.True(TestCore.Logged(task, "Unexpected msg type 6.1"));
             task.Stop();
+        }
+
+        [Fact]
+        public void ScaeAdapterReadsWhatItsPeerSentJustBeforeClosing()
+        {
+            var peer = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            peer.Start();
+            string dir = OmniaService.GetWorkingFolder();
+            System.IO.File.WriteAllText(dir + "spxtcp.dat", "ScaeFE 127.0.0.1 " + ((System.Net.IPEndPoint)peer.LocalEndpoint).Port + "\n");
+            var task = new TaskScaeAdapter(new TestCore());
+            try
+            {
+                task.Start();
+                Assert.True(TestCore.WaitFor(peer.Pending));
+                using (var s = peer.AcceptSocket())
+                {
+                    // a Scae frame (version 1, not 2) in an SPX frame from ScaeFE, then the peer closes
+                    var scae = new CScaeMsg();
+                    scae.PrepareToSend(new byte[12], 12);
+                    byte[] name = System.Text.Encoding.ASCII.GetBytes("ScaeFE");
+                    var frame = new List<byte>(BitConverter.GetBytes(1 + name.Length + scae.iLen)) { (byte)name.Length };
+                    frame.AddRange(name);
+                    frame.AddRange(scae.vBuffer.Take(scae.iLen));
+                    s.Send(frame.ToArray());
+                }
+                Assert.True(TestCore.Logged(task, "ScaeFE msg error -3"));
+            }
+            finally
+            {
+                task.Stop();
+                peer.Stop();
+                System.Threading.Thread.Sleep(500);     // the task's thread ends after its current Work
+                System.IO.File.Delete(dir + "spxtcp.dat");
+                System.IO.File.Delete(dir + "ipcScae.log");
+            }
         }
 
         [Fact]
