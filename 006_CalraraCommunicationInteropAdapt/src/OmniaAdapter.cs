@@ -121,6 +121,7 @@ namespace Calrara.Communication.Interop.Adapter
                 streamingBinding.Security.Mode = SecurityMode.None;
                 streamingBinding.TransferMode = TransferMode.Streamed;
                 streamingBinding.MaxReceivedMessageSize = 2147483647; // 2GB
+                streamingBinding.ReaderQuotas.MaxStringContentLength = int.MaxValue;  // Mono reads the streamed file as one string
                 _streamingProxy = new StreamingProxy(streamingBinding, streamingEndPoint);
             }
         }
