@@ -9,5 +9,14 @@ namespace Calrara.Communication.Interop.Data
     [Serializable, DataContract]
     public class EquipmentChange
     {
+        [DataMember]
+        public Guid GUID { get; set; }
+
+        /// <summary>The server's InventoryItemType, by name; StateType its EquipmentChangeType (NEW, EDIT, DELETE).</summary>
+        [DataMember]
+        public string ItemType { get; set; }
+
+        [DataMember]
+        public string StateType { get; set; }
     }
 }

@@ -9,5 +9,11 @@ namespace Calrara.Communication.Interop.Data
     [Serializable, DataContract]
     public class EquipmentStatusChange
     {
+        [DataMember]
+        public Guid GUID { get; set; }
+
+        /// <summary>The server's InventoryItemType, by name.</summary>
+        [DataMember]
+        public string ItemType { get; set; }
     }
 }

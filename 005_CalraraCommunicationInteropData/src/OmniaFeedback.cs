@@ -9,5 +9,47 @@ namespace Calrara.Communication.Interop.Data
     [Serializable, DataContract]
     public class OmniaFeedback
     {
+        [DataMember]
+        public int RequestId { get; set; }
+
+        [DataMember]
+        public Traffic.FeedbackResultType ResultType { get; set; }
+
+        [DataMember]
+        public System.Collections.Generic.List<Traffic.Controller> ControllersList { get; set; }
+
+        [DataMember]
+        public System.Collections.Generic.List<Traffic.Detector> DetectorsList { get; set; }
+
+        [DataMember]
+        public System.Collections.Generic.List<Traffic.Intersection> IntersectionsList { get; set; }
+
+        [DataMember]
+        public System.Collections.Generic.List<Traffic.SignalGroup> SignalGroupsList { get; set; }
+
+        [DataMember]
+        public System.Collections.Generic.List<Traffic.ControllerPlan> ControllerPlansList { get; set; }
+
+        [DataMember]
+        public System.Collections.Generic.List<Traffic.ControllerParameter> ControllerParametersList { get; set; }
+
+        [DataMember]
+        public System.Collections.Generic.List<Traffic.DetectionUnit> DetectionUnitsList { get; set; }
+
+        [DataMember]
+        public System.Collections.Generic.List<Traffic.MeasurementStation> MeasurementStationsList { get; set; }
+
+        [DataMember]
+        public System.Collections.Generic.List<Area.Area> AreasDiagnostic { get; set; }
+
+        [DataMember]
+        public System.Collections.Generic.List<Vehicle.Vehicle> VehiclesList { get; set; }
+
+        [DataMember]
+        public System.Collections.Generic.List<Depot.Depot> DepotsList { get; set; }
+
+        /// <summary>The server's TrafficOperationType the result answers, by name.</summary>
+        [DataMember]
+        public string OperationType { get; set; }
     }
 }

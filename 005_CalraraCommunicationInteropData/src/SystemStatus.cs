@@ -9,5 +9,10 @@ namespace Calrara.Communication.Interop.Data
     [Serializable, DataContract]
     public class SystemStatus
     {
+        [DataMember]
+        public string Status { get; set; }
+
+        [DataMember]
+        public string ModuleName { get; set; }
     }
 }

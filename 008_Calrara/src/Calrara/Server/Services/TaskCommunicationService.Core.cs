@@ -45,11 +45,13 @@ namespace Calrara.Server.Services
         {
             communicationService = new CommunicationService();
             Wire(communicationService);
+            ServiceWSContracts webService = new ServiceWSContracts(communicationService);
+            Wire(webService);
             string host = OmniaRegistry.Instance.GetKey(father.ServiceName + "\\" + TaskName, "Host", "localhost").ToString();
-            int tcp = Port("WCF_HTTP_TCP_PORT", "8085"), dual = Port("WCF_HTTP_DUAL_CHANNEL_PORT", "8086"), mex = Port("WCF_MEX_PORT", "9000");
-            foreach (string error in communicationService.Start(host, tcp, dual, 0, mex))
+            int tcp = Port("WCF_HTTP_TCP_PORT", "8085"), dual = Port("WCF_HTTP_DUAL_CHANNEL_PORT", "8086"), http = Port("WCF_HTTP_PORT", "8087"), mex = Port("WCF_MEX_PORT", "9000");
+            foreach (string error in communicationService.Start(host, tcp, dual, http, mex, webService))
                 Error("unable to open " + error);
-            Info("adapters hub on net.tcp://" + host + ":" + tcp + "/" + CommunicationService.ServiceName + "/ and http://" + host + ":" + dual + "/" + CommunicationService.ServiceName + "/");
+            Info("adapters hub on net.tcp://" + host + ":" + tcp + "/" + CommunicationService.ServiceName + "/ and http://" + host + ":" + dual + "/" + CommunicationService.ServiceName + "/, web service on http://" + host + ":" + http + "/" + CommunicationService.ServiceName + "/");
         }
 
         protected override void OnStop()
@@ -107,6 +109,37 @@ namespace Calrara.Server.Services
             s.OnParkSignStatusDataComing += (data, adapter) => ToCollector(new OmniaMsgParkSignState { state = data, adapter = adapter }, data.TimeStamp);
             s.OnEnvironmentSensorStatusDataComing += (data, adapter) => ToCollector(new OmniaMsgEnvSensorState { state = data, adapter = adapter }, data.TimeStamp);
             s.OnVariableMessageSignStatusDataComing += (data, adapter) => ToCollector(new OmniaMsgVariableMessageSignState { state = data, adapter = adapter }, data.TimeStamp);
+        }
+
+        /// <summary>
+        /// The web service's events into the core as the hub's: controller commands through the
+        /// adapters' command handler, revokes and emergency requests to the command service,
+        /// controller changes to the adapters as equipment changes.
+        /// </summary>
+        private void Wire(ServiceWSContracts w)
+        {
+            w.OnControllerCommandComing += (command, userId) => communicationService_OnControllerCommandDataComing(command, null);
+            w.OnControllerCommandRequestComing += (commands, userId) => commands?.ForEach(c => communicationService_OnControllerCommandDataComing(c, null));
+            w.OnControllerCommandRevokeComing += (ids, userId) => ToCore(father.taskCommandService, new OmniaMsgContrCommandCancel { UserId = userId, CommandList = (ids ?? new int[0]).Select(id => new ControllerCommandCancel { RequestId = id }).ToList() });
+            w.OnControllerAddedEventComing += id => ControllerChange(id, EquipmentChangeType.NEW);
+            w.OnControllerUpdatedEventComing += id => ControllerChange(id, EquipmentChangeType.EDIT);
+            w.OnControllerDeletedEventComing += id => ControllerChange(id, EquipmentChangeType.DELETE);
+            w.OnEmergencyRouteRequestComing += (id, userId, activation, requestId) => ToCore(father.taskCommandService, new OmniaMsgEmgReq { eObjectType = OmniaMsgEmgReq.eEmgType.ROUTE, idObject = id, idUser = userId, iActivationType = activation, idRequest = requestId });
+            w.OnEmergencySectorRequestComing += (id, userId, activation, requestId) => ToCore(father.taskCommandService, new OmniaMsgEmgReq { eObjectType = OmniaMsgEmgReq.eEmgType.SECTOR, idObject = id, idUser = userId, iActivationType = activation, idRequest = requestId });
+            w.OnEmergencySegmentRequestComing += (id, userId, activation, requestId) => ToCore(father.taskCommandService, new OmniaMsgEmgReq { eObjectType = OmniaMsgEmgReq.eEmgType.SEGMENT, idObject = id, idUser = userId, iActivationType = activation, idRequest = requestId });
+        }
+
+        private void ToCore(OmniaCoreTask task, OmniaMsgHeader msg)
+        {
+            msg.PrepareToSend();
+            msg.timestamp = DateTime.Now;
+            AppendToInbox(task, msg);
+        }
+
+        /// <summary>A controller the web service added, updated or deleted: an equipment change for the adapters.</summary>
+        private void ControllerChange(int id, EquipmentChangeType type)
+        {
+            ToCore(this, new OmniaMsgEquipmentChange { idSender = id, ItemType = InventoryItemType.CONTROLLER, StateType = type, GUID = Calrara.Server.Database.OmniaDatabase.Instance.GetController(id)?.GUID ?? Guid.Empty });
         }
 
         /// <summary>Equipment states go to the collector with the device's own timestamp, as the LPR ones do.</summary>
@@ -483,17 +516,38 @@ namespace Calrara.Server.Services
             {
                 if (msg is OmniaMsgTrafficOperationResult result)
                 {
-                    if (ToAdapters(result.adapter?.Name, a => a.SendTrafficFeedbackEvent(new OmniaFeedback())) == 0)
+                    OmniaFeedback feedback = new OmniaFeedback
+                    {
+                        RequestId = result.RequestId, ResultType = result.ResultType, OperationType = result.OperationType.ToString(),
+                        ControllersList = result.ControllersList, DetectorsList = result.DetectorsList, IntersectionsList = result.IntersectionsList,
+                        SignalGroupsList = result.SignalGroupsList, ControllerPlansList = result.ControllerPlansList, ControllerParametersList = result.ControllerParametersList,
+                        DetectionUnitsList = result.DetectionUnitsList, MeasurementStationsList = result.MeasurementStationsList, AreasDiagnostic = result.AreasDiagnostic,
+                        VehiclesList = result.VehiclesList, DepotsList = result.DepotsList
+                    };
+                    if (ToAdapters(result.adapter?.Name, a => a.SendTrafficFeedbackEvent(feedback)) == 0)
                         Warning("result of " + result.OperationType + " request " + result.RequestId + ": adapter " + result.adapter?.Name + " not registered");
                 }
-                else if (msg is OmniaMsgEquipmentStatusChange)
-                    ToAdapters(null, a => a.SendEquipmentStatusChange(new EquipmentStatusChange()));
-                else if (msg is OmniaMsgEquipmentChange)
-                    ToAdapters(null, a => a.SendEquipmentChange(new EquipmentChange()));
+                else if (msg is OmniaMsgEquipmentStatusChange statusChange)
+                    ToAdapters(null, a => a.SendEquipmentStatusChange(new EquipmentStatusChange { GUID = statusChange.GUID, ItemType = statusChange.ItemType.ToString() }));
+                else if (msg is OmniaMsgEquipmentChange change)
+                    ToAdapters(null, a => a.SendEquipmentChange(new EquipmentChange { GUID = change.GUID, ItemType = change.ItemType.ToString(), StateType = change.StateType.ToString() }));
                 else if (msg is OmniaMsgSystemStatusChange status)
                 {
                     Info("system status " + status.ModuleName + ": " + status.Status);
-                    ToAdapters(null, a => a.SendSystemStatusChange(new SystemStatus()));
+                    ToAdapters(null, a => a.SendSystemStatusChange(new SystemStatus { Status = status.Status, ModuleName = status.ModuleName }));
+                }
+                else if (msg is OmniaMsgDataRequest request)
+                {
+                    // the signal feedback's start/stop of a controller's real time data, to the adapters (the controller's one takes it by its code)
+                    Calrara.Server.Database.CController contr = Calrara.Server.Database.OmniaDatabase.Instance.GetController(request.idAddressee);
+                    if (contr == null)
+                        Warning("signal feedback request for unknown controller " + request.idAddressee + " dropped");
+                    else
+                        ToAdapters(null, a => a.RequestSignalGroupFeedbackComing(new Calrara.Communication.Interop.Data.Traffic.SignalGroupFeedbackParameters
+                        {
+                            ControllerCode = contr.strExtCode, PollingInterval = request.bReqPeriod, EnableSignals = request.enableSignals, EnableDetectors = request.enableDetectors,
+                            EnableInput = request.enableInput, EnableOutput = request.enableOutput, InputArray = request.vInputs, OutputArray = request.vOutputs
+                        }));
                 }
                 else
                     Warning("Unexpected msg type " + msg.bClass + "." + msg.bType);

@@ -1,0 +1,155 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Reflection;
+using System.ServiceModel;
+using Calrara.Communication.Interop.Adapter;
+using Calrara.Communication.Interop.Data;
+using Calrara.Communication.Interop.Data.Traffic;
+using Calrara.Server.Database;
+using Calrara.Server.OmniaIP;
+using Calrara.Server.Services;
+using Calrara.Server.Util;
+using Calrara.Tests.Core;
+using Microsoft.Win32;
+using Xunit;
+
+namespace Calrara.Tests.Interop
+{
+    /// <summary>The communication task of a test core with its hub (and web service) on free ports of this machine.</summary>
+    [Collection("NoDatabase")]
+    public class HubCoreTests
+    {
+        static int FreePort()
+        {
+            var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        static TaskCommunicationService StartCommunication(TestCore core, int tcp, int http)
+        {
+            string section = core.ServiceName + "\\Communication Service";
+            OmniaRegistry.Instance.WriteKey(section, "Host", "127.0.0.1");
+            OmniaRegistry.Instance.WriteKey(section, "WCF_HTTP_TCP_PORT", tcp.ToString());
+            OmniaRegistry.Instance.WriteKey(section, "WCF_HTTP_DUAL_CHANNEL_PORT", "0");
+            OmniaRegistry.Instance.WriteKey(section, "WCF_HTTP_PORT", http.ToString());
+            OmniaRegistry.Instance.WriteKey(section, "WCF_MEX_PORT", "0");
+            var comm = new TaskCommunicationService(core);
+            core.taskCommunicationService = comm;
+            comm.Start();
+            return comm;
+        }
+
+        static void Forget(TestCore core)
+        {
+            Registry.LocalMachine.DeleteSubKeyTree("SOFTWARE\\Calrara Server\\" + core.ServiceName, false);
+        }
+
+        [Fact]
+        public void AdapterGetsTheCoresResultsChangesAndSignalFeedbackRequestsWithTheirContent()
+        {
+            int port = FreePort();
+            var core = new TestCore();
+            core.taskTrafficDirectory = new TaskTrafficDirectory(core);
+            core.taskTrafficDirectory.Start();
+            var comm = StartCommunication(core, port, 0);
+            var adapter = new OmniaAdapter("127.0.0.1", port);
+            // a controller known to the core (no SQL Server here: put in the controllers read last)
+            Dictionary<int, CController> controllers = OmniaDatabase.Instance.ControllerList;
+            var byCode = (Dictionary<string, CController>)typeof(OmniaDatabase).GetField("controllersByCode", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(OmniaDatabase.Instance);
+            var contr = new CController { id = 913, strExtCode = "T913" };
+            controllers[contr.id] = contr;
+            byCode[contr.strExtCode] = contr;
+            try
+            {
+                var feedbacks = new BlockingCollection<OmniaFeedback>();
+                var systems = new BlockingCollection<SystemStatus>();
+                var changes = new BlockingCollection<EquipmentChange>();
+                var states = new BlockingCollection<EquipmentStatusChange>();
+                var requests = new BlockingCollection<SignalGroupFeedbackParameters>();
+                adapter.OnTrafficFeedbackEventComing += feedbacks.Add;
+                adapter.OnSystemStatusChange += systems.Add;
+                adapter.OnEquipmentChangeComing += changes.Add;
+                adapter.OnEquipmentStatusChangeComing += states.Add;
+                adapter.OnRequestSignalGroupFeedbackComing += requests.Add;
+                adapter.Connect(new AdapterIdentity { Name = "tlc-1", Version = "1", Type = "TLC" });
+                Assert.True(TestCore.WaitFor(() => comm.Hub.Clients.Count == 1));
+
+                // the traffic directory's answer to this adapter's request
+                adapter.GetDetectorsList("C9", 7);
+                OmniaFeedback feedback;
+                Assert.True(feedbacks.TryTake(out feedback, 10000));
+                Assert.Equal(new object[] { 7, "GET_DETECTORS_LIST", FeedbackResultType.NOT_FOUND }, new object[] { feedback.RequestId, feedback.OperationType, feedback.ResultType });
+
+                // what the database service, the status and inventory workers post to the task
+                var guid = Guid.NewGuid();
+                comm.AppendToInbox(new OmniaMsgSystemStatusChange { ModuleName = "Database", Status = "DOWN" });
+                comm.AppendToInbox(new OmniaMsgEquipmentChange { GUID = guid, ItemType = InventoryItemType.DETECTOR, StateType = EquipmentChangeType.DELETE });
+                comm.AppendToInbox(new OmniaMsgEquipmentStatusChange { GUID = guid, ItemType = InventoryItemType.CAMERA });
+                SystemStatus system;
+                EquipmentChange change;
+                EquipmentStatusChange state;
+                Assert.True(systems.TryTake(out system, 10000));
+                Assert.Equal("Database", system.ModuleName);
+                Assert.Equal("DOWN", system.Status);
+                Assert.True(changes.TryTake(out change, 10000));
+                Assert.Equal(new object[] { guid, "DETECTOR", "DELETE" }, new object[] { change.GUID, change.ItemType, change.StateType });
+                Assert.True(states.TryTake(out state, 10000));
+                Assert.Equal(new object[] { guid, "CAMERA" }, new object[] { state.GUID, state.ItemType });
+
+                // the signal feedback's start of the controller's real time data (TaskSignalFeedback.SendTlcCommand)
+                var req = new OmniaMsgDataRequest { idAddressee = 913, bReqPeriod = 2, enableSignals = true, enableInput = true, vInputs = new short[] { 5 } };
+                req.PrepareToSend();
+                comm.AppendToInbox(req);
+                SignalGroupFeedbackParameters parameters;
+                Assert.True(requests.TryTake(out parameters, 10000));
+                Assert.Equal("T913", parameters.ControllerCode);
+                Assert.Equal(2, parameters.PollingInterval);
+                Assert.True(parameters.EnableSignals && parameters.EnableInput && !parameters.EnableDetectors && !parameters.EnableOutput);
+                Assert.Equal(new short[] { 5 }, parameters.InputArray);
+            }
+            finally
+            {
+                controllers.Remove(contr.id);
+                byCode.Remove(contr.strExtCode);
+                adapter.Disconnect();
+                comm.Stop();
+                core.taskTrafficDirectory.Stop();
+                Forget(core);
+            }
+        }
+
+        [Fact]
+        public void WebServiceOnWcfHttpPortHandsAControllerChangeToTheCore()
+        {
+            int port = FreePort(), http = FreePort();
+            var core = new TestCore();
+            var comm = StartCommunication(core, port, http);
+            var adapter = new OmniaAdapter("127.0.0.1", port);
+            var factory = new ChannelFactory<IServerWSContracts>(new BasicHttpBinding(BasicHttpSecurityMode.None),
+                new EndpointAddress(string.Format("http://127.0.0.1:{0}/OmniaCommunicationService/", http)));
+            try
+            {
+                var changes = new BlockingCollection<EquipmentChange>();
+                adapter.OnEquipmentChangeComing += changes.Add;
+                adapter.Connect(new AdapterIdentity { Name = "tlc-2" });
+                Assert.True(TestCore.WaitFor(() => comm.Hub.Clients.Count == 1));
+
+                Assert.True(factory.CreateChannel().SendControllerDeletedEvent(42));
+                EquipmentChange change;
+                Assert.True(changes.TryTake(out change, 10000));
+                Assert.Equal(new object[] { "CONTROLLER", "DELETE" }, new object[] { change.ItemType, change.StateType });
+            }
+            finally
+            {
+                factory.Abort();
+                adapter.Disconnect();
+                comm.Stop();
+                Forget(core);
+            }
+        }
+    }
+}
