@@ -63,7 +63,7 @@ namespace Calrara.Tests.Controllers
     /// </summary>
     public class ApiCore
     {
-        public readonly OmniaCoreService Service = new OmniaCoreService { ServiceName = "Tests\\Api core " + Guid.NewGuid().ToString("N") };
+        public readonly OmniaCoreService Service = new OmniaCoreService { ServiceName = Cleanup.NewSection("Api core ") };
         public readonly TrafficCollectorProbe TrafficCollector;
         public readonly CollectorProbe Collector;
         public readonly DiagnosticProbe Diagnostic;
@@ -96,6 +96,7 @@ namespace Calrara.Tests.Controllers
             Diagnostic.Stop();
             Signal.Stop();
             Call("OnStop", new object[0]);
+            Cleanup.Delete(Service.ServiceName);
         }
     }
 
@@ -106,7 +107,7 @@ namespace Calrara.Tests.Controllers
     [Collection("NoDatabase")]
     public class ControllerTests : IDisposable
     {
-        private readonly string oldMistic = OmniaRegistry.Instance.GetKey("Global Settings", "MISTIC_DATABASE_SERVER") as string;
+        private readonly Action restoreMistic = Cleanup.Keep("Global Settings", "MISTIC_DATABASE_SERVER");
         private readonly ApiCore core = new ApiCore();
         private readonly HttpServer server;
         private readonly HttpClient client;
@@ -131,7 +132,7 @@ namespace Calrara.Tests.Controllers
             client.Dispose();
             server.Dispose();
             core.End();
-            OmniaRegistry.Instance.WriteKey("Global Settings", "MISTIC_DATABASE_SERVER", oldMistic);
+            restoreMistic();
         }
 
         /// <summary>An equipment the cache knows, as it would after reading its id from the database.</summary>
@@ -203,7 +204,7 @@ namespace Calrara.Tests.Controllers
         public async Task TrafficLightCommandConnectsTheApiAsAnAdapterToTheHub()
         {
             var keys = new[] { "WCF_HTTP_TCP_PORT", "WCF_HTTP_DUAL_CHANNEL_PORT", "WCF_MEX_PORT" };
-            var old = keys.Select(k => OmniaRegistry.Instance.GetKey("Global Settings", k)).ToArray();
+            var restore = Cleanup.Keep("Global Settings", keys);
             var listener = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
@@ -236,8 +237,7 @@ namespace Calrara.Tests.Controllers
                 // the API's adapter would otherwise keep trying to reach the stopped hub
                 OmniaWebAPIService.AdapterInstance("").Disconnect();
                 hub.Stop();
-                for (int i = 0; i < keys.Length; i++)
-                    OmniaRegistry.Instance.WriteKey("Global Settings", keys[i], old[i]);
+                restore();
             }
         }
 

@@ -12,7 +12,7 @@ namespace Calrara.Tests.Performance
         [Fact]
         public void NotificationTemplateGetsTextsGridAndInlineImages()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "perf-html-" + Guid.NewGuid().ToString("N"));
+            string dir = Cleanup.TempFolder("perf-html-");
             Directory.CreateDirectory(dir);
             string template = Path.Combine(dir, "alarm.html");
             File.WriteAllText(template,

@@ -10,7 +10,7 @@ namespace Calrara.Tests.Performance
         [Fact]
         public void JobProgressIsKeptPerSectionAndReadBackByBothIniClasses()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "perf-ini-" + Guid.NewGuid().ToString("N"));
+            string dir = Cleanup.TempFolder("perf-ini-");
             // As AggregatorJob names it: backslashes, folder not there yet.
             var ini = new IniFile(dir + @"\Services\Aggregator\Aggregator.ini");
             var last = new DateTime(2024, 3, 5, 8, 15, 0);

@@ -49,13 +49,15 @@ namespace Calrara.Tests.Performance
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             var mail = ReceiveOneMail(listener);
+            // The services run under their installed names and write their start time and defaults there.
+            Action restore = Cleanup.Keep("Omnia Notification Service") + Cleanup.Keep("Omnia Email Service");
             try
             {
                 // The notification service's defaults (sender) and its HTML, sent as
                 // SendDeviceNotificationMails does: images from the template's image folder.
                 var service = new OmniaNotificationService();
                 typeof(OmniaNotificationService).GetMethod("InitVars", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(service, null);
-                string dir = Path.Combine(Path.GetTempPath(), "perf-mail-" + Guid.NewGuid().ToString("N"));
+                string dir = Cleanup.TempFolder("perf-mail-");
                 Directory.CreateDirectory(dir);
                 File.WriteAllBytes(Path.Combine(dir, "logo.png"), new byte[] { 137, 80, 78, 71 });
                 string template = Path.Combine(dir, "alarm.html");
@@ -80,6 +82,7 @@ namespace Calrara.Tests.Performance
             finally
             {
                 listener.Stop();
+                restore();
             }
         }
     }

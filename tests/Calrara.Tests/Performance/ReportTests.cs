@@ -44,7 +44,7 @@ namespace Calrara.Tests.Performance
         [Fact]
         public void ReportConfigurationWorkbookHoldsDisclaimerTablesAndSummary()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "perf-report-" + Guid.NewGuid().ToString("N"));
+            string dir = Cleanup.TempFolder("perf-report-");
             Directory.CreateDirectory(dir);
             var when = new DateTime(2024, 3, 2, 7, 30, 0);
 
@@ -81,7 +81,7 @@ namespace Calrara.Tests.Performance
         [Fact]
         public void RtdReportWritesOneSheetPerTable()
         {
-            string file = Path.Combine(Path.GetTempPath(), "perf-rtd-" + Guid.NewGuid().ToString("N"), "RTD.xlsx");
+            string file = Path.Combine(Cleanup.TempFolder("perf-rtd-"), "RTD.xlsx");
             var ds = new DataSet();
             ds.Tables.Add(Table("Rtd", new object[] { "north", 5, new DateTime(2024, 3, 2) }));
 

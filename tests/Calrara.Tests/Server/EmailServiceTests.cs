@@ -61,7 +61,7 @@ namespace Calrara.Tests.Server
         public void TheRetryPassSendsTheQueuedMailAndEmptiesTheQueue()
         {
             // A section of its own, so the settings of the installed service are left alone.
-            EmailService service = new EmailService { ServiceName = "Tests\\" + Guid.NewGuid().ToString("N") };
+            EmailService service = new EmailService { ServiceName = Cleanup.NewSection("") };
             TcpListener smtp = new TcpListener(IPAddress.Loopback, 0);
             smtp.Start();
             int smtpPort = ((IPEndPoint)smtp.LocalEndpoint).Port;
@@ -87,6 +87,7 @@ namespace Calrara.Tests.Server
             {
                 service.Stop();
                 smtp.Stop();
+                Cleanup.Delete(service.ServiceName);
             }
         }
     }

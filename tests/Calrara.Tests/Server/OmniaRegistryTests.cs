@@ -10,7 +10,7 @@ namespace Calrara.Tests.Server
         public void KeyWrittenReadsBackAndAMissingKeyTakesItsDefault()
         {
             OmniaRegistry registry = OmniaRegistry.Instance;
-            string section = "Tests\\" + Guid.NewGuid().ToString("N");
+            string section = Cleanup.NewSection("");
 
             registry.WriteKey(section, "HTTP_PORT", "8088");
             Assert.Equal("8088", registry.GetKey(section, "HTTP_PORT"));
@@ -21,6 +21,7 @@ namespace Calrara.Tests.Server
 
             registry.WriteKey(section, "HTTP_PORT", null);
             Assert.Null(registry.GetKey(section, "HTTP_PORT"));
+            Cleanup.Delete(section);
         }
     }
 }

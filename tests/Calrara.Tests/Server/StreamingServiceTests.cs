@@ -1,3 +1,4 @@
+using System;
 using System.ServiceModel;
 using Calrara.Communication.Interop.Adapter;
 using Calrara.Communication.Interop.Data;
@@ -18,7 +19,7 @@ namespace Calrara.Tests.Server
         [Fact]
         public void TheAdaptersStreamingClientGetsAFileFromTheService()
         {
-            object port = OmniaRegistry.Instance.GetKey("Global Settings", "STREAMING_SERVICE_PORT");
+            Action restore = Cleanup.Keep("Global Settings", "STREAMING_SERVICE_PORT");
             int testPort = SmsServiceTests.FreePort();
             OmniaRegistry.Instance.WriteKey("Global Settings", "STREAMING_SERVICE_PORT", testPort.ToString());
             StreamingService service = new StreamingService();
@@ -46,7 +47,7 @@ namespace Calrara.Tests.Server
             finally
             {
                 service.Stop();
-                OmniaRegistry.Instance.WriteKey("Global Settings", "STREAMING_SERVICE_PORT", port);
+                restore();
             }
         }
     }

@@ -18,7 +18,7 @@ namespace Calrara.Tests.Server
         public void TheSystemPageListsTheServicesOfTheProcess()
         {
             // A section of its own, so the port of the installed service is left alone.
-            WebAdministration web = new WebAdministration { ServiceName = "Tests\\" + Guid.NewGuid().ToString("N") };
+            WebAdministration web = new WebAdministration { ServiceName = Cleanup.NewSection("") };
             OmniaService[] services = { web, new OmniaSMSService(), new OmniaLicenseManagerService() };
             web.SetKnownServices(services);
             int testPort = SmsServiceTests.FreePort();
@@ -37,6 +37,7 @@ namespace Calrara.Tests.Server
             finally
             {
                 web.Stop();
+                Cleanup.Delete(web.ServiceName);
             }
         }
     }
