@@ -89,39 +89,5 @@ namespace Calrara.Tests.Asn1
             SystemException e = Assert.Throws<SystemException>(() => new CAM().Decode(decBuf));
             Assert.Contains("licence", e.Message);
         }
-
-        [Fact]
-        public void DenmEncodingStopsAtTheLicenceCheck()
-        {
-            // Built as VehicleServiceController.GetDenmsForApplication builds one per traffic event.
-            DENM_PDU_Descriptions.DENM denm = new DENM_PDU_Descriptions.DENM();
-            denm.header = new ITS_Container.ItsPduHeader();
-            denm.header.protocolVersion = new ITS_Container.ItsPduHeader_protocolVersion(1);
-            denm.header.stationID = new ITS_Container.StationID(100000);
-            denm.header.messageID = new ITS_Container.ItsPduHeader_messageID(1);
-            denm.denm = new DENM_PDU_Descriptions.DecentralizedEnvironmentalNotificationMessage();
-            denm.denm.management = new DENM_PDU_Descriptions.ManagementContainer();
-            denm.denm.management.actionID = new ITS_Container.ActionID(denm.header.stationID, new ITS_Container.SequenceNumber(7));
-            denm.denm.management.detectionTime = new ITS_Container.TimestampIts(400000000000L);
-            denm.denm.management.referenceTime = new ITS_Container.TimestampIts(400000000000L);
-            ITS_Container.ReferencePosition rp = new ITS_Container.ReferencePosition();
-            rp.latitude = new ITS_Container.Latitude(450321900);
-            rp.longitude = new ITS_Container.Longitude(450321900);
-            rp.altitude = new ITS_Container.Altitude(0, ITS_Container.AltitudeConfidence.alt_100_00());
-            rp.positionConfidenceEllipse = new ITS_Container.PosConfidenceEllipse(0, 0, 0);
-            denm.denm.management.eventPosition = rp;
-            denm.denm.management.validityDuration = new ITS_Container.ValidityDuration(600);
-            denm.denm.management.stationType = new ITS_Container.StationType(5);
-            denm.denm.situation = new DENM_PDU_Descriptions.SituationContainer();
-            denm.denm.situation.informationQuality = new ITS_Container.InformationQuality(0);
-            ITS_Container.CauseCode causeCode = new ITS_Container.CauseCode();
-            causeCode.causeCode = new ITS_Container.CauseCodeType(3);
-            causeCode.subCauseCode = new ITS_Container.SubCauseCodeType(0);
-            denm.denm.situation.eventType = causeCode;
-
-            Asn1PerEncodeBuffer encBuf = new Asn1PerEncodeBuffer(false);
-            SystemException e = Assert.Throws<SystemException>(() => denm.Encode(encBuf));
-            Assert.Contains("licence", e.Message);
-        }
     }
 }

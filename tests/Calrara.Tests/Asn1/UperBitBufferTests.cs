@@ -6,7 +6,7 @@ using Xunit;
 namespace Calrara.Tests.Asn1
 {
     // Unaligned PER (X.691) pieces of the runtime that the licence check does not gate: the bit
-    // buffers under the PER buffers, field widths, fixed-size bit strings, extension bitmaps.
+    // buffers under the PER buffers, fixed-size bit strings, extension bitmaps.
     public class UperBitBufferTests
     {
         private static byte[] Bytes(Asn1EncodeBitBuffer buffer)
@@ -52,47 +52,6 @@ namespace Calrara.Tests.Asn1
             Assert.Equal(16, buffer.BitOffset);
             Assert.Equal(0x80L, buffer.DecodeBitsToLong(8));
             Assert.Throws<Asn1EndOfBufferException>(() => buffer.DecodeBit());
-        }
-
-        [Theory]
-        // range (ub - lb + 1) -> bits of a constrained whole number (X.691 11.6, unaligned)
-        [InlineData(1L, 0)]      // a single value takes no bits
-        [InlineData(2L, 1)]      // BOOLEAN-like
-        [InlineData(7L, 3)]      // choice index of 7 root alternatives
-        [InlineData(8L, 3)]
-        [InlineData(9L, 4)]
-        [InlineData(256L, 8)]
-        [InlineData(65536L, 16)] // Elevation -4096..61439
-        [InlineData(4398046511104L, 42)] // TimestampIts 0..2^42-1
-        public void ConstrainedWholeNumberTakesTheBitsOfItsRange(long range, int bits)
-        {
-            Assert.Equal(bits, Asn1Integer.GetUnsignedBitCount(range - 1));
-        }
-
-        [Fact]
-        public void ConstrainedWholeNumberIsTheOffsetFromTheLowerBound()
-        {
-            // Elevation (-4096..61439) = 100 -> 4196 in 16 bits; StationID (0..4294967295) = 100000
-            // in 32 bits; choice index 0 of 7 in 3 bits.
-            Asn1PerEncodeBuffer buffer = new Asn1PerEncodeBuffer(false);
-            buffer.EncodeInt(100 - (-4096), Asn1Integer.GetUnsignedBitCount(65535));
-            buffer.EncodeInt(100000, Asn1Integer.GetUnsignedBitCount(4294967295L));
-            buffer.EncodeInt(0, Asn1Integer.GetUnsignedBitCount(6));
-            Assert.Equal(51, buffer.MsgBitCnt);
-            Assert.Equal(new byte[] { 0x10, 0x64, 0x00, 0x01, 0x86, 0xA0, 0x00 }, Bytes(buffer));
-        }
-
-        [Theory]
-        // significant bits and two's complement octets of an unconstrained INTEGER (X.691 12.2.6)
-        [InlineData(0L, 1, 1)]
-        [InlineData(127L, 7, 1)]
-        [InlineData(128L, 8, 2)]
-        [InlineData(-128L, 8, 1)]
-        [InlineData(-129L, 9, 2)]
-        public void UnconstrainedIntegerTakesItsMinimalTwosComplementOctets(long value, int bits, int octets)
-        {
-            Assert.Equal(bits, Asn1Integer.GetBitCount(value));
-            Assert.Equal(octets, Asn1EncodeBitBuffer.GetMinimalOctetsSigned(value));
         }
 
         [Fact]

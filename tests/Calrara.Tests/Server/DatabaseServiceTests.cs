@@ -51,7 +51,11 @@ namespace Calrara.Tests.Server
         [Fact]
         public void WithNoDatabaseTheSharedLinkReportsItLost()
         {
-            Assert.False(OmniaDatabase.Instance.ExecSQL("insert into SystemVariables ([KEY], [VALUE]) values ('k', 'v')", true));
+            // a statement's values go as parameters, through the link the shared one wraps
+            OmniaDatabaseLink link = new OmniaDatabaseLink();
+            link.AddParameter("@key", "k");
+            link.AddParameter("@value", "v");
+            Assert.False(link.ExecuteNonQuery("insert into SystemVariables ([KEY], [VALUE]) values (@key, @value)"));
             Assert.Null(OmniaDatabase.Instance.Select("select [VALUE] from SystemVariables"));
             Assert.False(OmniaDatabase.Instance.IsConnected());
             Assert.Equal(0, OmniaDatabase.Instance.BulkInsertPeriod);

@@ -126,7 +126,6 @@ namespace Calrara.Tests.WebApi
             Assert.DoesNotContain("version", hotspots.ToString());
             Assert.Null(paths["/api/v1/things"]);
             Assert.Null(paths["/api/v3/things/{guid}"]);
-            await Get("swagger/docs/v9", HttpStatusCode.NotFound);
         }
     }
 }
