@@ -66,7 +66,7 @@ namespace Calrara.Server.Services
 					if (item is OmniaMsgGenericAlarm msg)
 					{
 						Store(msg.ObjTypeName, "GUID", msg.GUID, msg.Alarms ?? new List<GenericAlarm>());
-						Forward();
+						Forward(msg.ObjTypeName, msg.GUID, msg.Alarms ?? new List<GenericAlarm>());
 					}
 					else if (item is SoftwareModuleAlarmData data)
 					{
@@ -77,7 +77,7 @@ namespace Calrara.Server.Services
 							Parameters = (a.Parameters ?? new List<Calrara.Communication.Interop.Data.AlarmParameter>()).Select(p => new GenericAlarmParameter { Name = p.Name, Value = p.Value }).ToList()
 						}).ToList();
 						Store("SoftwareModule", "Code", data.Code, alarms);
-						Forward();
+						Forward("SoftwareModule", data.Code, alarms);
 					}
 				}
 				catch (Exception ex)
@@ -91,7 +91,7 @@ namespace Calrara.Server.Services
 		/// With Global FORWARD_ALARMS_TO_MESSAGE_BROKER = 1, hands the alarms to the core's
 		/// message broker task, which pushes them to the fault topics
 		/// </summary>
-		private void Forward()
+		private void Forward(string objType, object key, List<GenericAlarm> alarms)
 		{
 			if ((int)OmniaRegistry.Instance.GetKey("Global Settings", "FORWARD_ALARMS_TO_MESSAGE_BROKER", 0) != 1)
 				return;
@@ -104,6 +104,18 @@ namespace Calrara.Server.Services
 			OmniaMsgAlarmToPushAsServiceRequest push = new OmniaMsgAlarmToPushAsServiceRequest();
 			push.PrepareToSend();
 			push.AlarmCollectionData = new Swarco.Mizar.TC.Libs.DataModels.Protobuf.AlarmCollection();
+			Func<DateTime, Google.Protobuf.WellKnownTypes.Timestamp> utc = t => Google.Protobuf.WellKnownTypes.Timestamp.FromDateTime(t.ToUniversalTime());
+			foreach (GenericAlarm a in alarms)
+			{
+				Swarco.Mizar.TC.Libs.DataModels.Protobuf.Alarm item = new Swarco.Mizar.TC.Libs.DataModels.Protobuf.Alarm
+				{
+					AssociatedAsset = Convert.ToString(key), AssetType = objType, Code = a.Code ?? "", Description = a.Description ?? "",
+					StartTime = utc(a.StartTime), EndTime = a.EndTime.HasValue ? utc(a.EndTime.Value) : null, Severity = a.AlarmSeverity ?? "", Type = a.AlarmType ?? ""
+				};
+				foreach (GenericAlarmParameter p in a.Parameters ?? new List<GenericAlarmParameter>())
+					item.Parameters.Add(new Swarco.Mizar.TC.Libs.DataModels.Protobuf.Parameter { Key = p.Name ?? "", Value = Swarco.Mizar.TC.Libs.DataModels.Protobuf.AnyExtensions.ToAny(p.Value) });
+				push.AlarmCollectionData.Items.Add(item);
+			}
 			core.taskMessageBroker.AppendToInbox(push);
 		}
 

@@ -241,7 +241,13 @@ namespace Calrara.Server.Services
         /// <summary>A controller command an adapter asks for, to the command service.</summary>
         private void communicationService_OnControllerCommandDataComing(Calrara.Communication.Interop.Data.Traffic.ControllerCommand data, AdapterIdentity adapter)
         {
-            OmniaMsgContrCommand msg = new OmniaMsgContrCommand { CommandList = new List<Calrara.Communication.Interop.Data.Traffic.ControllerCommand> { data } };
+            Calrara.Server.Database.CController contr = Calrara.Server.Database.OmniaDatabase.Instance.GetControllerExtCode(data.ControllerCode);
+            if (contr == null)
+            {
+                Warning("command " + data.RequestId + " of unknown controller " + data.ControllerCode + " dropped");
+                return;
+            }
+            OmniaMsgContrCommand msg = new OmniaMsgContrCommand { idAddressee = contr.id, CommandList = new List<Calrara.Communication.Interop.Data.Traffic.ControllerCommand> { data } };
             msg.PrepareToSend();
             msg.timestamp = DateTime.Now;
             AppendToInbox(father.taskCommandService, msg);

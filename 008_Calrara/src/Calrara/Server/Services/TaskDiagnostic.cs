@@ -1,13 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 
 using Calrara.Server.OmniaIP;
 
 namespace Calrara.Server.Services
 {
     /// <summary>
-    /// Diagnostics (OmniaCoreService.taskDiagno): stores controller states (2.2) in D_ControllerStatus
+    /// Diagnostics (OmniaCoreService.taskDiagno): stores controller states (2.2) in D_ControllerStatus (their alarms to the alarms service)
     /// and sensor states (2.3, of a controller's detectors or of one detector) in D_DetectorStatus, and keeps the last emergency status (2.5) of each
     /// controller.
     /// </summary>
@@ -53,6 +54,22 @@ namespace Calrara.Server.Services
 
         private void StoreControllerState(OmniaMsgContrState msg)
         {
+            // its alarms to the alarms service, as the REST path hands a posted controller status's
+            Database.CController contr = Database.OmniaDatabase.Instance.GetController(msg.idSender);
+            OmniaAlarmsService alarmsService = father.FindKnownService(typeof(OmniaAlarmsService)) as OmniaAlarmsService;
+            if (msg.Alarms != null && msg.Alarms.Count > 0 && contr != null && alarmsService != null && alarmsService.Status == System.ServiceProcess.ServiceControllerStatus.Running)
+            {
+                OmniaMsgGenericAlarm alarms = new OmniaMsgGenericAlarm();
+                alarms.PrepareToSend();
+                alarms.GUID = contr.GUID;
+                alarms.ObjTypeName = "Controller";
+                alarms.Alarms = msg.Alarms.Select(a => new GenericAlarm
+                {
+                    Code = a.Code, Description = a.Description, StartTime = a.StartTime, EndTime = a.EndTime, AlarmSeverity = a.AlarmSeverity, AlarmType = a.AlarmType,
+                    Parameters = (a.Parameters ?? new List<Calrara.Communication.Interop.Data.Traffic.ControllerAlarmParameter>()).Select(p => new GenericAlarmParameter { Name = p.Name, Value = p.Value }).ToList()
+                }).ToList();
+                alarmsService.AppendToInbox(alarms);
+            }
             OmniaDatabaseLink link = new OmniaDatabaseLink();
             link.CommandType = CommandType.Text;
             link.AddParameter("@ControllerID", msg.idSender);

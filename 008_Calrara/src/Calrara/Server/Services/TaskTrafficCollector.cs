@@ -55,6 +55,9 @@ namespace Calrara.Server.Services
             link.CommandType = CommandType.Text;
             link.AddParameter("@SenderID", msg.idSender);
             link.AddParameter("@ProgressID", progressId);
+            // No table relates detectors to a parking house (its measures are TM_ParkingHouseMeasurements): it has none.
+            if (msg.bSenderType == OmniaMsgHeader.eObjectTypeParkHouse)
+                return -1;
             string owner = msg.bSenderType == OmniaMsgHeader.eObjectTypeDet1 ? "DetectionUnitID" : "ControllerID";
             int id = -1;
             link.ExecuteScalar("SELECT DetectorID FROM Detectors WHERE Deleted = 0 AND " + owner + " = @SenderID AND ProgressID = @ProgressID", ref id, -1);
@@ -70,7 +73,7 @@ namespace Calrara.Server.Services
                 int detectorId = GetDetectorId(msg, i + 1);
                 if (detectorId < 0)
                 {
-                    Warning("no detector " + (i + 1) + " for sender " + msg.idSender);
+                    Warning("no detector " + (i + 1) + " for sender " + msg.idSender + " (" + OmniaMsgHeader.ObjectTypeName(msg.bSenderType) + ")");
                     continue;
                 }
                 short count = msg.vsCount != null && i < msg.vsCount.Length ? msg.vsCount[i] : (short)-1;
