@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
+using Calrara.Server.Database;
 using Calrara.Server.OmniaIP;
 using Calrara.Server.Services;
 using Calrara.Server.Util;
@@ -50,6 +52,58 @@ namespace Calrara.Tests.Core
         public static bool Logged(OmniaCoreTask task, string text)
         {
             return WaitFor(() => task.Events.Any(e => e.Description.Contains(text)));
+        }
+
+        /// <summary>A core of the plain type with the given known services, as another service finds it (by its exact type).</summary>
+        public static OmniaCoreService Plain(params OmniaService[] others)
+        {
+            var core = new OmniaCoreService { ServiceName = "Tests\\Core " + Guid.NewGuid().ToString("N") };
+            core.SetKnownServices(new OmniaService[] { core }.Concat(others).ToArray());
+            return core;
+        }
+
+        /// <summary>Deletes the registry section of a core and of its tasks.</summary>
+        public static void Forget(OmniaCoreService core)
+        {
+            Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree("SOFTWARE\\" + OmniaRegistry.Instance.ServiceName + "\\" + core.ServiceName, false);
+        }
+
+        /// <summary>Starts or stops a service as the service host does (OnStart, OnStop).</summary>
+        public static void Run(OmniaService service, bool start)
+        {
+            typeof(OmniaService).GetMethod(start ? "OnStart" : "OnStop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(service, start ? new object[] { null } : null);
+        }
+
+        /// <summary>
+        /// Puts a controller in the database's controller cache (with no SQL Server it keeps what it
+        /// holds); the returned action takes it out again.
+        /// </summary>
+        public static Action Seed(CController contr)
+        {
+            OmniaDatabase db = OmniaDatabase.Instance;
+            db.ControllerList[contr.id] = contr;
+            var byCode = (Dictionary<string, CController>)typeof(OmniaDatabase).GetField("controllersByCode", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(db);
+            byCode[contr.strExtCode] = contr;
+            return () => { db.ControllerList.Remove(contr.id); byCode.Remove(contr.strExtCode); };
+        }
+    }
+
+    /// <summary>Stands in for the message broker task where a test reads what the core sends to it.</summary>
+    public class ProbeBroker : TaskMessageBroker
+    {
+        public readonly List<OmniaMsgHeader> Received = new List<OmniaMsgHeader>();
+
+        public ProbeBroker(OmniaCoreService core) : base(core) { }
+
+        protected override void OnStart() { }
+
+        protected override void OnStop() { }
+
+        public override void Work()
+        {
+            OmniaMsgHeader m;
+            while ((m = ReadInbox()) != null)
+                lock (Received) Received.Add(m);
         }
     }
 

@@ -107,6 +107,61 @@ namespace Calrara.Tests.Core
         }
 
         [Fact]
+        public void AdapterCommandsKeepTheirControllerAndControllerAlarmsReachTheAlarmsService()
+        {
+            int port = FreePort();
+            var alarms = new OmniaAlarmsService();
+            var core = TestCore.Plain(alarms);
+            alarms.SetKnownServices(new OmniaService[] { core });
+            string section = core.ServiceName + "\\Communication Service";
+            OmniaRegistry.Instance.WriteKey(section, "Host", "127.0.0.1");
+            OmniaRegistry.Instance.WriteKey(section, "WCF_HTTP_TCP_PORT", port.ToString());
+            OmniaRegistry.Instance.WriteKey(section, "WCF_HTTP_DUAL_CHANNEL_PORT", "0");
+            OmniaRegistry.Instance.WriteKey(section, "WCF_MEX_PORT", "0");
+            object forward = OmniaRegistry.Instance.GetKey("Global Settings", "FORWARD_ALARMS_TO_MESSAGE_BROKER");
+            OmniaRegistry.Instance.WriteKey("Global Settings", "FORWARD_ALARMS_TO_MESSAGE_BROKER", 1);
+            var contr = new Calrara.Server.Database.CController { id = 914, GUID = Guid.NewGuid(), strExtCode = "C914" };
+            Action unseed = TestCore.Seed(contr);
+            var broker = new ProbeBroker(core);
+            core.taskMessageBroker = broker;
+            core.taskCommandService = new TaskCommandService(core);
+            core.taskDiagno = new TaskDiagnostic(core);
+            var comm = new TaskCommunicationService(core);
+            core.taskCommunicationService = comm;
+            TestCore.Run(alarms, true);
+            broker.Start();
+            core.taskCommandService.Start();
+            core.taskDiagno.Start();
+            comm.Start();
+            var adapter = new OmniaAdapter("127.0.0.1", port);
+            try
+            {
+                adapter.Connect(new AdapterIdentity { Name = "tlc-1", Version = "1", Type = "TLC", Credential = new AdapterCredential { UserName = "u", Password = "p" } });
+                adapter.SendControllerCommand(new Calrara.Communication.Interop.Data.Traffic.ControllerCommand { RequestId = 93, ControllerCode = "C914", CommandName = "FLASH" }, 93);
+                adapter.SendControllerStatusData(new Calrara.Communication.Interop.Data.Traffic.ControllerStatusData { ControllerCode = "C914", TimeStamp = DateTime.Now,
+                    Alarms = new List<Calrara.Communication.Interop.Data.Traffic.ControllerAlarm> { new Calrara.Communication.Interop.Data.Traffic.ControllerAlarm { Code = "LAMP", StartTime = DateTime.Now } } });
+                // the command names its controller, the controller's alarms come forwarded by the alarms service (the tasks' own sets are empty)
+                Func<IEnumerable<Swarco.Mizar.TC.Libs.DataModels.Protobuf.Alarm>> items = () => broker.Received.OfType<OmniaMsgAlarmToPushAsServiceRequest>().SelectMany(p => p.AlarmCollectionData.Items);
+                Assert.True(TestCore.WaitFor(() => { lock (broker.Received) return broker.Received.OfType<OmniaMsgContrCommand>().Any() && items().Any(); }));
+                Assert.Equal(914, broker.Received.OfType<OmniaMsgContrCommand>().Single().idAddressee);
+                var alarm = items().Single();
+                Assert.Equal(new[] { contr.GUID.ToString(), "Controller", "LAMP" }, new[] { alarm.AssociatedAsset, alarm.AssetType, alarm.Code });
+            }
+            finally
+            {
+                adapter.Disconnect();
+                comm.Stop();
+                core.taskDiagno.Stop();
+                core.taskCommandService.Stop();
+                broker.Stop();
+                TestCore.Run(alarms, false);
+                unseed();
+                OmniaRegistry.Instance.WriteKey("Global Settings", "FORWARD_ALARMS_TO_MESSAGE_BROKER", forward);
+                TestCore.Forget(core);
+            }
+        }
+
+        [Fact]
         public void ClassificationCentreDecodesMessage202FromItsTcpPort()
         {
             int port = FreePort();

@@ -125,44 +125,61 @@ namespace Calrara.Tests.Core
         }
 
         [Fact]
-        public void BrokerTaskPublishesAlarmsAndHandsCommandResponsesToTheCommandService()
+        public void BrokerTaskPublishesTheForwardedAlarmsAndHandsCommandResponsesToTheCommandService()
         {
             using (var broker = new MiniMqttBroker())
             {
-                var core = new TestCore();
+                var core = TestCore.Plain();
                 string section = core.ServiceName + "\\Message Broker Service";
                 OmniaRegistry.Instance.WriteKey(section, "MESSAGE_BROKER_TYPE", "Mqtt");
                 OmniaRegistry.Instance.WriteKey(section, "MESSAGE_BROKER_SERVER", "127.0.0.1:" + broker.Port);
                 OmniaRegistry.Instance.WriteKey(section, "MESSAGE_BROKER_INCOMING_TOPICS", "in.command");
                 OmniaRegistry.Instance.WriteKey(section, "MESSAGE_BROKER_OUTGOING_FAULT_FOR_EAMS_TOPICS", "out.alarms");
+                object forward = OmniaRegistry.Instance.GetKey("Global Settings", "FORWARD_ALARMS_TO_MESSAGE_BROKER");
+                OmniaRegistry.Instance.WriteKey("Global Settings", "FORWARD_ALARMS_TO_MESSAGE_BROKER", 1);
+                var alarms = new OmniaAlarmsService();
+                alarms.SetKnownServices(new OmniaService[] { core });
                 core.taskCommandService = new TaskCommandService(core);
                 core.taskMessageBroker = new TaskMessageBroker(core);
                 core.taskCommandService.Start();
                 core.taskMessageBroker.Start();
+                TestCore.Run(alarms, true);
                 try
                 {
                     string topic;
                     Assert.True(broker.Subscribed.TryTake(out topic, 10000));
                     Assert.Equal("in.command", topic);
 
-                    // 31.1 as the alarms service posts it
-                    var alarm = new OmniaMsgAlarmToPushAsServiceRequest { AlarmCollectionData = new AlarmCollection() };
-                    alarm.PrepareToSend();
-                    core.taskMessageBroker.AppendToInbox(alarm);
+                    // a camera's alarm set as the communication task hands it to the alarms service
+                    Guid camera = Guid.NewGuid();
+                    DateTime start = new DateTime(2024, 5, 6, 7, 8, 9, DateTimeKind.Utc);
+                    var set = new OmniaMsgGenericAlarm { GUID = camera, ObjTypeName = "Camera", Alarms = new List<GenericAlarm> { new GenericAlarm { Code = "CAM01",
+                        Description = "lens", StartTime = start, AlarmSeverity = "HIGH", AlarmType = "FAULT", Parameters = new List<GenericAlarmParameter> { new GenericAlarmParameter { Name = "lane", Value = 2 } } } } };
+                    set.PrepareToSend();
+                    alarms.AppendToInbox(set);
                     KeyValuePair<string, byte[]> sent;
                     Assert.True(broker.Published.TryTake(out sent, 10000));
                     Assert.Equal("out.alarms", sent.Key);
                     Message msg = Message.Parser.ParseFrom(sent.Value);
                     Assert.Equal(1, msg.Head.Version);
                     Assert.Equal(typeof(AlarmCollection).AssemblyQualifiedName, msg.Body.Unpack<AnyObject>().Type);
+                    Alarm item = AlarmCollection.Parser.ParseFrom(msg.Body.Unpack<AnyObject>().Value).Items.Single();
+                    Assert.Equal(new[] { camera.ToString(), "Camera", "CAM01", "lens", "HIGH", "FAULT" }, new[] { item.AssociatedAsset, item.AssetType, item.Code, item.Description, item.Severity, item.Type });
+                    Assert.Equal(start, item.StartTime.ToDateTime());
+                    Assert.Null(item.EndTime);
+                    Assert.Equal("lane", item.Parameters.Single().Key);
+                    Assert.Equal(2, item.Parameters.Single().Value.ToObject());
 
                     broker.Publish("in.command", Wrap(new TrafficLightControllerCommandResponse { CommandUid = "77", Response = 1 }));
                     Assert.True(TestCore.Logged(core.taskCommandService, "reply to unknown command 77: EXECUTED"));
                 }
                 finally
                 {
+                    TestCore.Run(alarms, false);
                     core.taskMessageBroker.Stop();
                     core.taskCommandService.Stop();
+                    OmniaRegistry.Instance.WriteKey("Global Settings", "FORWARD_ALARMS_TO_MESSAGE_BROKER", forward);
+                    TestCore.Forget(core);
                 }
             }
         }
