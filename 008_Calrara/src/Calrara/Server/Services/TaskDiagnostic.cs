@@ -54,7 +54,7 @@ namespace Calrara.Server.Services
 
         private void StoreControllerState(OmniaMsgContrState msg)
         {
-            // its alarms to the alarms service, as the REST path hands a posted controller status's
+            // The state's alarms go to the alarms service, as those of a controller status posted to the REST API do.
             Database.CController contr = Database.OmniaDatabase.Instance.GetController(msg.idSender);
             OmniaAlarmsService alarmsService = father.FindKnownService(typeof(OmniaAlarmsService)) as OmniaAlarmsService;
             if (msg.Alarms != null && msg.Alarms.Count > 0 && contr != null && alarmsService != null && alarmsService.Status == System.ServiceProcess.ServiceControllerStatus.Running)

@@ -51,13 +51,13 @@ namespace Calrara.Server.Services
         /// <summary>Detector of the sender with the given progress id, -1 if unknown.</summary>
         public int GetDetectorId(OmniaMsgHeader msg, int progressId)
         {
+            // No table relates detectors to a parking house (its measures are TM_ParkingHouseMeasurements): it has none.
+            if (msg.bSenderType == OmniaMsgHeader.eObjectTypeParkHouse)
+                return -1;
             OmniaDatabaseLink link = new OmniaDatabaseLink();
             link.CommandType = CommandType.Text;
             link.AddParameter("@SenderID", msg.idSender);
             link.AddParameter("@ProgressID", progressId);
-            // No table relates detectors to a parking house (its measures are TM_ParkingHouseMeasurements): it has none.
-            if (msg.bSenderType == OmniaMsgHeader.eObjectTypeParkHouse)
-                return -1;
             string owner = msg.bSenderType == OmniaMsgHeader.eObjectTypeDet1 ? "DetectionUnitID" : "ControllerID";
             int id = -1;
             link.ExecuteScalar("SELECT DetectorID FROM Detectors WHERE Deleted = 0 AND " + owner + " = @SenderID AND ProgressID = @ProgressID", ref id, -1);
