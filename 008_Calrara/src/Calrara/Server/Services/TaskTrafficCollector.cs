@@ -51,6 +51,9 @@ namespace Calrara.Server.Services
         /// <summary>Detector of the sender with the given progress id, -1 if unknown.</summary>
         public int GetDetectorId(OmniaMsgHeader msg, int progressId)
         {
+            // No table relates detectors to a parking house (its measures are TM_ParkingHouseMeasurements): it has none.
+            if (msg.bSenderType == OmniaMsgHeader.eObjectTypeParkHouse)
+                return -1;
             OmniaDatabaseLink link = new OmniaDatabaseLink();
             link.CommandType = CommandType.Text;
             link.AddParameter("@SenderID", msg.idSender);
@@ -70,7 +73,7 @@ namespace Calrara.Server.Services
                 int detectorId = GetDetectorId(msg, i + 1);
                 if (detectorId < 0)
                 {
-                    Warning("no detector " + (i + 1) + " for sender " + msg.idSender);
+                    Warning("no detector " + (i + 1) + " for sender " + msg.idSender + " (" + OmniaMsgHeader.ObjectTypeName(msg.bSenderType) + ")");
                     continue;
                 }
                 short count = msg.vsCount != null && i < msg.vsCount.Length ? msg.vsCount[i] : (short)-1;
