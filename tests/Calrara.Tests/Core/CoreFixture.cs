@@ -64,15 +64,9 @@ namespace Calrara.Tests.Core
         /// <summary>A core of the plain type with the given known services, as another service finds it (by its exact type).</summary>
         public static OmniaCoreService Plain(params OmniaService[] others)
         {
-            var core = new OmniaCoreService { ServiceName = "Tests\\Core " + Guid.NewGuid().ToString("N") };
+            var core = new OmniaCoreService { ServiceName = Cleanup.NewSection("Core ") };
             core.SetKnownServices(new OmniaService[] { core }.Concat(others).ToArray());
             return core;
-        }
-
-        /// <summary>Deletes the registry section of a core and of its tasks.</summary>
-        public static void Forget(OmniaCoreService core)
-        {
-            Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree("SOFTWARE\\" + OmniaRegistry.Instance.ServiceName + "\\" + core.ServiceName, false);
         }
 
         /// <summary>Starts or stops a service as the service host does (OnStart, OnStop).</summary>

@@ -157,7 +157,7 @@ namespace Calrara.Tests.Core
                 TestCore.Run(alarms, false);
                 unseed();
                 OmniaRegistry.Instance.WriteKey("Global Settings", "FORWARD_ALARMS_TO_MESSAGE_BROKER", forward);
-                TestCore.Forget(core);
+                Cleanup.Delete(core.ServiceName);
             }
         }
 

@@ -179,7 +179,7 @@ namespace Calrara.Tests.Core
                     core.taskMessageBroker.Stop();
                     core.taskCommandService.Stop();
                     OmniaRegistry.Instance.WriteKey("Global Settings", "FORWARD_ALARMS_TO_MESSAGE_BROKER", forward);
-                    TestCore.Forget(core);
+                    Cleanup.Delete(core.ServiceName);
                 }
             }
         }

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Concurrent;
-using System.Collections.Generic;
-using System.Reflection;
 using System.ServiceModel;
 using Calrara.Communication.Interop.Adapter;
 using Calrara.Communication.Interop.Data;
@@ -11,7 +9,6 @@ using Calrara.Server.OmniaIP;
 using Calrara.Server.Services;
 using Calrara.Server.Util;
 using Calrara.Tests.Core;
-using Microsoft.Win32;
 using Xunit;
 
 namespace Calrara.Tests.Interop
@@ -20,15 +17,6 @@ namespace Calrara.Tests.Interop
     [Collection("NoDatabase")]
     public class HubCoreTests
     {
-        static int FreePort()
-        {
-            var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
-        }
-
         static TaskCommunicationService StartCommunication(TestCore core, int tcp, int http)
         {
             string section = core.ServiceName + "\\Communication Service";
@@ -43,26 +31,17 @@ namespace Calrara.Tests.Interop
             return comm;
         }
 
-        static void Forget(TestCore core)
-        {
-            Registry.LocalMachine.DeleteSubKeyTree("SOFTWARE\\Calrara Server\\" + core.ServiceName, false);
-        }
-
         [Fact]
         public void AdapterGetsTheCoresResultsChangesAndSignalFeedbackRequestsWithTheirContent()
         {
-            int port = FreePort();
+            int port = Server.SmsServiceTests.FreePort();
             var core = new TestCore();
             core.taskTrafficDirectory = new TaskTrafficDirectory(core);
             core.taskTrafficDirectory.Start();
             var comm = StartCommunication(core, port, 0);
             var adapter = new OmniaAdapter("127.0.0.1", port);
             // a controller known to the core (no SQL Server here: put in the controllers read last)
-            Dictionary<int, CController> controllers = OmniaDatabase.Instance.ControllerList;
-            var byCode = (Dictionary<string, CController>)typeof(OmniaDatabase).GetField("controllersByCode", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(OmniaDatabase.Instance);
-            var contr = new CController { id = 913, strExtCode = "T913" };
-            controllers[contr.id] = contr;
-            byCode[contr.strExtCode] = contr;
+            Action unseed = TestCore.Seed(new CController { id = 913, strExtCode = "T913" });
             try
             {
                 var feedbacks = new BlockingCollection<OmniaFeedback>();
@@ -113,19 +92,18 @@ namespace Calrara.Tests.Interop
             }
             finally
             {
-                controllers.Remove(contr.id);
-                byCode.Remove(contr.strExtCode);
+                unseed();
                 adapter.Disconnect();
                 comm.Stop();
                 core.taskTrafficDirectory.Stop();
-                Forget(core);
+                Cleanup.Delete(core.ServiceName);
             }
         }
 
         [Fact]
         public void WebServiceOnWcfHttpPortHandsAControllerChangeToTheCore()
         {
-            int port = FreePort(), http = FreePort();
+            int port = Server.SmsServiceTests.FreePort(), http = Server.SmsServiceTests.FreePort();
             var core = new TestCore();
             var comm = StartCommunication(core, port, http);
             var adapter = new OmniaAdapter("127.0.0.1", port);
@@ -148,7 +126,7 @@ namespace Calrara.Tests.Interop
                 factory.Abort();
                 adapter.Disconnect();
                 comm.Stop();
-                Forget(core);
+                Cleanup.Delete(core.ServiceName);
             }
         }
     }
