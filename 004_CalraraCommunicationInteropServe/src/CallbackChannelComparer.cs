@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 using System.ServiceModel;
 using Calrara.Communication.Interop.Data;
 
@@ -9,9 +10,13 @@ namespace Calrara.Communication.Interop.Server
     /// one callback object, so this is the same as comparing references; Mono's WCF makes a new
     /// callback proxy for every incoming message, so without it every KeepAlive would add the
     /// adapter again and no later message would find it among the registered clients.
+    /// A channel is hashed by the session id it had when first seen: when its peer goes away Mono
+    /// drops the session and the channel gives a new id, under which it could not be removed.
     /// </summary>
     internal class CallbackChannelComparer : IEqualityComparer<IAdapterMethods>
     {
+        private readonly ConditionalWeakTable<IAdapterMethods, string> _firstIds = new ConditionalWeakTable<IAdapterMethods, string>();
+
         public bool Equals(IAdapterMethods x, IAdapterMethods y)
         {
             if (ReferenceEquals(x, y))
@@ -22,7 +27,7 @@ namespace Calrara.Communication.Interop.Server
 
         public int GetHashCode(IAdapterMethods obj)
         {
-            string id = SessionId(obj);
+            string id = _firstIds.GetValue(obj, SessionId);
             return id != null ? id.GetHashCode() : System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(obj);
         }
 

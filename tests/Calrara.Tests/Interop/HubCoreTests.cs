@@ -63,6 +63,13 @@ namespace Calrara.Tests.Interop
                 Assert.True(feedbacks.TryTake(out feedback, 10000));
                 Assert.Equal(new object[] { 7, "GET_DETECTORS_LIST", FeedbackResultType.NOT_FOUND }, new object[] { feedback.RequestId, feedback.OperationType, feedback.ResultType });
 
+                // an adapter gone without unregistering (its channel closed under it) is forgotten at the one call that fails
+                var gone = new ServerProxy(new InstanceContext(new OmniaAdapter("127.0.0.1", port)), new NetTcpBinding(SecurityMode.None), new EndpointAddress(string.Format("net.tcp://127.0.0.1:{0}/OmniaCommunicationService/", port)));
+                gone.Register(new AdapterIdentity { Name = "gone" });
+                Assert.True(TestCore.WaitFor(() => comm.Hub.Clients.Count == 2));
+                gone.Abort();
+                Assert.True(TestCore.WaitFor(() => { comm.AppendToInbox(new OmniaMsgSystemStatusChange { ModuleName = "Database", Status = "DOWN" }); return comm.Hub.Clients.Count == 1; }));
+
                 // what the database service, the status and inventory workers post to the task
                 var guid = Guid.NewGuid();
                 comm.AppendToInbox(new OmniaMsgSystemStatusChange { ModuleName = "Database", Status = "DOWN" });
@@ -74,6 +81,7 @@ namespace Calrara.Tests.Interop
                 Assert.True(systems.TryTake(out system, 10000));
                 Assert.Equal("Database", system.ModuleName);
                 Assert.Equal("DOWN", system.Status);
+                Assert.Single(comm.Events, e => e.Description.Contains("adapter gone unreachable"));
                 Assert.True(changes.TryTake(out change, 10000));
                 Assert.Equal(new object[] { guid, "DETECTOR", "DELETE" }, new object[] { change.GUID, change.ItemType, change.StateType });
                 Assert.True(states.TryTake(out state, 10000));
