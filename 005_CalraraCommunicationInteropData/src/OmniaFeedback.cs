@@ -39,15 +39,6 @@ namespace Calrara.Communication.Interop.Data
         [DataMember]
         public System.Collections.Generic.List<Traffic.MeasurementStation> MeasurementStationsList { get; set; }
 
-        [DataMember]
-        public System.Collections.Generic.List<Area.Area> AreasDiagnostic { get; set; }
-
-        [DataMember]
-        public System.Collections.Generic.List<Vehicle.Vehicle> VehiclesList { get; set; }
-
-        [DataMember]
-        public System.Collections.Generic.List<Depot.Depot> DepotsList { get; set; }
-
         /// <summary>The server's TrafficOperationType the result answers, by name.</summary>
         [DataMember]
         public string OperationType { get; set; }

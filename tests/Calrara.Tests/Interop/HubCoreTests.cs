@@ -63,6 +63,32 @@ namespace Calrara.Tests.Interop
                 Assert.True(feedbacks.TryTake(out feedback, 10000));
                 Assert.Equal(new object[] { 7, "GET_DETECTORS_LIST", FeedbackResultType.NOT_FOUND }, new object[] { feedback.RequestId, feedback.OperationType, feedback.ResultType });
 
+                // vehicles, areas and depots answered on their own feedbacks, intersections and parameters on the traffic one (no database: the directory's own results)
+                var vehicles = new BlockingCollection<Calrara.Communication.Interop.Data.Vehicle.VehicleFeedback>();
+                var areas = new BlockingCollection<Calrara.Communication.Interop.Data.Area.AreaFeedback>();
+                var depots = new BlockingCollection<Calrara.Communication.Interop.Data.Depot.DepotFeedback>();
+                adapter.OnVehicleFeedbackEventComing += vehicles.Add;
+                adapter.OnAreaFeedbackEventComing += areas.Add;
+                adapter.OnDepotFeedbackEventComing += depots.Add;
+                adapter.GetVehiclesList(503);
+                adapter.GetAreasDiagnostic(504);
+                adapter.GetDepotsList(505);
+                adapter.GetIntersectionsList("TLC-X", 506);
+                adapter.GetControllerParametersList("TLC-X", 507);
+                Calrara.Communication.Interop.Data.Vehicle.VehicleFeedback vehicle;
+                Calrara.Communication.Interop.Data.Area.AreaFeedback area;
+                Calrara.Communication.Interop.Data.Depot.DepotFeedback depot;
+                Assert.True(vehicles.TryTake(out vehicle, 10000));
+                Assert.True(areas.TryTake(out area, 10000));
+                Assert.True(depots.TryTake(out depot, 10000));
+                Assert.Equal(new object[] { 503, "OK 0", 504, "OK 0", 505, "OK 0" }, new object[] { vehicle.RequestId, vehicle.Result + " " + vehicle.VehiclesList?.Count, area.RequestId, area.Result + " " + area.AreasList?.Count, depot.RequestId, depot.Result + " " + depot.DepotsList?.Count });
+                OmniaFeedback intersections, controllerParameters;
+                Assert.True(feedbacks.TryTake(out intersections, 10000));
+                Assert.True(feedbacks.TryTake(out controllerParameters, 10000));
+                Assert.Equal(new object[] { 506, "GET_INTERSECTIONS_LIST", FeedbackResultType.NOT_FOUND, 507, "GET_CONTROLLER_PARAMETERS_LIST", FeedbackResultType.NOT_FOUND },
+                    new object[] { intersections.RequestId, intersections.OperationType, intersections.ResultType, controllerParameters.RequestId, controllerParameters.OperationType, controllerParameters.ResultType });
+                Assert.Equal(0, feedbacks.Count + vehicles.Count + areas.Count + depots.Count);
+
                 // an adapter gone without unregistering (its channel closed under it) is forgotten at the one call that fails
                 var gone = new ServerProxy(new InstanceContext(new OmniaAdapter("127.0.0.1", port)), new NetTcpBinding(SecurityMode.None), new EndpointAddress(string.Format("net.tcp://127.0.0.1:{0}/OmniaCommunicationService/", port)));
                 gone.Register(new AdapterIdentity { Name = "gone" });

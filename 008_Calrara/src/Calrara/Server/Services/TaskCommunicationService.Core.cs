@@ -91,6 +91,10 @@ namespace Calrara.Server.Services
             s.OnVehicleAlarmDataComing += communicationService_OnVehicleAlarmDataComing;
             s.OnAreaAlarmDataComing += communicationService_OnAreaAlarmDataComing;
             s.OnGetVehiclesListComing += communicationService_OnGetVehiclesListComing;
+            s.OnGetAreasDiagnosticComing += (requestId, adapter) => ToCore(father.taskTrafficDirectory, new OmniaMsgTrafficOperation { MsgType = TrafficOperationType.GET_AREA_DIAGNOSTIC, RequestId = requestId, adapter = adapter });
+            s.OnGetDepotsListComing += (requestId, adapter) => ToCore(father.taskTrafficDirectory, new OmniaMsgTrafficOperation { MsgType = TrafficOperationType.GET_DEPOTS_LIST, RequestId = requestId, adapter = adapter });
+            s.OnGetIntersectionsListComing += (code, requestId, adapter) => ToCore(father.taskTrafficDirectory, new OmniaMsgTrafficOperation { MsgType = TrafficOperationType.GET_INTERSECTIONS_LIST, ControllerCode = code, RequestId = requestId, adapter = adapter });
+            s.OnGetControllerParametersListComing += (code, requestId, adapter) => ToCore(father.taskTrafficDirectory, new OmniaMsgTrafficOperation { MsgType = TrafficOperationType.GET_CONTROLLER_PARAMETERS_LIST, ControllerCode = code, RequestId = requestId, adapter = adapter });
             s.OnDetectorTrafficMeasureDataComing += communicationService_OnDetectorTrafficMeasureDataComing;
             s.OnControllerStatusDataComing += communicationService_OnControllerStatusDataComing;
             s.OnDetectorStatusDataComing += communicationService_OnDetectorStatusDataComing;
@@ -522,15 +526,22 @@ namespace Calrara.Server.Services
             {
                 if (msg is OmniaMsgTrafficOperationResult result)
                 {
+                    // vehicles, areas and depots have a feedback of their own (same result values as the traffic one)
                     OmniaFeedback feedback = new OmniaFeedback
                     {
                         RequestId = result.RequestId, ResultType = result.ResultType, OperationType = result.OperationType.ToString(),
                         ControllersList = result.ControllersList, DetectorsList = result.DetectorsList, IntersectionsList = result.IntersectionsList,
                         SignalGroupsList = result.SignalGroupsList, ControllerPlansList = result.ControllerPlansList, ControllerParametersList = result.ControllerParametersList,
-                        DetectionUnitsList = result.DetectionUnitsList, MeasurementStationsList = result.MeasurementStationsList, AreasDiagnostic = result.AreasDiagnostic,
-                        VehiclesList = result.VehiclesList, DepotsList = result.DepotsList
+                        DetectionUnitsList = result.DetectionUnitsList, MeasurementStationsList = result.MeasurementStationsList
                     };
-                    if (ToAdapters(result.adapter?.Name, a => a.SendTrafficFeedbackEvent(feedback)) == 0)
+                    Action<IAdapterMethods> send = a => a.SendTrafficFeedbackEvent(feedback);
+                    if (result.OperationType == TrafficOperationType.GET_VEHICLES_LIST)
+                        send = a => a.SendVehicleFeedbackEvent(new Calrara.Communication.Interop.Data.Vehicle.VehicleFeedback { RequestId = result.RequestId, Result = (Calrara.Communication.Interop.Data.Vehicle.FeedbackResultType)result.ResultType, VehiclesList = result.VehiclesList });
+                    else if (result.OperationType == TrafficOperationType.GET_AREA_DIAGNOSTIC)
+                        send = a => a.SendAreaFeedbackEvent(new Calrara.Communication.Interop.Data.Area.AreaFeedback { RequestId = result.RequestId, Result = (Calrara.Communication.Interop.Data.Area.FeedbackResultType)result.ResultType, AreasList = result.AreasDiagnostic });
+                    else if (result.OperationType == TrafficOperationType.GET_DEPOTS_LIST)
+                        send = a => a.SendDepotFeedbackEvent(new Calrara.Communication.Interop.Data.Depot.DepotFeedback { RequestId = result.RequestId, Result = (Calrara.Communication.Interop.Data.Depot.FeedbackResultType)result.ResultType, DepotsList = result.DepotsList });
+                    if (ToAdapters(result.adapter?.Name, send) == 0)
                         Warning("result of " + result.OperationType + " request " + result.RequestId + ": adapter " + result.adapter?.Name + " not registered");
                 }
                 else if (msg is OmniaMsgEquipmentStatusChange statusChange)
