@@ -1,8 +1,13 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
 using System.ServiceModel;
 using Calrara.Communication.Interop.Adapter;
 using Calrara.Communication.Interop.Data;
+using CameraCommand = Calrara.Communication.Interop.Data.Camera.CameraCommand;
+using CameraCommandType = Calrara.Communication.Interop.Data.Camera.CameraCommandType;
 using Calrara.Communication.Interop.Data.Traffic;
 using Calrara.Server.Database;
 using Calrara.Server.OmniaIP;
@@ -17,7 +22,7 @@ namespace Calrara.Tests.Interop
     [Collection("NoDatabase")]
     public class HubCoreTests
     {
-        static TaskCommunicationService StartCommunication(TestCore core, int tcp, int http)
+        static TaskCommunicationService StartCommunication(OmniaCoreService core, int tcp, int http)
         {
             string section = core.ServiceName + "\\Communication Service";
             OmniaRegistry.Instance.WriteKey(section, "Host", "127.0.0.1");
@@ -135,10 +140,25 @@ namespace Calrara.Tests.Interop
         }
 
         [Fact]
-        public void WebServiceOnWcfHttpPortHandsAControllerChangeToTheCore()
+        public void WebServiceOnWcfHttpPortHandsControllerChangesCameraCommandsStatusRequestsMailsAndRevokesOn()
         {
             int port = Server.SmsServiceTests.FreePort(), http = Server.SmsServiceTests.FreePort();
             var core = new TestCore();
+            // the e-mail service under a section of its own, sending to an SMTP sink on this machine
+            var email = new OmniaEmailService { ServiceName = Cleanup.NewSection("Mail ") };
+            var smtp = new TcpListener(IPAddress.Loopback, 0);
+            smtp.Start();
+            var mail = Performance.NotificationMailTests.ReceiveOneMail(smtp);
+            Action restore = Cleanup.Keep("Omnia Notification Service", "SenderEmail");
+            OmniaRegistry.Instance.WriteKey("Omnia Notification Service", "SenderEmail", "omnia@example.org");
+            email.SmtpServerAddress = "127.0.0.1";
+            email.SmtpServerPort = ((IPEndPoint)smtp.LocalEndpoint).Port.ToString();
+            email.SmtpServerUsername = email.SmtpServerPassword = "";
+            core.SetKnownServices(new OmniaService[] { core, email });
+            TestCore.Run(email, true);
+            core.taskCommandService = new TaskCommandService(core);
+            core.taskCommandService.Start();
+            Action unseed = TestCore.Seed(new CController { id = 961, strExtCode = "T961" });
             var comm = StartCommunication(core, port, http);
             var adapter = new OmniaAdapter("127.0.0.1", port);
             var factory = new ChannelFactory<IServerWSContracts>(new BasicHttpBinding(BasicHttpSecurityMode.None),
@@ -146,20 +166,62 @@ namespace Calrara.Tests.Interop
             try
             {
                 var changes = new BlockingCollection<EquipmentChange>();
+                var cameraCommands = new BlockingCollection<CameraCommand>();
+                var statusRequests = new BlockingCollection<Guid>();
                 adapter.OnEquipmentChangeComing += changes.Add;
+                adapter.OnRequestCameraCommandComing += cameraCommands.Add;
+                adapter.OnRequestControllerStatus += statusRequests.Add;
                 adapter.Connect(new AdapterIdentity { Name = "tlc-2" });
                 Assert.True(TestCore.WaitFor(() => comm.Hub.Clients.Count == 1));
+                var ws = factory.CreateChannel();
 
-                Assert.True(factory.CreateChannel().SendControllerDeletedEvent(42));
+                Assert.True(ws.SendControllerDeletedEvent(42));
                 EquipmentChange change;
                 Assert.True(changes.TryTake(out change, 10000));
                 Assert.Equal(new object[] { "CONTROLLER", "DELETE" }, new object[] { change.ItemType, change.StateType });
+
+                // a camera command and a controller status request reach the adapter with their content
+                Guid camera = Guid.NewGuid(), controller = Guid.NewGuid();
+                Assert.True(ws.RequestCameraCommandStartPanTilt(camera, 10, -20, 3));
+                CameraCommand command;
+                Assert.True(cameraCommands.TryTake(out command, 10000));
+                Assert.Equal(new object[] { camera, CameraCommandType.START_PAN_TILT }, new object[] { command.CameraGUID, command.Type });
+                Assert.Equal(new Dictionary<string, object> { { "PAN", 10 }, { "TILT", -20 }, { "SPEED", 3 } }, command.ParametersList);
+                Assert.True(ws.RequestControllerStatus(controller));
+                Guid requested;
+                Assert.True(statusRequests.TryTake(out requested, 10000));
+                Assert.Equal(controller, requested);
+
+                // a mail through the running e-mail service, with its attachment
+                Assert.True(ws.SendMail("ops@example.org", "Lamp fault", "controller C12", "report.txt", System.Text.Encoding.ASCII.GetBytes("lamp")));
+                Assert.True(mail.Wait(10000));
+                Assert.Contains("RCPT TO:<ops@example.org>", mail.Result);
+                Assert.Contains("Subject: Lamp fault", mail.Result);
+                Assert.Contains("filename=report.txt", mail.Result);
+                Assert.Contains("controller C12", mail.Result);
+
+                // a revoke, as the web service hands it on (its user token cannot be made: the first commit's key is a placeholder),
+                // drops the pending command it names; an unknown one is a warning
+                adapter.SendControllerCommand(new ControllerCommand { RequestId = 61, ControllerCode = "T961", CommandName = "FLASH" }, 61);
+                Assert.True(TestCore.WaitFor(() => core.taskCommandService.AdditionalInfo == "1 commands pending"));
+                var revoke = new OmniaMsgContrCommandCancel { UserId = 7, CommandList = new List<ControllerCommandCancel> { new ControllerCommandCancel { RequestId = 61 }, new ControllerCommandCancel { RequestId = 62 } } };
+                revoke.PrepareToSend();
+                core.taskCommandService.AppendToInbox(revoke);
+                Assert.True(TestCore.Logged(core.taskCommandService, "command 61 revoked by user 7"));
+                Assert.True(TestCore.Logged(core.taskCommandService, "revoke of unknown command 62 by user 7"));
+                Assert.Equal("0 commands pending", core.taskCommandService.AdditionalInfo);
             }
             finally
             {
                 factory.Abort();
                 adapter.Disconnect();
                 comm.Stop();
+                core.taskCommandService.Stop();
+                TestCore.Run(email, false);
+                smtp.Stop();
+                unseed();
+                restore();
+                Cleanup.Delete(email.ServiceName);
                 Cleanup.Delete(core.ServiceName);
             }
         }

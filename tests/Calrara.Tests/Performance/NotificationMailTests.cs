@@ -17,7 +17,7 @@ namespace Calrara.Tests.Performance
         /// <summary>
         /// Answers one SMTP session on 127.0.0.1 and returns what the client sent.
         /// </summary>
-        static async Task<string> ReceiveOneMail(TcpListener listener)
+        internal static async Task<string> ReceiveOneMail(TcpListener listener)
         {
             using (var client = await listener.AcceptTcpClientAsync())
             using (var stream = client.GetStream())

@@ -361,6 +361,8 @@ namespace Calrara.Server.Services
                 Attachment att = new Attachment(stream, attachmentname);
                 att.Name = attachmentname;
                 msg.Attachments.Add(att);
+                // the text beside the attachment (Mono's SmtpClient refuses attachments with no body)
+                msg.Body = body;
             }
             else if ((linkResources != null) && (linkResources.Count > 0))
 	        {

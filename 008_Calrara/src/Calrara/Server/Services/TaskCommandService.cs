@@ -12,8 +12,9 @@ namespace Calrara.Server.Services
     /// Command service (OmniaCoreService.taskCommandService): routes controller commands to the link
     /// that executes them and matches the replies. Plan commands (4.1) go to the Scae adapter,
     /// controller (4.2) and emergency (10.2) commands to the message broker; a reply (4.3) closes the
-    /// pending command with its RequestId, and a pending command with no reply after CommandTimeout
-    /// seconds is dropped with a warning. Emergency notifications (10.4) are kept per controller.
+    /// pending command with its RequestId, a revoke (4.4) drops those it names, and a pending command
+    /// with no reply after CommandTimeout seconds is dropped with a warning. Emergency notifications
+    /// (10.4) are kept per controller.
     /// </summary>
     public class TaskCommandService : OmniaCoreTask
     {
@@ -72,6 +73,19 @@ namespace Calrara.Server.Services
                         Info("command " + r.RequestId + " result " + r.Result);
                     else
                         Warning("reply to unknown command " + r.RequestId + ": " + r.Result);
+                }
+                else if (msg is OmniaMsgContrCommandCancel revoke)
+                {
+                    foreach (ControllerCommandCancel c in revoke.CommandList ?? new List<ControllerCommandCancel>())
+                    {
+                        bool known;
+                        lock (m_pending)
+                            known = m_pending.Remove(c.RequestId);
+                        if (known)
+                            Info("command " + c.RequestId + " revoked by user " + revoke.UserId);
+                        else
+                            Warning("revoke of unknown command " + c.RequestId + " by user " + revoke.UserId);
+                    }
                 }
                 else if (msg is OmniaMsgEmgNotification emg)
                 {

@@ -5,6 +5,7 @@ using System.Linq;
 using Calrara.Server.OmniaIP;
 using Calrara.Server.Util;
 using Calrara.Communication.Interop.Data;
+using Calrara.Communication.Interop.Data.Camera;
 using Calrara.Communication.Interop.Server;
 
 namespace Calrara.Server.Services
@@ -118,10 +119,28 @@ namespace Calrara.Server.Services
         /// <summary>
         /// The web service's events into the core as the hub's: controller commands through the
         /// adapters' command handler, revokes and emergency requests to the command service,
-        /// controller changes to the adapters as equipment changes.
+        /// controller changes to the adapters as equipment changes, camera commands and controller
+        /// status requests to the adapters, mails to the e-mail service.
         /// </summary>
         private void Wire(ServiceWSContracts w)
         {
+            w.OnCameraCommandStartPanTiltRequestComing += (camera, pan, tilt, speed) => ToCamera(camera, CameraCommandType.START_PAN_TILT, new Dictionary<string, object> { { CameraCommandParameters.PAN, pan }, { CameraCommandParameters.TILT, tilt }, { CameraCommandParameters.SPEED, speed } });
+            w.OnCameraCommandStopPanTiltComing += camera => ToCamera(camera, CameraCommandType.STOP_PAN_TILT);
+            w.OnCameraCommandStartZoomRequestComing += (camera, zoom, speed) => ToCamera(camera, CameraCommandType.START_ZOOM, new Dictionary<string, object> { { CameraCommandParameters.ZOOM, zoom }, { CameraCommandParameters.SPEED, speed } });
+            w.OnCameraCommandStopZoomComing += camera => ToCamera(camera, CameraCommandType.STOP_ZOOM);
+            w.OnCameraCommandGoToPresetComing += (camera, preset) => ToCamera(camera, CameraCommandType.GO_TO_PRESET, new Dictionary<string, object> { { CameraCommandParameters.PRESET_NUMBER, preset } });
+            w.OnCameraCommandPlayLiveComing += (workstation, camera, tile) => ToCamera(camera, CameraCommandType.PLAY_LIVE_ON_SUBSYSTEM, new Dictionary<string, object> { { CameraCommandParameters.PLAY_LIVE_SUBSYSTEM_IP, workstation }, { CameraCommandParameters.PLAY_LIVE_DEVICE_ID, camera }, { CameraCommandParameters.PLAY_LIVE_TILE_ID, tile } });
+            w.OnCameraCommandPlayBackComing += (workstation, camera, tile, start) => ToCamera(camera, CameraCommandType.PLAY_BACK_ON_SUBSYSTEM, new Dictionary<string, object> { { CameraCommandParameters.PLAY_BACK_SUBSYSTEM_IP, workstation }, { CameraCommandParameters.PLAY_BACK_DEVICE_ID, camera }, { CameraCommandParameters.PLAY_BACK_TILE_ID, tile }, { CameraCommandParameters.PLAY_BACK_TIME, start } });
+            w.OnCameraCommandStartWipeComing += camera => ToCamera(camera, CameraCommandType.START_WIPE);
+            w.OnCameraCommandStopWipeComing += camera => ToCamera(camera, CameraCommandType.STOP_WIPE);
+            w.OnCameraCommandIrisUpComing += camera => ToCamera(camera, CameraCommandType.IRIS_UP);
+            w.OnCameraCommandIrisDownComing += camera => ToCamera(camera, CameraCommandType.IRIS_DOWN);
+            w.OnCameraCommandIrisResetComing += camera => ToCamera(camera, CameraCommandType.IRIS_RESET);
+            w.OnCameraCommandFocusUpComing += camera => ToCamera(camera, CameraCommandType.FOCUS_UP);
+            w.OnCameraCommandFocusDownComing += camera => ToCamera(camera, CameraCommandType.FOCUS_DOWN);
+            w.OnCameraCommandFocusAutoComing += camera => ToCamera(camera, CameraCommandType.FOCUS_AUTO);
+            w.OnRequestControllerStatus += controller => ToAdapters(null, a => a.RequestControllerStatusComing(controller));
+            w.OnSendMailEventComing += SendMail;
             w.OnControllerCommandComing += (command, userId) => communicationService_OnControllerCommandDataComing(command, null);
             w.OnControllerCommandRequestComing += (commands, userId) => commands?.ForEach(c => communicationService_OnControllerCommandDataComing(c, null));
             w.OnControllerCommandRevokeComing += (ids, userId) => ToCore(father.taskCommandService, new OmniaMsgContrCommandCancel { UserId = userId, CommandList = (ids ?? new int[0]).Select(id => new ControllerCommandCancel { RequestId = id }).ToList() });
@@ -131,6 +150,23 @@ namespace Calrara.Server.Services
             w.OnEmergencyRouteRequestComing += (id, userId, activation, requestId) => ToCore(father.taskCommandService, new OmniaMsgEmgReq { eObjectType = OmniaMsgEmgReq.eEmgType.ROUTE, idObject = id, idUser = userId, iActivationType = activation, idRequest = requestId });
             w.OnEmergencySectorRequestComing += (id, userId, activation, requestId) => ToCore(father.taskCommandService, new OmniaMsgEmgReq { eObjectType = OmniaMsgEmgReq.eEmgType.SECTOR, idObject = id, idUser = userId, iActivationType = activation, idRequest = requestId });
             w.OnEmergencySegmentRequestComing += (id, userId, activation, requestId) => ToCore(father.taskCommandService, new OmniaMsgEmgReq { eObjectType = OmniaMsgEmgReq.eEmgType.SEGMENT, idObject = id, idUser = userId, iActivationType = activation, idRequest = requestId });
+        }
+
+        /// <summary>A camera command to the adapters (the camera's one takes it by its GUID).</summary>
+        private void ToCamera(Guid camera, CameraCommandType type, Dictionary<string, object> parameters = null)
+        {
+            CameraCommand command = new CameraCommand { CameraGUID = camera, Type = type, ParametersList = parameters ?? new Dictionary<string, object>() };
+            ToAdapters(null, a => a.RequestCameraCommandComing(command));
+        }
+
+        /// <summary>A mail the web service asks for, sent by the running e-mail service.</summary>
+        private void SendMail(string to, string subject, string body, string attachmentName, byte[] attachment)
+        {
+            OmniaEmailService email = father.FindKnownService(typeof(OmniaEmailService)) as OmniaEmailService;
+            if (email != null && email.Status == System.ServiceProcess.ServiceControllerStatus.Running)
+                email.Send(to, subject, body, attachmentName, attachment);
+            else
+                Warning("mail to " + to + " lost: e-mail service not running");
         }
 
         private void ToCore(OmniaCoreTask task, OmniaMsgHeader msg)
