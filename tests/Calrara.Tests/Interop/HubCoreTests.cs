@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
@@ -135,6 +136,56 @@ namespace Calrara.Tests.Interop
                 adapter.Disconnect();
                 comm.Stop();
                 core.taskTrafficDirectory.Stop();
+                Cleanup.Delete(core.ServiceName);
+            }
+        }
+
+        [Fact]
+        public void AdapterMeasuresReachTheCollectorAndItsAlarmsTheAlarmsService()
+        {
+            int port = Server.SmsServiceTests.FreePort();
+            var alarms = new OmniaAlarmsService();
+            var core = TestCore.Plain(alarms);
+            alarms.SetKnownServices(new OmniaService[] { core });
+            // the alarms service shows what it takes by forwarding it to the message broker task (no database to store it in)
+            Action restore = Cleanup.Keep("Global Settings", "FORWARD_ALARMS_TO_MESSAGE_BROKER");
+            OmniaRegistry.Instance.WriteKey("Global Settings", "FORWARD_ALARMS_TO_MESSAGE_BROKER", 1);
+            var broker = new ProbeBroker(core);
+            core.taskMessageBroker = broker;
+            core.taskCollector = new TaskCollector(core);
+            TestCore.Run(alarms, true);
+            broker.Start();
+            core.taskCollector.Start();
+            var comm = StartCommunication(core, port, 0);
+            var adapter = new OmniaAdapter("127.0.0.1", port);
+            try
+            {
+                adapter.Connect(new AdapterIdentity { Name = "env-1" });
+                Assert.True(TestCore.WaitFor(() => comm.Hub.Clients.Count == 1));
+                Guid house = Guid.NewGuid(), sensor = Guid.NewGuid(), unit = Guid.NewGuid();
+                adapter.SendParkingHouseMeasurementData(new Calrara.Communication.Interop.Data.ParkingHouse.ParkingHouseMeasurementData { GUID = house, TimeStamp = DateTime.Now });
+                adapter.SendEnvironmentSensorMeasurementData(new Calrara.Communication.Interop.Data.EnvironmentSensor.EnvironmentSensorMeasurementData { GUID = sensor, TimeStamp = DateTime.Now });
+                Assert.True(TestCore.Logged(core.taskCollector, "ParkingHouse " + house + " not found"));
+                Assert.True(TestCore.Logged(core.taskCollector, "EnvironmentSensor " + sensor + " not found"));
+
+                adapter.SendDetectionUnitAlarmData(new DetectionUnitAlarmData { GUID = unit, Alarms = new List<DetectionUnitAlarm> { new DetectionUnitAlarm { Code = "DU1", StartTime = DateTime.Now } } });
+                adapter.SendEnvironmentSensorAlarmData(new Calrara.Communication.Interop.Data.EnvironmentSensor.EnvironmentSensorAlarmData { GUID = sensor,
+                    Alarms = new List<Calrara.Communication.Interop.Data.EnvironmentSensor.EnvironmentSensorAlarm> { new Calrara.Communication.Interop.Data.EnvironmentSensor.EnvironmentSensorAlarm { Code = "ES1", StartTime = DateTime.Now } } });
+                adapter.SendSoftwareModuleAlarmData(new Calrara.Communication.Interop.Data.SoftwareModule.SoftwareModuleAlarmData { Code = "GUI-7",
+                    Alarms = new List<Calrara.Communication.Interop.Data.SoftwareModule.SoftwareModuleAlarm> { new Calrara.Communication.Interop.Data.SoftwareModule.SoftwareModuleAlarm { Code = "SM1", StartTime = DateTime.Now } } });
+                Func<string[][]> items = () => { lock (broker.Received) return broker.Received.OfType<OmniaMsgAlarmToPushAsServiceRequest>().SelectMany(p => p.AlarmCollectionData.Items).Select(a => new[] { a.AssetType, a.AssociatedAsset, a.Code }).ToArray(); };
+                Assert.True(TestCore.WaitFor(() => items().Length == 3));
+                Assert.Equal(new[] { new[] { "DetectionUnit", unit.ToString(), "DU1" }, new[] { "EnvironmentSensor", sensor.ToString(), "ES1" }, new[] { "SoftwareModule", "GUI-7", "SM1" } },
+                    items().OrderBy(i => i[0]).ToArray());
+            }
+            finally
+            {
+                adapter.Disconnect();
+                comm.Stop();
+                core.taskCollector.Stop();
+                broker.Stop();
+                TestCore.Run(alarms, false);
+                restore();
                 Cleanup.Delete(core.ServiceName);
             }
         }

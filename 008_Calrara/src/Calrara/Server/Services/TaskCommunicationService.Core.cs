@@ -107,6 +107,9 @@ namespace Calrara.Server.Services
             s.OnParkingHouseAlarmDataComing += (data, adapter) => ToAlarms(data.GUID, "ParkingHouse", data.Alarms?.Select(a => Alarm(a.Code, a.Description, a.StartTime, a.EndTime, a.AlarmSeverity, a.AlarmType, a.Parameters)));
             s.OnParkSignAlarmDataComing += (data, adapter) => ToAlarms(data.GUID, "ParkingSign", data.Alarms?.Select(a => Alarm(a.Code, a.Description, a.StartTime, a.EndTime, a.AlarmSeverity, a.AlarmType, a.Parameters)));
             s.OnVariableMessageSignAlarmDataComing += (data, adapter) => ToAlarms(data.GUID, "VariableMessageSign", data.Alarms?.Select(a => Alarm(a.Code, a.Description, a.StartTime, a.EndTime, a.AlarmSeverity, a.AlarmType, a.Parameters)));
+            s.OnDetectionUnitAlarmDataComing += (data, adapter) => ToAlarms(data.GUID, "DetectionUnit", data.Alarms?.Select(a => Alarm(a.Code, a.Description, a.StartTime, a.EndTime, a.AlarmSeverity, a.AlarmType, a.Parameters)));
+            s.OnEnvironmentSensorAlarmDataComing += (data, adapter) => ToAlarms(data.GUID, "EnvironmentSensor", data.Alarms?.Select(a => Alarm(a.Code, a.Description, a.StartTime, a.EndTime, a.AlarmSeverity, a.AlarmType, a.Parameters)));
+            s.OnSoftwareModuleAlarmDataComing += (data, adapter) => ToSoftwareModuleAlarms(data);
             s.OnControllerCommandDataComing += communicationService_OnControllerCommandDataComing;
             s.OnControllerCommandResultDataComing += communicationService_OnControllerCommandResultDataComing;
             s.OnCameraStatusDataComing += (data, adapter) => ToCollector(new OmniaMsgCameraState { state = data, adapter = adapter }, data.TimeStamp);
@@ -114,6 +117,8 @@ namespace Calrara.Server.Services
             s.OnParkSignStatusDataComing += (data, adapter) => ToCollector(new OmniaMsgParkSignState { state = data, adapter = adapter }, data.TimeStamp);
             s.OnEnvironmentSensorStatusDataComing += (data, adapter) => ToCollector(new OmniaMsgEnvSensorState { state = data, adapter = adapter }, data.TimeStamp);
             s.OnVariableMessageSignStatusDataComing += (data, adapter) => ToCollector(new OmniaMsgVariableMessageSignState { state = data, adapter = adapter }, data.TimeStamp);
+            s.OnParkingHouseMeasurementDataComing += (data, adapter) => ToCollector(new OmniaMsgParkHouseMeasure { measure = data, adapter = adapter }, data.TimeStamp);
+            s.OnEnvironmentSensorMeasureDataComing += (data, adapter) => ToCollector(new OmniaMsgEnvSensorMeasure { measure = data, adapter = adapter }, data.TimeStamp);
         }
 
         /// <summary>
@@ -270,6 +275,14 @@ namespace Calrara.Server.Services
                     Warning(objTypeName + " alarms lost", ex);
                 }
             }
+        }
+
+        /// <summary>An adapter's software-module alarms to the alarms service, as the core tasks hand their own.</summary>
+        private void ToSoftwareModuleAlarms(Calrara.Communication.Interop.Data.SoftwareModule.SoftwareModuleAlarmData data)
+        {
+            OmniaAlarmsService alarmsService = father.FindKnownService(typeof(OmniaAlarmsService)) as OmniaAlarmsService;
+            if (alarmsService != null && alarmsService.Status == System.ServiceProcess.ServiceControllerStatus.Running)
+                alarmsService.AddSoftwareModuleAlarms(data);
         }
 
         /// <summary>Bit i of the mask: channel i occupied.</summary>
