@@ -251,13 +251,11 @@ namespace Calrara.Tests.Interop
                 Assert.Contains("filename=report.txt", mail.Result);
                 Assert.Contains("controller C12", mail.Result);
 
-                // a revoke, as the web service hands it on (its user token cannot be made: the first commit's key is a placeholder),
-                // drops the pending command it names; an unknown one is a warning
+                // a revoke with a user's token (as made at login) drops the pending command it names; an unknown one is a warning
                 adapter.SendControllerCommand(new ControllerCommand { RequestId = 61, ControllerCode = "T961", CommandName = "FLASH" }, 61);
                 Assert.True(TestCore.WaitFor(() => core.taskCommandService.AdditionalInfo == "1 commands pending"));
-                var revoke = new OmniaMsgContrCommandCancel { UserId = 7, CommandList = new List<ControllerCommandCancel> { new ControllerCommandCancel { RequestId = 61 }, new ControllerCommandCancel { RequestId = 62 } } };
-                revoke.PrepareToSend();
-                core.taskCommandService.AppendToInbox(revoke);
+                string token = SolvaNix.Security.CalraraSecurity.GetAuthenticationToken(new[] { "op", "", "7", "2026-12-13T00:00:00.000Z", "2027-01-13T00:00:00.000Z" });
+                Assert.True(ws.RequestControllerCommandRevoke(new[] { 61, 62 }, token));
                 Assert.True(TestCore.Logged(core.taskCommandService, "command 61 revoked by user 7"));
                 Assert.True(TestCore.Logged(core.taskCommandService, "revoke of unknown command 62 by user 7"));
                 Assert.Equal("0 commands pending", core.taskCommandService.AdditionalInfo);

@@ -7,7 +7,7 @@ namespace SolvaNix.Security
 
     public static class Crypto
     {
-        private const string keyBase64 = @"BASE64_AES_KEY_PLACEHOLDER";
+        private const string keyBase64 = @"4hmkloguTC7WKdpLfl36w149wfnukTnSF9BXSzeM//w=";
 
         public static string Encrypt(string plainText)
         {
