@@ -21,6 +21,9 @@ namespace Calrara.Tests
         static Cleanup()
         {
             AtEnd(Keep("Tests"));
+            // the server's sections whose defaults the code under test writes on first read
+            foreach (string section in new[] { "Global Settings", "Omnia Web API Service", Calrara.Server.Services.OmniaCoreService.CoreServiceName + "\\Signal Feedback" })
+                AtEnd(Keep(section));
             // Twice, each step on its own: a task that outlived its test may still be writing its
             // section while it is deleted.
             AppDomain.CurrentDomain.ProcessExit += (s, e) =>
@@ -30,6 +33,13 @@ namespace Calrara.Tests
                         foreach (Action cleanUp in atEnd)
                             try { cleanUp(); } catch (Exception) { }
             };
+        }
+
+        /// <summary>Takes the registry's state before any test runs.</summary>
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void BeforeAnyTest()
+        {
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Cleanup).TypeHandle);
         }
 
         private static string Path(string section)
@@ -100,4 +110,11 @@ namespace Calrara.Tests
             };
         }
     }
+}
+
+namespace System.Runtime.CompilerServices
+{
+    /// <summary>The compiler's module initializer attribute, absent from net48.</summary>
+    [AttributeUsage(AttributeTargets.Method, Inherited = false)]
+    internal sealed class ModuleInitializerAttribute : Attribute { }
 }

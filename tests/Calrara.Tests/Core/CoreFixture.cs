@@ -13,8 +13,7 @@ namespace Calrara.Tests.Core
     /// <summary>
     /// A core service under its own registry section, known to itself only (no alarms service), with
     /// log4net switched on in memory so that the tasks' events are recorded. The section goes at End
-    /// or at the end of the run, and so do the keys the signal feedback's log cleaner writes under the
-    /// installed core's section.
+    /// or at the end of the run.
     /// </summary>
     public class TestCore : OmniaCoreService
     {
@@ -22,7 +21,6 @@ namespace Calrara.Tests.Core
         {
             if (!log4net.LogManager.GetRepository().Configured)
                 log4net.Config.BasicConfigurator.Configure(new log4net.Appender.MemoryAppender());
-            Cleanup.AtEnd(Cleanup.Keep(CoreServiceName + "\\Signal Feedback"));
         }
 
         public TestCore()
