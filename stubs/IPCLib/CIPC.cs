@@ -273,7 +273,7 @@ namespace IPCLib
             }
             catch (Exception e)
             {
-                Drop(l, e.Message);
+                // not dropped here: Gestore_SPX drops it once it has read what the peer sent before closing
                 m_error = "SendData to " + to + ": " + e.Message;
                 return -1;
             }
