@@ -109,8 +109,8 @@ public class Asn1OerEncodeBuffer  :  Asn1EncodeBitBuffer
         else
         {
           // trailing zeros 
-          if(mData[ebi2.start + 1] != 0) 
-            return 1;
+          if(mData[ebi2.start + i] != 0) 
+            return -1;
         }
       }
       // When all shared octets match, the shorter encoding sorts first.
