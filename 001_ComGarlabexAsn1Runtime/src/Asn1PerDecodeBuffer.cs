@@ -722,13 +722,13 @@ namespace Com.Garlabex.Asn1.Runtime
 		/// </returns>
 		public static Asn1PerDecodeBuffer SetBuffer(Asn1PerDecodeBuffer buffer, byte[] msgdata, bool aligned)
 		{
-			// The aligned argument applies only to a new buffer; a reused buffer keeps its current
-			// alignment mode.
+			// The aligned argument applies to a new buffer and to a reused one alike.
 			if (buffer == null)
 				return new Asn1PerDecodeBuffer(msgdata, aligned);
 			
 			// The whole array from offset 0 becomes the new input.
 			buffer.SetInputStream(msgdata, 0, msgdata.Length);
+			buffer.SetAligned(aligned);
 			return buffer;
         }
 
