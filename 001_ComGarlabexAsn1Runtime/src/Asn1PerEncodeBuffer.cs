@@ -550,12 +550,16 @@ namespace Com.Garlabex.Asn1.Runtime
 				{
 					// Outside the root, the extension bit is set and the length goes
 					// unconstrained, possibly as a 16K fragment. Inside the root, the whole value
-					// is returned without fragmenting.
+					// is returned without fragmenting unless the root upper bound is 64K or more.
 					bool isExt = value < lower || value > upper;
 					EncodeBit(isExt, "ElementLengthExtBit");
 					if (isExt == true)
 						return EncodeUnconsLength(value);
 				}
+				// A root upper bound of 64K or more takes the unconstrained form, so its fragment
+				// size is returned.
+				if (upper >= 65536 && value >= lower && value <= upper)
+					return EncodeUnconsLength(value);
 				EncodeLength(value, lower, upper);
 				return value;
 			}
@@ -682,9 +686,9 @@ namespace Com.Garlabex.Asn1.Runtime
 		/// </param>
 		public virtual void EncodeOIDLengthAndValue(int[] value)
 		{
-			// Starts at 1 for the octet that carries the first two arcs, value[0] * 40 + value[1],
-			// e.g. 1.2 gives 42. The array needs at least two arcs.
-			long total = 1;
+			// Starts with the octets that carry the first two arcs, value[0] * 40 + value[1],
+			// e.g. 1.2 gives 42 in one octet. The array needs at least two arcs.
+			long total = Math.Max(1, Asn1RunTime.GetOIDByteLen(value[0] * 40 + value[1]));
 			
 			for (int i = 2; i < value.Length; i++)
 				total += Asn1RunTime.GetOIDByteLen(value[i]);
@@ -746,6 +750,9 @@ namespace Com.Garlabex.Asn1.Runtime
 			// single zero length.
 			int nToCode = nbytes;
 			int frag, curOffset = offset;
+			// A length inside a root below 64K is sent once, constrained, with no end marker.
+			Asn1SizeConstraint sc = currentSizeConstraint;
+			bool single = sc != null && sc.RootUpper < 65536 && nbytes >= sc.RootLower && nbytes <= sc.RootUpper;
 			
 			do
 			{
@@ -766,7 +773,8 @@ namespace Com.Garlabex.Asn1.Runtime
 			
 			// see if we ended at 16K boundary and write empty fragment if so
 			asn1RunTimeProperties.CheckLicense(2);
-			EncodeLengthEOM(nToCode);
+			if (!single)
+				EncodeLengthEOM(nbytes);
 		}
 		
 		/// <summary> Encodes a octet string value into the bit field.
