@@ -30,7 +30,7 @@ namespace Com.Garlabex.Asn1.Runtime
 		{
 			Stream my_strm = GetInputStream();
 
-			if (my_strm != null)
+			if (my_strm != null && my_strm.CanSeek)
 				return (Int32)(my_strm.Length - my_strm.Position);
 
 			return 0;
