@@ -195,7 +195,7 @@ namespace Com.Garlabex.Asn1.Runtime
 
 			for (i = j = 0; i < hexlen; i++)
 			{
-				if (Char.GetUnicodeCategory(buf[i]) != UnicodeCategory.SpaceSeparator)
+				if (!Char.IsWhiteSpace(buf[i]))
 					j++;
 			}
 			
