@@ -421,7 +421,7 @@ public partial class Asn1XmlUtil
                         value.Append(" ");
                         AppendName(reader.Prefix, reader.LocalName, value);
                         value.Append("=\"");
-                        // Attribute values escape '"' but keep '<' as is; text escapes '<' but
+                        // Attribute values escape '"' and '<'; text escapes '<' but
                         // keeps '"'. '&' is always escaped.
                         AppendToStringBuilder(reader.Value, value, true);
                         value.Append("\"");
@@ -435,8 +435,8 @@ public partial class Asn1XmlUtil
                             {
                                 /* this is a namespace declaration,
                                    make sure we count it */
-                                frame.Add (new Asn1XmlNamespace(reader.Prefix,
-                                    reader.LookupNamespace(reader.Prefix)));
+                                frame.Add (new Asn1XmlNamespace(reader.LocalName,
+                                    reader.Value));
                             }
                             else if (reader.Prefix.Length > 0 &&
                                 !NamespaceListContains(namespaceList, reader.Prefix))
@@ -599,10 +599,7 @@ public partial class Asn1XmlUtil
                     builder.Append("&amp;");
                     break;
                 case '<':
-                    if (valNotText)
-                        builder.Append (ch);
-                    else
-                        builder.Append("&lt;");
+                    builder.Append("&lt;");
                     break;
                 default:
                     builder.Append(ch);
