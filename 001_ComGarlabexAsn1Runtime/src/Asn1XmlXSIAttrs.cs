@@ -62,17 +62,17 @@ namespace Com.Garlabex.Asn1.Runtime
             // declaration is always written first.
             if ((schemaLocation != null) && (schemaLocation.Length > 0))
             {
-                // The leading colon in these names is passed to EncodeAttr as is; the prefix
+                // The names are passed to EncodeAttr as is; the prefix
                 // depends on the xsi declaration written above.
-                buffer.EncodeAttr(":xsi:schemaLocation", schemaLocation);
+                buffer.EncodeAttr("xsi:schemaLocation", schemaLocation);
             }
             if ((noNSSchemaLoc != null) && (noNSSchemaLoc.Length > 0))
             {
-                buffer.EncodeAttr(":xsi:noNamespaceSchemaLocation", noNSSchemaLoc);
+                buffer.EncodeAttr("xsi:noNamespaceSchemaLocation", noNSSchemaLoc);
             }
             if ((xsiType != null) && (xsiType.Length > 0))
             {
-                buffer.EncodeAttr(":xsi:type", xsiType);
+                buffer.EncodeAttr("xsi:type", xsiType);
             }
         }
     }
