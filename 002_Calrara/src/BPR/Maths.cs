@@ -92,22 +92,22 @@ namespace Calrara.BPR
 			int divisions = 10;
 			// Integer division: a range of 95 gives a band width of 9.
 			delta = range / divisions;
-			int nextIntervalStart = delta;
+			int nextIntervalStart = (int)row[fieldToOrder] + delta;
 			
 			if (delta <= rowCount)
 			{
 				for (int i = 0; i < rowCount; i++)
 				{
-					// A band closes at the first row past its upper limit, and that row is not
-					// itself tested because the inner loops stop before endRow. Rows after the
-					// last closed band are never checked.
+					// A band closes at the first row past its upper limit, and that row opens the
+					// next band. Rows after the last closed band form a final band.
 					if ((data[i][fieldToOrder]) > nextIntervalStart)
 					{
 						Intervals.Add(new int [2] {start, i});
-						start = i + 1;
+						start = i;
 						nextIntervalStart = nextIntervalStart + delta;
 					}
 				}
+				Intervals.Add(new int [2] {start, rowCount});
 			}
 			else
 			{
