@@ -47,8 +47,8 @@ namespace Calrara.Server.Services.Performance
 		}
 		public double GetValueFor(double flow)
 		{
-			// Flow is scaled by a fixed 800, while the fit in BPRGenerator scales by 800 or 1000
-			// depending on the data.
+			// Flow is scaled by a fixed 800; BPRGenerator converts a fit made at a scale of 1000
+			// to this scale.
 			double a = Math.Pow(flow / 800, BETA0);
 			return TOO + GAMMA * a;
 		}
@@ -193,8 +193,11 @@ namespace Calrara.Server.Services.Performance
 				double residual = time - estimate;
 				gradToo += -2.0 * residual;
 				gradGamma += -2.0 * residual * power;
-				// Math.Log of a zero flow is -Infinity, which can make the beta gradient NaN.
-				gradBeta += -2.0 * residual * gamma * Math.Log(ratio) * power;
+				// A zero flow adds nothing to the beta gradient, as ratio^beta * log(ratio) tends to 0.
+				if (ratio != 0.0)
+				{
+					gradBeta += -2.0 * residual * gamma * Math.Log(ratio) * power;
+				}
 				SumSqrRes += residual * residual;
 			}
 			gradiente = new double[]
@@ -320,7 +323,7 @@ namespace Calrara.Server.Services.Performance
 			if (!double.IsNaN(puntonuovo[0]) && !double.IsNaN(puntonuovo[1]) && !double.IsNaN(puntonuovo[2]))
 			{
 				finaltoo = puntonuovo[0];
-				finalgamma = puntonuovo[1];
+				finalgamma = puntonuovo[1] * Math.Pow(800.0 / volumeMax, puntonuovo[2]);
 				finalbeta0 = puntonuovo[2];
 				return;
 			}
@@ -446,10 +449,6 @@ namespace Calrara.Server.Services.Performance
 				else
 				{
 					estimate = valueMinimum;
-				}
-				if (Math.Abs(valueMinimum - estimate) >= tolerance)
-				{
-					valueMinimum = estimate;
 				}
 				if (Math.Abs(minimum - middle) >= tolerance)
 				{
