@@ -111,12 +111,13 @@ namespace Calrara.Server.Models
                 return this.PlanProgressIdInternal;
             }
 
-            // Writing here does not update the string, so the serialized value keeps the old text.
+            // Writing here also updates the string, so the serialized value carries the new text.
             set
             {
-                // If set before the first read, that first read still parses the string and
-                // overwrites this value.
+                // Marks the value as set so a later first read does not parse the string again.
                 this.PlanProgressIdInternal = value;
+                this.PlanProgressIdString = value.HasValue ? value.Value.ToString(System.Globalization.CultureInfo.InvariantCulture) : null;
+                this.PlanProgressIdSet = true;
             }
         }
 
