@@ -116,6 +116,7 @@ namespace Calrara.Server.Services
 		private void InstanceOmniaDatabaseLink(DataBase db)
 		{
 			CommandTimeout = 30;
+			CommandType = CommandType.Text;
 
 			database = db;
 			ReloadConnectionString();
