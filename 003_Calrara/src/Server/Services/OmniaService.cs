@@ -194,6 +194,7 @@ namespace Calrara.Server.Services {
             {
                 Logger.Instance.Error(ServiceName + ": unable to start!!" + ex.Message + "\n" + ex.StackTrace);
                 Logger.Instance.Error(ServiceName + " " + ex.Message + "\n" + ex.StackTrace);
+                throw;
             }
         }
 
