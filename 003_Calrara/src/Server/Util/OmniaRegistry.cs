@@ -69,7 +69,7 @@ namespace Calrara.Server.Util
 
             if(value == null)
             {
-                sub.DeleteValue(key);
+                sub.DeleteValue(key, false);
             }
             else
             {
