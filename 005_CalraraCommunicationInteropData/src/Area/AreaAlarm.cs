@@ -152,9 +152,10 @@ namespace Calrara.Communication.Interop.Data.Area
                     for (int i = 0; i < Parameters.Count; i++)
                     {
                         // Values are compared by ToString, so 1 (int) and "1" (string) count as
-                        // equal; a null Value throws here.
+                        // equal; a null Value only equals another null Value.
                         isEqual = (this.Parameters[i].Name == alarm.Parameters[i].Name)
-                            && (this.Parameters[i].Value.ToString() == alarm.Parameters[i].Value.ToString());
+                            && ((this.Parameters[i].Value == null ? null : this.Parameters[i].Value.ToString())
+                                == (alarm.Parameters[i].Value == null ? null : alarm.Parameters[i].Value.ToString()));
 
                         // Stops at the first mismatching pair, leaving isEqual false.
                         if (isEqual == false)
