@@ -178,7 +178,7 @@ namespace Calrara.Communication.Interop.Data.EnvironmentSensor
                 {
                     // Values are compared by their ToString text, so the stored type does not
                     // matter when the text is the same.
-                    if (this.Parameters[i].Name != alarm.Parameters[i].Name || this.Parameters[i].Value.ToString() != alarm.Parameters[i].Value.ToString())
+                    if (this.Parameters[i].Name != alarm.Parameters[i].Name || Convert.ToString(this.Parameters[i].Value) != Convert.ToString(alarm.Parameters[i].Value))
                     {
                         return false;
                     }
