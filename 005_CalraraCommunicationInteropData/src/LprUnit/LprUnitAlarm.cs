@@ -177,7 +177,7 @@ namespace Calrara.Communication.Interop.Data.LprUnit
                 {
                     // Values are compared by their ToString text, so the int 2 and the string "2"
                     // count as the same value. Names are compared with a case-sensitive match.
-                    if (this.Parameters[i].Name != alarm.Parameters[i].Name || this.Parameters[i].Value.ToString() != alarm.Parameters[i].Value.ToString())
+                    if (this.Parameters[i].Name != alarm.Parameters[i].Name || (this.Parameters[i].Value == null ? null : this.Parameters[i].Value.ToString()) != (alarm.Parameters[i].Value == null ? null : alarm.Parameters[i].Value.ToString()))
                     {
                         return false;
                     }
