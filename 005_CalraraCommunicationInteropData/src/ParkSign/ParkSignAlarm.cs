@@ -88,8 +88,8 @@ namespace Calrara.Communication.Interop.Data.ParkSign
     }
 
     /// <summary>
-    /// Compares Code and then the parameters index by index using ToString on each Value, so a null
-    /// Value throws. GUID, times, description, severity and type do not take part.
+    /// Compares Code and then the parameters index by index using ToString on each Value; a null
+    /// Value matches only a null Value. GUID, times, description, severity and type do not take part.
     /// </summary>
     public Boolean Equals(ParkSignAlarm alarm)
     {
@@ -98,7 +98,7 @@ namespace Calrara.Communication.Interop.Data.ParkSign
       {
         for (Int32 i = 0; i < Parameters.Count; i++)
         {
-          if ((Parameters[i].Name != alarm.Parameters[i].Name) || (Parameters[i].Value.ToString() != alarm.Parameters[i].Value.ToString())) return false;
+          if ((Parameters[i].Name != alarm.Parameters[i].Name) || ((Parameters[i].Value == null ? null : Parameters[i].Value.ToString()) != (alarm.Parameters[i].Value == null ? null : alarm.Parameters[i].Value.ToString()))) return false;
         }
         return true;
       }
