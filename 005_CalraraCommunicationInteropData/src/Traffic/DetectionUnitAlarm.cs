@@ -150,8 +150,8 @@ namespace Calrara.Communication.Interop.Data.Traffic
                 for (int i = 0; i < Parameters.Count; i++)
                 {
                     // Positional, ToString-based comparison: "5" equals int 5, and a null Value
-                    // throws NullReferenceException.
-                    if (Parameters[i].Name != alarm.Parameters[i].Name || Parameters[i].Value.ToString() != alarm.Parameters[i].Value.ToString()) return false;
+                    // equals only another null Value.
+                    if (Parameters[i].Name != alarm.Parameters[i].Name || (Parameters[i].Value == null ? null : Parameters[i].Value.ToString()) != (alarm.Parameters[i].Value == null ? null : alarm.Parameters[i].Value.ToString())) return false;
                 }
                 return true;
             }
