@@ -206,13 +206,14 @@ namespace Calrara.Communication.Interop.Adapter
                 try
                 {
                     _serverProxy.UnRegister();
-                    keepAliveThread.Abort();
                 }
                 catch
                 {
                 }
                 finally
                 {
+                    if (keepAliveThread != null)
+                        keepAliveThread.Abort();
                     _serverProxy = null;
                 }
             }
