@@ -99,10 +99,10 @@ namespace AddGrpC {
 			int val;
 			bool extbit = buffer.DecodeBit("extbit");
 			if (extbit) {
-				// With the extension bit set, the small whole number is returned as the value
-				// directly, with no check, so any non-negative number can come back.
+				// With the extension bit set, the small whole number is an extension index outside
+				// the root, so the value is returned as __UNDEFINED.
 				idx = buffer.DecodeSmallNonNegWholeNumber();
-				val = idx;
+				val = __UNDEFINED;
 			} else {
 				// Root indexes are a constrained whole number over six values, so 0..5 fit in 3
 				// bits; a decoded 6 or 7 throws.
