@@ -128,7 +128,6 @@ namespace AddGrpC {
 					}
 				}
 			}
-			((Asn1DecodeBitBuffer)buffer).ByteAlign();
 		}
 	}
 
