@@ -88,8 +88,7 @@ namespace AddGrpC {
 
 	// decode routine using XML Encoding Rules
 	public void Decode(XmlReader reader, bool asGroup) {
-		// An empty element produces no array at all, and the check below then dereferences
-		// elements.
+		// An empty element produces an empty array, which the check below then rejects.
 		if (asGroup || !reader.IsEmptyElement) {
 			if (!asGroup) {
 				reader.Read();
@@ -127,6 +126,7 @@ namespace AddGrpC {
 			}
 		} // end if (asGroup...
 		else {
+			elements = new SignalHeadLocation[0];
 			reader.Read();
 		}
 		// The size limit is checked after reading, so a list with 0 or 65 entries is rejected
