@@ -162,8 +162,6 @@ namespace CAM_PDU_Descriptions
             }
           }
         }
-        // Aligns to the next byte boundary once the extensions have been read.
-        buffer.ByteAlign();
       }
     }
 
