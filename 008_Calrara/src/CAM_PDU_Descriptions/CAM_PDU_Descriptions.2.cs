@@ -73,7 +73,7 @@ public class LowFrequencyContainer : Asn1Choice {
       // through without being understood.
       Asn1OpenType tbuf = new Asn1OpenType ();
       tbuf.Decode (buffer);
-      SetElement (_EXTELEM1, tbuf);
+      element = tbuf;
     }
     else {
       // The root index is a constrained number with the bound given here. Index 0 maps to choiceID
