@@ -152,8 +152,8 @@ namespace CAM_PDU_Descriptions
 		}
 
 		/// <summary>
-		/// Any mValue other than 0..2, including the -999 sentinel, is treated as an extension
-		/// value and written as a small non-negative number.
+		/// Any non-negative mValue other than 0..2 is treated as an extension value and written as
+		/// a small non-negative number; a negative mValue, such as the -999 sentinel, is rejected.
 		/// </summary>
 		public override void Encode(Com.Garlabex.Asn1.Runtime.Asn1PerEncodeBuffer buffer)
 		{
@@ -171,6 +171,10 @@ namespace CAM_PDU_Descriptions
 					val = 2;
 					break;
 				default:
+					if (mValue < 0)
+					{
+						throw new Com.Garlabex.Asn1.Runtime.Asn1InvalidEnumException(mValue);
+					}
 					val = mValue;
 					extbit = true;
 					break;
