@@ -77,7 +77,7 @@ namespace Calrara.Controllers.V1
 						WHERE (disabled = 0) {0}
 						ORDER BY {1}
 						OFFSET {2} ROWS FETCH NEXT {3} ROWS ONLY"
-                        , (!string.IsNullOrWhiteSpace(filters) ? " and (" + GetWhereClause(filters) + ")" : "")
+                        , (!string.IsNullOrWhiteSpace(filters) && !string.IsNullOrWhiteSpace(GetWhereClause(filters)) ? " and (" + GetWhereClause(filters) + ")" : "")
                         , GetSortConditions(sortingOrder)
                         , startIndex
                         , pageSize);
@@ -171,7 +171,7 @@ namespace Calrara.Controllers.V1
                         List<GeoInfo> geoInfo = new List<GeoInfo>();
                         foreach (double[] coordinate in coordinates)
                         {
-                            geoInfo.Add(new GeoInfo() { Latitude = coordinate[0], Longitude = coordinate[1], Projection = "EPSG:4326 / WGS 84", Direction = null });
+                            geoInfo.Add(new GeoInfo() { Latitude = coordinate[1], Longitude = coordinate[0], Projection = "EPSG:4326 / WGS 84", Direction = null });
                         }
                         arc.Geometries = geoInfo;
 
@@ -222,7 +222,7 @@ namespace Calrara.Controllers.V1
                             List<GeoInfo> geoInfo = new List<GeoInfo>();
                             foreach (double[] coordinate in coordinates)
                             {
-                                geoInfo.Add(new GeoInfo() { Latitude = coordinate[0], Longitude = coordinate[1], Projection = "EPSG:4326 / WGS 84", Direction = null });
+                                geoInfo.Add(new GeoInfo() { Latitude = coordinate[1], Longitude = coordinate[0], Projection = "EPSG:4326 / WGS 84", Direction = null });
                             }
                             arc.Geometries = geoInfo;
                         }
