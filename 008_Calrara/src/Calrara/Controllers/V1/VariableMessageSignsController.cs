@@ -224,10 +224,7 @@ namespace Calrara.Controllers.V1
                         DateTime? validTo = null;
                         int priority = ca.Priority;
 
-                        if (dtmNow >= ca.StartTime)
-                        {
-                            validFrom = ca.StartTime;
-                        }
+                        validFrom = ca.StartTime;
                         if (dtmNow <= ca.StopTime)
                         {
                             validTo = ca.StopTime;
