@@ -87,7 +87,8 @@ namespace Calrara.Controllers.V1
                     cmd = "select CameraID from Cameras where GUID = @CameraGUID";
                     db.AddParameter("@CameraGUID", item.CameraGuid, SqlDbType.UniqueIdentifier);
                     var vt = db.ExecuteQueryWithPrepare(cmd);
-                    cameraID = (int)vt.Rows[0]["CameraID"];
+                    if (vt != null && vt.Rows.Count > 0)
+                        cameraID = (int)vt.Rows[0]["CameraID"];
                 }
                 cmd = @"
 					declare @op table (GUID uniqueidentifier)
