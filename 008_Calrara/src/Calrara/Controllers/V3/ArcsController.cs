@@ -231,10 +231,10 @@ namespace Calrara.Controllers.V3
                             foreach (double[] latlon in latlonwkt)
                             {
                                 GeoInfo newGeoInfo = new GeoInfo();
-                                // The first ordinate of each pair goes to Latitude and the second
-                                // to Longitude.
-                                newGeoInfo.Latitude = latlon[0];
-                                newGeoInfo.Longitude = latlon[1];
+                                // The first ordinate of each pair goes to Longitude and the second
+                                // to Latitude.
+                                newGeoInfo.Latitude = latlon[1];
+                                newGeoInfo.Longitude = latlon[0];
                                 newGeoInfo.Projection = "EPSG:4326 / WGS 84";
                                 newGeoInfo.Direction = null;
                                 geoInfos.Add(newGeoInfo);
@@ -280,7 +280,7 @@ namespace Calrara.Controllers.V3
 
                 using (DataTable table = query.ExecuteQuery(sqlQuery))
                 {
-                    if (table != null)
+                    if (table != null && table.Rows.Count > 0)
                     {
                         foreach (DataRow row in table.Rows)
                         {
@@ -298,8 +298,8 @@ namespace Calrara.Controllers.V3
                                 foreach (double[] latlon in latlonwkt)
                                 {
                                     GeoInfo newGeoInfo = new GeoInfo();
-                                    newGeoInfo.Latitude = latlon[0];
-                                    newGeoInfo.Longitude = latlon[1];
+                                    newGeoInfo.Latitude = latlon[1];
+                                    newGeoInfo.Longitude = latlon[0];
                                     newGeoInfo.Projection = "EPSG:4326 / WGS 84";
                                     newGeoInfo.Direction = null;
                                     geoInfos.Add(newGeoInfo);
@@ -313,7 +313,7 @@ namespace Calrara.Controllers.V3
                     }
                 }
             }
-            // A null result table and an empty guid both end here with 404.
+            // A null or empty result table and an empty guid all end here with 404.
             HttpResponseMessage message = new HttpResponseMessage(HttpStatusCode.NotFound);
             throw new HttpResponseException(message);
         }
@@ -596,8 +596,7 @@ namespace Calrara.Controllers.V3
 
             string dayTypeCode = null;
             // This day type is fetched for fromTime's date whatever profileCode was chosen above.
-            // It is what actually filters the procedure's rows, while profileCode only labels the
-            // response.
+            // The procedure's rows are filtered by profileCode, which also labels the response.
             using (DataTable query1 = query.ExecuteQuery("EXEC ProfilerDayTypeSelect @startDate = N'" + fromTime.ToString("yyyy-MM-dd") + "', @endDate = N'" + fromTime.ToString("yyyy-MM-dd") + "'"))
             {
                 //Take the first
@@ -618,7 +617,7 @@ namespace Calrara.Controllers.V3
 					@endDate = N'{toTime:s}',
 					@contest = N'Profile',
 					@class = null,
-					@daytype = {(string.IsNullOrEmpty(dayTypeCode) ? "null" : "N'" + dayTypeCode + "'")}
+					@daytype = {(string.IsNullOrEmpty(profileCode) ? "null" : "N'" + profileCode + "'")}
 				";
 
             using (DataTable table = query.ExecuteQuery(sqlQuery))
@@ -819,14 +818,14 @@ namespace Calrara.Controllers.V3
             };
 
             // Capacity is computed as lanes times 1800. Free-flow travel time is the S_ARC_TT
-            // length divided by speedMax times 3.6. The column aliases, including the spelling
+            // length times 3.6 divided by speedMax. The column aliases, including the spelling
             // LENGHT, must match propertyNames exactly, or the mapping will not find them.
             const string sqlQuery = @"
 		        SELECT 
 		            A.[lanes] * 1800 as [CAPACITY],
 		            A.[length] as [LENGHT],
 		            ATT.[speedMax] as [SPEED_LIMIT],
-		            ATT.[length] / (ATT.[speedMax] * 3.6) as [FREE_FLOW_TRAVEL_TIME]
+		            ATT.[length] * 3.6 / ATT.[speedMax] as [FREE_FLOW_TRAVEL_TIME]
 		        FROM [dbo].[S_ARC] A
 		        INNER JOIN [dbo].[S_ARC_TT] ATT ON A.[ID_ARC] = ATT.[ID_ARC]
 		        WHERE guid = @arcGuid";
