@@ -121,6 +121,8 @@ namespace Calrara.Controllers.V3
             string query = string.Format("SELECT ExternalCode From Controllers Where Guid = '{0}'", guid);
             using (DataTable dataTable = databaseLink.ExecuteQuery(query))
             {
+                if (dataTable != null && dataTable.Rows.Count == 0)
+                    throw new HttpResponseException(new HttpResponseMessage(HttpStatusCode.NotFound));
                 if (dataTable != null)
                 {
                     string externalCode = (string)dataTable.Rows[0]["ExternalCode"];
