@@ -191,10 +191,7 @@ namespace Calrara.Controllers.V3
                     System.Nullable<System.DateTime> validTo = new System.Nullable<System.DateTime>();
                     validTo = null;
                     int priority = System.Convert.ToInt32(cmd.Priority);
-                    if ((now >= cmd.StartTime))
-                    {
-                        validFrom = cmd.StartTime;
-                    }
+                    validFrom = cmd.StartTime;
                     if ((now <= cmd.StopTime))
                     {
                         validTo = cmd.StopTime;
