@@ -217,7 +217,7 @@ namespace Calrara.Controllers.V4
             {
                 return Request.CreateResponse(HttpStatusCode.Created, evtRequestReportsContainer);
             }
-            if ((iInsertedEventCount > 1 && errorList.Count != 0))
+            if ((iInsertedEventCount > 0 && errorList.Count != 0))
             {
                 return Request.CreateResponse(HttpStatusCode.Created, evtRequestReportsContainer);
             }
