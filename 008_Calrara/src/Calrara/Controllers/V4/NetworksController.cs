@@ -74,7 +74,7 @@ namespace Calrara.Controllers.V4
                              "&layers=" + sUrlLayer +
                              "&TIME=" + fromDate.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss.fff") + "Z/" + samplingDate.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss.fff") + "Z" +
                              "&tiled=false" +
-                             "&viewparams=SAMPLE_TYPE:'***SAMPLE_TYPE***';" + " SAMPLE_TIME:'" + toDate.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm") + timeZone + "'" + ";" +
+                             "&viewparams=SAMPLE_TYPE:'***SAMPLE_TYPE***';" + " SAMPLE_TIME:'" + toDate.ToString("yyyy-MM-ddTHH:mm") + timeZone + "'" + ";" +
                              "&SRS=" + sUrlSrs +
                              "&STYLES=&WIDTH=" + sUrlWidth + "&HEIGHT=" + sUrlHeight +
                              "&BBOX=" + sUrlBbox;
