@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -70,8 +71,13 @@ namespace Calrara.Server.App_Code
                     // copy over the headers from the old content
                     foreach (var header in oldContent.Headers)
                     {
-                        // Headers are copied without validation so every header, Content-Encoding
-                        // included, carries over onto the new content.
+                        // Headers are copied without validation; Content-Encoding and Content-Length
+                        // describe the compressed body, so they are not carried over.
+                        if (string.Equals(header.Key, "Content-Encoding", StringComparison.OrdinalIgnoreCase) ||
+                            string.Equals(header.Key, "Content-Length", StringComparison.OrdinalIgnoreCase))
+                        {
+                            continue;
+                        }
                         request.Content.Headers.TryAddWithoutValidation(header.Key, header.Value);
                     }
                 }
