@@ -2580,6 +2580,9 @@ namespace Calrara.Server.Controllers
 
 			Plans l_Plans = new Plans();
 
+			// Maps each SignalGroupID back to its ProgressID, the id used by InsertPlan.
+			Dictionary<int, int> sgProgressIds = GetSignalGroupsForController(controllerId).ToDictionary(kv => kv.Value, kv => kv.Key);
+
 			OmniaDatabaseLink dbLink = new OmniaDatabaseLink();
 			dbLink.CommandType = CommandType.Text;
 			dbLink.AddParameter("@ControllerId", controllerId);
@@ -2712,7 +2715,8 @@ namespace Calrara.Server.Controllers
 										  };
 
 								Signal signal = new Signal();
-								signal.ProgressID = sid;
+								int sgProgressId;
+								signal.ProgressID = sgProgressIds.TryGetValue(sid, out sgProgressId) ? sgProgressId : sid;
 
 								foreach (var n in res)
 								{
