@@ -10,7 +10,7 @@ namespace Calrara.Server.Controllers.V1
             Parameters = new List<EquipmentParameter>();
         }
 
-        [XmlArrayItem("Geometries", typeof(EquipmentParameter))]
+        [XmlArrayItem("Geometries", typeof(GeoInfo))]
         public List<GeoInfo> Geometries { get; set; }
 
 
