@@ -313,6 +313,16 @@ namespace Calrara.Server.Controllers.V1
                             }
                             else
                             {
+                                if ("detectionunit".Equals(objectType) || "lprunit".Equals(objectType))
+                                {
+                                    var parameters = rows.AsEnumerable()
+                                            .Where(z => z.Field<string>("ParameterKey") != null)
+                                            .Select(z => new EquipmentParameter() { Parameter = z.Field<string>("ParameterKey"), Value = z.Field<string>("ParameterValue") })
+                                            .ToList();
+
+                                    if (parameters.Count > 0)
+                                        e.Parameters = parameters;
+                                }
                                 result = e;
                             }
                         }
