@@ -80,7 +80,7 @@ namespace Calrara.Server.Controllers.V1
                     RIGHT JOIN Movements D
 	                    ON (D.SignalGroupID = SG.SignalGroupID
 	                    OR D.SecondSignalGroupID = SG.SignalGroupID) 
-	                    AND (D.SignalGroupID IS NOT NULL AND D.SecondSignalGroupID IS NOT NULL) 
+	                    AND (D.SignalGroupID IS NOT NULL OR D.SecondSignalGroupID IS NOT NULL) 
                     INNER JOIN (
 	                    SELECT 
 		                    M.MovementID,
