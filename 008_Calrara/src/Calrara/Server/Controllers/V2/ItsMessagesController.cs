@@ -103,7 +103,9 @@ namespace Calrara.Server.Controllers.V2
 
             }
             catch (Exception)
-            { }
+            {
+                throw new HttpResponseException(HttpStatusCode.InternalServerError);
+            }
             return stpredict;
         }
 
