@@ -41,6 +41,9 @@ namespace Calrara.Server.Controllers.V3.Datex
 					// when the point sequence is queried. Without MARS, a single connection cannot
 					// hold two open readers.
 					SqlConnection conn = Utility.OpenDB();
+					SqlDataReader datasetReader = null;
+					try
+					{
 					SqlCommand sqlComm = conn.CreateCommand();
 					string sqlQuery = "SELECT MN_TMCPATHS.Cid, MN_TMCPATHS.TabCd, MN_TMCPATHS.Version," +
 						"MN_TMCPATHS.RoadLcd, MN_TMCPATHS.TmcDirection, MN_TMCPATHS.StartingPointLcd, " +
@@ -48,13 +51,18 @@ namespace Calrara.Server.Controllers.V3.Datex
 						"FROM MN_TMCPATHSEQ, MN_TMCPATHS WHERE MN_TMCPATHSEQ.EdgeId=" + arcId + " AND " +
 						"MN_TMCPATHSEQ.Dir=" + dir + " AND MN_TMCPATHSEQ.TmcPathId=MN_TMCPATHS.TmcPathId";
 					sqlComm.CommandText = sqlQuery;
-					SqlDataReader datasetReader = sqlComm.ExecuteReader();
+					datasetReader = sqlComm.ExecuteReader();
 					// Only the first matching path row is used. When the edge lies on no TMC path,
 					// the record's location is left unset.
 					if(datasetReader.Read())
 					{
 						// has TMC path
 						SqlConnection mapCatalogueConn = Utility.OpenDB();
+						SqlDataReader mapCatalogueDatasetReader = null;
+						string tmcPointLcd=string.Empty;
+						float offsetDistance=0;
+						try
+						{
 						SqlCommand mapCatalogueSqlCommand = mapCatalogueConn.CreateCommand();
 						// Rows come back in SeqNr order, which the nearest-point search below
 						// depends on. Distances are expected to rise with SeqNr in the positive
@@ -69,9 +77,7 @@ namespace Calrara.Server.Controllers.V3.Datex
 						mapCatalogueSqlCommand.Parameters.AddWithValue("@tabCd", datasetReader["TabCd"]);
 						mapCatalogueSqlCommand.Parameters.AddWithValue("@roadLcd", datasetReader["RoadLcd"]);
 						mapCatalogueSqlCommand.Parameters.AddWithValue("@direction", datasetReader["TmcDirection"]);
-						SqlDataReader mapCatalogueDatasetReader = mapCatalogueSqlCommand.ExecuteReader();
-						string tmcPointLcd=string.Empty;
-						float offsetDistance=0;
+						mapCatalogueDatasetReader = mapCatalogueSqlCommand.ExecuteReader();
 						// start finding closest mappoint
 						switch(datasetReader["TmcDirection"].ToString())
 						{
@@ -127,8 +133,13 @@ namespace Calrara.Server.Controllers.V3.Datex
 							}
 						}
 						// end finding closest mappoint
-						mapCatalogueDatasetReader.Close();
+						}
+						finally
+						{
+						if(mapCatalogueDatasetReader!=null)
+							mapCatalogueDatasetReader.Close();
 						Utility.CloseDB(mapCatalogueConn);
+						}
 						// index must be a valid position in situation[0].situationRecord.
 						// Otherwise the lookup throws, and the catch below ends up logging it.
 						LC.SituationRecord situtionRecord=sp.situation[0].situationRecord[index];
@@ -166,8 +177,13 @@ namespace Calrara.Server.Controllers.V3.Datex
 					}
 					// The path reader and its connection are closed only here. This means they
 					// stay open for the whole build of the point location.
-					datasetReader.Close();
+					}
+					finally
+					{
+					if(datasetReader!=null)
+						datasetReader.Close();
 					Utility.CloseDB(conn);
+					}
 				}
 				else if(Convert.ToInt32(eventInstanceReader["locationType"])==3 || Convert.ToInt32(eventInstanceReader["locationType"])==4)
 				{
@@ -287,6 +303,8 @@ namespace Calrara.Server.Controllers.V3.Datex
 					SqlDataReader mapCatalogueDatasetReader = mapCatalogueSqlCommand.ExecuteReader();
 					string tmcPointLcd=string.Empty;
 					float offsetDistance=0;
+					try
+					{
 					// start finding closest mappoint
 					if(eventInstanceReader["tmcDirection"].ToString()=="1")
 					{
@@ -321,8 +339,12 @@ namespace Calrara.Server.Controllers.V3.Datex
 						}
 					}
 					// end finding closest mappoint
+					}
+					finally
+					{
 					mapCatalogueDatasetReader.Close();
 					Utility.CloseDB(mapCatalogueConn);
+					}
 					LC.SituationRecord situtionRecord=sp.situation[0].situationRecord[index];
 					// The searched point is written only when a primary distance exists and no
 					// secondary one does. Otherwise the search result is dropped and the record is
@@ -387,6 +409,8 @@ namespace Calrara.Server.Controllers.V3.Datex
 					// Both points come from a single pass over the sequence. The primary is
 					// settled first, then the scan continues to find the secondary.
 					float tmcSecOffsetDistance=0;
+					try
+					{
 					// start finding closest mappoint
 					if(eventInstanceReader["tmcDirection"].ToString()=="1")
 					{
@@ -449,8 +473,12 @@ namespace Calrara.Server.Controllers.V3.Datex
 						}
 					}
 					// end finding closest mappoint
+					}
+					finally
+					{
 					mapCatalogueDatasetReader.Close();
 					Utility.CloseDB(mapCatalogueConn);
+					}
 					LC.SituationRecord situtionRecord=sp.situation[0].situationRecord[index];
 					// A Linear record is written only when both distances are present. With the
 					// secondary missing, the record stays untouched even though the search ran.
