@@ -74,12 +74,15 @@ namespace Calrara.Server.Controllers.V3.Datex
                 {
                     sr.groupOfLocations = new DatexII.v2_3.Linear();
 
-                    SqlConnection conn = Utility.OpenDB();
-                    SqlCommand cmd = conn.CreateCommand();
-                    // ExecuteScalar returns null when no S_ARC row matches. ToString then throws,
-                    // and the catch block leaves the record with an empty Linear.
-                    cmd.CommandText = "SELECT id_arc_vendor from S_ARC WHERE ID_ARC = " + arcId;
-                    String roadNumber = cmd.ExecuteScalar().ToString();
+                    String roadNumber;
+                    using (SqlConnection conn = Utility.OpenDB())
+                    {
+                        SqlCommand cmd = conn.CreateCommand();
+                        // ExecuteScalar returns null when no S_ARC row matches. ToString then throws,
+                        // and the catch block leaves the record with an empty Linear.
+                        cmd.CommandText = "SELECT id_arc_vendor from S_ARC WHERE ID_ARC = " + arcId;
+                        roadNumber = cmd.ExecuteScalar().ToString();
+                    }
                     DatexII.v2_3.LinearElement le = new DatexII.v2_3.LinearElement();
                     le.roadNumber = roadNumber;
                     DatexII.v2_3.LinearWithinLinearElement lwle = new DatexII.v2_3.LinearWithinLinearElement();
@@ -123,17 +126,24 @@ namespace Calrara.Server.Controllers.V3.Datex
         /// </summary>
         public void SetLaneLocation(ref DatexII.v2_3.SituationRecord record, int index, SqlDataReader eventInstanceReader, bool isComplete)
         {
-            SqlConnection conn = Utility.OpenDB();
-            SqlCommand cmd = conn.CreateCommand();
-            cmd.CommandText = "SELECT datexDob, datexPhr FROM S_EVTDD_TYPEMAPPING WHERE eventTypeId=@eventTypeId AND eventSubtypeId=@eventSubtypeId";
-            cmd.Parameters.AddWithValue("@eventTypeId", eventInstanceReader["eventTypeId"]);
-            cmd.Parameters.AddWithValue("@eventSubtypeId", eventInstanceReader["eventSubtypeId"]);
-            SqlDataReader rdr = cmd.ExecuteReader();
-            // Only the first mapping row is read. If there is no row, nothing is added.
-            if (rdr.Read() && rdr["datexDob"].ToString() == "RES")
+            string datexPhr = null;
+            using (SqlConnection conn = Utility.OpenDB())
+            {
+                SqlCommand cmd = conn.CreateCommand();
+                cmd.CommandText = "SELECT datexDob, datexPhr FROM S_EVTDD_TYPEMAPPING WHERE eventTypeId=@eventTypeId AND eventSubtypeId=@eventSubtypeId";
+                cmd.Parameters.AddWithValue("@eventTypeId", eventInstanceReader["eventTypeId"]);
+                cmd.Parameters.AddWithValue("@eventSubtypeId", eventInstanceReader["eventSubtypeId"]);
+                using (SqlDataReader rdr = cmd.ExecuteReader())
+                {
+                    // Only the first mapping row is read. If there is no row, nothing is added.
+                    if (rdr.Read() && rdr["datexDob"].ToString() == "RES")
+                        datexPhr = rdr["datexPhr"].ToString();
+                }
+            }
+            if (datexPhr != null)
             {
                 DatexII.v2_3.LaneEnum[] lanes = null;
-                switch (rdr["datexPhr"].ToString())
+                switch (datexPhr)
                 {
                     case "LCA":
                         {
@@ -291,16 +301,25 @@ namespace Calrara.Server.Controllers.V3.Datex
 
                 if (locationType == (int)LocationType.LINEAR)
                 {
-                    SqlConnection conn = Utility.OpenDB();
-                    SqlCommand cmd = conn.CreateCommand();
-                    // The LEFT JOIN keeps the arc even when it has no name row. road_name then
-                    // comes back as DBNull, and Convert.ToString turns it into an empty string.
-                    cmd.CommandText = "select id_arc_vendor, road_name from s_arc a LEFT JOIN S_TOPONOM_AUX_ARC_NAMES N ON(N.id_arc = A.id_arc) WHERE a.ID_ARC = " + arcId;
-                    SqlDataReader arcReader = cmd.ExecuteReader();
-                    if (arcReader.Read())
+                    String roadNumber = null;
+                    String roadName = null;
+                    using (SqlConnection conn = Utility.OpenDB())
                     {
-                        String roadNumber = Convert.ToString(arcReader["id_arc_vendor"]);
-                        String roadName = Convert.ToString(arcReader["road_name"]);
+                        SqlCommand cmd = conn.CreateCommand();
+                        // The LEFT JOIN keeps the arc even when it has no name row. road_name then
+                        // comes back as DBNull, and Convert.ToString turns it into an empty string.
+                        cmd.CommandText = "select id_arc_vendor, road_name from s_arc a LEFT JOIN S_TOPONOM_AUX_ARC_NAMES N ON(N.id_arc = A.id_arc) WHERE a.ID_ARC = " + arcId;
+                        using (SqlDataReader arcReader = cmd.ExecuteReader())
+                        {
+                            if (arcReader.Read())
+                            {
+                                roadNumber = Convert.ToString(arcReader["id_arc_vendor"]);
+                                roadName = Convert.ToString(arcReader["road_name"]);
+                            }
+                        }
+                    }
+                    if (roadNumber != null)
+                    {
                         DatexII.v2_3.LinearElement le = new DatexII.v2_3.LinearElement();
                         le.roadNumber = roadNumber;
                         le.roadName = new DatexII.v2_3.MultilingualString();
@@ -423,13 +442,19 @@ namespace Calrara.Server.Controllers.V3.Datex
         {
             try
             {
-                SqlConnection conn = Utility.OpenDB();
-                SqlCommand cmd = conn.CreateCommand();
-                cmd.CommandText = "SELECT datexDob, datexPhr FROM S_EVTDD_TYPEMAPPING WHERE eventTypeId=@eventTypeId AND eventSubtypeId=@eventSubtypeId";
-                cmd.Parameters.AddWithValue("@eventTypeId", eventInstanceReader["eventTypeId"]);
-                cmd.Parameters.AddWithValue("@eventSubtypeId", eventInstanceReader["eventSubtypeId"]);
-                SqlDataReader rdr = cmd.ExecuteReader();
-                if (rdr.Read() && rdr["datexDob"].ToString() == "ACC")
+                bool isAcc;
+                using (SqlConnection conn = Utility.OpenDB())
+                {
+                    SqlCommand cmd = conn.CreateCommand();
+                    cmd.CommandText = "SELECT datexDob, datexPhr FROM S_EVTDD_TYPEMAPPING WHERE eventTypeId=@eventTypeId AND eventSubtypeId=@eventSubtypeId";
+                    cmd.Parameters.AddWithValue("@eventTypeId", eventInstanceReader["eventTypeId"]);
+                    cmd.Parameters.AddWithValue("@eventSubtypeId", eventInstanceReader["eventSubtypeId"]);
+                    using (SqlDataReader rdr = cmd.ExecuteReader())
+                    {
+                        isAcc = rdr.Read() && rdr["datexDob"].ToString() == "ACC";
+                    }
+                }
+                if (isAcc)
                 {
                     DatexII.v2_3.Accident acc = (DatexII.v2_3.Accident)sp.situation[0].situationRecord[index];
                     acc.groupOfVehiclesInvolved = new DatexII.v2_3.GroupOfVehiclesInvolved[2];
