@@ -60,26 +60,35 @@ namespace Calrara.Server.Controllers.V3.Datex
 				System.Data.SqlClient.SqlConnection dbConnection2 = Utility.OpenDB();
 				System.Data.SqlClient.SqlCommand sqlCommand2 = dbConnection2.CreateCommand();
 
-				while (dataReader.Read())
+				try
 				{
-					// Get the datex name
-					sqlCommand2.CommandText = "SELECT datexAtt FROM S_EVTDD_ATTRIBUTES WHERE attributeId=" + System.Convert.ToInt32(dataReader["attributeId"]).ToString();
-					System.Data.SqlClient.SqlDataReader dbReader2;
-					dbReader2 = sqlCommand2.ExecuteReader();
-					// The first row is read without checking the result; with no matching row,
-					// reading datexAtt throws and the attributes gathered so far are returned.
-					dbReader2.Read();
+					while (dataReader.Read())
+					{
+						// Get the datex name
+						sqlCommand2.CommandText = "SELECT datexAtt FROM S_EVTDD_ATTRIBUTES WHERE attributeId=" + System.Convert.ToInt32(dataReader["attributeId"]).ToString();
+						System.Data.SqlClient.SqlDataReader dbReader2;
+						dbReader2 = sqlCommand2.ExecuteReader();
+						// An attribute with no matching name row is skipped.
+						if (!dbReader2.Read())
+						{
+							dbReader2.Close();
+							continue;
+						}
 
-					// Create new event attribute
-					eventAttributeList.Add(new EventAttribute(System.Convert.ToInt32(dataReader["attributeId"]), 
-						dbReader2["datexAtt"].ToString(), 
-						dataReader["value"].ToString(), 
-						dataReader["unitId"].ToString()));
-					dbReader2.Close();
+						// Create new event attribute
+						eventAttributeList.Add(new EventAttribute(System.Convert.ToInt32(dataReader["attributeId"]), 
+							dbReader2["datexAtt"].ToString(), 
+							dataReader["value"].ToString(), 
+							dataReader["unitId"].ToString()));
+						dbReader2.Close();
+					}
 				}
-				dataReader.Close();
-				Utility.CloseDB(dbConnection);
-				Utility.CloseDB(dbConnection2);
+				finally
+				{
+					dataReader.Close();
+					Utility.CloseDB(dbConnection);
+					Utility.CloseDB(dbConnection2);
+				}
 			}
 			catch (System.Exception e)
 			{
