@@ -6,7 +6,7 @@ using Calrara.Server.Controllers.V1;
 namespace Calrara.Server.Controllers.V3
 {
     [XmlRoot("Events")]
-    public class EventContainer : List<Camera>
+    public class EventContainer : List<Event>
     {
     }
 
