@@ -124,7 +124,7 @@ namespace Calrara.Server.Controllers.V3
 									WHERE P.GUID = '{0}'", guid.ToString());
         using (DataTable table = dbContext.ExecuteQuery(query))
         {
-          if (table != null)
+          if (table != null && table.Rows.Count > 0)
           {
             foreach (DataRow dr in table.Rows)
             {
