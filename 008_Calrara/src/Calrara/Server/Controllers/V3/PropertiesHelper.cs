@@ -23,7 +23,7 @@ namespace Calrara.Server.Controllers.V3
                 response.Measures = results.AsEnumerable()
                                     .Select(row => new Measure
                                     {
-                                        Data = supportedMeasures.Select(name => new Datum { Key = name, Value = row[name]?.ToString() ?? "-1" }).ToList()
+                                        Data = supportedMeasures.Select(name => new Datum { Key = name, Value = row.IsNull(name) ? "-1" : row[name]?.ToString() ?? "-1" }).ToList()
                                     })
                                     .ToList();
             }
