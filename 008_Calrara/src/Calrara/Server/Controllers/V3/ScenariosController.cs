@@ -218,7 +218,7 @@ namespace Calrara.Server.Controllers.V3
                             double stdDev   = Math.Abs(rm - sm) * 0.05;
 
                             int iAvg        = Convert.ToInt32( sm );
-                            int iStdDev     = (stdDev < 0.0) ? 1 : Convert.ToInt32( stdDev );
+                            int iStdDev     = (stdDev < 1.0) ? 1 : Convert.ToInt32( stdDev );
 
                             hotSpotParams.FunctionType = "GAUSSIAN";
                             hotSpotParams.FunctionParameters.Add( new EquipmentParameter()
