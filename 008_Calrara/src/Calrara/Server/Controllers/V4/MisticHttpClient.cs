@@ -28,7 +28,7 @@ namespace Calrara.Server.Controllers.V4
 
         public bool SaveIcon(int styleId, int logicalUnitId, int layoutId, int virtualUnitId, string imageName, string phrase)
         {
-            var requestMessage = new HttpRequestMessage(HttpMethod.Post, $"VmsDataService/VmsDataServiceHandler.ashx?function=SaveIcons&styleId={styleId}&address={logicalUnitId}&layoutId={layoutId}&vunitId={virtualUnitId}&phrase={phrase}");
+            var requestMessage = new HttpRequestMessage(HttpMethod.Post, $"VmsDataService/VmsDataServiceHandler.ashx?function=SaveIcons&styleId={styleId}&address={logicalUnitId}&layoutId={layoutId}&vunitId={virtualUnitId}&phrase={Uri.EscapeDataString(phrase ?? string.Empty)}");
             // The body is a JSON array holding one name and flag pair, e.g. [["icon.png",true]].
             requestMessage.Content = new StringContent($"[[\"{imageName}\",true]]");
 
