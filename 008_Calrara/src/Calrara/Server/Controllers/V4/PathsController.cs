@@ -91,10 +91,12 @@ namespace Calrara.Server.Controllers.V4
 
                                 phisicalNodeContainer.Add(phisicalNode);
                             }
+                            i--;
                             logicalNode.PhisicalNodes = phisicalNodeContainer;
 
                             logicalNodeContainer.Add(logicalNode);
                         }
+                        i--;
                         path.LogicalNodes = logicalNodeContainer;
                         container.Add(path);
                     }
