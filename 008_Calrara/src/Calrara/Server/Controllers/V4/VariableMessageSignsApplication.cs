@@ -356,10 +356,10 @@ namespace Calrara.Server.Controllers.V4 {
                     if (vuQueueDto.Any()) {
                         var message = "";
 
-                        // Concatenating the multi strings in virtual-unit order gives a single key
+                        // Concatenating the multi strings in module and virtual-unit order gives a single key
                         // for the page, so it can be compared with messages already queued for the
-                        // same module, which getMessageListDictionary builds in the same order.
-                        foreach (var vuQueue in vuQueueDto.OrderBy(x => x.VirtualUnitId).Select(x => x.MessageMulti)) {
+                        // same panel, which getMessageListDictionary builds in the same order.
+                        foreach (var vuQueue in vuQueueDto.OrderBy(x => x.ModuleId).ThenBy(x => x.VirtualUnitId).Select(x => x.MessageMulti)) {
                             message += vuQueue;
                         }
 
@@ -475,10 +475,10 @@ namespace Calrara.Server.Controllers.V4 {
             var uiQueueId = (long)-1;
             var message = "";
 
-            // Details are sorted by queue id, then by virtual unit, so each queue's multi strings
-            // are joined in the same order as the new page message. Only the given module's
-            // details count.
-            foreach (var queueDetail in queueDetailsList.Where(m => m.ModuleId == moduleId).OrderBy(m => m.UiQueueId).ThenBy(m => m.VirtualUnitId)) {
+            // Details are sorted by queue id, then by module and virtual unit, so each queue's
+            // multi strings are joined in the same order as the new page message. The details of
+            // all modules count.
+            foreach (var queueDetail in queueDetailsList.OrderBy(m => m.UiQueueId).ThenBy(m => m.ModuleId).ThenBy(m => m.VirtualUnitId)) {
                 // A change of queue id closes the previous run. For example, queue 5 with units 1
                 // and 2 holding "A" and "B", then queue 6 with unit 1 holding "C", gives {5:"AB",
                 // 6:"C"}.
@@ -491,7 +491,7 @@ namespace Calrara.Server.Controllers.V4 {
                     message += queueDetail.MessageMulti;
                 }
             }
-            // The last run is added after the loop. If no detail matches the module, the
+            // The last run is added after the loop. If there are no details, the
             // dictionary ends up with the single entry -1 mapped to an empty string.
             messageListDictionary.Add(uiQueueId, message);
             return messageListDictionary;
