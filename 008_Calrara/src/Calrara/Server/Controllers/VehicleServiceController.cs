@@ -65,7 +65,7 @@ namespace Calrara.Server.Controllers
                 XmlNodeList Nodes = m_xmld.GetElementsByTagName("intersection");
                 XmlNodeList xmlLocationCode = m_xmld.GetElementsByTagName("loCode");
                 string logLocationCode = "";
-                if (xmlLocationCode != null)
+                if (xmlLocationCode != null && xmlLocationCode.Count > 0)
                 {
                     XmlNode NodeLocationCode = xmlLocationCode[0];
                     logLocationCode = NodeLocationCode.InnerText;
@@ -87,6 +87,8 @@ namespace Calrara.Server.Controllers
 
                         string strPredictionData = Node["predictionData"].InnerXml;
                         int nPredictionPos = strPredictionData.IndexOf("<prediction");
+                        if (nPredictionPos < 0)
+                            continue;
                         string strTimeStamp = strPredictionData.Substring(0, nPredictionPos);
                         string strPrediction = strPredictionData.Substring(nPredictionPos);
 
