@@ -66,9 +66,9 @@ namespace Calrara.Server.OmniaIP
 			iPos += 4;
 
 			IntToByteArray(vMsg, iPos, (int)this.Status);
+			iPos += 4;
 
-			// Returns the offset of the status, not the end after it, so the returned length is 4
-			// less than the bytes written.
+			// Returns the end after the status, so the returned length matches the bytes written.
 			return iPos;
 		}
 	}
