@@ -56,9 +56,9 @@ namespace Calrara.Server.OmniaIP
 
 			int iPos = 18;
 
-			// Written as the raw enum value with no -1, unlike the +1 applied when reading. No
+			// Written as the enum value minus one, matching the +1 applied when reading. A
 			// trailing byte follows the text.
-			vMsg[iPos++] = (Byte)Reply.Result;
+			vMsg[iPos++] = (Byte)((int)Reply.Result - 1);
 
 			var reqIdBytes = BitConverter.GetBytes(Reply.RequestId);
 			for (int i = 0; i < reqIdBytes.Length; i++)
@@ -67,6 +67,7 @@ namespace Calrara.Server.OmniaIP
 			var add = Encoding.ASCII.GetBytes(Reply.AdditionalInformation);
 			for (int i = 0; i < add.Length; i++)
 				vMsg[iPos++] = add[i];
+			vMsg[iPos++] = 0;
 
 			return iPos;
 		}
