@@ -100,10 +100,10 @@ namespace Calrara.Server.OmniaIP
 
 			byte[] reqIdBytes = BitConverter.GetBytes(RequestId);
 			for (int i = 0; i < reqIdBytes.Length; i++)
-				vMsg[iPos++] = reqIdBytes[i];
+				vMsg[iPos + i] = reqIdBytes[i];
 
-			// iPos already passed the request id inside the loop, so this adds another 4 and the
-			// returned length is 4 bytes longer than the data written.
+			// The loop leaves iPos at the start of the request id, so this moves it past the 4
+			// bytes and the returned length matches the data written.
 			iPos += 4;
 			return iPos;
 		}
