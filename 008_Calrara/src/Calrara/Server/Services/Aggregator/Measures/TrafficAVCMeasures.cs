@@ -28,6 +28,9 @@ namespace Calrara.Server.Services.Aggregator.Measures
 
             foreach (TrafficAVCMeasure measure in this)
             {
+                if (measure.HasVehiclesMeasure)
+                    result.Vehicles = (result.HasVehiclesMeasure ? result.Vehicles : 0.0f) + measure.Vehicles;
+
                 if (measure.HasGapMeasure)
                 {
                     gap_list.Add(measure.Gap);
@@ -53,8 +56,8 @@ namespace Calrara.Server.Services.Aggregator.Measures
             // If there are no measures, return now.
             if (gap_list.Count == 0 && hdw_list.Count == 0 && len_list.Count == 0)
             {
-                // With nothing measured, the result keeps the NaN values set by its constructor,
-                // so HasMeasure on it is false.
+                // With no gap, headway or length measured, those keep the NaN values set by its
+                // constructor; HasMeasure is false unless a vehicle count was summed.
                 return result;
             }
             // Aggregate values.
@@ -68,8 +71,8 @@ namespace Calrara.Server.Services.Aggregator.Measures
     }
 
     /// <summary>
-    /// Vehicles is not reset to NaN in the constructor, so it starts at 0 and counts as measured
-    /// until it is assigned.
+    /// Vehicles is reset to NaN in the constructor, so it counts as not measured until it is
+    /// assigned.
     /// </summary>
     class TrafficAVCMeasure : GenericMeasure
     {
@@ -135,6 +138,7 @@ namespace Calrara.Server.Services.Aggregator.Measures
         public TrafficAVCMeasure(DateTime timestamp)
             : base(timestamp)
         {
+            Vehicles = float.NaN;
             Gap = float.NaN;
             Headway = float.NaN;
             Length = float.NaN;
