@@ -415,7 +415,7 @@ namespace Calrara.Server.Services
                                                 [LastUpdateTime] = " + adapter.StatusTime.GetDatetimeToString() + @"
                                             WHERE [AdapterID] = " + adapter.AdapterID.ToString() + " AND [StatusTime] = " + prevAdts;
                                     dbLink.ExecuteNonQuery(sqlStatusUpdate, true);
-                                    adapter.Visible = true;
+                                    adapter.Visible = adapter.Visible && adapter.StatusTime >= _now.AddMinutes(-1 * m_HidePeriod);
                                     m_adaptersList[p.Key] = adapter;
                                 }
                             }
@@ -498,7 +498,7 @@ namespace Calrara.Server.Services
         {
             lock (m_lockAdaptersList)
             {
-                string _key = om.Adapter.Identity.Name;
+                string _key = om.Adapter.Identity.Name ?? string.Empty;
                 // A name not yet in memory is treated as a new adapter. Both an Adapters row and a
                 // first status row are inserted.
                 if (!m_adaptersList.ContainsKey(_key))
