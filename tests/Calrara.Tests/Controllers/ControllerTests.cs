@@ -71,6 +71,8 @@ namespace Calrara.Tests.Controllers
 
         public ApiCore()
         {
+            // known to itself until the test names the API too, so that its tasks start whole
+            Service.SetKnownServices(new OmniaService[] { Service });
             Service.CreateTasks();
             Service.Tasks.ForEach(t => t.Disable());
             Call("OnStart", new object[] { new string[0] });

@@ -246,6 +246,7 @@ namespace Calrara.Server.Services
                 // second thread.
                 if (!bRunning)
                 {
+                    mainThread = null;
                     bRunning = true;
                     if (mailbox == null)
                         mailbox = new Queue<OmniaMsgHeader>();
@@ -262,14 +263,17 @@ namespace Calrara.Server.Services
             }
             catch (Exception ex)
             {
+                if (mainThread == null)
+                    bRunning = false;
                 Error("Start", ex);
             }
         }
 
         public void Run()
         {
-            // Exceptions from Work are logged and the loop continues. Only bRunning ends it.
-            while (bRunning)
+            // Exceptions from Work are logged and the loop continues. Only bRunning, or a newer
+            // worker thread replacing this one, ends it.
+            while (bRunning && mainThread == Thread.CurrentThread)
             {
                 try
                 {
