@@ -146,8 +146,8 @@ namespace Calrara.Server.Services
             }
             catch(Exception exc)
             {
-                // An exception leaves Status as it was, which is RUNNING if the command had
-                // already begun.
+                // An exception marks the job as failed.
+                this.Status = ActivityStatus.ERROR;
                 Util.Logger.Instance.Error(exc.ToString(),null);
             }
 						
