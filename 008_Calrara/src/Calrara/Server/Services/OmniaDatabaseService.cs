@@ -93,7 +93,7 @@ namespace Calrara.Server.Services
 			{
 				j.Stop();
 			}	
-			Activities.Clear();
+			Activities = new ArrayList();
 			GlobalTimer.Dispose();
 		}
 		
