@@ -19,6 +19,7 @@ namespace Calrara.Server.Services
 		public bool IsAlive
 		{ get { return _isAlive; } }
 		bool _isAlive = true;
+		int _runId = 0;
 		private System.ComponentModel.IContainer components = null;
 		#endregion
 
@@ -31,12 +32,14 @@ namespace Calrara.Server.Services
 
 		protected override void StartService()
 		{
+			_isAlive = true;
 			UpdateDiagnostics();
 		}
 
 		protected override void StopService()
 		{
 			_isAlive = false;
+			_runId++;
 		}
 
 		/// <summary>
@@ -46,7 +49,8 @@ namespace Calrara.Server.Services
 		/// </summary>
 		public async void  UpdateDiagnostics()
 		{
-			while (_isAlive)
+			int runId = _runId;
+			while (_isAlive && runId == _runId)
 			{
 				Logger.Instance.Debug(this.ToString()+". UpdateDiagnostics() Start ...");
 
