@@ -346,11 +346,16 @@ namespace Calrara.Server.Services
             MailMessage msg = new MailMessage();            
             // MailAddressCollection.Add also takes a comma-separated list of recipients.
             msg.To.Add(to);
+            if (!string.IsNullOrEmpty(cc))
+                msg.CC.Add(cc);
+            if (!string.IsNullOrEmpty(bcc))
+                msg.Bcc.Add(bcc);
             msg.From = new MailAddress(from);
             msg.Subject = subject;
 
             if (attachment != null)
             {
+                msg.Body = body;
                 Attachment att = new Attachment(attachment);
                 att.Name = attachmentname;
                 msg.Attachments.Add(att);              
@@ -430,6 +435,7 @@ namespace Calrara.Server.Services
                 smtp.Send(msg);
                 String strInfo = "OmniaEmailService mail send, from: " + from + " to: " + to + " subject: " + subject;
                 Logger.Instance.Info(strInfo);
+                msg.Dispose();
             }
             catch (Exception excMailNetwork)
             {
