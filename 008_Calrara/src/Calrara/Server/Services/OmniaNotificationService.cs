@@ -288,7 +288,7 @@ namespace Calrara.Server.Services
                               inner join NS_ContactGroups CG ON S.ContactID = CG.ContactID
                               inner join NS_Groups G on CG.GroupID = G.GroupID
                               inner join NS_Contacts C on CG.ContactID = C.ContactID
-                              where S.DayID in (7," + ((int)DateTime.Now.DayOfWeek - 1).ToString() + ") and (Active = 1 or Active2 = 1) and (C.EmailEnabled = 1 or C.SmsEnabled = 1)\r\n                    ";
+                              where S.DayID in (7," + (((int)DateTime.Now.DayOfWeek + 6) % 7).ToString() + ") and (Active = 1 or Active2 = 1) and (C.EmailEnabled = 1 or C.SmsEnabled = 1)\r\n                    ";
 
                     var scheduledContacts = dbl.ExecuteQuery(sqlQuery);
                     if (verboseLogging)
@@ -489,8 +489,8 @@ namespace Calrara.Server.Services
                             // pass.
                             var emailEnabled = (byte)obj.GetType().GetProperty("EmailEnabled").GetValue(obj) == 1;
                             var smsEnabled = (byte)obj.GetType().GetProperty("SmsEnabled").GetValue(obj) == 1;
-                            var firstName = (string)obj.GetType().GetProperty("FirstName").GetValue(obj);
-                            var lastName = (string)obj.GetType().GetProperty("LastName").GetValue(obj);
+                            var firstName = Convert.ToString(obj.GetType().GetProperty("FirstName").GetValue(obj));
+                            var lastName = Convert.ToString(obj.GetType().GetProperty("LastName").GetValue(obj));
                             var scheduled = (bool)obj.GetType().GetProperty("Scheduled").GetValue(obj);
 
                             foreach (var key in signalControllersWithListOfObjects.Keys)
@@ -603,7 +603,7 @@ namespace Calrara.Server.Services
                                                  * Se la notifica è andata a buon fine provo ad aggiungere tutti gli errori che mi sono stati segnalati. 
                                                  */
 
-                                                foreach (var objectInfo in obj_type_data["alarms"])
+                                                foreach (var objectInfo in objectToNotifyIntances)
                                                 {
                                                     var severityID = objectInfo[1];
                                                     var elaborated = objectInfo[2];
