@@ -1,11 +1,13 @@
 // Stand-in for MiniHttpd's HttpWebServer, HttpRequest, ContentTypes and BasicAuthenticator:
-// a small HTTP server (System.Net.HttpListener) that serves a MiniHttpd.FileSystem tree.
+// a small HTTP server (System.Net.HttpListener) that serves a MiniHttpd.FileSystem tree, with
+// HTTP Basic authentication when RequireAuthentication is set.
 // Only the members the server calls.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
+using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
 using MiniHttpd.FileSystem;
@@ -28,6 +30,9 @@ namespace MiniHttpd
         public IDirectory Root { get; set; }
         public List<string> DefaultPages { get; }
         public string ServerName { get; set; }
+        public BasicAuthenticator Authenticator { get; set; }
+        /// <summary>When set, each request needs HTTP Basic credentials that the Authenticator accepts.</summary>
+        public bool RequireAuthentication { get; set; }
 
         public void Start()
         {
@@ -65,6 +70,12 @@ namespace MiniHttpd
             try
             {
                 response.Headers["Server"] = ServerName;
+                if (RequireAuthentication && !IsAuthenticated(context.Request))
+                {
+                    response.Headers["WWW-Authenticate"] = "Basic realm=\"" + ServerName + "\"";
+                    Send(response, 401, "text/html", new MemoryStream(Encoding.UTF8.GetBytes("<html><body><h1>401 Unauthorized</h1></body></html>")));
+                    return;
+                }
                 HttpRequest request = new HttpRequest(context.Request);
                 IDirectory directory;
                 IFile file = Resolve(Uri.UnescapeDataString(context.Request.Url.AbsolutePath), out directory);
@@ -80,6 +91,19 @@ namespace MiniHttpd
             {
                 try { Send(response, 500, "text/plain", new MemoryStream(Encoding.UTF8.GetBytes(ex.Message))); } catch (Exception) { }
             }
+        }
+
+        /// <summary>Checks the "Authorization: Basic base64(user:password)" header against the Authenticator.</summary>
+        private bool IsAuthenticated(HttpListenerRequest request)
+        {
+            string header = request.Headers["Authorization"];
+            if (Authenticator == null || header == null || !header.StartsWith("Basic ", StringComparison.OrdinalIgnoreCase))
+                return false;
+            string credentials;
+            try { credentials = Encoding.UTF8.GetString(Convert.FromBase64String(header.Substring(6).Trim())); }
+            catch (FormatException) { return false; }
+            int colon = credentials.IndexOf(':');
+            return colon >= 0 && Authenticator.Authenticate(credentials.Substring(0, colon), credentials.Substring(colon + 1));
         }
 
         /// <summary>Walks the tree along the path; a directory gives its first default page.</summary>
@@ -157,7 +181,10 @@ namespace MiniHttpd
         }
     }
 
-    /// <summary>User names with their password hashes, as stored by the server.</summary>
+    /// <summary>
+    /// User names with their password hashes, as stored by the server. A hash is the Base64 text of
+    /// the MD5 of the password's UTF-8 bytes.
+    /// </summary>
     public class BasicAuthenticator
     {
         private readonly Dictionary<string, string> users = new Dictionary<string, string>();
@@ -173,6 +200,15 @@ namespace MiniHttpd
         public void AddUserByHash(string username, string passwordHash)
         {
             users[username] = passwordHash;
+        }
+
+        internal bool Authenticate(string username, string password)
+        {
+            string hash = GetPasswordHash(username);
+            if (hash == null)
+                return false;
+            using (MD5 md5 = MD5.Create())
+                return hash == Convert.ToBase64String(md5.ComputeHash(Encoding.UTF8.GetBytes(password)));
         }
     }
 }

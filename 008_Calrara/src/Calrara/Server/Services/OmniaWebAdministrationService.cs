@@ -61,6 +61,14 @@ namespace Calrara.Server.Services
                 
                 server.ServerName = "OMNIA";
 
+                string usersPath = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location) + dirSep + "users";
+                if (File.Exists(usersPath))
+                {
+                    LoadUsers(usersPath);
+                    server.Authenticator = authenticator;
+                    server.RequireAuthentication = true;
+                }
+
                 server.Start();
                 Util.Logger.Instance.Info(this.ServiceName + ": webserver started " + port);
             }
