@@ -111,6 +111,7 @@ namespace Calrara.Server.Services.Performance
                         {
                             Status = JobStatus.ERROR;
                             AddEvent(Logger.EventType.Error, JobTypeData + ", Aggregation failed during commit operation to DB! Check Log File");
+                            break;
                         }
                         else
                         {
@@ -123,6 +124,7 @@ namespace Calrara.Server.Services.Performance
 
                             AddEvent(Logger.EventType.Info, message);
                             Logger.Instance.Info(message);
+                            timeUpper = aggregator.TimeUpper;
 
                             // Write Last Aggregation date and time to Aggregator.ini
                             WriteAggregatorIni();
@@ -135,6 +137,7 @@ namespace Calrara.Server.Services.Performance
                         if (imported == -1)
                         {
                             AddEvent(Logger.EventType.Error, "Problem Connection to DB.");
+                            break;
                         }
                         else if (imported == 0)
                         {
@@ -145,6 +148,7 @@ namespace Calrara.Server.Services.Performance
                                 aggregator.TimeUpper);
 
                             AddEvent(Logger.EventType.Info, message);
+                            timeUpper = aggregator.TimeUpper;
 
                             // Write Last Aggregation date and time to Aggregator.ini
                             WriteAggregatorIni();
@@ -154,6 +158,7 @@ namespace Calrara.Server.Services.Performance
                         else
                         {
                             AddEvent(Logger.EventType.Error, "Query failed! Check Log File.");
+                            break;
                         }
                     }
                 }
