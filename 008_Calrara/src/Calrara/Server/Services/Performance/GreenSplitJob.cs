@@ -156,7 +156,7 @@ namespace Calrara.Server.Services.Performance
                 if (start < tBegin)
                 {
                     /* ok here we managed the first transition. it's the only one before tBegin hopefully, if not it's wrong */
-                    float s = (float)(end - tBegin).TotalSeconds;
+                    float s = (float)((end > tEnd ? tEnd : end) - tBegin).TotalSeconds;
                     data.samples[col] += s / dur;
                     dur = s;
                 }
