@@ -105,7 +105,7 @@ namespace Calrara.Server.Services.Performance
 
         public static float WeightedHarmonicMean(float[] values, float[] weights = null)
         {
-            double d = weights != null ? weights.Sum() : 1;
+            double d = weights != null ? weights.Sum() : values.Length;
             double s = 0;
 
             for (int i = 0; i < values.Length; i++)
