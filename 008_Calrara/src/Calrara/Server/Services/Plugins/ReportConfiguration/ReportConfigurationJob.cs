@@ -279,7 +279,16 @@ namespace Calrara.Server.Services.Plugins.ReportConfiguration
                 {
                     string queryUpdate;
                     DataRow row = dt.Rows[0];
-                    ReportConfigurationReport r = CreateReportEntity(row);
+                    ReportConfigurationReport r;
+                    try
+                    {
+                        r = CreateReportEntity(row);
+                    }
+                    catch (Exception exc)
+                    {
+                        Logger.Instance.Error(Name + ": ExcecuteOnLineJobs: " + exc.Message);
+                        return;
+                    }
                     DateTime dtReport = DateTime.Now;
                     try
                     {
