@@ -70,7 +70,7 @@ namespace Calrara.Server.Services
                     // Flooring to the check period makes a check run once per period boundary. For
                     // example with a period of 10, if Floor rounds to that many seconds, 12:00:07
                     // and 12:00:09 both become 12:00:00 and only the first triggers CheckData.
-                    DateTime now = DateTime.Now.Floor(m_checkPeriod);
+                    DateTime now = DateTime.UtcNow.Floor(m_checkPeriod);
                     // m_checkTime starts at DateTime.MinValue, so the first pass always checks.
                     if (now > m_checkTime)
                     {
