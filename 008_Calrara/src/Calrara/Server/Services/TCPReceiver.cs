@@ -43,6 +43,8 @@ namespace Calrara.Server.Services
             try
             {
                 nRecv = this._socket.EndReceive(ar);
+                // A receive of zero bytes means the peer closed the connection.
+                bool bOpen = nRecv > 0;
                 if (nRecv > 0)
                 {
                     _tLastRecv = DateTime.Now;
@@ -89,7 +91,7 @@ namespace Calrara.Server.Services
                             _tcp.m_caller.Debug(_nRecv + " bytes left from " + _strRemote);
                     }
                 }
-                if (this._socket.Connected)
+                if (bOpen && this._socket.Connected)
                 {
                     // Appends new data after the bytes still pending in the buffer.
                     this._socket.BeginReceive(this._vRecv, _nRecv, this._vRecv.Length - _nRecv, SocketFlags.None,
