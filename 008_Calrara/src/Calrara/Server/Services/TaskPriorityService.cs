@@ -266,8 +266,8 @@ namespace Calrara.Server.Services
                 souceMsg.ShortWait = (ShortWait == 255)? (byte?)null : ShortWait;
                 souceMsg.GreenSplit = (GreenSplit == 255)? (byte?)null : GreenSplit;
                 souceMsg.AverageRandomWaitingTime= (AvgRanWaitTime == 255)? (byte?)null : AvgRanWaitTime;
-                souceMsg.ArrivalTimeAdjustment = (ArrTimeAdj == 255)? (ushort?)null : ArrTimeAdj;
-                souceMsg.Polling = (Polling == 255)? (ushort?)null : Polling;
+                souceMsg.ArrivalTimeAdjustment = (ArrTimeAdj == 65535)? (ushort?)null : ArrTimeAdj;
+                souceMsg.Polling = (Polling == 65535)? (ushort?)null : Polling;
             }
 
             #endregion
