@@ -439,8 +439,8 @@ namespace Calrara.Server.Services
 
             // Lane state
             int nSensors = msgScae.vBuffer[ixdata++];
-            // This clamps to one byte per sensor, while the loop below steps 3 bytes per sensor.
-            nSensors = Math.Min(nSensors, msgScae.iLen - ixdata);
+            // Each sensor takes 3 bytes, so the count is clamped to the number of whole triples left.
+            nSensors = Math.Min(nSensors, (msgScae.iLen - ixdata) / 3);
             msgOut.bNSensors = (byte)nSensors;
             msgOut.vState = new byte[msgOut.bNSensors];
             for (int i = 0; i < nSensors; i++)
