@@ -788,13 +788,11 @@ namespace Calrara.Server.Services
                         for (int i = 0; i < dataSource.Rows.Count; i++)
                         {
                             DataRow row = dataSource.Rows[i];
-                            // A DBNull in any of these four columns makes the cast throw. That
-                            // lands in the catch, so the method returns false and UpdateController
-                            // reports failure for the whole update.
-                            double? latitudeI = (double?)row["WGS84Latitude"];
-                            double? longitudeI = (double?)row["WGS84Longitude"];
-                            double? latitudeC = (double?)row["CWGS84Latitude"];
-                            double? longitudeC = (double?)row["CWGS84Longitude"];
+                            // A DBNull in any of these four columns is read as null.
+                            double? latitudeI = row.Field<double?>("WGS84Latitude");
+                            double? longitudeI = row.Field<double?>("WGS84Longitude");
+                            double? latitudeC = row.Field<double?>("CWGS84Latitude");
+                            double? longitudeC = row.Field<double?>("CWGS84Longitude");
                             // Lifted equality on double? treats two nulls as equal, so an
                             // intersection with no marker matches a controller with no marker.
                             // Otherwise the coordinates must be exactly equal, with no tolerance:
@@ -830,8 +828,7 @@ namespace Calrara.Server.Services
             catch (Exception ex)
             {
                 Warning("Exception on UpdateIntersectionUI: " + ex.Message);
-                // Any exception, including a null coordinate cast above, reports the marker move
-                // as failed.
+                // Any exception reports the marker move as failed.
                 control = false;
             }
 
