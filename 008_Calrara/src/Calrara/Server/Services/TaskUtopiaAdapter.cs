@@ -150,12 +150,14 @@ namespace Calrara.Server.Services
 
         /// <summary>
         /// Builds a new table off to the side and swaps it in under the lock, so readers never see
-        /// it half filled. As written it runs once, then sleeps 60 s and ends.
+        /// it half filled. It reloads every 60 s until the thread is stopped.
         /// </summary>
         private void getDBdata()
         {
             String query = @"SELECT IntersectionID, ControllerID FROM Intersections";
 
+            while (true)
+            {
             try
             {
                 OmniaDatabaseLink db = new OmniaDatabaseLink();
@@ -179,9 +181,8 @@ namespace Calrara.Server.Services
                             if (row["ControllerID"] != DBNull.Value)
                                 controllerID = (Int32?)row["ControllerID"];
 
-                            // A duplicate IntersectionID makes Add throw, and the catch then
-                            // clears the whole map.
-                            newHashTable.Add(intersectionID, controllerID);
+                            // A duplicate IntersectionID keeps the controller of its last row.
+                            newHashTable[intersectionID] = controllerID;
                         }
 
                     }
@@ -199,6 +200,7 @@ namespace Calrara.Server.Services
                 Calrara.Server.Util.Logger.Instance.Error("Exception on getDBdata thread (UTA): " + ex.Message);
             }
             System.Threading.Thread.Sleep(60000);
+            }
         }
 
         private void managePriorityMsg(byte[] vMsg)
