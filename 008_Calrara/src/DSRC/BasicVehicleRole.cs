@@ -335,11 +335,11 @@ namespace DSRC
 			int _v;
 			int _tmpIx;
 			// A set extension bit means the value is outside the root list, so the index is read
-			// as a small non-negative whole number and passed through unmapped; ValueOf then turns
-			// any unknown index into the undefined instance instead of failing.
+			// as a small non-negative whole number and mapped to the undefined marker; ValueOf then
+			// gives the undefined instance instead of failing.
 			if (buffer.DecodeBit ("extbit")) {
 				_v = buffer.DecodeSmallNonNegWholeNumber ();
-				_tmpIx = _v;
+				_tmpIx = __UNDEFINED;
 			}
 			else {
 				// Root values are a constrained whole number in the range 0..22 (23 values), so an
