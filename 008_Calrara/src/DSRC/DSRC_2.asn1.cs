@@ -342,7 +342,7 @@ namespace DSRC {
                 buffer.ByteAlign();
                 member.Encode(buffer);
             }
-            buffer.Context.EventDispatcher.StartElement("ElemName", -1);
+            buffer.Context.EventDispatcher.EndElement("ElemName", -1);
         }
 
         /** decodes XML encoding rules conforming document. */
