@@ -19,6 +19,8 @@ namespace DSRC
         public const byte _CONNECTION = 0x03;
         public const byte _EXTELEM1 = 0x04;
 
+        private int _decodedExtIndex = 0;
+
         public String AsnTypeName { get { return "IntersectionAccessPoint"; } }
 
         static  IntersectionAccessPoint()
@@ -126,7 +128,7 @@ namespace DSRC
             // extension 2 becomes id 6.
             extIndex += 4;
             // The real id is kept here only until SetElement stores the open type under _EXTELEM1,
-            // so the extension index is lost after decode.
+            // so the extension index is saved separately after decode.
             choiceID = extIndex;
             buffer.Context.EventDispatcher.StartElement(ElemName, -1);
             // The open-type body starts on a byte boundary, so alignment must come before its
@@ -136,6 +138,7 @@ namespace DSRC
             openType = new Asn1OpenType();
             openType.Decode(buffer);
             SetElement(_EXTELEM1, openType);
+            _decodedExtIndex = extIndex - 4;
           }
 
           buffer.Context.EventDispatcher.EndElement(ElemName, -1);
@@ -183,8 +186,8 @@ namespace DSRC
           else
           {
             // Undoes the decode offset: id 4 goes as extension index 0. After a PER decode the id
-            // is always 4, so a decoded extension re-encodes as index 0.
-            buffer.EncodeSmallNonNegWholeNumber(choiceID - 4);
+            // is always 4, so the saved extension index is added back.
+            buffer.EncodeSmallNonNegWholeNumber(choiceID - 4 + _decodedExtIndex);
             buffer.Context.EventDispatcher.StartElement("ElemName", -1);
             // Only an Asn1OpenType element works here; the XML path stores an Asn1ChoiceExt under
             // the same id.
