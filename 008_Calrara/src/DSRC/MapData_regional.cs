@@ -147,6 +147,7 @@ public class MapData_regional : Asn1SeqOf, Asn1XerDecodeMethod
             }
         } else {
             // skip empty outer tag
+            elements = new RegionalExtension[0];
             reader.Read();
         }
         // An empty element yields no items, so this check also rejects an empty list.
