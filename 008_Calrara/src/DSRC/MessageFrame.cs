@@ -145,8 +145,6 @@ public class MessageFrame : Asn1Seq, Asn1XerDecodeMethod
                     }
                 }
             }
-            // Leaves the buffer on an octet boundary after the additions block.
-            buffer.ByteAlign ();
         }
     }
 
