@@ -93,6 +93,7 @@ static NodeAttributeSetXY_regional ()
 	public void Decode (System.Xml.XmlReader reader, bool asGroup)
 	{
     if (!asGroup && reader.IsEmptyElement) {
+        elements = new RegionalExtension[0];
         reader.Read ();
     } else {
         
