@@ -146,6 +146,7 @@ public class RestrictionClassList : Asn1SeqOf, Asn1XerDecodeMethod {
 				reader.Read();
 			}
 		} else {
+			elements = new RestrictionClassAssignment[0];
 			reader.Read();
 		}
 
