@@ -138,7 +138,10 @@ namespace DSRC
 				}
 			}
 			else 
+			{
+				elements = new SignalRequestPackage[0];
 				reader.Read();
+			}
 			// Checked after parsing, so an empty element, which gives zero items, is rejected here
 			// rather than earlier.
 			if(elements.Length < 1 || elements.Length > 32)
