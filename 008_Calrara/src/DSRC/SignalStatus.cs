@@ -196,9 +196,6 @@ namespace DSRC
 						}
 					}
 				}
-				// Aligns to the next byte boundary after the extension additions, so whatever
-				// follows this value in the buffer starts aligned.
-				buffer.ByteAlign();
 			}
 		} // Decode
 
