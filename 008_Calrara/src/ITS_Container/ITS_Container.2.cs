@@ -962,7 +962,7 @@ namespace ITS_Container
                 // Extension values skip the root switch below, so Decode never throws for them;
                 // only out-of-range root values throw.
                 o__Int = buffer.DecodeSmallNonNegWholeNumber();
-                this.mValue = o__Int;
+                this.mValue = o__Int + 4;
                 return;
             }
             // The root range has 4 values, so this reads two bits: 0 to 3.
@@ -1044,7 +1044,7 @@ namespace ITS_Container
                 // Any value other than 0 to 3 is sent as an extension. This includes -999 from the
                 // undefined instance; a negative value cannot be written as a non-negative number.
                 default:
-                    o__Int = this.mValue;
+                    o__Int = this.mValue - 4;
                     extbit = true;
                     break;
             }
