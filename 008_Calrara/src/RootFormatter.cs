@@ -57,10 +57,12 @@ public class RootFormatter : JsonMediaTypeFormatter
                 return base.ReadFromStreamAsync(type, readStream, content, formatterLogger);
             }
         }
-        catch (Exception)
+        catch (Exception exception)
         {
-            // Any failure returns a null task instead of a faulted one.
-            return (Task<object>)null;
+            // Any failure returns a faulted task carrying the error.
+            TaskCompletionSource<object> failure = new TaskCompletionSource<object>();
+            failure.SetException(exception);
+            return failure.Task;
         }
     }
 
