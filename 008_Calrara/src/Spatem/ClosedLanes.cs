@@ -126,8 +126,6 @@ namespace Spatem {
                         }
                     }
                 }
-                // Realigns to a byte boundary after the extension additions.
-                buffer.ByteAlign();
             }
         }
         
