@@ -210,6 +210,7 @@ namespace Spatem {
                 }
             }
             else {
+                elements = new  PathPoint[0];
                 reader.Read();
             }
       	    // The XML path has no size constraint from the buffer, so the 0 to 40 limit is
