@@ -69,7 +69,8 @@ namespace Spatem
             System.Int32 val;
             if (buffer.DecodeBit(@"extbit"))
             {
-                val = (System.Int32)buffer.DecodeSmallNonNegWholeNumber();
+                buffer.DecodeSmallNonNegWholeNumber();
+                val = __UNDEFINED;
             }
             else
             {
