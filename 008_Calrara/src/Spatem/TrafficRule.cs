@@ -102,12 +102,12 @@ namespace Spatem
 
             /* Decode extension bit */ 
             bool extbit = buffer.DecodeBit ("extbit");
-            // With the extension bit set, the value is taken directly as a small non-negative
-            // number and is not checked against the root list.
+            // With the extension bit set, the extension index is read as a small non-negative
+            // number and the value is reported as undefined.
             if (extbit)
             {
                 _val = buffer.DecodeSmallNonNegWholeNumber ();
-                _val_ = _val;
+                _val_ = __UNDEFINED;
             }
             else
             {
@@ -157,8 +157,12 @@ namespace Spatem
                     _idx = (int)3;
                     break;
                 default:
-                    // A value outside the root, such as the -999 sentinel, is sent on the
-                    // extension path with the value itself as the number.
+                    // A value outside the root is sent on the extension path with the value
+                    // itself as the number. The -999 sentinel has no encoding.
+                    if (mValue == __UNDEFINED)
+                    {
+                        throw new Asn1InvalidEnumException ((long)mValue);
+                    }
                     _idx = (int)mValue;
                     extbit = true;
                     break;
