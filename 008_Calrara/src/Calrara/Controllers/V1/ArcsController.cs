@@ -49,7 +49,7 @@ namespace Calrara.Controllers.V1
             string querySql = @"SELECT COUNT(*) AS TotalRecord
                     FROM S_ARC A
                     JOIN S_TOPONOM_AUX_ARC_NAMES N ON(N.id_arc = A.ID_ARC)
-                    WHERE(disabled = 0) " + (!string.IsNullOrWhiteSpace(filters) ? " and (" + GetWhereClause(filters) + ")" : "");
+                    WHERE(disabled = 0) " + (!string.IsNullOrWhiteSpace(filters) && !string.IsNullOrWhiteSpace(GetWhereClause(filters)) ? " and (" + GetWhereClause(filters) + ")" : "");
             using (DataTable result = databaseLink.ExecuteQuery(querySql))
             {
                 totalRecord = (int)result?.Rows[0]["TotalRecord"];
