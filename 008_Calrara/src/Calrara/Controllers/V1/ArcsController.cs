@@ -208,7 +208,7 @@ namespace Calrara.Controllers.V1
 														AND A.GUID = '{0}'", guid.ToString());
                 using (DataTable result = databaseLink.ExecuteQuery(querySql))
                 {
-                    if ((result != null))
+                    if (result != null && result.Rows.Count > 0)
                     {
                         foreach (DataRow row in result.Rows)
                         {
