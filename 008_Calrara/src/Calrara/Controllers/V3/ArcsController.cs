@@ -917,7 +917,7 @@ namespace Calrara.Controllers.V3
                         continue;
                 }
             }
-            return string.Join(" AND ", conditions);
+            return conditions.Count > 0 ? string.Join(" AND ", conditions) : "1 = 1";
         }
 
         /// <summary>
