@@ -118,6 +118,8 @@ namespace Calrara.Controllers.V1
             using (var objDataTable = olink.ExecuteQuery(qString))
             {
 
+                if (objDataTable != null && objDataTable.Rows.Count == 0)
+                    throw new HttpResponseException(new HttpResponseMessage(HttpStatusCode.NotFound));
                 if (objDataTable != null)
                 {
 
