@@ -87,7 +87,10 @@ namespace Calrara.Controllers.V3
                     cmd = "select CameraID from Cameras where GUID = @CameraGUID";
                     db.AddParameter("@CameraGUID", videoRecord.CameraGuid, SqlDbType.UniqueIdentifier);
                     System.Data.DataTable cameres = db.ExecuteQueryWithPrepare(cmd);
-                    camId = (int)cameres.Rows[0]["CameraID"];
+                    if ((cameres != null && cameres.Rows.Count > 0))
+                    {
+                        camId = (int)cameres.Rows[0]["CameraID"];
+                    }
                 }
                 cmd = @"
 					declare @op table (GUID uniqueidentifier)
