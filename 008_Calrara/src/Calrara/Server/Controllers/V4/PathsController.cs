@@ -160,7 +160,7 @@ namespace Calrara.Server.Controllers.V4
 					WHERE P.GUID = '{guid.ToString()}'";
                 using (DataTable dataTable = link.ExecuteQuery(query))
                 {
-                    if (dataTable != null)
+                    if (dataTable != null && dataTable.Rows.Count > 0)
                     {
                         foreach (DataRow row in dataTable.Rows)
                         {
