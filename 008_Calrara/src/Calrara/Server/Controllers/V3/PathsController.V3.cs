@@ -520,7 +520,7 @@ namespace Calrara.Server.Controllers.V3
           Data = supportedMeasures.Select(name => new Datum
           {
             Key = name,
-            Value = (row[name]?.ToString() ?? "-1"),
+            Value = (row.IsNull(name) ? "-1" : row[name].ToString()),
           }).ToList(),
         }).ToList(),
       };
