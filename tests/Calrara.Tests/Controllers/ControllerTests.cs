@@ -333,5 +333,39 @@ namespace Calrara.Tests.Controllers
             JToken status = JToken.Parse(await Send(HttpMethod.Get, "api/v3/variablemessagesigns/VisualizedStatus?token=t", null, HttpStatusCode.OK));
             Assert.Empty(status.SelectToken("$..vmsUnit"));
         }
+
+        [Fact]
+        public async Task PredictionOfAnIntersectionWithoutMovementsIsAnError()
+        {
+            var spat = new SPATV2.SPAT { intersections = new SPATV2.IntersectionStateList { IntersectionState = new[] { new SPATV2.IntersectionState
+            {
+                id = new SPATV2.IntersectionReferenceID { id = 9 }, revision = 1, status = "0000000000000000", moy = "1000",
+            } } } };
+            await Send(HttpMethod.Post, "api/v1/itsmessages/spats2", new IntersectionMessageContainer { LocationCode = "100", sPAT = spat }, HttpStatusCode.OK);
+            await Send(HttpMethod.Get, "api/v2/itsmessages/predictions?locationCodeORregionId=100&intersectionCode=9", null, HttpStatusCode.InternalServerError);
+        }
+
+        [Fact]
+        public async Task PostedPredictionsWithoutLocationCodeAreKeptForTheDefaultLocation()
+        {
+            var restore = Cleanup.Keep("Omnia Web API Service", "DefaultLocationCode");
+            OmniaRegistry.Instance.WriteKey("Omnia Web API Service", "DefaultLocationCode", "");
+            try
+            {
+                // no loCode element; intersection 21 has no prediction element, 22 has one
+                string xml = "<predictions><intersection><intersectionId>21</intersectionId><predictionData>"
+                    + "<timestampPredictionCreated>1000</timestampPredictionCreated></predictionData></intersection>"
+                    + "<intersection><intersectionId>22</intersectionId><predictionData>"
+                    + "<timestampPredictionCreated>1000</timestampPredictionCreated><prediction>Cgv/</prediction></predictionData></intersection></predictions>";
+                Assert.Equal(HttpStatusCode.OK, (await client.PostAsync("api/VehicleService/spats", new StringContent(xml))).StatusCode);
+
+                Assert.Equal(HttpStatusCode.OK, (await client.GetAsync("api/VehicleService/mspats?token=t&intersectionid=22")).StatusCode);
+                Assert.Equal(HttpStatusCode.NotFound, (await client.GetAsync("api/VehicleService/mspats?token=t&intersectionid=21")).StatusCode);
+            }
+            finally
+            {
+                restore();
+            }
+        }
     }
 }
