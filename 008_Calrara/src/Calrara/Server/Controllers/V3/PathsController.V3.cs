@@ -458,7 +458,7 @@ namespace Calrara.Server.Controllers.V3
                 SELECT
                     P.[length] as [LENGHT],
                     PTT.[speedMax] as [FREE_FLOW_SPEED],
-                    PTT.[length] / (PTT.[speedMax] * 3.6) as [FREE_FLOW_TRAVEL_TIME]
+                    PTT.[length] * 3.6 / PTT.[speedMax] as [FREE_FLOW_TRAVEL_TIME]
                 FROM [dbo].[D_PATH] P
                 INNER JOIN [dbo].[S_PATH_TT] PTT ON P.[ID_PATH] = PTT.[ID_PATH]
                 WHERE guid = @pathGuid";
