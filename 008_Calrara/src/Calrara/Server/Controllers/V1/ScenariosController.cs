@@ -286,7 +286,7 @@ namespace Calrara.Server.Controllers.V1
 							Double st = Math.Abs(realMean - simulatedMean)*0.05;
 
 							Int32 avg = Convert.ToInt32(simulatedMean);
-							Int32 stdDev = (st < 0) ? 1 : Convert.ToInt32(st);
+							Int32 stdDev = (st < 1.0) ? 1 : Convert.ToInt32(st);
 
 							hotSpotParameters.FunctionType = "GAUSSIAN";
 
