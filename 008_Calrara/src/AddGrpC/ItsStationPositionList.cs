@@ -99,9 +99,10 @@ namespace AddGrpC {
     public void Decode (XmlReader reader, bool asGroup)
     {
       bool isEmptyElement = reader.IsEmptyElement;
-      // An empty element falls through to the size check below and fails it because elements is
-      // still null or left from before; otherwise it fails with the zero count.
+      // An empty element gives an empty list, which fails the size check below, as does any
+      // other zero count.
       if (!asGroup && isEmptyElement) {
+          this.elements = new ItsStationPosition[0];
           reader.Read();
       }
       else {
