@@ -128,6 +128,7 @@ namespace AddGrpC
                     reader.Read();
                 }
             } else {
+                elements = new AddGrpC.PrioritizationResponse[0];
                 reader.Read();
             }
             // The XML form enforces the same 1 to 10 bound as PER. A well-formed but empty list is
