@@ -405,7 +405,10 @@ namespace DSRC
 				}
 			}
 			else
+			{
+				elements = new RegionalExtension[0];
 				reader.Read(); // moves to next content
+			}
 			// The size is checked only after all input is consumed. An empty element yields zero
 			// items and fails this check.
 			if (this.elements.Length < 1 || this.elements.Length > 4) throw new Com.Garlabex.Asn1.Runtime.Asn1ConsVioException("elements.Length", this.elements.Length);
