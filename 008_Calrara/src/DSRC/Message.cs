@@ -854,8 +854,9 @@ namespace DSRC
 				}
 				else
 				{
-	                // An empty list element yields no array, so the range check below runs with
-	                // elements unset from this call.
+	                // An empty list element yields an empty array, which the range check below
+	                // rejects.
+	                elements = new AdvisorySpeed[0];
 	                reader.Read();
 				}
 			}
