@@ -93,6 +93,7 @@ elements[i].Decode(buffer);
 		// An empty element yields no items; the size check at the end then rejects it, since zero
 		// is below the minimum of one.
 		if (!asGroup && reader.IsEmptyElement) {
+			elements = new RegionalExtension [0];
 			reader.Read();
 		}
 		else {
