@@ -701,6 +701,7 @@ namespace DSRC
 				}
 			}
 			else {
+				elements = new RegionalExtension[0];
 				reader.Read();
 			}
 			// This check runs after the whole list has been read, so a count such as 0 or 5 is
