@@ -138,6 +138,7 @@ namespace DSRC
 				}
 			}
 			else {
+				elements = new Connection[0];
 				reader.Read();
 			}
 			// Applies the 1..16 bound to XML input after reading it. For example, seventeen
