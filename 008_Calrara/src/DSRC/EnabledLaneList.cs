@@ -164,6 +164,7 @@ namespace DSRC {
 				}
 			}
 			else {
+				elements = new LaneID[0];
 				reader.Read();
 			}
 			// The size is enforced after parsing, so zero or more than sixteen LaneID children
