@@ -105,9 +105,10 @@ namespace DSRC
 // decode
         public void Decode(XmlReader reader, bool asGroup)
         {
-          // An empty tag holds no items, so the count check runs on whatever elements already
-          // held; a null array makes it throw before the check.
+          // An empty tag holds no items, so the count check runs on an empty array and
+          // rejects it.
           if (!asGroup && reader.IsEmptyElement) {
+            elements = new RegionalExtension[0];
             reader.Read();
             if (elements.Length < 1 || elements.Length > 4) {
               throw new Asn1ConsVioException("elements.Length", elements.Length);
