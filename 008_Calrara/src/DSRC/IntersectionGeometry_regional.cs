@@ -139,6 +139,7 @@ public void Decode(System.Xml.XmlReader reader, bool asGroup)
   }
   else
   {
+    this.elements = new RegionalExtension[0];
     reader.Read();
   }
   // Enforced after parsing; 0 or 5 entries raise a constraint error.
