@@ -151,6 +151,7 @@ public void Decode(System.Xml.XmlReader reader, bool asGroup)
   }
   else
   {
+    this.elements = new IntersectionGeometry[0];
     reader.Read();
   }
   // Checked after reading, so an empty element or a 33rd item fails here even though parsing
