@@ -163,6 +163,7 @@ public class IntersectionStateList: Asn1SeqOf, Asn1XerDecodeMethod
 		}
 		else
 		{
+			this.elements = new IntersectionState[0];
 			reader.Read();
 		}
 		// The 1..32 bound is checked only after reading, so an XML list of 0 or 33 items is fully
@@ -344,6 +345,7 @@ public class IntersectionState_regional: Asn1SeqOf, Asn1XerDecodeMethod
 		}
 		else
 		{
+			this.elements = new RegionalExtension[0];
 			reader.Read();
 		}
 		if((this.elements.Length < 1) || (this.elements.Length > 4))
