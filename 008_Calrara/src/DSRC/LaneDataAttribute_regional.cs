@@ -78,10 +78,11 @@ public class LaneDataAttribute_regional: Asn1SeqOf, Asn1XerDecodeMethod {
     }
     public void Decode (XmlReader reader, bool asGroup)
     {
-        // An empty element yields no array, and the size check that follows then rejects it.
+        // An empty element yields an empty array, and the size check that follows then rejects it.
         if (asGroup == false && reader.IsEmptyElement == true)
         {
             /* move past [undecoded] empty elements */
+            elements = new RegionalExtension[0];
             reader.Read();
         }
         else {
