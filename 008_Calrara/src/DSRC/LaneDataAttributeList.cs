@@ -84,8 +84,8 @@ public class LaneDataAttributeList: Asn1SeqOf, Asn1XerDecodeMethod {
     }
     public void Decode (XmlReader reader, bool asGroup)
     {
-        // An empty element produces no array, so the size check below then fails on the null
-        // elements field.
+        // An empty element produces an empty array, which the size check below then
+        // rejects.
         if (!reader.IsEmptyElement)
         {
             /* read elements */
@@ -122,6 +122,7 @@ public class LaneDataAttributeList: Asn1SeqOf, Asn1XerDecodeMethod {
             reader.Read();
         }
         else {
+            elements = new LaneDataAttribute[0];
             reader.Read();
         }
 
