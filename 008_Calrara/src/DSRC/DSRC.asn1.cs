@@ -253,6 +253,7 @@ namespace DSRC {
                 }
             }
             else {
+                elements = new GenericLane[0];
                 reader.Read();
             }
 
