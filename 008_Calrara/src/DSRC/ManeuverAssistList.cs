@@ -120,6 +120,7 @@ using Com.Garlabex.Asn1.Runtime;
                 // An empty outer element produces zero entries, which the size check below then
                 // rejects.
                 if (!asGroup && reader.IsEmptyElement) {
+                    elements = new ConnectionManeuverAssist[0];
                     reader.Read();
                 }
                 else {
