@@ -79,6 +79,7 @@ public class MovementEvent_regional : Asn1SeqOf, Asn1XerDecodeMethod
         // A self-closed element decodes to an empty array, and the size check below then rejects
         // it.
         if ((!asGroup) && reader.IsEmptyElement) {
+            elements = new RegionalExtension[0];
             reader.Read();
         } else {
             if (!asGroup) {
