@@ -79,6 +79,7 @@ public class MovementEventList : Asn1SeqOf, Asn1XerDecodeMethod
         // A self-closed list element yields no elements, so it always fails the size check at the
         // end.
         if ((!asGroup) && reader.IsEmptyElement) {
+            elements = new MovementEvent[0];
             reader.Read();
         } else {
             if (!asGroup) {
