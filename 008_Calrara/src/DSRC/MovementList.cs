@@ -102,10 +102,11 @@ namespace DSRC
 
         public void Decode(XmlReader reader, bool asGroup)
         {
-            // An empty <MovementList/> produces no elements. elements is never assigned on this
-            // path, so the range check below then runs on whatever array was there before.
+            // An empty <MovementList/> produces no elements, so the range check below then rejects
+            // the empty array.
             if (!asGroup && reader.IsEmptyElement)
             {
+                elements = new MovementState[0];
                 reader.Read();
             }
             else
