@@ -628,8 +628,9 @@ namespace DSRC
 			}
 			else
 			{
-				// An empty element gives no entries, so elements stays null and the length check
-				// below throws on it.
+				// An empty element gives no entries, so the length check below throws on the empty
+				// array.
+				elements = new RegionalExtension[0];
 				reader.Read();
 			}
 			if (elements.Length < 1 || elements.Length > 4)
