@@ -181,8 +181,8 @@ public class NodeAttributeXYList : Asn1SeqOf, Asn1XerDecodeMethod {
       reader.Read(); // read closing tag of the element list
     }
     else { 
-      // An empty list element leaves elements as it was before the call; a fresh list then fails
-      // the size check below.
+      // An empty list element gives an empty list, which then fails the size check below.
+      elements = new NodeAttributeXY[0];
       reader.Read(); // read empty element
     }
 
