@@ -295,8 +295,9 @@ namespace DSRC
 
             {
 
-                // An empty element leaves elements null, so the length check below dereferences
-                // null rather than reporting a size violation.
+                // An empty element gives an empty array, so the length check below reports a size
+                // violation.
+                elements = new LaneID[0];
                 reader.Read();
 
             }
@@ -1865,8 +1866,9 @@ namespace DSRC
 
             {
 
-                // An empty element leaves elements null, and the length check below then
-                // dereferences it.
+                // An empty element gives an empty array, and the length check below then
+                // rejects it.
+                elements = new RegionalExtension[0];
                 reader.Read();
 
             }
