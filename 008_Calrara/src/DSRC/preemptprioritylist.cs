@@ -187,7 +187,10 @@ namespace DSRC
             	}
             }
             else
-            	reader.Read(); /* read start element */            	    
+            {
+            	elements = new SignalControlZone[0];
+            	reader.Read(); /* read start element */
+            }            	    
             /* check size constraint */
             if (elements.Length < 1 || elements.Length > 32)
                 throw new Asn1ConsVioException("elements.Length", elements.Length);
