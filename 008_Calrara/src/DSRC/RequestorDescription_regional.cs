@@ -145,11 +145,13 @@ break;
       }                       // if (!asGroup ... )
 
       else
+      {
+        elements = new RegionalExtension[0];
         reader.Read();
+      }
 
 
- // Checked after parsing, so zero items or five or more fail even when each item parsed; an
- // uninitialised array throws here instead.
+ // Checked after parsing, so zero items or five or more fail even when each item parsed.
  if (elements.Length < 1 || elements.Length > 4)
  throw new Asn1ConsVioException("elements.Length", elements.Length);
 
