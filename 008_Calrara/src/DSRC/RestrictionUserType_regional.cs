@@ -189,7 +189,11 @@ namespace DSRC
                     reader.Read();
                 }
             }
-            else reader.Read();
+            else
+            {
+                elements = new RegionalExtension[0];
+                reader.Read();
+            }
             // The count check runs after the element loop, so an empty element or an empty list
             // fails here; a list of five or more items fails only after all of them have been
             // read.
