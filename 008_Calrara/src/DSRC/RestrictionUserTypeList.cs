@@ -130,6 +130,7 @@ public class RestrictionUserTypeList : Asn1SeqOf, Asn1XerDecodeMethod {
 			}
 			reader.Read();
 		} else {
+			elements = new RestrictionUserType[0];
 			reader.Read();
 		}
 
