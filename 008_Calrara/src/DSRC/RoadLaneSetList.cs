@@ -172,7 +172,11 @@ namespace DSRC
                     reader.Read();
                 }
             }
-            else reader.Read();
+            else
+            {
+                elements = new GenericLane[0];
+                reader.Read();
+            }
             // An empty list element passes through the else branch with no entries, so it fails
             // here; the limit of 255 matches the PER size bound.
             if (elements.Length < 1 || elements.Length > 255)
