@@ -119,7 +119,11 @@ namespace DSRC
                         reader.Read();
                     }
                 }
-                else reader.Read();
+                else
+                {
+                    elements = new RegionalExtension[0];
+                    reader.Read();
+                }
                 if (elements.Length < 1 || elements.Length > 4)
                     throw new Asn1ConsVioException("elements.Length", elements.Length);
             }
