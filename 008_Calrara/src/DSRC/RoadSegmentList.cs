@@ -119,7 +119,11 @@ namespace DSRC
                         reader.Read();
                     }
                 }
-                else reader.Read();
+                else
+                {
+                    elements = new RoadSegment[0];
+                    reader.Read();
+                }
                 if (elements.Length < 1 || elements.Length > 32)
                     throw new Asn1ConsVioException("elements.Length", elements.Length);
             }
