@@ -152,10 +152,12 @@ namespace DSRC
         reader.Read ();
       }
       else
+      {
+        elements = new SegmentAttributeXY[0];
         reader.Read ();
+      }
 
-      // An empty <SegmentAttributeXYList/> leaves elements as set before this call. If that is
-      // null, the length check throws NullReferenceException rather than a constraint error.
+      // An empty <SegmentAttributeXYList/> gives an empty list, which the length check rejects.
       if (elements.Length < 1 || elements.Length > 8)
         throw new Asn1ConsVioException ("elements.Length",
                                        (long)elements.Length);
