@@ -601,10 +601,11 @@ namespace DSRC
 
         public void Decode(System.Xml.XmlReader reader, bool asGroup)
         {
-            // An empty element produces no elements array here, so elements is still null when the
-            // size check below reads its Length.
+            // An empty element produces an empty elements array here, which the size check below
+            // rejects.
             if (!asGroup && (reader.IsEmptyElement))
             {
+                this.elements = new RegionalExtension[0];
                 reader.Read();
             }
             else
@@ -779,6 +780,7 @@ namespace DSRC
         {
             if (!asGroup && (reader.IsEmptyElement))
             {
+                this.elements = new RegionalExtension[0];
                 reader.Read();
             }
             else
