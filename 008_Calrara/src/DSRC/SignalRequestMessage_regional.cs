@@ -159,6 +159,7 @@ namespace DSRC
             else
             {
                 // Empty XML tag
+                elements = new RegionalExtension[0];
                 reader.Read();
             }
             // The size limit of 1 to 4 is checked after decoding, so an XML list over the limit is
