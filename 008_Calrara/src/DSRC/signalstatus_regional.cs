@@ -111,7 +111,7 @@ namespace DSRC {
 
 		public void Decode(System.Xml.XmlReader reader, bool asGroup)
 		{
-			// An empty element leaves elements unset, and the final range check then rejects it.
+			// An empty element gives an empty array, and the final range check then rejects it.
 			if (asGroup || !reader.IsEmptyElement)
 			{
 				if (!asGroup)
@@ -153,6 +153,7 @@ namespace DSRC {
 					reader.Read ();
 				}
 			} else {
+				elements = new RegionalExtension[0];
 				reader.Read ();
 			   }
 			// The number of entries must be from one to four, and this is checked only after every
