@@ -585,10 +585,11 @@ namespace DSRC
 		// XER: Decode using reader
 		public void  Decode(System.Xml.XmlReader reader, Boolean asGroup)
 		{
-			// An empty list element moves past the tag and leaves elements null, so the range
-			// check at the end then throws on elements.Length.
+			// An empty list element moves past the tag and leaves elements empty, so the range
+			// check at the end then rejects it.
 			if (!asGroup && reader.IsEmptyElement)
 			{
+				elements = new SignalStatus[0];
 				reader.Read();
 			}
 			else
