@@ -104,6 +104,7 @@ public class SignalStatusMessage_regional : Asn1SeqOf, Asn1XerDecodeMethod {
 		// An empty element gives no items, and the check below then rejects it, because at least
 		// one is required.
 		if (!asGroup && reader.IsEmptyElement) {
+			elements = new RegionalExtension[0];
 			reader.Read ();
 		} else {
 		if (!asGroup) {
