@@ -115,7 +115,7 @@ namespace DSRC {
 		public void Decode(System.Xml.XmlReader reader, bool asGroup)
 		{
 			// An empty element such as <x/> skips straight to the Read below and leaves elements
-			// unset. The size check at the end then stops the decode.
+			// empty. The size check at the end then stops the decode.
 			if (asGroup || !reader.IsEmptyElement)
 			{
 				if (!asGroup)
@@ -159,6 +159,7 @@ namespace DSRC {
 					reader.Read ();
 				}
 			} else {
+				elements = new RegionalExtension[0];
 				reader.Read ();
 			   }
 			// An empty list or one with more than four entries is rejected only after all children
