@@ -110,7 +110,7 @@ namespace DSRC {
 
 		public void Decode(System.Xml.XmlReader reader, bool asGroup)
 		{
-			// An empty element leaves elements unset, and the final check then rejects it.
+			// An empty element leaves elements empty, and the final check then rejects it.
 			if (asGroup || !reader.IsEmptyElement)
 			{
 				if (!asGroup)
@@ -152,6 +152,7 @@ namespace DSRC {
 					reader.Read ();
 				}
 			} else {
+				elements = new RegionalExtension[0];
 				reader.Read ();
 			   }
 			// There must be from one to four entries, and this is checked after all children are
