@@ -181,8 +181,8 @@ public class SpeedLimitList : Asn1SeqOf, Asn1XerDecodeMethod {
     public void Decode(XmlReader reader, bool asGroup) {
 
 
-    // An empty element such as <SpeedLimitList/> skips the loop below; elements is not reset
-    // there, so the length check after it is what rejects an empty list.
+    // An empty element such as <SpeedLimitList/> skips the loop below; elements is set to an
+    // empty array, so the length check after it is what rejects an empty list.
     if (asGroup || !reader.IsEmptyElement) {
         if (!asGroup) {
             reader.Read();
@@ -228,6 +228,7 @@ public class SpeedLimitList : Asn1SeqOf, Asn1XerDecodeMethod {
         }
     }
     else {
+        elements = new RegulatorySpeedLimit[0];
         reader.Read();
     }
 
