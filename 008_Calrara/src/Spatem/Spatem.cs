@@ -370,10 +370,11 @@ public class EventHistory : Asn1SeqOf, Asn1XerDecodeMethod {
 
     public void Decode(XmlReader reader, bool asGroup) 
     {
-        // An empty element has no children to read, so elements stays null until this method sets
-        // it.
+        // An empty element has no children to read, so elements is set to an empty array, which
+        // the size check below rejects.
         if (!asGroup && reader.IsEmptyElement)
         {
+            elements = new EventPoint[0];
             reader.Read();              /* read empty Record   */
         }
         else 
