@@ -106,8 +106,8 @@ namespace Spatem
 	}
 
 	public void Decode(System.Xml.XmlReader reader, bool asGroup) {
-		// An empty element such as <ItineraryPath/> skips the loop and leaves elements unchanged,
-		// so the size check below rejects it (or throws on null).
+		// An empty element such as <ItineraryPath/> skips the loop and leaves elements empty,
+		// so the size check below rejects it.
 		if (asGroup == true || (reader.IsEmptyElement == false)) {
 			if (asGroup == false) {
 				// advance to group element */
@@ -149,6 +149,7 @@ namespace Spatem
 			}
 		} else {
 		// advance past empty element */
+			elements = new ReferencePosition [0];
 			reader.Read ();
 		}
 		// Checked after reading, so a list of 0 or 41+ items is fully consumed before it is
