@@ -657,8 +657,8 @@ namespace Spatem
 		}
 
 		/// <summary>
-		/// An empty non-group element yields no change to elements, not an empty array, so earlier
-		/// contents remain. In group mode the loop stops at the first element that is not PosPillar
+		/// An empty non-group element yields an empty array, so no earlier contents remain. In
+		/// group mode the loop stops at the first element that is not PosPillar
 		/// and leaves the reader there for the caller. In non-group mode that element throws
 		/// instead.
 		/// </summary>
@@ -712,6 +712,7 @@ namespace Spatem
 			}
 			else
 			{
+				this.elements = new PosPillar[0];
 				reader.Read();
 			}
 		}
