@@ -1125,7 +1125,7 @@ namespace Spatem {
         public void Decode (XmlReader reader, bool asGroup)
         {
             // An empty wrapper such as <RestrictedTypes/> yields no decode here: the else branch
-            // only skips it and leaves elements unchanged (null after the default constructor).
+            // skips it and leaves elements empty.
             if ( asGroup || !reader.IsEmptyElement ) {
                 if (!asGroup) {
                     reader.Read ();
@@ -1173,6 +1173,7 @@ namespace Spatem {
                 }
     
             } else {
+                elements = new StationType[0];
                 reader.Read ();
             }
         }
