@@ -511,11 +511,13 @@ namespace Spatem {
 		/// XER decode method
 		public void Decode(XmlReader reader, bool asGroup)
 		 {
-			// An empty list element produces no zones, so elements stays as it was before the
-			// call. If it is still null from the default constructor, the length check at the end
-			// fails on it.
+			// An empty list element produces no zones, so the length check at the end fails on the
+			// empty array.
 			if (!asGroup && reader.IsEmptyElement)
+			{
+				elements = new ProtectedCommunicationZone[0];
 				reader.Read();
+			}
 			else {
 				if (!asGroup) {
 					reader.Read();
