@@ -182,6 +182,7 @@ namespace Spatem
             }
             else
             {
+                elements = new PathHistory[0];
                 reader.Read(); 
             }
             /* Check constraint: must have Length >= LOWER_BOUND and Length <= UPPER_BOUND */ 
