@@ -105,10 +105,6 @@ public class MapData_addGrpC : Asn1Seq, Asn1XerDecodeMethod{
         }
         }
       }
-
-      // Extension additions end on an octet boundary, so the buffer is realigned before whatever
-      // follows this value is read.
-      buffer.ByteAlign ();
     }
 
   }
@@ -344,8 +340,6 @@ public class Position3D_addGrpC : Asn1Seq, Asn1XerDecodeMethod{
         }
         }
       }
-
-      buffer.ByteAlign ();
     }
 
   }
@@ -618,8 +612,6 @@ public class PrioritizationResponse : Asn1Seq, Asn1XerDecodeMethod{
         }
         }
       }
-
-      buffer.ByteAlign ();
     }
 
   }
