@@ -149,8 +149,6 @@ namespace AddGrpC
                         }
                     }
                 }
-                // Re-aligns to a byte boundary after the extension additions.
-                buffer.ByteAlign();
             }
         }
 
