@@ -100,9 +100,6 @@ namespace AddGrpC {
 						i1++;
 					}
 				}
-				// Extension additions are byte-aligned open types, so the buffer is realigned
-				// before any following data is read.
-				buffer.ByteAlign();
 			}
 		}
 
