@@ -98,9 +98,6 @@ namespace AddGrpC {
 						i1++;
 					}
 				}
-				// Open-type extensions finish on a byte boundary, so realignment must come before
-				// the caller reads on.
-				buffer.ByteAlign();
 			}
 		}
 
