@@ -117,8 +117,6 @@ namespace AddGrpC {
             }
           }
         }
-        // Realigns to an octet boundary after the extension additions.
-        buffer.ByteAlign();
       }
     }
 
