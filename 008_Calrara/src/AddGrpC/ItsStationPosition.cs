@@ -178,8 +178,6 @@ namespace AddGrpC {
             }
           }
         }
-        // Realigns to an octet boundary after the extension additions.
-        buffer.ByteAlign();
       }
     }
 
