@@ -509,8 +509,7 @@ namespace AddGrpC
                 numbits_3 = buffer.DecodeSmallLength();
                 n2bits_2 = 0;
                 // The offset after the extension additions is computed here but never read in the
-                // shown code; the decoder instead relies on ByteAlign at the end to leave the
-                // buffer on a byte boundary.
+                // shown code.
                 long nextpos_4 = buffer.BitOffset + numbits_3;
                 // One presence bit per extension addition follows the count. All bits are read
                 // before any open type so that the bitmap and the values are consumed in wire
@@ -539,8 +538,6 @@ namespace AddGrpC
                     }
 
                 }
-                // The extension part ends on a byte boundary, so the next field starts aligned.
-                buffer.ByteAlign();
             }
         }
 
