@@ -105,7 +105,6 @@ namespace AddGrpC {
 					}
 				}
 			}
-			((Asn1DecodeBitBuffer)buffer).ByteAlign();
 		}
 	}
 
