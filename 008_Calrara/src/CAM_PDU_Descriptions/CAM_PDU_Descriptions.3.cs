@@ -385,8 +385,6 @@ public class CamParameters : Asn1Type {
            i++;
          }
        }
-
-       buffer.ByteAlign();
        }
     }
 
