@@ -702,9 +702,6 @@ public override void Decode (Asn1PerDecodeBuffer buffer)
 					extElem1.SetOpenType ((Asn1OpenType) null, ix++);
 			}
 		}
-		// After the extension additions the buffer is realigned to an octet boundary before the
-		// enclosing type reads on.
-		buffer.ByteAlign();
 	} /* end extension processing */
 	
 } /* Decode() */
