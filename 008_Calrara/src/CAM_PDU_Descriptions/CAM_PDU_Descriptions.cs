@@ -467,9 +467,6 @@ _SetKey2(_CAM_PDU_DescriptionsValues._rtkey);
                         }
                     }
                 }
-                // Extension additions end on a byte boundary; skipping this would misalign any
-                // field decoded after this container.
-                buffer.ByteAlign();
             }
         }
         
