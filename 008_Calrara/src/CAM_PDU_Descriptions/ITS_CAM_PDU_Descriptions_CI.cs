@@ -1042,8 +1042,6 @@ buffer.Context.EventDispatcher.EndElement("ptActivationData", -1);
                         }
                     }
                 }
-                // After the extension values the buffer is padded to a byte boundary.
-                buffer.ByteAlign();
             }
         }
 
