@@ -305,9 +305,6 @@ namespace DENM_PDU_Descriptions
                      extElem1.SetOpenType(null, openTypeExtCount++);
                }
             }
-            // Realigns to a byte boundary once the extension additions are consumed, as the
-            // open-type encoding leaves the buffer aligned.
-            buffer.ByteAlign();
          }
       }
 
@@ -564,7 +561,6 @@ namespace DENM_PDU_Descriptions
                      extElem1.SetOpenType(null, openTypeExtCount++);
                }
             }
-            buffer.ByteAlign();
          }
       }
 
@@ -747,7 +743,6 @@ namespace DENM_PDU_Descriptions
                      extElem1.SetOpenType(null, openTypeExtCount++);
                }
             }
-            buffer.ByteAlign();
          }
       }
 
