@@ -384,8 +384,6 @@ namespace DENM_PDU_Descriptions
             }
           }
         }
-        // Aligns to the next byte boundary once the extensions have been read.
-        buffer.ByteAlign();
       }
     }
 
