@@ -248,10 +248,6 @@ public override void Decode (Asn1PerDecodeBuffer buffer) {
         }
       }
     }
-  
-    // Byte alignment after the extensions keeps the buffer at the boundary that the enclosing
-    // decode expects.
-    buffer.ByteAlign ();
   }
 }
 
