@@ -258,9 +258,6 @@ namespace DSRC
 						++i;
 					}
 				}
-				// Realigns to a byte boundary after the extension additions, so the next value
-				// starts on a byte.
-				buffer.ByteAlign();
 			}
 		}
 
