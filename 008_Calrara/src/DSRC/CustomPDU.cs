@@ -1024,10 +1024,6 @@ namespace DSRC
 
                 }
 
-                // Extension additions are octet-aligned open types, so the reader is aligned
-                // before any following field is decoded.
-                buffer.ByteAlign();
-
             }
 
         }
