@@ -216,10 +216,6 @@ namespace DSRC
                         }
                     }
                 }
-                // Open-type content is octet-aligned in the packed form, so the buffer is
-                // realigned before the caller reads further.
-                buffer.ByteAlign();
-
             }
         }
 
