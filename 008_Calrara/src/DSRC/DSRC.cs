@@ -224,9 +224,6 @@ namespace DSRC
 						i++;
 					}
 				}
-				// The packed encoding ends extension additions on an octet boundary, so the buffer
-				// is aligned after them.
-				buffer.ByteAlign();
 			}
 		}
 
