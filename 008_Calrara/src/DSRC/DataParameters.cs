@@ -227,9 +227,6 @@ namespace DSRC
                         i_extn++;
                     }
                 }
-                // Realigns to an octet boundary after the extension additions, as Encode's
-                // extension path leaves the buffer there.
-                buffer.ByteAlign();
             }
         } // Decode
         
