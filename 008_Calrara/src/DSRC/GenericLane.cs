@@ -386,9 +386,6 @@ namespace DSRC {
                         extElemBase++;
                     }
                 }
-                // The stream is byte-aligned after the extensions, so whatever is decoded next
-                // starts on a byte boundary.
-                buffer.ByteAlign();
             }
         }
 
