@@ -357,9 +357,6 @@ public class IntersectionGeometry : Asn1Seq, Asn1XerDecodeMethod {
 	  	}
     }
         
-   		// Make sure we skip over any bits not decoded
-		buffer.ByteAlign();
-        
 		} // End of extensions present      
   }   // end of Decode routine
 	
