@@ -306,9 +306,6 @@ namespace DSRC
 						i++;
 					}
 				}
-				// Realigns to a byte boundary after the extension additions, so that whatever
-				// follows in the buffer starts on a whole byte.
-				buffer.ByteAlign();
 			}
 		}
 
