@@ -231,8 +231,7 @@ namespace DSRC
         		
         		int i = 0;
         		
-        		// endIdx is computed but nothing reads it; decoding relies on the bitmap loop and
-        		// the final byte alignment instead.
+        		// endIdx is computed but nothing reads it; decoding relies on the bitmap loop.
         		long endIdx = ((Asn1DecodeBitBuffer)buffer).BitOffset + bmpLen;
 				
 				bool[] _preamble = new bool[bmpLen];
@@ -266,8 +265,6 @@ namespace DSRC
 					}
 				}
 				
-        		((Asn1DecodeBitBuffer)buffer).ByteAlign();
-
 			}
 
 		}
