@@ -174,8 +174,6 @@ public class MovementEvent : Asn1Seq, Asn1XerDecodeMethod
                         extElem1.SetOpenType(null, extId);
                 }
             }
-            // Aligns the buffer to a byte boundary after the extension additions.
-            buffer.ByteAlign ();
         }
     }
 
