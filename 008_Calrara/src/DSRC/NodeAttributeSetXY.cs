@@ -233,8 +233,6 @@ static NodeAttributeSetXY ()
         }
         } // Loop thru extension elements
         } // End if unknown extension present
-        // Ends the extension section on an octet boundary.
-        buffer.ByteAlign();		
         } // End if extended bit is set
 
 	}//EndOfMethod : Decode()
