@@ -185,8 +185,6 @@ namespace DSRC
 					}
 				}
 			}
-			/* round to the next byte boundary */
-			((Asn1DecodeBitBuffer)buffer).ByteAlign ();
 		}
 
 	} //Decode
