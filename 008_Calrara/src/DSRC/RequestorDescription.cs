@@ -352,9 +352,6 @@ namespace DSRC
 					   }
 					}
 				}
-				// The decode ends byte-aligned after the extension additions, so nothing further
-				// may be read at a bit offset here.
-				buffer.ByteAlign();
 			}
 		}
 		
