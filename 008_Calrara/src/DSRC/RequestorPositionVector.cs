@@ -196,8 +196,6 @@ namespace DSRC
         }
         k++;
       }}
-      buffer.ByteAlign();
-
       }// if extbit
     } // Decode()
 
