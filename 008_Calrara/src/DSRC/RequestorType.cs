@@ -262,10 +262,6 @@ namespace DSRC
                         }
                     }
                 }
-
-                // The buffer is realigned to an octet boundary once the extension additions have
-                // been read.
-                buffer.ByteAlign();
             }
         }
 
