@@ -277,8 +277,6 @@ namespace DSRC
 						i++;
 					}
 				}
-				// Aligns to the next byte after the extension additions.
-				buffer.ByteAlign();
 			}
 		}
 
