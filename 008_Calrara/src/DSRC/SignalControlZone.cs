@@ -124,9 +124,6 @@ namespace DSRC
             extIndex__++;
           }
         }
-
-        // Realigns to a byte boundary after the open-type additions.
-        buffer.ByteAlign ();
       }
     }
 
