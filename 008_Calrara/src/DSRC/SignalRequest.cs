@@ -257,9 +257,6 @@ namespace DSRC {
                 }
             }
         }
-        // Extension content ends on an octet boundary, so the buffer is realigned before the
-        // caller reads the next item.
-        buffer.ByteAlign();
       }
     }
 
