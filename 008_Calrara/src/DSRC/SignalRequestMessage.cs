@@ -241,8 +241,6 @@ namespace DSRC
                         }
                     }
                 }
-                // Aligns to the next byte after the extension additions are read.
-                buffer.ByteAlign();
             }
         }
 
