@@ -270,10 +270,6 @@ namespace DSRC
 						extCtr++;
 					}
 				}
-
-				// Realigns to an octet boundary after the extension block before the next item in
-				// the stream is read.
-				buffer.ByteAlign();
 			}
 		}
 
