@@ -242,8 +242,6 @@ public class SignalStatusMessage : Asn1Seq, Asn1XerDecodeMethod {
 					j++;
 				}
 			}
-			// Brings the buffer back to a byte boundary after the open-type extension content.
-			buffer.ByteAlign ();
 		}
 
 	}
