@@ -312,9 +312,6 @@ public class SignalStatusPackage : Asn1Seq, Asn1XerDecodeMethod
 
 			}
 
-			// Move to end of extension additions bitmask
-			buffer.ByteAlign ();
-
 		}
 
 	}	// end of Decode ()
