@@ -209,11 +209,6 @@ namespace DSRC {
 						}
 					}
 				}
-
-				/* close the extension bit field. This
-				 * skips over # unknown extensions.
-				 */
-				buffer.ByteAlign ();
 			}
 
 		}
