@@ -621,9 +621,6 @@ namespace ITS_Container
                         index++;
                     }
                 }
-                // Extension contents end on an octet boundary, so the buffer is realigned before
-                // the enclosing type continues.
-                buffer.ByteAlign();
             }
         }
 
