@@ -120,9 +120,6 @@ public class VehicleIdentification : Asn1Type
                   extElem1.SetOpenType (null, i1++);
             }
         }
-        // Extension decoding ends on an octet boundary so that whatever the caller reads next
-        // starts aligned.
-        buffer.ByteAlign ();
       }
   } // Decode()
 
