@@ -203,10 +203,6 @@ namespace Spatem
 
                 } // endif some extensions present
 
-                // The decode ends aligned to a byte boundary after extensions, so the next field
-                // starts on a byte edge.
-                buffer.ByteAlign();
-                
                 
             } // endif extension present
             
