@@ -128,7 +128,7 @@ public class LowFrequencyContainer : Asn1Choice {
       buffer.ByteAlign ();
       temp2.Encode (buffer);
     }
-    buffer.Context.EventDispatcher.StartElement ("ElemName", -1);
+    buffer.Context.EventDispatcher.EndElement ("ElemName", -1);
   }
 
 }
