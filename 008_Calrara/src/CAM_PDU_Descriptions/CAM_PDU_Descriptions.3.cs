@@ -170,7 +170,7 @@ public class SpecialVehicleContainer : Asn1Choice {
             openType.Encode(buffer);
     } // End of extbit
 
-    buffer.Context.EventDispatcher.StartElement("ElemName");
+    buffer.Context.EventDispatcher.EndElement("ElemName");
     }
     #endregion
 
