@@ -657,7 +657,7 @@ _SetKey2(_CAM_PDU_DescriptionsValues._rtkey);
                 tmpElement.Encode(buffer);
             }
 
-            buffer.Context.EventDispatcher.StartElement("ElemName");
+            buffer.Context.EventDispatcher.EndElement("ElemName");
         }
         
         static HighFrequencyContainer() {
