@@ -255,7 +255,7 @@ public class LaneDataAttribute: Asn1Choice, Asn1XerDecodeMethod {
             ext.Encode(buffer);
         }
 
-        buffer.Context.EventDispatcher.StartElement("ElemName", -1);
+        buffer.Context.EventDispatcher.EndElement("ElemName", -1);
     }
 
     /// <summary>
