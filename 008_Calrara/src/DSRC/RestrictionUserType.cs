@@ -139,7 +139,7 @@ public class RestrictionUserType : Asn1Choice, Asn1XerDecodeMethod {
 			extElem1.Encode(buffer);
 		}
 
-		buffer.Context.EventDispatcher.StartElement("ElemName", -1);
+		buffer.Context.EventDispatcher.EndElement("ElemName", -1);
     }
 
 	/*-----------------------------------------------------------------------*/
