@@ -93,10 +93,9 @@ public class SpecialVehicleContainer : Asn1Choice {
             buffer.ByteAlign();
             Asn1OpenType openType = new Asn1OpenType();
             openType.Decode(buffer);
-            // The element is always stored under id 8 whichever extension index was read, while
-            // choiceID keeps the computed value. A second extension index therefore leaves
-            // choiceID and the stored id different.
-            SetElement(8, openType);
+            // The element is stored directly, so choiceID keeps the computed value and a second
+            // extension index re-encodes as read.
+            element = openType;
 
     } // End of extbit
 
