@@ -599,15 +599,15 @@ _SetKey2(_CAM_PDU_DescriptionsValues._rtkey);
             {
                 // An extension choice carries its own small index after the extension bit;
                 // choiceID becomes that index plus 3, so the first extension alternative maps to
-                // _EXTELEM1 (3). Whatever the index, the element is stored under choice 3 as an
-                // undecoded open type, so unknown alternatives survive a decode without being
-                // understood.
+                // _EXTELEM1 (3). Whatever the index, the element is stored as an undecoded open
+                // type and choiceID keeps the index, so unknown alternatives survive a decode
+                // without being understood.
                 int choiceTag = buffer.DecodeSmallNonNegWholeNumber();
                 this.choiceID = choiceTag + 3;
                 buffer.ByteAlign();
                 Com.Garlabex.Asn1.Runtime.Asn1OpenType tmpElement = new Com.Garlabex.Asn1.Runtime.Asn1OpenType();
                 tmpElement.Decode(buffer);
-                SetElement(3, tmpElement);
+                this.element = tmpElement;
             }
         }
 
