@@ -48,6 +48,8 @@ namespace DSRC {
         /** Alternative value in LaneTypeAttributes for choice ... */
         public const byte _EXTELEM1 = 9;
 
+        private int _decodedExtIndex = 0;
+
         // End of choice alternative tags
 
         public string AsnTypeName { get { return "LaneTypeAttributes"; } }
@@ -272,8 +274,9 @@ namespace DSRC {
                 Asn1OpenType member = new Asn1OpenType();
                 member.Decode(buffer);
                 // Every extension is stored under _EXTELEM1, which replaces the computed choiceID,
-                // so the original extension number is not kept.
+                // so the original extension number is saved separately.
                 SetElement(_EXTELEM1, member);
+                _decodedExtIndex = optionId;
             }
             buffer.Context.EventDispatcher.EndElement(ElemName, -1);
 
@@ -333,8 +336,8 @@ namespace DSRC {
                     throw new Asn1InvalidChoiceOptionException();
                 }
             } else {
-                // Mirrors Decode, so _EXTELEM1 is written as extension option 0.
-                buffer.EncodeSmallNonNegWholeNumber(choiceID - _EXTELEM1 );
+                // Mirrors Decode, so _EXTELEM1 is written as the saved extension option.
+                buffer.EncodeSmallNonNegWholeNumber(choiceID - _EXTELEM1 + _decodedExtIndex);
 
                 buffer.Context.EventDispatcher.StartElement("ElemName", -1);
                 Asn1OpenType member = (Asn1OpenType)element;
