@@ -28,6 +28,8 @@ public class LaneDataAttribute: Asn1Choice, Asn1XerDecodeMethod {
     /// </summary>
     public const byte _EXTELEM1 = 8;
 
+    private int _decodedExtIndex = 0;
+
 
 // Constructors 
 
@@ -187,8 +189,9 @@ public class LaneDataAttribute: Asn1Choice, Asn1XerDecodeMethod {
             Asn1OpenType ext = new Asn1OpenType();
             ext.Decode(buffer);
             // SetElement resets choiceID to 8 and drops the extension index worked out above, so
-            // the extension number is not kept after decoding.
+            // the extension number is saved separately.
             SetElement((int)_EXTELEM1, ext);
+            _decodedExtIndex = idx;
         }
 
         buffer.Context.EventDispatcher.EndElement(ElemName, -1);
@@ -246,8 +249,8 @@ public class LaneDataAttribute: Asn1Choice, Asn1XerDecodeMethod {
         }
         else
         {
-            // For the placeholder id 8 this writes extension index 0.
-            buffer.EncodeSmallNonNegWholeNumber(choiceID-(int)_EXTELEM1);
+            // For the placeholder id 8 this writes the saved extension index.
+            buffer.EncodeSmallNonNegWholeNumber(choiceID-(int)_EXTELEM1+_decodedExtIndex);
             buffer.Context.EventDispatcher.StartElement("ElemName", -1);
 
             Asn1OpenType ext = (Asn1OpenType)element;
