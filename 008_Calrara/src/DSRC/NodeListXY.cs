@@ -21,6 +21,8 @@ public class NodeListXY : Asn1Choice, Asn1XerDecodeMethod {
   /// </summary>
   public const byte _EXTELEM1 = 3;
 
+  private int _decodedExtIndex = 0;
+
   static /* constructor */ NodeListXY() {
     Asn1Type._SetKey2(_DSRCValues._rtkey);
   }
@@ -89,13 +91,14 @@ public class NodeListXY : Asn1Choice, Asn1XerDecodeMethod {
     } else {
       int length = (int)inBuffer.DecodeSmallNonNegWholeNumber();
       // choiceID is first set from the received index, then reset by SetElement below, so every
-      // extension ends up as ID 3.
+      // extension ends up as ID 3 and the index is saved separately.
       choiceID = (byte)(length+_EXTELEM1);
       inBuffer.Context.EventDispatcher.StartElement(ElemName, -1);
       ((Asn1DecodeBitBuffer)inBuffer).ByteAlign();
       Asn1OpenType value = new Asn1OpenType();
       value.Decode(inBuffer);
       SetElement (_EXTELEM1, value);
+      _decodedExtIndex = length;
     } // end if
     inBuffer.Context.EventDispatcher.EndElement(ElemName, -1);
   } // Decode() method
@@ -126,9 +129,9 @@ public class NodeListXY : Asn1Choice, Asn1XerDecodeMethod {
     default: throw new Asn1InvalidChoiceOptionException();
     }/*switch*/
     } else {
-       // Written index is choiceID minus 3, so only ID 3 yields index 0; IDs below 3 never reach
+       // Written index is choiceID minus 3 plus the saved index; IDs below 3 never reach
        // here.
-       outBuffer.EncodeSmallNonNegWholeNumber(((int)choiceID)-_EXTELEM1);
+       outBuffer.EncodeSmallNonNegWholeNumber(((int)choiceID)-_EXTELEM1+_decodedExtIndex);
       outBuffer.Context.EventDispatcher.StartElement("ElemName", -1);
       Asn1OpenType tmpElement = (Asn1OpenType)element;
       ((Asn1EncodeBitBuffer)outBuffer).ByteAlign();
