@@ -17,6 +17,8 @@ public class RestrictionUserType : Asn1Choice, Asn1XerDecodeMethod {
 	/// </summary>
 	public const byte _EXTELEM1 = 3; // optional extension
 
+	private int _decodedExtIndex = 0;
+
 	public string AsnTypeName {
 		get { return "RestrictionUserType"; }
 	}
@@ -88,7 +90,8 @@ public class RestrictionUserType : Asn1Choice, Asn1XerDecodeMethod {
 			}
 		} else { // (extbit___) // extension choice
 			int index = buffer.DecodeSmallNonNegWholeNumber();
-			// Extension index 0 gives 3; SetElement below still stores _EXTELEM1 for any index.
+			// Extension index 0 gives 3; SetElement below still stores _EXTELEM1 for any index, so
+			// the index is saved separately.
 			choiceID = (byte) (index + _EXTELEM1); // choiceID is 1-based, so increment index by 1, plus _EXTELEM1
 
 			buffer.Context.EventDispatcher.StartElement(ElemName, -1);
@@ -98,6 +101,7 @@ public class RestrictionUserType : Asn1Choice, Asn1XerDecodeMethod {
 			Asn1OpenType _choice1 = new Asn1OpenType();
 			_choice1.Decode(buffer);
 			SetElement(_EXTELEM1, _choice1);
+			_decodedExtIndex = index;
 		}
 
 		buffer.Context.EventDispatcher.EndElement(ElemName, -1);
@@ -130,9 +134,9 @@ public class RestrictionUserType : Asn1Choice, Asn1XerDecodeMethod {
 					throw new Asn1InvalidChoiceOptionException();
 			}
 		} else { // (extbit___) // extension choice
-			// Extension index is written relative to _EXTELEM1, the inverse of the decoder's
-			// mapping.
-			buffer.EncodeSmallNonNegWholeNumber(choiceID - _EXTELEM1);
+			// Extension index is written relative to _EXTELEM1 plus the saved index, the inverse of
+			// the decoder's mapping.
+			buffer.EncodeSmallNonNegWholeNumber(choiceID - _EXTELEM1 + _decodedExtIndex);
 			buffer.Context.EventDispatcher.StartElement("ElemName", -1);
 			Asn1OpenType extElem1 = (Asn1OpenType)element;
 			buffer.ByteAlign();
