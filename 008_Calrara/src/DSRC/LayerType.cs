@@ -132,7 +132,7 @@ public class LayerType : Asn1Enumerated {
            if (_extBit == true) {
         _v = buffer.DecodeSmallNonNegWholeNumber();
 
-        _enumNo = _v;
+        _enumNo = __UNDEFINED;
     }
     else {
         // Root values are read as a constrained whole number with bound 8, matching the encoder; a
@@ -189,7 +189,9 @@ public class LayerType : Asn1Enumerated {
             case _SHAREDLANEDATA: _v = 7;
             break;
             
-            default: _v = mValue;
+            default: if (mValue == __UNDEFINED)
+                        throw new Asn1InvalidEnumException (mValue);
+                    _v = mValue;
                     _extBit = true;
             break;
         }
