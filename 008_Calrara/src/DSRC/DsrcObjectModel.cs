@@ -545,9 +545,10 @@ public class SpeedLimitType : Asn1Enumerated {
       int decVal;
       bool ext_ = buffer.DecodeBit("extbit");
       if (ext_) {
-        // An extension value is passed through unchanged, so ValueOf maps any number outside 0..12
-        // to __UNDEFINED instead of failing here.
-        decVal = val_ = buffer.DecodeSmallNonNegWholeNumber();
+        // An extension value is outside the root, so it is returned as __UNDEFINED instead of
+        // failing here.
+        val_ = buffer.DecodeSmallNonNegWholeNumber();
+        decVal = __UNDEFINED;
       }
       else {
         // Root values are a constrained whole number with 13 possible values, 0 through 12; any
@@ -649,9 +650,11 @@ public class SpeedLimitType : Asn1Enumerated {
             case _VEHICLESWITHTRAILERSNIGHTMAXSPEED:
               val_ = (int)12; // Root enumeration
               break;
-            // Any value outside the thirteen root values, including __UNDEFINED (-999), is written
-            // after a set extension bit as a small non-negative whole number.
+            // Any value outside the thirteen root values is written after a set extension bit as
+            // a small non-negative whole number; __UNDEFINED (-999) has no encoding.
             default:
+              if (mValue == __UNDEFINED)
+                throw new Asn1InvalidEnumException(mValue);
               val_ = mValue;
               ext_ = true;
               break;
