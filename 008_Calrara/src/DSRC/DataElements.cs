@@ -85,12 +85,12 @@ namespace DSRC
 			int __tmpValue42;
 			bool _enumValueExtended = buffer.DecodeBit("extbit");
 
-			// An extension index is returned unchanged instead of being rejected, so a receiver
-			// does not fail on values added later.
+			// An extension index is returned as __UNDEFINED instead of being rejected, so a
+			// receiver does not fail on values added later.
 			if (_enumValueExtended)
 			{
 				__tmpValue42 = buffer.DecodeSmallNonNegWholeNumber();
-				_enumValue = __tmpValue42;
+				_enumValue = __UNDEFINED;
 			}
 			else
 			{
@@ -221,6 +221,8 @@ namespace DSRC
 					__tmpValue40 = _TRANSIT;
 					break;
 				default:
+					if (mValue == __UNDEFINED)
+						throw new Com.Garlabex.Asn1.Runtime.Asn1InvalidEnumException(mValue);
 					__tmpValue40 = mValue;
 					__tmpTest41 = true;
 					break;
