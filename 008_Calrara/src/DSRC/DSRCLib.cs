@@ -116,7 +116,7 @@ public class VehicleType : Asn1Enumerated
 	}
 	/// <summary>
 	/// Reads the PER form. One extension bit comes first; if it is set, the remaining bits are a
-	/// small non-negative whole number, and that number is returned as the value unchecked.
+	/// small non-negative whole number, an extension index, and __UNDEFINED is returned as the value.
 	/// </summary>
 	public static int DecodeEnumValue (Asn1PerDecodeBuffer buffer)
 	  // throws Asn1Exception, System.IO.IOException
@@ -127,7 +127,7 @@ public class VehicleType : Asn1Enumerated
 
 		if (extbit) {
 			enumIndex = buffer.DecodeSmallNonNegWholeNumber ();
-			int enumValue = (int)enumIndex;
+			int enumValue = __UNDEFINED;
 			// The same TypeCode is set on both return paths, so the extension branch and the root
 			// branch leave the buffer in the same state.
 			buffer.TypeCode = _AXLECNT4TRAILER;
@@ -320,10 +320,11 @@ public class VehicleType : Asn1Enumerated
 	  case _AXLECNT7MULTITRAILER:
 		enumIndex = 15;
 		break;
-		// Any value outside the root, including the undefined sentinel -999, sets the extension
-		// bit and is written as a small non-negative whole number, so negative values reach that
-		// encoder unchanged.
+		// Any value outside the root sets the extension bit and is written as a small
+		// non-negative whole number; the undefined sentinel -999 has no encoding.
 		default:
+		if (mValue == __UNDEFINED)
+			throw new Asn1InvalidEnumException (mValue);
 		enumIndex = mValue;
 		extbit = true;
 		break;
