@@ -502,11 +502,11 @@ namespace DSRC
 		  if (extbit)
 		  {
 
-			// For extension values, the decoded number is used directly as the value. No mapping
-			// table is applied, so a value past 37 reaches ValueOf and comes back as the undefined
-			// instance rather than raising an error.
+			// For extension values, the decoded number is an extension index, so the value is
+			// __UNDEFINED, which ValueOf turns into the undefined instance rather than raising an
+			// error.
 			_index = buffer.DecodeSmallNonNegWholeNumber();
-			_value = _index;
+			_value = __UNDEFINED;
 
 		  }
 		  else
@@ -847,10 +847,12 @@ namespace DSRC
 			    _index = 37;
 				break;
 			   
-			  // Any value outside the 38 known constants, including __UNDEFINED, is written on the
-			  // extension path with its raw value as the index. Known values always take the
+			  // Any value outside the 38 known constants is written on the extension path with its
+			  // raw value as the index; __UNDEFINED has no encoding. Known values always take the
 			  // constrained path.
 			  default:
+					if (mValue == __UNDEFINED)
+						throw new Asn1InvalidEnumException(mValue);
 					_index = mValue;
 					extbit = true;
 				break;
