@@ -179,11 +179,11 @@ public class RestrictionAppliesTo : Asn1Enumerated {
 
     int mappedVal;
     // The extension bit is read first. When it is set, the number after it is a small non-negative
-    // whole number that is passed through unmapped, rather than a bounded root index.
+    // whole number, an extension index that maps to __UNDEFINED, rather than a bounded root index.
     bool isExt = buffer.DecodeBit("extbit");
     if (isExt) {
       int extVal = buffer.DecodeSmallNonNegWholeNumber();
-      mappedVal = extVal;
+      mappedVal = __UNDEFINED;
     }
     else {
       // The bound 14 must match the count of root values and the bound used in Encode. For
@@ -294,9 +294,10 @@ public class RestrictionAppliesTo : Asn1Enumerated {
         enumIndex = _OTHERUNKNOWNDISABILITIES; 
         break;
       default : 
-        // A value outside the root set is written as an extension using its own number. For the
-        // undefined instance, that number is -999, which is negative, so what the small-number
-        // encoder does with it depends on the runtime.
+        // A value outside the root set is written as an extension using its own number. The
+        // undefined instance, -999, has no encoding.
+        if (mValue == __UNDEFINED)
+          throw new Asn1InvalidEnumException(mValue);
         enumIndex = mValue; 
         isExt = true;
         break;
