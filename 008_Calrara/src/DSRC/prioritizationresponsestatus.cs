@@ -157,7 +157,7 @@ namespace DSRC
             if (extbit)
             {
                 intValue = buffer.DecodeSmallNonNegWholeNumber();
-                retVal = intValue;
+                retVal = __UNDEFINED;
             }
             else
             {
@@ -249,6 +249,8 @@ namespace DSRC
                 intValue = 7;
                 break;
                 default:
+                if (mValue == __UNDEFINED)
+                    throw new Asn1InvalidEnumException(mValue);
                 intValue = mValue;
                 extbit = true;
                 break;
