@@ -180,10 +180,10 @@ public class NodeAttributeXY : Asn1Enumerated {
     extbit = buffer.DecodeBit("extbit");
 
     if (extbit == true) {
-      // Extension values are passed through as their raw index, with no table check, so an unknown
-      // later addition still decodes without error.
+      // Extension values decode as __UNDEFINED, with no table check, so an unknown later
+      // addition still decodes without error.
       index = buffer.DecodeSmallNonNegWholeNumber();
-      val = index;
+      val = __UNDEFINED;
     }
     else {
 
@@ -289,8 +289,10 @@ public class NodeAttributeXY : Asn1Enumerated {
       val = 11;
       break;
     default:
-      // A negative mValue such as the undefined marker goes into the small non-negative number
-      // encoder unchanged.
+      // The undefined marker has no encoding; any other value goes into the small non-negative
+      // number encoder unchanged.
+      if (mValue == __UNDEFINED)
+        throw new Asn1InvalidEnumException(mValue);
       val = mValue;
       extbit = true;
       break;
