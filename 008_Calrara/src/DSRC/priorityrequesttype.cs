@@ -111,7 +111,7 @@ namespace DSRC
             if (extbit)
             {
                 intValue = buffer.DecodeSmallNonNegWholeNumber();
-                retVal = intValue;
+                retVal = __UNDEFINED;
             }
             else
             {
@@ -172,6 +172,8 @@ namespace DSRC
                 intValue = 3;
                 break;
                 default:
+                if (mValue == __UNDEFINED)
+                    throw new Asn1InvalidEnumException(mValue);
                 intValue = mValue;
                 extbit = true;
                 break;
