@@ -499,9 +499,11 @@ namespace DSRC
 				case _MILITARY:
 					_v = _MILITARY;
 					break;
-				// Any value outside 0..22, including the undefined marker -999, takes the
-				// extension path and is written as a small non-negative whole number.
+				// Any value outside 0..22 takes the extension path and is written as a small
+				// non-negative whole number; the undefined marker -999 has no encoding.
 				default:
+					if (mValue == __UNDEFINED)
+						throw new Asn1InvalidEnumException (mValue);
 					_v = mValue;
 					_isExtended = true;
 					break;
