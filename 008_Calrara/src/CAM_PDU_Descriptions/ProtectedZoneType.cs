@@ -45,9 +45,9 @@ public class ProtectedZoneType : Asn1Enumerated {
     public override void Decode (Asn1PerDecodeBuffer buffer)  {
         bool extbit = buffer.DecodeBit("extbit");
         if (extbit) {
-            // Extension values are stored as they are, with no check against known codes.
+            // Extension values are outside the root, so they are stored as the undefined value.
             int value = buffer.DecodeSmallNonNegWholeNumber();
-            mValue = value;
+            mValue = __undefined.mValue;
         } else {
             // With a single root value, the root index takes zero bits. Any nonzero result is
             // rejected.
@@ -70,7 +70,7 @@ public class ProtectedZoneType : Asn1Enumerated {
         bool extbit = buffer.DecodeBit("extbit_1");
         if (extbit) {
             int value = buffer.DecodeSmallNonNegWholeNumber();
-            int _retval = value;
+            int _retval = __undefined.mValue;
             return _retval;
         } else {
             int value = (int)buffer.DecodeConsWholeNumber(1);
@@ -92,8 +92,10 @@ public class ProtectedZoneType : Asn1Enumerated {
             mrev = 0;
             break;
         default:
-            // Every value other than 0 is sent as an extension, including negative values such as
-            // the undefined marker.
+            // Every value other than 0 is sent as an extension; a negative value such as the
+            // undefined marker is rejected.
+            if (mValue < 0)
+                throw new Asn1InvalidEnumException (mValue);
             mrev = mValue;
             _ssm_extbit = true;
             break;
