@@ -88,7 +88,7 @@ namespace CAM_PDU_Descriptions
 		}
 
 		/// <summary>
-		/// Extension values are stored unchanged, so mValue may hold numbers other than 0..2 after
+		/// Extension values are stored as the undefined value, so mValue may hold -999 after
 		/// decoding.
 		/// </summary>
 		public override void Decode(Com.Garlabex.Asn1.Runtime.Asn1PerDecodeBuffer buffer)
@@ -99,7 +99,7 @@ namespace CAM_PDU_Descriptions
 			if (extbit)
 			{
 				int val = buffer.DecodeSmallNonNegWholeNumber();
-				mValue = val;
+				mValue = __undefined.mValue;
 				return;
 			}
 			// The root count is 3, so two bits are read; a value of 3 throws.
@@ -128,7 +128,7 @@ namespace CAM_PDU_Descriptions
 			if (extbit)
 			{
 				int val = buffer.DecodeSmallNonNegWholeNumber();
-				result = val;
+				result = __undefined.mValue;
 			}
 			else
 			{
