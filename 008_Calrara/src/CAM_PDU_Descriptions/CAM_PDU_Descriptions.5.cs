@@ -775,7 +775,7 @@ namespace CAM_PDU_Descriptions
 		/// The type is extensible: a leading bit tells whether the value is one of the six root
 		/// values or a later addition. Root values are read as a constrained number over 6 values
 		/// (0..5, three bits). Extension values are read as a small non-negative number and stored
-		/// as-is, so mValue can hold numbers that have no named accessor.
+		/// as the undefined value -999, which has no named accessor.
 		/// </summary>
 		public override void  Decode(Asn1PerDecodeBuffer buffer)
 		{
@@ -787,7 +787,7 @@ namespace CAM_PDU_Descriptions
 				// Extension values skip the switch below. An unknown addition is kept rather than
 				// rejected, so newer senders still decode.
 				xx_0 = buffer.DecodeSmallNonNegWholeNumber();
-				mValue = xx_0;
+				mValue = __undefined.mValue;
 			}
 			else {
 				xx_0 = (int) buffer.DecodeConsWholeNumber(6);
@@ -830,7 +830,7 @@ namespace CAM_PDU_Descriptions
 			int retVal;
 			if (_extbit_) {
 				xx_1 = buffer.DecodeSmallNonNegWholeNumber();
-				retVal = xx_1;
+				retVal = __undefined.mValue;
 			}
 			else {
 				xx_1 = (int) buffer.DecodeConsWholeNumber(6);
@@ -862,8 +862,8 @@ namespace CAM_PDU_Descriptions
 		
 		/// <summary>
 		/// Values 0..5 go out with the extension bit clear, as a three-bit constrained number. Any
-		/// other mValue sets the bit and goes out as a small non-negative number, mirroring the
-		/// decode branch.
+		/// other non-negative mValue sets the bit and goes out as a small non-negative number; a
+		/// negative one, such as the -999 placeholder, is rejected.
 		/// </summary>
 		public override void  Encode(Asn1PerEncodeBuffer buffer)
 		{
@@ -884,6 +884,8 @@ namespace CAM_PDU_Descriptions
 				case 5:  xx_2 = 5;
 					break;
 			default:
+					if (mValue < 0)
+						throw new Asn1InvalidEnumException(mValue);
 					xx_2 = mValue;
 					_extbit_ = true;
 					break;
