@@ -250,15 +250,15 @@ namespace CAM_PDU_Descriptions
 		{
 			int val_;
 			
-			// The leading bit says whether the value is in the root set. When it is set, the value
-			// is read as a normally small non-negative whole number and stored without checking,
-			// so unknown extension values survive decoding.
+			// The leading bit says whether the value is in the root set. When it is set, an extension
+			// index follows as a normally small non-negative whole number and the undefined value is
+			// stored, so unknown extension values survive decoding.
 			bool extbit = buffer.DecodeBit("extbit");
 			
 			if (extbit == true)
 			{
 				val_ = buffer.DecodeSmallNonNegWholeNumber();
-				mValue = val_;
+				mValue = __undefined.mValue;
 			}
 			else
 			{
@@ -307,7 +307,7 @@ namespace CAM_PDU_Descriptions
 			if (extbit == true)
 			{
 				val_ = buffer.DecodeSmallNonNegWholeNumber();
-				value_ = val_;
+				value_ = __undefined.mValue;
 			}
 			else
 			{
@@ -367,6 +367,8 @@ namespace CAM_PDU_Descriptions
 					break;
 				
 				default: 
+					if (mValue < 0)
+						throw new Asn1InvalidEnumException(mValue);
 					value_ = mValue;
 					extbit = true;
 					break;
