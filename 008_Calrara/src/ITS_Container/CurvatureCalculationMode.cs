@@ -76,10 +76,10 @@ namespace ITS_Container {
             // extension.
             bool extbit = buffer.DecodeBit("extbit");
             if (extbit) {
-                // Extension values are stored as raw numbers without checking them against the
-                // named set, so a value such as 3 can appear in mValue.
+                // Extension values are stored as the undefined value, since the extension index
+                // names no value of the root set.
                 temp = ((int)(buffer.DecodeSmallNonNegWholeNumber()));
-                mValue = temp;
+                mValue = CurvatureCalculationMode.__undefined_().mValue;
             }
             else {
                 // Root values use a constrained index over 3 possible values, which takes two
@@ -110,7 +110,7 @@ namespace ITS_Container {
             bool extbit = buffer.DecodeBit("extbit_1");
             if (extbit) {
                 temp = ((int)(buffer.DecodeSmallNonNegWholeNumber()));
-                enumVal = temp;
+                enumVal = CurvatureCalculationMode.__undefined_().mValue;
             }
             else {
                 temp = ((int)(buffer.DecodeConsWholeNumber(3)));
@@ -132,8 +132,8 @@ namespace ITS_Container {
         }
         
         /// <summary>
-        /// Values 0 to 2 are written with the extension bit clear; any other value, including -999,
-        /// is written as an extension.
+        /// Values 0 to 2 are written with the extension bit clear; any other non-negative value is
+        /// written as an extension, and a negative one such as -999 is rejected.
         /// </summary>
         public override void Encode(Asn1PerEncodeBuffer buffer) {
             int i;
@@ -149,6 +149,9 @@ namespace ITS_Container {
                     i = 2;
                     break;
                 default:
+                    if (mValue < 0) {
+                        throw new Asn1InvalidEnumException(mValue);
+                    }
                     i = mValue;
                     extbit = true;
                     break;
