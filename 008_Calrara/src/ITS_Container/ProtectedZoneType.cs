@@ -51,14 +51,14 @@ public class ProtectedZoneType
     /* decoder */
     public override void Decode(Asn1PerDecodeBuffer buffer)
     {
-        // The extension bit comes first. When it is set, the value is a small non-negative number
-        // instead of a root index.
+        // The extension bit comes first. When it is set, a small non-negative extension index
+        // follows instead of a root index, and the value is the undefined placeholder.
         bool extbit_ = buffer.DecodeBit("extbit");
 
         if (extbit_)
         {
             int ext_ = buffer.DecodeSmallNonNegWholeNumber();
-            mValue = ext_;
+            mValue = __undefined_().mValue;
             return;
         }
 
@@ -74,7 +74,7 @@ public class ProtectedZoneType
     }
 
     /// <summary>
-    /// Same layout as Decode but returns the index. An extension value comes back unchecked.
+    /// Same layout as Decode but returns the index. An extension value comes back as -999.
     /// </summary>
     public static int DecodeEnumValue(Asn1PerDecodeBuffer buffer)
     {
@@ -84,7 +84,7 @@ public class ProtectedZoneType
         if (extbit_)
         {
             int ext_ = buffer.DecodeSmallNonNegWholeNumber();
-            ret_ = ext_; 
+            ret_ = __undefined_().mValue; 
         }
         else 
         {
@@ -108,11 +108,13 @@ public class ProtectedZoneType
         bool extbit_ = false;
 
         // Only 0 stays in the root. Every other stored value sets the extension bit and is written
-        // as a small non-negative number.
+        // as a small non-negative number; a negative one such as -999 is rejected.
         switch (mValue)
         {
             case 0: value_ = 0; break;
-            default: value_ = mValue; extbit_ = true; break;
+            default:
+                if (mValue < 0) throw new Asn1InvalidEnumException(mValue);
+                value_ = mValue; extbit_ = true; break;
         }
 
         buffer.EncodeBit(extbit_, "extbit");
