@@ -994,7 +994,7 @@ namespace ITS_Container
             if ((extbit_1 == true))
             {
                 o__Int = buffer.DecodeSmallNonNegWholeNumber();
-                return o__Int;
+                return o__Int + 4;
             }
             o__Int = ((int)(buffer.DecodeConsWholeNumber(((long)(4)))));
             switch (o__Int)
@@ -1038,9 +1038,14 @@ namespace ITS_Container
                     o__Int = ((int)(3));
                     break;
 
-                // Any value other than 0 to 3 is sent as an extension. This includes -999 from the
-                // undefined instance; a negative value cannot be written as a non-negative number.
+                // Any value other than 0 to 3 is sent as an extension. The -999 of the undefined
+                // instance is rejected; a negative value cannot be written as a non-negative
+                // number.
                 default:
+                    if (this.mValue < 0)
+                    {
+                        throw new Asn1InvalidEnumException(this.mValue);
+                    }
                     o__Int = this.mValue - 4;
                     extbit = true;
                     break;
@@ -1184,7 +1189,7 @@ namespace ITS_Container
             if ((extbit == true))
             {
                 o__Int = buffer.DecodeSmallNonNegWholeNumber();
-                this.mValue = o__Int;
+                this.mValue = o__Int + 6;
                 return;
             }
             o__Int = ((int)(buffer.DecodeConsWholeNumber(((long)(6)))));
@@ -1226,7 +1231,7 @@ namespace ITS_Container
             if ((extbit_1 == true))
             {
                 o__Int = buffer.DecodeSmallNonNegWholeNumber();
-                return o__Int;
+                return o__Int + 6;
             }
             o__Int = ((int)(buffer.DecodeConsWholeNumber(((long)(6)))));
             switch (o__Int)
@@ -1284,10 +1289,14 @@ namespace ITS_Container
                     o__Int = ((int)(5));
                     break;
 
-                // Any value outside 0 to 5, including the -999 undefined value, takes the
-                // extension path.
+                // Any value outside 0 to 5 takes the extension path, as extension index
+                // mValue - 6; the -999 undefined value is rejected.
                 default:
-                    o__Int = this.mValue;
+                    if (this.mValue < 0)
+                    {
+                        throw new Asn1InvalidEnumException(this.mValue);
+                    }
+                    o__Int = this.mValue - 6;
                     extbit = true;
                     break;
             }
