@@ -292,13 +292,13 @@ namespace AddGrpC
 
         public static int DecodeEnumValue(Com.Garlabex.Asn1.Runtime.Asn1PerDecodeBuffer buffer) {
             int _magVal, _value;
-            // The leading bit marks a value outside the five root values. Such a value is read as
-            // a small non-negative number with no upper bound. ValueOf then maps any number above
-            // 4 to the undefined instance rather than failing.
+            // The leading bit marks a value outside the five root values. Its index is read as a
+            // small non-negative number with no upper bound and the value is __UNDEFINED, which
+            // ValueOf maps to the undefined instance rather than failing.
             bool extbit = buffer.DecodeBit("extbit");
             if (extbit) {
                 _magVal = (int)buffer.DecodeSmallNonNegWholeNumber();
-                _value = _magVal;
+                _value = __UNDEFINED;
             } else {
                 // A root value is a constrained number in the range 0 to 4, so it takes 3 bits.
                 // Any decoded index of 5 or more is rejected with an exception. Extension values
@@ -340,9 +340,10 @@ namespace AddGrpC
                 case 4 : _magIdx = 4;
                     break;
                 default :
-                    // Any value outside 0 to 4 is written through the extension branch, and that
-                    // includes __UNDEFINED (-999). Encoding the undefined instance therefore
-                    // passes a negative number to EncodeSmallNonNegWholeNumber.
+                    // Any value outside 0 to 4 is written through the extension branch, except
+                    // __UNDEFINED (-999), which has no encoding.
+                    if (mValue == __UNDEFINED)
+                        throw new Com.Garlabex.Asn1.Runtime.Asn1InvalidEnumException(mValue);
                     _magIdx = mValue;
                     extbit = true;
                     break;
