@@ -158,8 +158,11 @@ namespace AddGrpC {
 				idx = 5;
 				break;
 			default:
-				// Any value outside the root is written as an extension number equal to mValue, so
+				// Any value outside the root is written as an extension number equal to mValue;
 				// __UNDEFINED (-999), being negative, is not a valid small non-negative number.
+				if (mValue == __UNDEFINED) {
+					throw new Com.Garlabex.Asn1.Runtime.Asn1InvalidEnumException(mValue);
+				}
 				idx = (int)mValue;
 				extbit = true;
 				break;
