@@ -102,8 +102,10 @@ namespace Spatem
     				break;
     			
                 default:
-                    // The undefined sentinel also goes here; being negative, it cannot be written
+                    // The undefined sentinel is rejected here; being negative, it cannot be written
                     // as a non-negative number.
+                    if (mValue == __UNDEFINED)
+                        throw new Asn1InvalidEnumException(mValue);
                     v = mValue;
                     ext = true;
                     break;
