@@ -323,11 +323,10 @@ namespace Spatem
 			bool extBit = buffer.DecodeBit("extbit");
 			if (extBit)
 			{
-   				// An extension value is returned as it was read, without being checked against the
-   				// root values. ValueOf then maps any number it does not know to the shared
-   				// undefined instance.
+   				// An extension value is an index outside the root values, so __UNDEFINED is
+   				// returned. ValueOf then maps it to the shared undefined instance.
    				int value_ = buffer.DecodeSmallNonNegWholeNumber();
-				ret = value_;
+				ret = __UNDEFINED;
 			}
 			else
 			{
@@ -371,10 +370,11 @@ namespace Spatem
 				case _UNAVAILABLE : 
 					encodeValue = _UNAVAILABLE;
 					break;
-				// Any value outside the root, including __UNDEFINED, goes to the extension branch,
-				// so the encoder never throws here. A negative value still reaches
-				// EncodeSmallNonNegWholeNumber.
+				// Any value outside the root goes to the extension branch; __UNDEFINED has no
+				// encoding and is rejected.
 				default : 
+					if (mValue == __UNDEFINED)
+						throw new Asn1InvalidEnumException(mValue);
 					encodeValue = mValue;
 					extBit = true;
 					break;
