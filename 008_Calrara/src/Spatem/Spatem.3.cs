@@ -122,9 +122,9 @@ namespace Spatem
 
 		/// <summary>
 		/// Reads the extension bit first. When it is set, the index is taken as a small
-		/// non-negative number and returned unchecked, so values beyond 5 pass through and ValueOf
-		/// maps them to the undefined instance. When it is clear, the value is constrained to 6
-		/// roots (0 to 5) and anything else throws.
+		/// non-negative number and __UNDEFINED is returned, which ValueOf maps to the undefined
+		/// instance. When it is clear, the value is constrained to 6 roots (0 to 5) and anything
+		/// else throws.
 		/// </summary>
 		public static int DecodeEnumValue(Asn1PerDecodeBuffer buffer)
 		{
@@ -134,7 +134,7 @@ namespace Spatem
 			if (flag)
 			{
 				num = buffer.DecodeSmallNonNegWholeNumber();
-				num2 = num;
+				num2 = __UNDEFINED;
 			}
 			else
 			{
@@ -170,8 +170,8 @@ namespace Spatem
 
 		/// <summary>
 		/// Mirror of DecodeEnumValue: values 0 to 5 go as a constrained number of 6 roots with the
-		/// extension bit clear; any other value, including -999, sets the extension bit and is
-		/// written as a small non-negative number.
+		/// extension bit clear; any other value sets the extension bit and is written as a small
+		/// non-negative number, except -999, which is rejected.
 		/// </summary>
 		public override void Encode(Asn1PerEncodeBuffer buffer)
 		{
@@ -200,6 +200,10 @@ namespace Spatem
 				num = 5;
 				break;
 			default:
+				if (mValue == __UNDEFINED)
+				{
+					throw new Asn1InvalidEnumException(mValue);
+				}
 				num = mValue;
 				flag = true;
 				break;
