@@ -1,5 +1,7 @@
 using System.IO;
+using System.Xml;
 using System.Xml.Serialization;
+using Com.Garlabex.Asn1.Runtime;
 using Xunit;
 
 namespace Calrara.Tests.Asn1
@@ -42,6 +44,25 @@ namespace Calrara.Tests.Asn1
             SPATV2.MovementState m = Assert.Single(s.states.MovementState);
             Assert.Equal(2, m.signalGroup);
             Assert.Equal(SPATV2.MovementPhaseState.protectedMovementAllowed, Assert.Single(m.statetimespeed.MovementEvent).eventState);
+        }
+
+        [Fact]
+        public void SpatXmlWithAnEmptyMovementListIsRefusedAsASizeViolation()
+        {
+            // XER of the generated DSRC SPAT: an intersection whose states list is an empty
+            // element breaks MovementList's SIZE(1..255).
+            string intersection = "<SPAT><intersections><IntersectionState><id><id>12</id></id><revision>3</revision>"
+                + "<status>0000000000000100</status>{0}</IntersectionState></intersections></SPAT>";
+            DSRC.SPAT spat = new DSRC.SPAT();
+            spat.DecodeDocument(XmlReader.Create(new StringReader(string.Format(intersection,
+                "<states><MovementState><signalGroup>2</signalGroup><state-time-speed><MovementEvent>"
+                + "<eventState><protected-Movement-Allowed/></eventState></MovementEvent></state-time-speed>"
+                + "</MovementState></states>"))));
+            Assert.Equal(2, Assert.Single(Assert.Single(spat.intersections.elements).states.elements).signalGroup.mValue);
+
+            Asn1ConsVioException e = Assert.Throws<Asn1ConsVioException>(() => new DSRC.SPAT().DecodeDocument(
+                XmlReader.Create(new StringReader(string.Format(intersection, "<states/>")))));
+            Assert.Contains("elements.Length = 0", e.Message);
         }
     }
 }
