@@ -105,6 +105,7 @@ namespace Calrara.Server.Services
                         // next pass.
                         smtp.Send(msg);
                         emailQueueList.RemoveAt(i);
+                        msg.Dispose();
                         Logger.Instance.Debug("Email send successfully from array list!");
                     }
                     catch (ArgumentNullException ex)
