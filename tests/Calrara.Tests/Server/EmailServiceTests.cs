@@ -90,5 +90,34 @@ namespace Calrara.Tests.Server
                 Cleanup.Delete(service.ServiceName);
             }
         }
+
+        [Fact]
+        public void AMailWithAFileAttachmentKeepsItsBodyAndReachesItsCopyRecipients()
+        {
+            EmailService service = new EmailService { ServiceName = Cleanup.NewSection("") };
+            TcpListener smtp = new TcpListener(IPAddress.Loopback, 0);
+            smtp.Start();
+            Task<string> received = Calrara.Tests.Performance.NotificationMailTests.ReceiveOneMail(smtp);
+            string dir = Cleanup.TempFolder("mail-");
+            Directory.CreateDirectory(dir);
+            string report = Path.Combine(dir, "report.txt");
+            File.WriteAllText(report, "counts");
+            try
+            {
+                service.SmtpServerUsername = "";
+                service.Send("server@example.org", "operator@example.org", "chief@example.org", "archive@example.org", "Weekly report", "The report of the week is attached.",
+                    report, "report.txt", "127.0.0.1", ((IPEndPoint)smtp.LocalEndpoint).Port.ToString(), "", "", false, null, null);
+
+                Assert.True(received.Wait(10000));
+                Assert.Contains("RCPT TO:<chief@example.org>", received.Result);
+                Assert.Contains("RCPT TO:<archive@example.org>", received.Result);
+                Assert.Contains("The report of the week is attached.", received.Result);
+            }
+            finally
+            {
+                smtp.Stop();
+                Cleanup.Delete(service.ServiceName);
+            }
+        }
     }
 }
