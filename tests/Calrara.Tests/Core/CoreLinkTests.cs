@@ -192,7 +192,12 @@ namespace Calrara.Tests.Core
                     Assert.True(TestCore.Logged(task, "missing message terminator"));
                     tcp.GetStream().Write(m.ToArray(), 0, m.Count);
                     Assert.True(TestCore.WaitFor(() => { lock (coll.Received) return coll.Received.Count == 1; }));
+                    // the connection stays read after a whole frame
+                    tcp.GetStream().Write(m.ToArray(), 0, m.Count);
+                    Assert.True(TestCore.WaitFor(() => { lock (coll.Received) return coll.Received.Count == 2; }));
                 }
+                // the peer closed: the receiver stops reading
+                Assert.True(TestCore.Logged(task, "Close connection to"));
                 var msg = (OmniaMsgClassification)coll.Received[0];
                 Assert.Equal(9, msg.idSender);
                 Assert.Equal(12, msg.bSenderType);
