@@ -653,7 +653,7 @@ namespace Calrara.Server.Services
         {
             lock (m_lockAdaptersList)
             {
-                string _key = om.Adapter.Identity.Name;
+                string _key = om.Adapter.Identity.Name ?? string.Empty;
                 // Unregister messages for names not held in memory are ignored and nothing is
                 // written.
                 if (m_adaptersList.ContainsKey(_key))
