@@ -88,9 +88,8 @@ namespace Calrara.Server.Services.Performance
         /// </summary>
         public static double WeightedHarmonicMean(double[] values, double[] weights = null)
         {
-            // Without weights, the numerator is 1 and not n. For example, {2, 4} gives 1/(0.5 +
-            // 0.25) = 1.333, not the plain harmonic mean of 2.667.
-            double d = weights != null ? weights.Sum() : 1;
+            // Without weights, each value weighs 1. For example, {2, 4} gives 2/(0.5 + 0.25) = 2.667.
+            double d = weights != null ? weights.Sum() : values.Length;
             double s = 0;
 
             for (int i = 0; i < values.Length; i++)
