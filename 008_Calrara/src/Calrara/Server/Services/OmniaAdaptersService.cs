@@ -72,7 +72,7 @@ namespace Calrara.Server.Services
         /// Starts 30 minutes in the past so the first expiry check runs as soon as the manager loop
         /// starts.
         /// </summary>
-        private DateTime m_LastCheck = DateTime.Now.AddMinutes(-30);
+        private DateTime m_LastCheck = DateTime.UtcNow.AddMinutes(-30);
 
         private int m_ExpirationPeriod = 1; // in minutes
         private int m_HidePeriod = 2880; // in minutes 2880 -> 48 hours
@@ -356,7 +356,7 @@ namespace Calrara.Server.Services
                 // Eccitiamo periodicamente se ci sono connessioni scadute
                 //
                 DateTime _now = DateTime.Now;
-                DateTime _now_floor = _now.Floor(m_ExpirationPeriod);
+                DateTime _now_floor = DateTime.UtcNow.Floor(m_ExpirationPeriod);
                 if (_now_floor > m_LastCheck)
                 {
                     lock (m_lockAdaptersList)
