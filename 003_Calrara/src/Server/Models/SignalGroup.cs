@@ -156,8 +156,10 @@ namespace Calrara.Server.Models
 
             set
             {
-                // The typed setter does not touch StageString, so output keeps the received text.
+                // The typed setter also updates StageString, so output carries the new value.
                 this.StageInternal = value;
+                this.StageString = value.HasValue ? value.Value.ToString(System.Globalization.CultureInfo.InvariantCulture) : null;
+                this.StageSet = true;
             }
         }
         
@@ -197,6 +199,8 @@ namespace Calrara.Server.Models
             set
             {
                 this.BaseCycleCounterInternal = value;
+                this.BaseCycleCounterString = value.HasValue ? value.Value.ToString(System.Globalization.CultureInfo.InvariantCulture) : null;
+                this.BaseCycleCounterSet = true;
             }
         }
 
@@ -236,6 +240,8 @@ namespace Calrara.Server.Models
             set
             {
                 this.WorkingCycleCounterInternal = value;
+                this.WorkingCycleCounterString = value.HasValue ? value.Value.ToString(System.Globalization.CultureInfo.InvariantCulture) : null;
+                this.WorkingCycleCounterSet = true;
             }
         }
 
