@@ -169,7 +169,7 @@ namespace Calrara.Communication.Interop.Data.Camera
 					// Parameters are compared by index, and values by their ToString text. For
 					// example, channel=4 matches channel="4", but two pairs in swapped order do
 					// not match.
-					if (this.Parameters[i].Name != alarm.Parameters[i].Name || this.Parameters[i].Value.ToString() != alarm.Parameters[i].Value.ToString())
+					if (this.Parameters[i].Name != alarm.Parameters[i].Name || (this.Parameters[i].Value == null ? null : this.Parameters[i].Value.ToString()) != (alarm.Parameters[i].Value == null ? null : alarm.Parameters[i].Value.ToString()))
 					{
 						return false;
 					}
