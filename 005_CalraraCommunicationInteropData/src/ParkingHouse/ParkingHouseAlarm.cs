@@ -91,7 +91,7 @@ namespace Calrara.Communication.Interop.Data.ParkingHouse
 
     /// <summary>
     /// Two alarms are equal when Code matches and each parameter matches by Name and by
-    /// Value.ToString() at the same index. A null Value throws a NullReferenceException. Identity
+    /// Value.ToString() at the same index. A null Value matches only a null Value. Identity
     /// fields, times and severity are not compared.
     /// </summary>
     public Boolean Equals(ParkingHouseAlarm alarm)
@@ -101,7 +101,7 @@ namespace Calrara.Communication.Interop.Data.ParkingHouse
       {
         for (Int32 i = 0; i < Parameters.Count; i++)
         {
-          if ((Parameters[i].Name != alarm.Parameters[i].Name) || (Parameters[i].Value.ToString() != alarm.Parameters[i].Value.ToString())) return false;
+          if ((Parameters[i].Name != alarm.Parameters[i].Name) || ((Parameters[i].Value == null ? null : Parameters[i].Value.ToString()) != (alarm.Parameters[i].Value == null ? null : alarm.Parameters[i].Value.ToString()))) return false;
         }
         return true;
       }
