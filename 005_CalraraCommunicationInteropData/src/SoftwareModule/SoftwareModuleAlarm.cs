@@ -109,7 +109,7 @@ namespace Calrara.Communication.Interop.Data.SoftwareModule
     /// <summary>
     /// Matches on Code and on parameters pair by pair, comparing Value through ToString, so 5 and
     /// "5" count as equal. GUID, times, description, severity and type are ignored. A null
-    /// parameter Value throws.
+    /// parameter Value matches only a null Value.
     /// </summary>
     public Boolean Equals(SoftwareModuleAlarm alarm)
     {
@@ -117,7 +117,7 @@ namespace Calrara.Communication.Interop.Data.SoftwareModule
       if ((Code != alarm.Code) || (Parameters.Count != alarm.Parameters.Count)) return false;
       for (Int32 i = 0; i < Parameters.Count; i++)
       {
-        if ((Parameters[i].Name != alarm.Parameters[i].Name) || (Parameters[i].Value.ToString() != alarm.Parameters[i].Value.ToString())) return false;
+        if ((Parameters[i].Name != alarm.Parameters[i].Name) || ((Parameters[i].Value == null ? null : Parameters[i].Value.ToString()) != (alarm.Parameters[i].Value == null ? null : alarm.Parameters[i].Value.ToString()))) return false;
       }
 
       return true;
