@@ -150,8 +150,8 @@ namespace Calrara.Communication.Interop.Data.VariableMessageSign
                 for (int i = 0; i < Parameters.Count; i++)
                 {
                     // Comparison is by position and by ToString text, so int 5 equals "5". A null
-                    // Value throws NullReferenceException.
-                    if (Parameters[i].Name != alarm.Parameters[i].Name || Parameters[i].Value.ToString() != alarm.Parameters[i].Value.ToString()) return false;
+                    // Value equals only another null Value.
+                    if (Parameters[i].Name != alarm.Parameters[i].Name || (Parameters[i].Value == null ? null : Parameters[i].Value.ToString()) != (alarm.Parameters[i].Value == null ? null : alarm.Parameters[i].Value.ToString())) return false;
                 }
                 return true;
             }
