@@ -170,8 +170,8 @@ namespace Calrara.Communication.Interop.Data.VbidUnit
                 {
                     // Parameters are compared by position, so the same pairs in a different order
                     // count as different. Values are compared through ToString, so int 5 equals
-                    // string "5", and a null Value on either side throws NullReferenceException.
-                    if (Parameters[i].Name != alarm.Parameters[i].Name || Parameters[i].Value.ToString() != alarm.Parameters[i].Value.ToString()) return false;
+                    // string "5", and a null Value equals only another null Value.
+                    if (Parameters[i].Name != alarm.Parameters[i].Name || (Parameters[i].Value == null ? null : Parameters[i].Value.ToString()) != (alarm.Parameters[i].Value == null ? null : alarm.Parameters[i].Value.ToString())) return false;
                 }
                 return true;
             }
