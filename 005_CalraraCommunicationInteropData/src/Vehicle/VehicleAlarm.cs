@@ -142,8 +142,8 @@ namespace Calrara.Communication.Interop.Data.Vehicle
                     // unequal.
                     for (int i = 0; i < this.Parameters.Count; i++)
                     {
-                        // Throws if a parameter Value on this side is null.
-                        if (this.Parameters[i].Name != alarm.Parameters[i].Name || this.Parameters[i].Value.ToString() != alarm.Parameters[i].Value.ToString())
+                        // A null Value equals only another null Value.
+                        if (this.Parameters[i].Name != alarm.Parameters[i].Name || (this.Parameters[i].Value == null ? null : this.Parameters[i].Value.ToString()) != (alarm.Parameters[i].Value == null ? null : alarm.Parameters[i].Value.ToString()))
                         {
                             return false;
                         };
