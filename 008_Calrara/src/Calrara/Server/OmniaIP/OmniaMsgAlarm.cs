@@ -73,7 +73,7 @@ namespace Calrara.Server.OmniaIP
         /// <summary>
         /// Equal means the same Code plus the same parameters in the same order. It ignores
         /// OmniaID, times, severity, status and position. Parameters must be non-null on both
-        /// sides, and every Value non-null, or the comparison throws.
+        /// sides, or the comparison throws; a null Value equals only another null Value.
         /// </summary>
         public bool Equals(GenericAlarm alarm)
         {
@@ -90,7 +90,7 @@ namespace Calrara.Server.OmniaIP
                 for (int a=0; a< this.Parameters.Count;a++)
                 {
                     //Check whether the alarm parameter names and values are equal.
-                    if(this.Parameters[a].Name != alarm.Parameters[a].Name || this.Parameters[a].Value.ToString() != alarm.Parameters[a].Value.ToString())
+                    if(this.Parameters[a].Name != alarm.Parameters[a].Name || (this.Parameters[a].Value == null ? null : this.Parameters[a].Value.ToString()) != (alarm.Parameters[a].Value == null ? null : alarm.Parameters[a].Value.ToString()))
                     {
                         return false;
                     }
