@@ -87,11 +87,11 @@ namespace Calrara.Communication.Interop.Data.Traffic
 			{
 				// Stored upper-cased. A null or empty value throws and keeps the previous type,
 				// also during deserialization.
-				if (!string.IsNullOrEmpty(value))
+				if (!string.IsNullOrEmpty(value) && value.Length <= 50)
 				{
 					_type = value.ToUpperInvariant();
 				}
-				else if (value.Length > 50)
+				else if (value != null && value.Length > 50)
 				{
 					throw new Exception("Type length must be <= 50!");
 				}
