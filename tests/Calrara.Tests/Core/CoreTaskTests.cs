@@ -115,6 +115,21 @@ namespace Calrara.Tests.Core
         }
 
         [Fact]
+        public void ControllerReplyReadsBackFromItsBytes()
+        {
+            var sent = new OmniaMsgContrReply { timestamp = new DateTime(2026, 1, 2, 3, 4, 5), Reply = new ControllerCommandResultData { RequestId = 42, Result = ControllerCommandResultType.EXECUTED, AdditionalInformation = "plan 2" } };
+            sent.PrepareToSend();
+            var bytes = new byte[256];
+            int length = sent.ToByteArray(bytes);
+
+            var read = new OmniaMsgContrReply();
+            Assert.Equal(0, read.FromByteArray(bytes, length));
+            Assert.Equal(42, read.Reply.RequestId);
+            Assert.Equal(ControllerCommandResultType.EXECUTED, read.Reply.Result);
+            Assert.Equal("plan 2", read.Reply.AdditionalInformation);
+        }
+
+        [Fact]
         public void TrafficDirectoryAnswersEachOperationToTheCommunicationTask()
         {
             var core = new TestCore();
