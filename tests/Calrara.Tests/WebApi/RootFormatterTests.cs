@@ -35,6 +35,13 @@ namespace Calrara.Tests.WebApi
         }
 
         [Fact]
+        public async Task MalformedEnvelopedBodyFailsWithItsParseError()
+        {
+            var body = new StringContent("{\"thing\":", Encoding.UTF8, "application/json");
+            await Assert.ThrowsAsync<Newtonsoft.Json.JsonReaderException>(() => body.ReadAsAsync<Thing>(formatters));
+        }
+
+        [Fact]
         public async Task EmptyBodyGivesTheDefaultOfTheTitledType()
         {
             var body = new ByteArrayContent(new byte[0]);
