@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using Calrara.BPR;
 using Calrara.Server.Services.Performance;
 using Xunit;
 
@@ -26,6 +28,22 @@ namespace Calrara.Tests.Performance
             Assert.InRange(bpr.GetValueFor(400), 35 * 0.9, 35 * 1.1);
             Assert.InRange(bpr.GetValueFor(800), 80 * 0.9, 80 * 1.1);
             Assert.Null(job.Compute(data.GetRange(0, OmniaBPRJob.MinSamples - 1).ToArray()));
+        }
+
+        [Fact]
+        public void OutliersAreDroppedInEveryFlowBand()
+        {
+            var data = new List<double[]>();
+            for (int q = 500; q <= 1450; q += 10)
+                data.Add(new[] { (double)q, 29.0 + q / 10 % 3 });
+            // ten times the travel time at a low flow and at the highest one
+            data[2][1] = 300;
+            data[data.Count - 1][1] = 300;
+
+            double[][] cleaned = Maths.ClearAndSortDirtyData(data.ToArray(), 0, 1);
+
+            Assert.Equal(data.Count - 2, cleaned.Count(r => r != null));
+            Assert.DoesNotContain(cleaned, r => r != null && r[1] == 300);
         }
 
         [Fact]
