@@ -8,7 +8,7 @@ namespace Calrara.Server.Services.Performance
 	{
 		private double _too;
 		private double _gamma;
-		private double _betao;
+		private double _beta0;
 		public double TOO
 		{
 			get
@@ -35,11 +35,11 @@ namespace Calrara.Server.Services.Performance
 		{
 			get
 			{
-				return _betao;
+				return _beta0;
 			}
 			set
 			{
-				_betao = value;
+				_beta0 = value;
 			}
 		}
 		public BPR()

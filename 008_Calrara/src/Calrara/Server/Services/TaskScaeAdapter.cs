@@ -271,10 +271,10 @@ namespace Calrara.Server.Services
             ushort msgtype = (ushort)(msgScae.vBuffer[12] + 256 * (ushort)msgScae.vBuffer[13]);
             // Little-endian 32-bit id. For example, bytes 0x39 0x30 0x00 0x00 give 12345.
             int idContr = (msgScae.vBuffer[14] + msgScae.vBuffer[15] * 256 + msgScae.vBuffer[16] * 256 * 256 + msgScae.vBuffer[17] * 256 * 256 * 256);
-            string sontrExternalCode= idContr.ToString();
+            string contrExternalCode= idContr.ToString();
             // The wire id is first matched as an external code. Only if no controller has that
             // code is it used directly as the internal id.
-            CController contr = OmniaDatabase.Instance.GetControllerExtCode(sontrExternalCode);
+            CController contr = OmniaDatabase.Instance.GetControllerExtCode(contrExternalCode);
                 
             if (contr != null) // Search by Omnia ID
             {
