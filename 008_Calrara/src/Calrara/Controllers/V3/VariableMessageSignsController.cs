@@ -243,7 +243,7 @@ namespace Calrara.Controllers.V3
         [System.Web.Http.ActionName("VmsInventory")]
         public Calrara.Server.Controllers.V3.DatexII.v2_3.D2LogicalModel GetVms(string token)
         {
-            return ((Calrara.Server.Controllers.V3.DatexII.v2_3.D2LogicalModel)(Calrara.Server.Controllers.V3.Common.GetVmsInventory<Calrara.Server.Controllers.V3.DatexII.v2_3.D2LogicalModel>()));
+            return Calrara.Server.Controllers.V3.Common.GetVmsInventory<Calrara.Server.Controllers.V3.DatexII.v2_3.D2LogicalModel>();
         }
 
         [SwaggerOperation(Tags = new[] { "VariableMessageSigns" })]
@@ -252,7 +252,7 @@ namespace Calrara.Controllers.V3
         [System.Web.Http.ActionName("VmsInventoryByGuid")]
         public Calrara.Server.Controllers.V3.DatexII.v2_3.D2LogicalModel GetVms(System.Guid guid, string token)
         {
-            return ((Calrara.Server.Controllers.V3.DatexII.v2_3.D2LogicalModel)(Calrara.Server.Controllers.V3.Common.GetVmsInventory<Calrara.Server.Controllers.V3.DatexII.v2_3.D2LogicalModel>(guid)));
+            return Calrara.Server.Controllers.V3.Common.GetVmsInventory<Calrara.Server.Controllers.V3.DatexII.v2_3.D2LogicalModel>(guid);
         }
 
         [SwaggerOperation(Tags = new[] { "VariableMessageSigns" })]
@@ -261,7 +261,7 @@ namespace Calrara.Controllers.V3
         [Calrara.Server.Controllers.HttpHeader("Access-Control-Allow-Origin", "*")]
         public Calrara.Server.Controllers.V3.DatexII.v2_3.D2LogicalModel GetVmsPublication(string token)
         {
-            return ((Calrara.Server.Controllers.V3.DatexII.v2_3.D2LogicalModel)(Calrara.Server.Controllers.V3.Common.GetVmsVisualizedStatus<Calrara.Server.Controllers.V3.DatexII.v2_3.D2LogicalModel>()));
+            return Calrara.Server.Controllers.V3.Common.GetVmsVisualizedStatus<Calrara.Server.Controllers.V3.DatexII.v2_3.D2LogicalModel>();
         }
 
         [SwaggerOperation(Tags = new[] { "VariableMessageSigns" })]
@@ -270,7 +270,7 @@ namespace Calrara.Controllers.V3
         [System.Web.Http.HttpGet]
         public Calrara.Server.Controllers.V3.DatexII.v2_3.D2LogicalModel GetVmsPublication(System.Guid guid, string token)
         {
-            return ((Calrara.Server.Controllers.V3.DatexII.v2_3.D2LogicalModel)(Calrara.Server.Controllers.V3.Common.GetVmsVisualizedStatus<Calrara.Server.Controllers.V3.DatexII.v2_3.D2LogicalModel>(guid)));
+            return Calrara.Server.Controllers.V3.Common.GetVmsVisualizedStatus<Calrara.Server.Controllers.V3.DatexII.v2_3.D2LogicalModel>(guid);
         }
 
         [SwaggerOperation(Tags = new[] { "VariableMessageSigns" })]

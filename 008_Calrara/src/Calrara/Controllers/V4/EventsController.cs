@@ -74,7 +74,7 @@ namespace Calrara.Controllers.V4
             }
 
             // Compose and return collection
-            EventCollection responseEvents = (EventCollection)_eventManager.GetCurrentEvents<EventCollection>(language, geometry, eventCode, creatorUserName, validatorUserName, assigneeUserName, isuUserName);
+            EventCollection responseEvents = _eventManager.GetCurrentEvents<EventCollection>(language, geometry, eventCode, creatorUserName, validatorUserName, assigneeUserName, isuUserName);
 
             _logger.Debug($@"{_strLogInfo}{"GetEvents"}||Current Event Active Not Assigned Found - Count = {responseEvents?.Events?.Count ?? 0}||");
             return responseEvents;
@@ -110,7 +110,7 @@ namespace Calrara.Controllers.V4
             }
 
             // Compose and return collection
-            EventCollection responseEvents = (EventCollection)_eventManager.GetEvent<EventCollection>(eventCode, language);
+            EventCollection responseEvents = _eventManager.GetEvent<EventCollection>(eventCode, language);
 
             _logger.Debug($@"{_strLogInfo}{"GetEvent"}||Event found = {responseEvents?.Events?.Count ?? 0}||");
             return responseEvents;

@@ -66,7 +66,7 @@ namespace Calrara.Server.OmniaIP
 
 			// The request id is read only when at least 4 bytes follow the nine single bytes;
 			// older short frames get 0.
-			if ((int)iLen > 18 + 15 && iLen >= iPos + 4)
+			if (iLen > 18 + 15 && iLen >= iPos + 4)
 			{
 				RequestId = BitConverter.ToInt32(vMsg, iPos);
 				iPos += 4;
@@ -85,7 +85,7 @@ namespace Calrara.Server.OmniaIP
 			int iPos = 18;
 
 			// Writes the same 6-byte layout that FromByteArray reads back.
-			OmniaMsgHeader.PutTimestamp(vMsg, (int)iPos, tExpiry);
+			OmniaMsgHeader.PutTimestamp(vMsg, iPos, tExpiry);
 			iPos += 6;
 
 			vMsg[iPos++] = bState;

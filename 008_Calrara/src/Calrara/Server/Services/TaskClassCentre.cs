@@ -135,7 +135,7 @@ namespace Calrara.Server.Services
             {
                 // The year is sent as an offset from 2000; invalid date fields make the
                 // constructor throw, which yields -3.
-                msg.timestamp = new DateTime((Int32)(2000 + vMsg[iPos]), (Int32)vMsg[iPos + 1], (Int32)vMsg[iPos + 2],
+                msg.timestamp = new DateTime(2000 + vMsg[iPos], (Int32)vMsg[iPos + 1], (Int32)vMsg[iPos + 2],
                     (Int32)vMsg[iPos + 3], (Int32)vMsg[iPos + 4], (Int32)vMsg[iPos + 5]);
                 iPos += 6;
             }

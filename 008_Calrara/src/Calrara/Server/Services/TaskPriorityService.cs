@@ -156,12 +156,12 @@ namespace Calrara.Server.Services
 
             // The arithmetic runs in int and is unchecked, so a top byte of 128 or more wraps to a
             // negative value. Such a value fails the ControllerId > 0 test below.
-            ControllerId       = (int)   (buffer[pos +  0] + 256 * (buffer[pos +  1] + 256 * (buffer[pos +  2] + 256 * buffer[pos +  3])));
-            MovementId         = (int)   (buffer[pos +  4] + 256 * (buffer[pos +  5] + 256 * (buffer[pos +  6] + 256 * buffer[pos +  7])));
+            ControllerId       = buffer[pos +  0] + 256 * (buffer[pos +  1] + 256 * (buffer[pos +  2] + 256 * buffer[pos +  3]));
+            MovementId         = buffer[pos +  4] + 256 * (buffer[pos +  5] + 256 * (buffer[pos +  6] + 256 * buffer[pos +  7]));
             // The casts to short make raw 0x8000 to 0xFFFF negative. For example, 0xFFFF becomes
             // -1.
             SignalGroupId      = (short)(buffer[pos +  8] + 256 *  buffer[pos +  9]);
-            RouteId            = (int)   (buffer[pos + 10] + 256 * (buffer[pos + 11] + 256 * (buffer[pos + 12] + 256 * buffer[pos + 13])));
+            RouteId            = buffer[pos + 10] + 256 * (buffer[pos + 11] + 256 * (buffer[pos + 12] + 256 * buffer[pos + 13]));
             TripId             = (ushort)(buffer[pos + 14] + 256 *  buffer[pos + 15]);
             VehicleId          = (ushort)(buffer[pos + 16] + 256 *  buffer[pos + 17]);
             VehicleWeight      = (ushort)(buffer[pos + 18] + 256 *  buffer[pos + 19]);
@@ -177,8 +177,8 @@ namespace Calrara.Server.Services
             ArrPredNumber      = (ushort)(buffer[pos + 44] + 256 *  buffer[pos + 45]);
             ArrivalTimeAdjustment = (short)(buffer[pos + 46] + 256 * buffer[pos + 47]);
             PollingPeriod      = (ushort)(buffer[pos + 48] + 256 *  buffer[pos + 49]);
-            JumpAhead = (byte)(buffer[pos + 50]);
-            JumpBack = (byte)(buffer[pos + 51]);
+            JumpAhead = buffer[pos + 50];
+            JumpBack = buffer[pos + 51];
             
 
             // When ControllerId is 0 or negative, every field is left at its default. Skip is not
@@ -242,14 +242,14 @@ namespace Calrara.Server.Services
                 Error("Aggregate Priority Eval Msg packet too short: " + (buffer == null ? 0 : buffer.Length) + " bytes");
                 return null;
             }
-            int ControllerId       = (int)   (buffer[pos +  0] + 256 * (buffer[pos +  1] + 256 * (buffer[pos +  2] + 256 * buffer[pos +  3])));
-            int RouteId            = (int)   (buffer[pos +  4] + 256 * (buffer[pos +  5] + 256 * (buffer[pos +  6] + 256 * buffer[pos +  7])));
+            int ControllerId       = buffer[pos +  0] + 256 * (buffer[pos +  1] + 256 * (buffer[pos +  2] + 256 * buffer[pos +  3]));
+            int RouteId            = buffer[pos +  4] + 256 * (buffer[pos +  5] + 256 * (buffer[pos +  6] + 256 * buffer[pos +  7]));
             ushort Runs          = (ushort)(buffer[pos +  8] + 256 *  buffer[pos +  9]);
             ushort? AvgWaitTime    = (ushort)(buffer[pos + 10] + 256 *  buffer[pos + 11]);
-            byte? NoWait        = (byte)  (buffer[pos + 12]);
-            byte? ShortWait     = (byte)  (buffer[pos + 13]);
-            byte? GreenSplit     = (byte)  (buffer[pos + 14]);
-            byte? AvgRanWaitTime = (byte)  (buffer[pos + 15]);
+            byte? NoWait        = buffer[pos + 12];
+            byte? ShortWait     = buffer[pos + 13];
+            byte? GreenSplit     = buffer[pos + 14];
+            byte? AvgRanWaitTime = buffer[pos + 15];
             ushort? ArrTimeAdj   = (ushort)(buffer[pos + 16] + 256 * buffer[pos + 17]);
             ushort? Polling      = (ushort)(buffer[pos + 18] + 256 * buffer[pos + 19]);
 

@@ -59,8 +59,8 @@ namespace Calrara.Server.Services
 				{
 					try
 					{
-						this.bStopFeedback = (int)OmniaRegistry.Instance.GetKey(father.ServiceName + "\\" + TaskName, "stop feedback", (int)1) != 0;
-						this.bSaveMessages = (int)OmniaRegistry.Instance.GetKey(father.ServiceName + "\\" + TaskName, "save messages", (int)1) != 0;
+						this.bStopFeedback = (int)OmniaRegistry.Instance.GetKey(father.ServiceName + "\\" + TaskName, "stop feedback", 1) != 0;
+						this.bSaveMessages = (int)OmniaRegistry.Instance.GetKey(father.ServiceName + "\\" + TaskName, "save messages", 1) != 0;
 					}
 					catch (Exception ex)
 					{

@@ -493,10 +493,10 @@ namespace Calrara.Server.Services
                         }
                         else
                         {
-                            binWriter.Write((int)(-1));
-                            binWriter.Write((int)(-1));
-                            binWriter.Write((int)(-1));
-                            binWriter.Write((int)(-1));
+                            binWriter.Write(-1);
+                            binWriter.Write(-1);
+                            binWriter.Write(-1);
+                            binWriter.Write(-1);
                         }
                         msgTot++;
                     }
@@ -528,10 +528,10 @@ namespace Calrara.Server.Services
                         }
                         else
                         {
-                            binWriter.Write((int)(-1));
-                            binWriter.Write((int)(-1));
-                            binWriter.Write((int)(-1));
-                            binWriter.Write((int)(-1));
+                            binWriter.Write(-1);
+                            binWriter.Write(-1);
+                            binWriter.Write(-1);
+                            binWriter.Write(-1);
                         }
                         msgTot++;
                     }

@@ -56,7 +56,7 @@ namespace Calrara.Server.Services.Performance
             Name = description;
             // Command timeout is the interval less 5 percent, using integer division. For example,
             // 300 s gives 300 - 15 = 285 s. A zero or negative result falls back to 30 s.
-            DBCommandTimeout = interval - (int)((5 * interval) / 100);
+            DBCommandTimeout = interval - (5 * interval) / 100;
 
             if (DBCommandTimeout <= 0)
             {
