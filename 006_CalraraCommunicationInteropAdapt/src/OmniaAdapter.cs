@@ -39,8 +39,7 @@ namespace Calrara.Communication.Interop.Adapter
         /// <param name="OmniaStreamingTCPPort">Port of streaming service, -1 nincs streaming szolgltats (opcionlis)</param>
         public OmniaAdapter(string OmniaTCPAddress, int OmniaTCPPort, int OmniaStreamingTCPPort = -1)
         {
-            string endPoindTCPAddress = GetEndpointAddress(OmniaTCPAddress, OmniaTCPPort, ProtocolType.TCP);
-            _endPoindAddress = endPoindTCPAddress;
+            _endPoindAddress = GetEndpointAddress(OmniaTCPAddress, OmniaTCPPort, ProtocolType.TCP);
             _protocol = ProtocolType.TCP;
             if (OmniaStreamingTCPPort != -1)    // Ez opcionlis! nem kell
                 _endPoindStreamingAddress = string.Format("net.tcp://{0}:{1}/OmniaStreamingService/", OmniaTCPAddress, OmniaStreamingTCPPort.ToString());
@@ -56,9 +55,8 @@ namespace Calrara.Communication.Interop.Adapter
         /// <param name="OmniaStreamingTCPPort">Port of streaming service, -1 nincs streaming szolgltats (opcionlis)</param>
         public OmniaAdapter(string OmniaHTTPAddress, int OmniaHTTPPort, string OmniaHTTPCallbackAddress, int CallbackHTTPPort, int OmniaStreamingTCPPort = -1)
         {
-            string endPoindTCPAddress = GetEndpointAddress(OmniaHTTPAddress, OmniaHTTPPort, ProtocolType.HTTP_DUAL_CHANNEL);
             string endPoindHTTPCallbackAddress = GetEndpointAddress(OmniaHTTPCallbackAddress, CallbackHTTPPort, ProtocolType.HTTP_DUAL_CHANNEL);
-            _endPoindAddress = endPoindTCPAddress;
+            _endPoindAddress = GetEndpointAddress(OmniaHTTPAddress, OmniaHTTPPort, ProtocolType.HTTP_DUAL_CHANNEL);
             _protocol = ProtocolType.HTTP_DUAL_CHANNEL;
             _callBackAddress = endPoindHTTPCallbackAddress;
             if (OmniaStreamingTCPPort != -1)    // Ez opcionlis! nem kell

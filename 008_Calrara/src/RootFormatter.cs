@@ -98,8 +98,7 @@ public class RootFormatter : JsonMediaTypeFormatter
               
                 // SelectToken returns null when the root field is absent, so ToObject then throws
                 // and the raw body is logged below.
-                var returnvalue = o.SelectToken(fieldName).ToObject(type);
-                return returnvalue;
+                return o.SelectToken(fieldName).ToObject(type);
             }
 
         }

@@ -62,9 +62,8 @@ namespace Logging
         {
             // The folder is concatenated directly with file names, so it must end with a path
             // separator.
-            var worki = OmniaService.GetWorkingFolder();
             // standard application.log filename
-            string iniFolder = worki;
+            string iniFolder = OmniaService.GetWorkingFolder();
             // Using the entry assembly name gives, for example, "MyService.ini" and
             // "MyService.log"; GetEntryAssembly can return null in some hosts.
             String filenosuff = System.Reflection.Assembly.GetEntryAssembly().GetName().Name;

@@ -83,28 +83,24 @@ namespace Calrara.Controllers.V1
             if (hit == null)
             {
                 var error = new Error("Unable to parse LprHit data");
-                HttpResponseMessage hrm = Request.CreateResponse(HttpStatusCode.BadRequest, error);
-                return hrm;
+                return Request.CreateResponse(HttpStatusCode.BadRequest, error);
             }
             try
             {
                 if (string.IsNullOrEmpty(hit.GUID))
                 {
                     var error = new Error("Missing GUID value");
-                    HttpResponseMessage hrm = Request.CreateResponse(HttpStatusCode.BadRequest, error);
-                    return hrm;
+                    return Request.CreateResponse(HttpStatusCode.BadRequest, error);
                 }
                 if (string.IsNullOrEmpty(hit.Plate))
                 {
                     var error = new Error("Missing Plate value");
-                    HttpResponseMessage hrm = Request.CreateResponse(HttpStatusCode.BadRequest, error);
-                    return hrm;
+                    return Request.CreateResponse(HttpStatusCode.BadRequest, error);
                 }
                 if (hit.TimestampUTC == DateTime.MinValue)
                 {
                     var error = new Error("Unable to parse TimestampUTC value");
-                    HttpResponseMessage hrm = Request.CreateResponse(HttpStatusCode.BadRequest, error);
-                    return hrm;
+                    return Request.CreateResponse(HttpStatusCode.BadRequest, error);
                 }
                 return new HttpResponseMessage(HttpStatusCode.OK);
             }

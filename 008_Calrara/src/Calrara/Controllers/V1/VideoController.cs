@@ -107,8 +107,7 @@ namespace Calrara.Controllers.V1
                 var result = db.ExecuteQueryWithPrepare(cmd);
                 if (result != null)
                 {
-                    Guid recordGuid = (Guid)result.Rows[0]["GUID"];
-                    item.Guid = recordGuid;                    
+                    item.Guid = (Guid)result.Rows[0]["GUID"];
                 }
             }
             return videoRecordsContainer;

@@ -129,8 +129,7 @@ namespace Calrara.Controllers.V3
             param.ParameterType = "STRING";
             cmd.SupportedCommandParameters.Add(param);
             param.SupportedValues = new List<Calrara.Server.Controllers.V1.SupportedValue>();
-            Calrara.Server.Controllers.V1.VariableMessageSignMessageContainer ms = Messages(guid, token);
-            foreach (Calrara.Server.Controllers.V1.VariableMessageSignMessage item in ms)
+            foreach (Calrara.Server.Controllers.V1.VariableMessageSignMessage item in Messages(guid, token))
             {
                 param.SupportedValues.Add(new Calrara.Server.Controllers.V1.SupportedValue()
                 { Value = item.GUID, Detail = item.Description });

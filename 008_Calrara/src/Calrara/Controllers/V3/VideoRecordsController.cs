@@ -108,8 +108,7 @@ namespace Calrara.Controllers.V3
                 System.Data.DataTable result = db.ExecuteQueryWithPrepare(cmd);
                 if ((result != null))
                 {
-                    System.Guid id = (System.Guid)result.Rows[0]["GUID"];
-                    videoRecord.Guid = id;
+                    videoRecord.Guid = (System.Guid)result.Rows[0]["GUID"];
                 }
             }
             return videoRecordsContainer;

@@ -1147,8 +1147,7 @@ namespace Calrara.Server.Controllers
 		    if (eq == null)
 		    {
 			    var l_Error = new Error("Unable to deserialize incoming data");
-			    var l_HttpRequest = Request.CreateResponse<Error>(HttpStatusCode.BadRequest, l_Error);
-			    return l_HttpRequest;
+			    return Request.CreateResponse<Error>(HttpStatusCode.BadRequest, l_Error);
 		    }
 
 		    try
@@ -1156,27 +1155,23 @@ namespace Calrara.Server.Controllers
                 if (string.IsNullOrEmpty(eq.Code))
                 {
                     var error = new Error("Missing Code");
-                    var l_HttpResponse = Request.CreateResponse<Error>(HttpStatusCode.BadRequest, error);
-                    return l_HttpResponse;
+                    return Request.CreateResponse<Error>(HttpStatusCode.BadRequest, error);
                 }
                 if (string.IsNullOrEmpty(eq.EquipmentType))
                 {
                     var error = new Error("Missing EquipmentType");
-                    var l_HttpResponse = Request.CreateResponse<Error>(HttpStatusCode.BadRequest, error);
-                    return l_HttpResponse;
+                    return Request.CreateResponse<Error>(HttpStatusCode.BadRequest, error);
                 }
                 if (eq.GeoInfo!=null && string.IsNullOrEmpty(eq.GeoInfo.Projection))
                 {
                     var error = new Error("Missing Projection");
-                    var l_HttpResponse = Request.CreateResponse<Error>(HttpStatusCode.BadRequest, error);
-                    return l_HttpResponse;
+                    return Request.CreateResponse<Error>(HttpStatusCode.BadRequest, error);
                 }
                 // The projection must equal the wgs84 string exactly.
                 if (eq.GeoInfo != null && eq.GeoInfo.Projection != wgs84)
                 {
                     var error = new Error("Invalid Projection, must be: EPSG:4326 / WGS 84");
-                    var l_HttpResponse = Request.CreateResponse<Error>(HttpStatusCode.BadRequest, error);
-                    return l_HttpResponse;
+                    return Request.CreateResponse<Error>(HttpStatusCode.BadRequest, error);
                 }
 
                 switch (eq.EquipmentType)
@@ -1189,8 +1184,7 @@ namespace Calrara.Server.Controllers
                         if (controllerId != -1)
                         {
                             var error = new Error("Equipment Code already exist");
-                            var l_HttpResponse = Request.CreateResponse<Error>(HttpStatusCode.BadRequest, error);
-                            return l_HttpResponse;
+                            return Request.CreateResponse<Error>(HttpStatusCode.BadRequest, error);
                         }
 
                         DataTable controllerData = AddController(eq.Description, "VALVIVIA - TEST SITE", null, eq.Code, 0, 2);
@@ -1244,8 +1238,7 @@ namespace Calrara.Server.Controllers
                                         Uri = Url.Link("DefaultApi", new EquipmentRoute<Guid>(guidGuid)) + "?token=" + token
                                     };
 
-                                    var l_HttpResponse = Request.CreateResponse<Equipment>(HttpStatusCode.Created, l_Equipment);
-                                    return l_HttpResponse;
+                                    return Request.CreateResponse<Equipment>(HttpStatusCode.Created, l_Equipment);
                                 }
 
                                 return new HttpResponseMessage(HttpStatusCode.InternalServerError);                              
@@ -1258,8 +1251,7 @@ namespace Calrara.Server.Controllers
                 }
 
                 var l_Error = new Error("Not supported Equipment Type");
-                var l_HttpRequest = Request.CreateResponse<Error>(HttpStatusCode.BadRequest, l_Error);
-                return l_HttpRequest;
+                return Request.CreateResponse<Error>(HttpStatusCode.BadRequest, l_Error);
 
             }
             catch  (Exception ex)
@@ -1434,26 +1426,22 @@ namespace Calrara.Server.Controllers
                 if (string.IsNullOrEmpty(eq.Code))
                 {
                     var error = new Error("Missing Code");
-                    var l_HttpResponse = Request.CreateResponse<Error>(HttpStatusCode.BadRequest, error);
-                    return l_HttpResponse;
+                    return Request.CreateResponse<Error>(HttpStatusCode.BadRequest, error);
                 }
                 if (string.IsNullOrEmpty(eq.EquipmentType))
                 {
                     var error = new Error("Missing EquipmentType");
-                    var l_HttpResponse = Request.CreateResponse<Error>(HttpStatusCode.BadRequest, error);
-                    return l_HttpResponse;
+                    return Request.CreateResponse<Error>(HttpStatusCode.BadRequest, error);
                 }
                 if (eq.GeoInfo != null && string.IsNullOrEmpty(eq.GeoInfo.Projection))
                 {
                     var error = new Error("Missing Projection");
-                    var l_HttpResponse = Request.CreateResponse<Error>(HttpStatusCode.BadRequest, error);
-                    return l_HttpResponse;
+                    return Request.CreateResponse<Error>(HttpStatusCode.BadRequest, error);
                 }
                 if (eq.GeoInfo != null && eq.GeoInfo.Projection != wgs84)
                 {
                     var error = new Error("Invalid Projection, must be: EPSG:4326 / WGS 84");
-                    var l_HttpResponse = Request.CreateResponse<Error>(HttpStatusCode.BadRequest, error);
-                    return l_HttpResponse;
+                    return Request.CreateResponse<Error>(HttpStatusCode.BadRequest, error);
                 }
 
                 switch (eq.EquipmentType)
@@ -1490,8 +1478,7 @@ namespace Calrara.Server.Controllers
 
                                 if (result)
                                 {
-                                    var l_HttpResponse = Request.CreateResponse<Equipment>(HttpStatusCode.OK, eq);
-                                    return l_HttpResponse;
+                                    return Request.CreateResponse<Equipment>(HttpStatusCode.OK, eq);
                                 }
                             }
 
@@ -1499,18 +1486,15 @@ namespace Calrara.Server.Controllers
                         }
 
                         var he = new Error("Equipment GUID not found");
-                        var l_HttpRequest = Request.CreateResponse<Error>(HttpStatusCode.NotFound, he);
-                        return l_HttpRequest;
+                        return Request.CreateResponse<Error>(HttpStatusCode.NotFound, he);
                 }
 
                 var l_Error = new Error("Not supported Equipment Type");
-                var l_HttpRequest2 = Request.CreateResponse<Error>(HttpStatusCode.BadRequest, l_Error);
-                return l_HttpRequest2;
+                return Request.CreateResponse<Error>(HttpStatusCode.BadRequest, l_Error);
             }
 
             var l_Error2 = new Error("Unable to deserialize incoming data");
-            var l_HttpRequest3 = Request.CreateResponse<Error>(HttpStatusCode.BadRequest, l_Error2);
-            return l_HttpRequest3;
+            return Request.CreateResponse<Error>(HttpStatusCode.BadRequest, l_Error2);
         }
 
         #endregion PUT
@@ -1543,8 +1527,7 @@ namespace Calrara.Server.Controllers
                 return new HttpResponseMessage(HttpStatusCode.InternalServerError);
             }
             var error = new Error("Equipment GUID not found on System");
-            HttpResponseMessage l_HttpRequest = Request.CreateResponse<Error>(HttpStatusCode.BadRequest, error);
-            return l_HttpRequest;
+            return Request.CreateResponse<Error>(HttpStatusCode.BadRequest, error);
         }
 
 		#endregion DELETE
@@ -2903,8 +2886,7 @@ namespace Calrara.Server.Controllers
 
 				plan.GUID = new Guid(guid);
 
-				var l_HttpResponse = Request.CreateResponse<Plan>(HttpStatusCode.Created, plan);
-				return l_HttpResponse;
+				return Request.CreateResponse<Plan>(HttpStatusCode.Created, plan);
 			}
 
 			return new HttpResponseMessage(HttpStatusCode.InternalServerError);
@@ -3298,8 +3280,7 @@ namespace Calrara.Server.Controllers
 									else
 									{
 										var error = new Error(string.Format("Plan {0} doesn't belong to this Controller", tod.PlanProgressId));
-										HttpResponseMessage l_HttpResponse = Request.CreateResponse<Error>(HttpStatusCode.BadRequest, error);
-										return l_HttpResponse;
+										return Request.CreateResponse<Error>(HttpStatusCode.BadRequest, error);
 									}
 								}
 
@@ -3313,23 +3294,20 @@ namespace Calrara.Server.Controllers
 								catch
 								{
 									var error = new Error("Wrong values on From/To data property");
-									HttpResponseMessage l_HttpResponse = Request.CreateResponse<Error>(HttpStatusCode.BadRequest, error);
-									return l_HttpResponse;
+									return Request.CreateResponse<Error>(HttpStatusCode.BadRequest, error);
 								}
 							}
 						}
 						else
 						{
 							var error = new Error("Unable to get the correct day name");
-							HttpResponseMessage l_HttpResponse = Request.CreateResponse<Error>(HttpStatusCode.BadRequest, error);
-							return l_HttpResponse;
+							return Request.CreateResponse<Error>(HttpStatusCode.BadRequest, error);
 						}
 					}
 					else
 					{
 						var error = new Error("Missing day name");
-						HttpResponseMessage l_HttpResponse = Request.CreateResponse<Error>(HttpStatusCode.BadRequest, error);
-						return l_HttpResponse;
+						return Request.CreateResponse<Error>(HttpStatusCode.BadRequest, error);
 					}
 				}
 
@@ -3439,8 +3417,7 @@ namespace Calrara.Server.Controllers
 					}
 					indx++;
 				}
-				var l_HttpResponse2 = Request.CreateResponse<Schedule>(HttpStatusCode.Created, schedule);
-				return l_HttpResponse2;
+				return Request.CreateResponse<Schedule>(HttpStatusCode.Created, schedule);
 			}
 			return new HttpResponseMessage(HttpStatusCode.InternalServerError);
 		}

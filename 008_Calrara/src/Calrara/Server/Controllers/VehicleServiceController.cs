@@ -175,8 +175,7 @@ namespace Calrara.Server.Controllers
         }
         public byte[] convertToByteArray(string str)
         {
-            byte[] result = System.Convert.FromBase64String(str);
-            return result;
+            return System.Convert.FromBase64String(str);
         }
 
         public long DateTimeToUnix(DateTime t)
@@ -347,9 +346,7 @@ namespace Calrara.Server.Controllers
                         Logger.Instance.Error("Vehicle Service Controller - GetSpats: Invalid parameter from: " + GetClientIp(Request) + ", IntersectionId:" + intersectionid + ", locationCode:" + locationcode);
                     }
                 }
-                PredictionList predictions = taskinfo.Get(refIds,locationcode);
-
-                return predictions;
+                return taskinfo.Get(refIds,locationcode);
             }
             catch (System.Exception exc1)
             {

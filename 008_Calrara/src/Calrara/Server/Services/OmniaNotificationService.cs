@@ -974,9 +974,7 @@ namespace Calrara.Server.Services
 
             OmniaDatabaseLink dbl = new OmniaDatabaseLink();
             dbl.CommandType = CommandType.Text;
-            var result = dbl.ExecuteQuery(sqlQuery);
-
-            return result;
+            return dbl.ExecuteQuery(sqlQuery);
         }
 
         private DataTable GetDeviceNotificationAlarms(int notificationID)
@@ -1071,9 +1069,7 @@ namespace Calrara.Server.Services
 
             OmniaDatabaseLink dbl = new OmniaDatabaseLink();
             dbl.CommandType = CommandType.Text;
-            var result = dbl.ExecuteQuery(sqlQuery);
-
-            return result;
+            return dbl.ExecuteQuery(sqlQuery);
         }
 
         private string GetLastStatus(int deviceID)

@@ -33,8 +33,7 @@ namespace Calrara.Server.Services
                 mr.Name = "Mastra report generator";
                 Jobs.Add(mr);
 
-                OmniaEmailService email = FindKnownService(typeof(OmniaEmailService)) as OmniaEmailService;
-                mr.EmailService = email;
+                mr.EmailService = FindKnownService(typeof(OmniaEmailService)) as OmniaEmailService;
             }
 
             s = this.ServiceName + @"\Jobs\RTD Reports";
@@ -50,8 +49,7 @@ namespace Calrara.Server.Services
                 rt.offlineOffset = 120000;
                 Jobs.Add(rt);
 
-                OmniaEmailService email = FindKnownService(typeof(OmniaEmailService)) as OmniaEmailService;
-                rt.EmailService = email;
+                rt.EmailService = FindKnownService(typeof(OmniaEmailService)) as OmniaEmailService;
             }
 
             s = this.ServiceName + @"\Jobs\Report Configuration Reports";
@@ -67,8 +65,7 @@ namespace Calrara.Server.Services
                 rc.offlineOffset = 120000;
                 Jobs.Add(rc);
 
-                OmniaEmailService email = FindKnownService(typeof(OmniaEmailService)) as OmniaEmailService;
-                rc.EmailService = email;
+                rc.EmailService = FindKnownService(typeof(OmniaEmailService)) as OmniaEmailService;
             }
 
             ExecuteJobs();

@@ -196,8 +196,7 @@ namespace Calrara.Server.Services
             private static Dictionary<string, HttpControllerDescriptor> Load(HttpConfiguration config)
             {
                 var result = new Dictionary<string, HttpControllerDescriptor>(StringComparer.OrdinalIgnoreCase);
-                var types = config.Services.GetHttpControllerTypeResolver().GetControllerTypes(config.Services.GetAssembliesResolver());
-                foreach (Type type in types)
+                foreach (Type type in config.Services.GetHttpControllerTypeResolver().GetControllerTypes(config.Services.GetAssembliesResolver()))
                 {
                     string name = type.Name.Substring(0, type.Name.Length - DefaultHttpControllerSelector.ControllerSuffix.Length);
                     string space = type.Namespace == null ? "" : type.Namespace.Substring(type.Namespace.LastIndexOf('.') + 1);

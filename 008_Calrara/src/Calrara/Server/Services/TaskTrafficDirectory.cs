@@ -52,8 +52,7 @@ namespace Calrara.Server.Services
                     if (dataSource != null && dataSource.Rows.Count > 0)
                     {
                         DataRow row = dataSource.Rows[0];
-                        int controllerId = int.Parse(row["ControllerID"].ToString());
-                        result = controllerId;
+                        result = int.Parse(row["ControllerID"].ToString());
                     }
                 }
             }

@@ -165,8 +165,7 @@ namespace Calrara.Server.Services
         /// </summary>
         public float BPR(float fNormFlow, float too, float gamma, float beta)
         {
-            float ret = too + gamma * (float)Math.Pow(fNormFlow, beta);
-            return ret;
+            return too + gamma * (float)Math.Pow(fNormFlow, beta);
         }
 
         /// <summary>

@@ -291,8 +291,7 @@ namespace Calrara.Server.Controllers.V1
             {
                 Error err = new Error("Unable to parse Status data");
 
-                HttpResponseMessage httpResponse2 = Request.CreateResponse<Error>(HttpStatusCode.BadRequest, err);
-                return httpResponse2;
+                return Request.CreateResponse<Error>(HttpStatusCode.BadRequest, err);
             }
 
             try
@@ -309,16 +308,14 @@ namespace Calrara.Server.Controllers.V1
                 {
                     Error err = new Error("GUID not found");
 
-                    HttpResponseMessage httpResponse2 = Request.CreateResponse<Error>(HttpStatusCode.NotFound, err);
-                    return httpResponse2;
+                    return Request.CreateResponse<Error>(HttpStatusCode.NotFound, err);
                 }
 
                 if (string.IsNullOrEmpty(status.LastUpdateTimeUTC))
                 {
                     Error err = new Error("Missing LastUpdateTimeUTC value");
 
-                    HttpResponseMessage httpResponse2 = Request.CreateResponse<Error>(HttpStatusCode.BadRequest, err);
-                    return httpResponse2;
+                    return Request.CreateResponse<Error>(HttpStatusCode.BadRequest, err);
                 }
 
 
@@ -326,16 +323,14 @@ namespace Calrara.Server.Controllers.V1
                 {
                     Error err = new Error("Missing StatusParameters value");
 
-                    HttpResponseMessage httpResponse2 = Request.CreateResponse<Error>(HttpStatusCode.BadRequest, err);
-                    return httpResponse2;
+                    return Request.CreateResponse<Error>(HttpStatusCode.BadRequest, err);
                 }
 
                 if (status.StatusParameters.Count == 0)
                 {
                     Error err = new Error("Empty StatusParameters array");
 
-                    HttpResponseMessage httpResponse2 = Request.CreateResponse<Error>(HttpStatusCode.BadRequest, err);
-                    return httpResponse2;
+                    return Request.CreateResponse<Error>(HttpStatusCode.BadRequest, err);
                 }
 
                 // The parameter name is matched case-insensitively and the first match wins if it
@@ -345,8 +340,7 @@ namespace Calrara.Server.Controllers.V1
                 if (statusParameter == null)
                 {
                     Error err = new Error("Missing STATUS Parameter");
-                    HttpResponseMessage httpResponse2 = Request.CreateResponse<Error>(HttpStatusCode.BadRequest, err);
-                    return httpResponse2;
+                    return Request.CreateResponse<Error>(HttpStatusCode.BadRequest, err);
                 }
 
                 // -99 is the value the cache returns for a status text it does not know for this
@@ -358,8 +352,7 @@ namespace Calrara.Server.Controllers.V1
                 {
                     Error err = new Error("An invalid STATUS value was specified");
 
-                    HttpResponseMessage httpResponse2 = Request.CreateResponse<Error>(HttpStatusCode.BadRequest, err);
-                    return httpResponse2;
+                    return Request.CreateResponse<Error>(HttpStatusCode.BadRequest, err);
                 }
 
                 // Forwarding errors are swallowed so the report is still acknowledged with 200

@@ -31,8 +31,7 @@ namespace Calrara.Server.Controllers.V1
             TaskVehicleInformation tvi = client.taskVehicleInformation;
             ArrayList ars = new ArrayList();
             ars.Add(intersectionCode);
-            Controllers.V1.ItsMessages.IntersectionMessageContainer gp = tvi.GetPredictions(ars, locationCodeORregionId);
-            return gp;
+            return tvi.GetPredictions(ars, locationCodeORregionId);
         }
 
         /// <summary>

@@ -301,8 +301,7 @@ namespace Calrara.Server.Controllers.V3
     [System.Web.Http.HttpGet]
     public AvailableProfilesContainer AvailableProfiles(System.Guid guid)
     {
-      AvailableProfilesContainer availableProfilesContainer = new AvailableProfilesContainer();
-      return availableProfilesContainer;
+      return new AvailableProfilesContainer();
     }
     [Swashbuckle.Swagger.Annotations.SwaggerOperation(null, Tags = new[] { "Paths" })]
     [System.Web.Http.ActionName("profiles")]
@@ -431,8 +430,7 @@ namespace Calrara.Server.Controllers.V3
     [System.Web.Http.HttpGet]
     public ProfilesContainer GetForecasts(System.Guid guid, Int32 numForecasts)
     {
-      ProfilesContainer profilesContainer = new ProfilesContainer();
-      return profilesContainer;
+      return new ProfilesContainer();
     }
 
     [Swashbuckle.Swagger.Annotations.SwaggerOperation(null, Tags = new[] { "Paths" })]

@@ -349,9 +349,7 @@ namespace Calrara.Server.Controllers.V4
         [HttpGet]
         public AvailableProfilesContainer AvailableProfiles(Guid guid)
         {
-            AvailableProfilesContainer container = new AvailableProfilesContainer();
-
-            return container;
+            return new AvailableProfilesContainer();
         }
 
         [SwaggerOperation(Tags = new[] { "Paths" })]
@@ -462,9 +460,7 @@ namespace Calrara.Server.Controllers.V4
         [HttpGet]
         public ProfilesContainer GetForecasts(Guid guid, int numForecasts)
         {
-            ProfilesContainer container = new ProfilesContainer();
-
-            return container;
+            return new ProfilesContainer();
         }
 
         private void AddProfileValue(DataRow row, string ColumnName, string key, double firstValidvalue, ref Measure measure)

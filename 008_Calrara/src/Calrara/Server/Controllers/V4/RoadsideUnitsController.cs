@@ -56,8 +56,7 @@ namespace Calrara.Server.Controllers.V4
 
                 if (equipmentId != -1)
                 {
-                    var status = Common.GetStatus(equipmentId, "roadsideunit");
-                    return status;
+                    return Common.GetStatus(equipmentId, "roadsideunit");
                 }
             }
 
