@@ -60,7 +60,7 @@ namespace Calrara.Server.OmniaIP
 			base.ToByteArray(vMsg);
 
 			// The body is the command id followed by the status, each 4 bytes.
-			int iPos = 18;
+			int iPos = iHeadSize;
 
 			IntToByteArray(vMsg, iPos, this.CommandId);
 			iPos += 4;

@@ -25,10 +25,10 @@ namespace Calrara.Server.OmniaIP
 				return -1;
 
 			// Needs the header plus 1 result byte and a 4-byte request id.
-			if (vMsg == null || iLen < 18 + 5 || iLen > vMsg.Length)
+			if (vMsg == null || iLen < iHeadSize + 5 || iLen > vMsg.Length)
 				return -2;
 
-			int iPos = 18;
+			int iPos = iHeadSize;
 
 			Reply = new Calrara.Communication.Interop.Data.Traffic.ControllerCommandResultData();
 
@@ -54,7 +54,7 @@ namespace Calrara.Server.OmniaIP
 		{
 			base.ToByteArray(vMsg);
 
-			int iPos = 18;
+			int iPos = iHeadSize;
 
 			// Written as the enum value minus one, matching the +1 applied when reading. A
 			// trailing byte follows the text.

@@ -38,10 +38,10 @@ namespace Calrara.Server.OmniaIP
 
 			// Needs the 18-byte header plus 15 body bytes: 6 for the expiry, 9 single-byte fields.
 			// The request id is optional.
-			if (vMsg == null || iLen < 18 + 15 || iLen > vMsg.Length)
+			if (vMsg == null || iLen < iHeadSize + 15 || iLen > vMsg.Length)
 				return -2;
 
-			int iPos = 18;
+			int iPos = iHeadSize;
 			try
 			{
 				// The year byte is an offset from 2000, so 0 to 255 gives years 2000 to 2255. An
@@ -66,7 +66,7 @@ namespace Calrara.Server.OmniaIP
 
 			// The request id is read only when at least 4 bytes follow the nine single bytes;
 			// older short frames get 0.
-			if (iLen > 18 + 15 && iLen >= iPos + 4)
+			if (iLen > iHeadSize + 15 && iLen >= iPos + 4)
 			{
 				RequestId = BitConverter.ToInt32(vMsg, iPos);
 				iPos += 4;
@@ -82,7 +82,7 @@ namespace Calrara.Server.OmniaIP
 		{
 			base.ToByteArray(vMsg);
 
-			int iPos = 18;
+			int iPos = iHeadSize;
 
 			// Writes the same 6-byte layout that FromByteArray reads back.
 			OmniaMsgHeader.PutTimestamp(vMsg, iPos, tExpiry);

@@ -345,9 +345,9 @@ namespace Calrara.Server.Services
                 {
                     // Only class 13 is handled. Type 1 means register and type 2 means unregister.
                     // Anything else is logged and discarded.
-                    if (o.bClass == 13 && o.bType == 1)
+                    if (o.bClass == OmniaMsgClasses.MSG_ADAPTER && o.bType == OmniaAdapterMessageTypes.MSG_ADAPTER_REGISTER)
                         OnRegister((OmniaMsgAdapterRegister)o);
-                    else if (o.bClass == 13 && o.bType == 2)
+                    else if (o.bClass == OmniaMsgClasses.MSG_ADAPTER && o.bType == OmniaAdapterMessageTypes.MSG_ADAPTER_UNREGISTER)
                         OnUnRegister((OmniaMsgAdapterUnRegister)o);
                     else Warning("Unexpected msg type " + o.bClass.ToString() + "." + o.bType.ToString());
                 }

@@ -95,15 +95,15 @@ namespace Calrara.Server.Services
             {
                 try
                 {
-                    if (_messageHeader.bClass == 10 && _messageHeader.bType == 2)
+                    if (_messageHeader.bClass == eOmniaServerMsgType.EmergencyVehicle && _messageHeader.bType == (byte)eOmniaServerMsgSubType.EMERGENCY_COMMAND)
                     {
                         ProcessEmergencyCommand((OmniaMsgEmgCmd)_messageHeader);
                     }
-                    else if (_messageHeader.bClass == 4 && _messageHeader.bType == 2)
+                    else if (_messageHeader.bClass == eOmniaServerMsgType.ContrCommand && _messageHeader.bType == (byte)eOmniaServerMsgSubType.MAIN_CONTROLLER_COMMAND)
                     {
                         ProcessTlcCommand((OmniaMsgContrCommand)_messageHeader);
                     }
-                    else if (_messageHeader.bClass == 31 && _messageHeader.bType == 1)
+                    else if (_messageHeader.bClass == OmniaMsgClasses.MSG_ALARMPUSH && _messageHeader.bType == OmniaAlarmPushMessageTypes.MSG_ALARM_SEND_STATE)
                     {
                         ProcessAlarmToPushAsServiceRequest((OmniaMsgAlarmToPushAsServiceRequest)_messageHeader);
                     }

@@ -228,7 +228,7 @@ namespace Calrara.Server.Services
             {
                 // Class 4 type 1 is a plan command and class 1 type 3 is a data request. Any other
                 // class/type is only logged and dropped.
-                if (inmsg.bClass == 4 && inmsg.bType == 1)
+                if (inmsg.bClass == eOmniaServerMsgType.ContrCommand && inmsg.bType == (byte)eOmniaServerMsgSubType.PLAN_COMMAND)
                 {    // Plan command
                     ProcessPlanCmd((OmniaMsgPlanCommand)inmsg);
                 }

@@ -258,7 +258,7 @@ namespace Calrara.Server.Services
 							ManageTlcMessage(ev.PacketBytes);
 						}
 
-						if (omniamsg.bClass == 16 &&  omniamsg.bType == 100)		// vbid request from vra
+						if (omniamsg.bClass == OmniaMsgClasses.MSG_VBID &&  omniamsg.bType == OmniaVBidMessageTypes.MSG_VBID)		// vbid request from vra
 						{
 							OmniaMsgVbidToWCM vbidReq = (OmniaMsgVbidToWCM)omniamsg;
 							ForwardToWCM(vbidReq.vRec);
