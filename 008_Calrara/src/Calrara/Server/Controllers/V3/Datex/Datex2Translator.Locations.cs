@@ -12,7 +12,7 @@ namespace Calrara.Server.Controllers.V3.Datex
     /// written. A failure is logged at debug level and the record keeps whatever was set before the
     /// exception.
     /// </summary>
-    class Datex2Translator
+    partial class Datex2Translator
     {
 
         /// <summary>
