@@ -1,5 +1,5 @@
-// Stand-in for the maker's GeoJson library imported by 007 (V5/Events/Location.cs): only the
-// members 007 calls, IGeometry.Type and GeometrySerializer.TryDeserialize. The text is parsed by
+// Stand-in for the maker's GeoJson library imported by the data layer (V5/Events/Location.cs): only the
+// members the data layer calls, IGeometry.Type and GeometrySerializer.TryDeserialize. The text is parsed by
 // NetTopologySuite's GeoJSON reader; a parsed geometry writes itself back as GeoJSON (ToString
 // and Json.NET), so a location parsed once parses again.
 using System;

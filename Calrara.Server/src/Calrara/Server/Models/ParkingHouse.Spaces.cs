@@ -2,7 +2,7 @@ namespace Calrara.Server.Models
 {
     /// <summary>
     /// Parking house counts; nothing here enforces reserved plus not-reserved equalling the total.
-    /// One class with Models/ParkingHouse.cs (008): the equipment with its parameters and places.
+    /// One class with ParkingHouse.cs: the equipment with its parameters and places.
     /// </summary>
     public partial class ParkingHouse : Equipment
     {
