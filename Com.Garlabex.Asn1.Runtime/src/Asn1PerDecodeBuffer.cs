@@ -78,12 +78,12 @@ namespace Com.Garlabex.Asn1.Runtime
 		/// <summary> Wraps constructor to perform common initialization tasks.
 		/// 
 		/// </summary>
-		/// <param name="a">Indicates if a ligned or unaligned PER.
+		/// <param name="aligned">Indicates if aligned or unaligned PER.
 		/// 
 		/// </param>
-		private void initialize(bool a)
+		private void initialize(bool aligned)
 		{
-			alignmentEnabled = a;
+			alignmentEnabled = aligned;
 			// Each buffer owns a trace handler bound to itself. Enabling that handler registers a
 			// capture stream with this buffer.
 			mTraceHandler = new Asn1PerDecodeTraceHandler(this);

@@ -69,12 +69,12 @@ namespace Com.Garlabex.Asn1.Runtime
 		/// <summary> Method wrapping common initialization tasks of two constructors.
 		/// 
 		/// </summary>
-		/// <param name="a">Indicated PER alignment state.
+		/// <param name="aligned">Indicated PER alignment state.
 		/// 
 		/// </param>
-		private void init(bool a)
+		private void init(bool aligned)
 		{
-			alignmentEnabled = a;
+			alignmentEnabled = aligned;
 			// Each buffer starts with its own trace handler; Asn1PerOutputStream replaces it with
 			// the stream's handler.
 			mTraceHandler = new Asn1PerEncodeTraceHandler(this);
