@@ -700,11 +700,10 @@ namespace Com.Garlabex.Asn1.Runtime
 			
 			CheckSize((int)total);
 			// encode first octet of object identifier
-			long a = value[0] * 40 + value[1];
-			init(a);
+			EncodeOIDArc(value[0] * 40 + value[1]);
 			
 			for (int i = 2; i < value.Length; i++)
-				init(value[i]);
+				EncodeOIDArc(value[i]);
 		}
 		
 		/// <summary> Encodes a length and relative OID value to the output stream.
@@ -726,7 +725,7 @@ namespace Com.Garlabex.Asn1.Runtime
 			CheckSize((int)total);
 			
 			for (int i = 0; i < value.Length; i++)
-				init(value[i]);
+				EncodeOIDArc(value[i]);
 		}
 		
 		
@@ -940,12 +939,12 @@ namespace Com.Garlabex.Asn1.Runtime
 		/// Writes one arc in base 128, most significant group first, with the high bit set on every
 		/// octet but the last. For example, 300 becomes 0x82 0x2C.
 		/// </summary>
-		private void init(long i)
+		private void EncodeOIDArc(long arc)
 		{
 			long mask = 127;
 			int bitShift = 0;
 			
-			bitShift = Asn1RunTime.GetOIDByteLen(i);
+			bitShift = Asn1RunTime.GetOIDByteLen(arc);
 			// The mask starts one group above the top group, and each pass shifts it down 7 bits
 			// before extracting.
 			mask <<= 7 * bitShift;
@@ -960,7 +959,7 @@ namespace Com.Garlabex.Asn1.Runtime
 					mask = Asn1Util.URShift(mask, 7);
 					bitShift--;
 					
-					long octet = Asn1Util.URShift((i & mask), (bitShift * 7));
+					long octet = Asn1Util.URShift((arc & mask), (bitShift * 7));
 					if (bitShift != 0)
 						octet |= 128;
 					EncodeInt(octet, 8, null);
