@@ -291,16 +291,15 @@ public class Asn1OerEncodeBuffer  :  Asn1EncodeBitBuffer
       // except the last and leading zero groups skipped. For 200 this gives 0x81 0x48.
       uint currOctet, mask = 0xF0000000;
       int shft = 28;
-      bool lastOctetWasZero = false;
+      bool octetWritten = false;
       // special treatment of first octet
       currOctet = (((uint)ident) & mask) >> shft;
       if(currOctet != 0)
       {
         currOctet |= 0x80;
         EncodeBits((byte) currOctet, 8);
-        // Despite its name, this flag means an octet has already been written, so later zero
-        // groups must still be encoded.
-        lastOctetWasZero = true;
+        // Once an octet has been written, later zero groups must still be encoded.
+        octetWritten = true;
       }
       mask = 0x0FE00000; // 7F (7 bits) shifted 21 bits
       while(true)
@@ -308,14 +307,14 @@ public class Asn1OerEncodeBuffer  :  Asn1EncodeBitBuffer
         shft -= 7;
         // Compute the current octet
         currOctet = (((uint)ident) & mask) >> shft;
-        if(currOctet != 0 || lastOctetWasZero || shft ==0)
+        if(currOctet != 0 || octetWritten || shft ==0)
         {
           // Octet is non-zero or the previous octet was non-zero
           // or this is the last octet; need to encode it
           if(shft>0)
             currOctet |= 0x80;
           EncodeBits((byte) currOctet, 8);
-          lastOctetWasZero = true;
+          octetWritten = true;
         }
         if(shft == 0)
           break;
@@ -339,14 +338,14 @@ public class Asn1OerEncodeBuffer  :  Asn1EncodeBitBuffer
       EncodeBits((byte) currOctet, 8);
       uint mask = 0xF0000000;
       int shft = 28;
-      bool lastOctetWasZero = false;
+      bool octetWritten = false;
       // special treatment of first octet
       currOctet = (((uint)tagNumber) & mask) >> shft;
       if(currOctet != 0)
       {
         currOctet |= 0x80;
         EncodeBits((byte) currOctet, 8);
-        lastOctetWasZero = true;
+        octetWritten = true;
       }
       mask = 0x0FE00000; // 7F (7 bits) shifted 21 bits
       while(true)
@@ -356,14 +355,14 @@ public class Asn1OerEncodeBuffer  :  Asn1EncodeBitBuffer
         currOctet = (((uint)tagNumber) & mask) >> shft;
         // Tag number groups are written the same way as identifiers, with the top bit on every
         // octet but the last.
-        if(currOctet != 0 || lastOctetWasZero)
+        if(currOctet != 0 || octetWritten)
         {
           // Octet is non-zero or the previous octet was non-zero
           // or this is the last octet; need to encode it
           if(shft>0)
             currOctet |= 0x80;
           EncodeBits((byte) currOctet, 8);
-          lastOctetWasZero = true;
+          octetWritten = true;
         }
         if(shft == 0)
           break;
