@@ -52,13 +52,13 @@ namespace Com.Garlabex.Asn1.Runtime {
 		}
 
 		/// <summary> Private constructor with StreamWriter argument.</summary>
-		/// <param name="index">
+		/// <param name="stream">
 		/// The StreamWriter object where diagnostics output
 		/// will be directed.
 		/// </param>
-		private Diag(StreamWriter index) {
+		private Diag(StreamWriter stream) {
 			// A writer passed in keeps its own AutoFlush setting.
-			this.mStream = index;
+			this.mStream = stream;
 			this.mEnabled = 0;
 		}
 
