@@ -259,7 +259,7 @@ namespace Com.Garlabex.Asn1.Runtime
         public static string ConvertToDER(string timeValue)
         {
             StringBuilder der = null;
-            bool[] empty = null;
+            bool[] exists = null;
             long[] values = null;
             // Each decimal comma becomes a period, because the canonical form allows only '.'. The
             // builder is created only when something changes, so an unchanged input is returned as
@@ -302,18 +302,18 @@ namespace Com.Garlabex.Asn1.Runtime
             {
                 if (end != FindChar(timeValue, 'P', tmpTimeStart, end))
                 {
-                    empty = new bool[9];
+                    exists = new bool[9];
                     values = new long[9];
                     // The second part is a duration, so its zero fields are dropped and it is
                     // rewritten in place. This happens before the first part is rewritten, so the
                     // first part's rewrite can copy the already-normalized tail.
-                    ParsePeriod(timeValue, tmpTimeStart, end, empty, values);
-                    if (ClearZeroFields(empty, values))
+                    ParsePeriod(timeValue, tmpTimeStart, end, exists, values);
+                    if (ClearZeroFields(exists, values))
                     {
                         if (der == null)
                             der = new StringBuilder(timeValue);
                         der.Length = tmpTimeStart;
-                        AppendDuration(der, empty, values);
+                        AppendDuration(der, exists, values);
                     }
                 }
                 else
@@ -366,13 +366,13 @@ namespace Com.Garlabex.Asn1.Runtime
 
             if (hasInterval)
             {
-                if (empty == null)
+                if (exists == null)
                 {
-                    empty = new bool[9];
+                    exists = new bool[9];
                     values = new long[9];
                 }
-                ParsePeriod(timeValue, durStart, timeStart, empty, values);
-                if (ClearZeroFields(empty, values))
+                ParsePeriod(timeValue, durStart, timeStart, exists, values);
+                if (ClearZeroFields(exists, values))
                 {
                     // sbase keeps the text of the second part from before der is truncated, so it
                     // can be appended again after the rebuilt duration. When der is new it is the
@@ -387,7 +387,7 @@ namespace Com.Garlabex.Asn1.Runtime
                     else if (tmpTimeStart > 0)
                         sbase = der.ToString();
                     der.Length = durStart;
-                    AppendDuration(der, empty, values);
+                    AppendDuration(der, exists, values);
                     if (tmpTimeStart > 0)
                     {
                         der.Append('/');
