@@ -327,26 +327,26 @@ namespace Com.Garlabex.Asn1.Runtime
             if (secondDiffStart != -1)
                 diffEnd = FindChar(timeValue, ':', secondDiffStart, end);
             // When both parts carry a difference and the two match, the second one is redundant
-            // and is truncated. nsts compares the minute digits of the two differences, treating a
+            // and is truncated. sameMinutes compares the minute digits of the two differences, treating a
             // missing ":mm" as "00".
             if (diffStart != -1 && secondDiffStart != -1)
             {
-                bool nsts;
+                bool sameMinutes;
                 if (timeEnd == timeStart && diffEnd == end)
-                    nsts = true;
+                    sameMinutes = true;
                 else if (timeEnd < timeStart && diffEnd < end)
-                    nsts = timeValue[timeEnd + 1] == timeValue[diffEnd + 1] && timeValue[timeEnd + 2] == timeValue[diffEnd + 2];
+                    sameMinutes = timeValue[timeEnd + 1] == timeValue[diffEnd + 1] && timeValue[timeEnd + 2] == timeValue[diffEnd + 2];
                 else if (timeEnd < timeStart)
-                    nsts = '0' == timeValue[timeEnd + 1] && '0' == timeValue[timeEnd + 2];
+                    sameMinutes = '0' == timeValue[timeEnd + 1] && '0' == timeValue[timeEnd + 2];
                 else
-                    nsts = '0' == timeValue[diffEnd + 1] && '0' == timeValue[diffEnd + 2];
-                if (nsts)
+                    sameMinutes = '0' == timeValue[diffEnd + 1] && '0' == timeValue[diffEnd + 2];
+                if (sameMinutes)
                 {
                     // Only the sign and the two hour digits are compared here. The minutes were
-                    // already compared through nsts.
-                    string diff = timeValue.Substring(diffStart, 3);
-                    string time = timeValue.Substring(secondDiffStart, 3);
-                    if (diff.Equals(time))
+                    // already compared through sameMinutes.
+                    string firstDiff = timeValue.Substring(diffStart, 3);
+                    string secondDiff = timeValue.Substring(secondDiffStart, 3);
+                    if (firstDiff.Equals(secondDiff))
                     {
                         if (der == null)
                             der = new StringBuilder(timeValue);
