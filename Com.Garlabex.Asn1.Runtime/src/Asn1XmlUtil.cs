@@ -113,7 +113,7 @@ public partial class Asn1XmlUtil
      */
     public static String GetXMLString (String data)
     {
-        StringBuilder temp = new StringBuilder(data.Length * 2);
+        StringBuilder escaped = new StringBuilder(data.Length * 2);
 
         for (int i = 0; i < data.Length; i ++)
         {
@@ -124,43 +124,43 @@ public partial class Asn1XmlUtil
             if (character == '&')
             {
                 /* ampersand found, copy "&amp;" to buffer */
-                temp.Append("&amp;");
+                escaped.Append("&amp;");
             }
             else if (character == '<')
             {
                 /* less than found, copy "&lt;" to buffer */
-                temp.Append("&lt;");
+                escaped.Append("&lt;");
             }
             else if (character == '>')
             {
                 /* greater than found, copy "&gt;" to buffer */
-                temp.Append("&gt;");
+                escaped.Append("&gt;");
             }
             else if (character == '\'')
             {
                 /* ' found, copy "&apos;" to buffer */
-                temp.Append("&apos;");
+                escaped.Append("&apos;");
             }
             else if (character == '"')
             {
                 /* " found, copy "&quot;" to buffer */
-                temp.Append("&quot;");
+                escaped.Append("&quot;");
             }
             /* check for line feed */
             else if (character == '\n')
             {
                 /* copy '&#xA;' to the encode buffer if we have a line feed */
-                temp.Append("&#xA;");
+                escaped.Append("&#xA;");
             }
             else if (character == '\r')
             {
                 /* copy '&#xD;' to the encode buffer if we have a carriage return */
-                temp.Append("&#xD;");
+                escaped.Append("&#xD;");
             }
             else if (character == '\t')
             {
                 /* copy '&#x9;' to the encode buffer if we have a tab */
-                temp.Append("&#x9;");
+                escaped.Append("&#x9;");
             }
             else if (character == 0)
             {
@@ -169,17 +169,17 @@ public partial class Asn1XmlUtil
                 {
                     // Null characters are silently dropped unless KeepNullsInString(true) was
                     // called.
-                    temp.Append("&#x0;");
+                    escaped.Append("&#x0;");
                 }
             }
             else
             {
                 /* otherwise, write the actual character to output */
-                temp.Append(character);
+                escaped.Append(character);
             }
         }
 
-        return temp.ToString();
+        return escaped.ToString();
     }
 
     /*
@@ -376,7 +376,7 @@ public partial class Asn1XmlUtil
             namespaceList = new LinkedList<Asn1XmlNamespace>();
         }
 
-        int countIndex = 0;
+        int insertPoint = 0;
 
         do
         {
@@ -403,7 +403,7 @@ public partial class Asn1XmlUtil
                         /* record the insertion point */
                         if (depth == 1 || (depth == 2 && contentOnly))
                         {
-                            countIndex = value.Length;
+                            insertPoint = value.Length;
                         }
 
                         /* first inject the namespace for the element itself */
@@ -463,7 +463,7 @@ public partial class Asn1XmlUtil
                     depth --;
                     if ((depth > 0 || !contentOnly) && injectNsDecls)
                     {
-                        UndeclareNonNewNamespaces(frameStack, namespaceList, depth, contentOnly, value, countIndex);
+                        UndeclareNonNewNamespaces(frameStack, namespaceList, depth, contentOnly, value, insertPoint);
                     }
                 }
             }
@@ -479,7 +479,7 @@ public partial class Asn1XmlUtil
 
                     if (injectNsDecls)
                     {
-                        UndeclareNonNewNamespaces(frameStack, namespaceList, depth, contentOnly, value, countIndex);
+                        UndeclareNonNewNamespaces(frameStack, namespaceList, depth, contentOnly, value, insertPoint);
                     }
                 }
             }
