@@ -467,8 +467,7 @@ namespace Com.Garlabex.Asn1.Runtime
 			// The result is in bits: the decoded octet count times 8 plus the current BitOffset.
 			// For example, 3 octets read at BitOffset 5 give 29.
 			long nbytes = DecodeLength();
-			long bitOffset = BitOffset;
-			return (nbytes * 8 + bitOffset);
+			return (nbytes * 8 + BitOffset);
 		}
 		
 		/// <summary> Decode an integer coded in <code>nocts</code> octets.

@@ -889,8 +889,7 @@ namespace Com.Garlabex.Asn1.Runtime
             }
             else
             {
-                int value = (int)v;
-                AppendPadded (builder, value, precision);
+                AppendPadded (builder, (int)v, precision);
             }
         }
 
@@ -1410,8 +1409,7 @@ namespace Com.Garlabex.Asn1.Runtime
           Asn1OerEncodeBuffer buffer,
           string value)
         {
-            int start = 0;
-            EncodeOerDuration (buffer, value, start, value.Length);
+            EncodeOerDuration (buffer, value, 0, value.Length);
         }
 
         /// <summary>

@@ -299,10 +299,9 @@ public partial class Asn1XmlUtil
     private static void UndeclareNonNewNamespaces (Stack<StackFrame> frameStack, LinkedList<Asn1XmlNamespace> namespaceList, int depth, bool contentOnly, StringBuilder value, int insertPoint)
     {
         StackFrame topFrame = frameStack.Pop();
-        int count = topFrame.GetDeclCount();
         // Entries beyond the frame's saved count were added at the front while this element was
         // open, so only the first removeCount nodes are examined.
-        int removeCount = namespaceList.Count - count;
+        int removeCount = namespaceList.Count - topFrame.GetDeclCount();
 
         LinkedListNode<Asn1XmlNamespace> nsNode = namespaceList.First;
         // Only prefixes that the closing element declared itself through xmlns attributes are
@@ -528,8 +527,7 @@ public partial class Asn1XmlUtil
         {
             // Types without their own XER decoder get the element's text content handed to
             // DecodeXML.
-            String elemStr = reader.ReadElementContentAsString ();
-            instance.DecodeXML (elemStr, null);
+            instance.DecodeXML (reader.ReadElementContentAsString (), null);
         }
         return instance;
     }
