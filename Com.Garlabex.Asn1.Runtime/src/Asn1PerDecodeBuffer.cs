@@ -635,7 +635,7 @@ namespace Com.Garlabex.Asn1.Runtime
 			if (DecodeBit("SmallLengthDeterminantExtBit") == true)
 			{
 				int v = (int) DecodeLength();
-				if (v >= 16384)
+				if (v >= ASN1_16K_BLOCK_SIZE)
 					throw new Asn1Exception("Invalid small length value");
 				
 				asn1RunTimeProperties.CheckLicense(2);
