@@ -228,18 +228,18 @@ namespace Com.Garlabex.Asn1.Runtime
             int index = FindChar(value, 'T', start, end);
             if (index < end)
                 start = index + 1;
-            int lastindex = FindChar(value, '+', start, end);
-            if (lastindex == end)
-                lastindex = FindChar(value, '-', start, end);
+            int signIndex = FindChar(value, '+', start, end);
+            if (signIndex == end)
+                signIndex = FindChar(value, '-', start, end);
 
-            if (lastindex == end)
+            if (signIndex == end)
                 return -1;
             // With no 'T', a sign is accepted only at position start+2 (right after "hh") or when
             // the text contains a ':'. This keeps a bare date such as "2020-01" from being read as
             // a time with a difference.
-            if (start != index + 1 && lastindex != start + 2 && FindChar(value, ':', start, end) == end)
+            if (start != index + 1 && signIndex != start + 2 && FindChar(value, ':', start, end) == end)
                 return -1;
-            return lastindex;
+            return signIndex;
         }
 
         /// <summary>
