@@ -88,9 +88,9 @@ namespace Calrara.Communication.Interop.Adapter
 
                 NetTcpBinding binding = new NetTcpBinding(SecurityMode.None);
                 EndpointAddress endPoint = new EndpointAddress(_endPoindAddress);
-                binding.MaxBufferPoolSize = 2147483647;
+                binding.MaxBufferPoolSize = int.MaxValue;
                 binding.MaxBufferSize = int.MaxValue; 
-                binding.MaxReceivedMessageSize = 2147483647; 
+                binding.MaxReceivedMessageSize = int.MaxValue; 
                 binding.PortSharingEnabled = false;
                 binding.TransactionFlow = false;
                 binding.ReaderQuotas = myReaderQuotas;
@@ -106,8 +106,8 @@ namespace Calrara.Communication.Interop.Adapter
 
                 WSDualHttpBinding binding = new WSDualHttpBinding(WSDualHttpSecurityMode.None);
                 EndpointAddress endPoint = new EndpointAddress(_endPoindAddress);
-                binding.MaxBufferPoolSize = 2147483647; // 2GB
-                binding.MaxReceivedMessageSize = 2147483647; // 2GB
+                binding.MaxBufferPoolSize = int.MaxValue; // 2GB
+                binding.MaxReceivedMessageSize = int.MaxValue; // 2GB
                 binding.ClientBaseAddress = new Uri(_callBackAddress);
                 _serverProxy = new ServerProxy(context, binding, endPoint);
             }
@@ -118,7 +118,7 @@ namespace Calrara.Communication.Interop.Adapter
                 NetTcpBinding streamingBinding = new NetTcpBinding();
                 streamingBinding.Security.Mode = SecurityMode.None;
                 streamingBinding.TransferMode = TransferMode.Streamed;
-                streamingBinding.MaxReceivedMessageSize = 2147483647; // 2GB
+                streamingBinding.MaxReceivedMessageSize = int.MaxValue; // 2GB
                 streamingBinding.ReaderQuotas.MaxStringContentLength = int.MaxValue;  // Mono reads the streamed file as one string
                 _streamingProxy = new StreamingProxy(streamingBinding, streamingEndPoint);
             }
