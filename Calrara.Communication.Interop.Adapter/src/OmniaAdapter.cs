@@ -25,8 +25,8 @@ namespace Calrara.Communication.Interop.Adapter
     {
         IStreamingContracts _streamingProxy;
         IServerContracts _serverProxy;
-        string _endPoindAddress;
-        string _endPoindStreamingAddress;  
+        string _endPointAddress;
+        string _endPointStreamingAddress;  
         ProtocolType _protocol;
         string _callBackAddress;
         Thread keepAliveThread;
@@ -39,10 +39,10 @@ namespace Calrara.Communication.Interop.Adapter
         /// <param name="OmniaStreamingTCPPort">Port of streaming service, -1 nincs streaming szolgltats (opcionlis)</param>
         public OmniaAdapter(string OmniaTCPAddress, int OmniaTCPPort, int OmniaStreamingTCPPort = -1)
         {
-            _endPoindAddress = GetEndpointAddress(OmniaTCPAddress, OmniaTCPPort, ProtocolType.TCP);
+            _endPointAddress = GetEndpointAddress(OmniaTCPAddress, OmniaTCPPort, ProtocolType.TCP);
             _protocol = ProtocolType.TCP;
             if (OmniaStreamingTCPPort != -1)    // Ez opcionlis! nem kell
-                _endPoindStreamingAddress = string.Format("net.tcp://{0}:{1}/OmniaStreamingService/", OmniaTCPAddress, OmniaStreamingTCPPort.ToString());
+                _endPointStreamingAddress = string.Format("net.tcp://{0}:{1}/OmniaStreamingService/", OmniaTCPAddress, OmniaStreamingTCPPort.ToString());
         }
 
         /// <summary>
@@ -55,12 +55,12 @@ namespace Calrara.Communication.Interop.Adapter
         /// <param name="OmniaStreamingTCPPort">Port of streaming service, -1 nincs streaming szolgltats (opcionlis)</param>
         public OmniaAdapter(string OmniaHTTPAddress, int OmniaHTTPPort, string OmniaHTTPCallbackAddress, int CallbackHTTPPort, int OmniaStreamingTCPPort = -1)
         {
-            string endPoindHTTPCallbackAddress = GetEndpointAddress(OmniaHTTPCallbackAddress, CallbackHTTPPort, ProtocolType.HTTP_DUAL_CHANNEL);
-            _endPoindAddress = GetEndpointAddress(OmniaHTTPAddress, OmniaHTTPPort, ProtocolType.HTTP_DUAL_CHANNEL);
+            string endPointHTTPCallbackAddress = GetEndpointAddress(OmniaHTTPCallbackAddress, CallbackHTTPPort, ProtocolType.HTTP_DUAL_CHANNEL);
+            _endPointAddress = GetEndpointAddress(OmniaHTTPAddress, OmniaHTTPPort, ProtocolType.HTTP_DUAL_CHANNEL);
             _protocol = ProtocolType.HTTP_DUAL_CHANNEL;
-            _callBackAddress = endPoindHTTPCallbackAddress;
+            _callBackAddress = endPointHTTPCallbackAddress;
             if (OmniaStreamingTCPPort != -1)    // Ez opcionlis! nem kell
-                _endPoindStreamingAddress = string.Format("net.tcp://{0}:{1}/OmniaStreamingService/", OmniaHTTPAddress, OmniaStreamingTCPPort.ToString());
+                _endPointStreamingAddress = string.Format("net.tcp://{0}:{1}/OmniaStreamingService/", OmniaHTTPAddress, OmniaStreamingTCPPort.ToString());
         }
 
         private string GetEndpointAddress(string address, int port, ProtocolType protocol)
@@ -87,7 +87,7 @@ namespace Calrara.Communication.Interop.Adapter
                 myReaderQuotas.MaxNameTableCharCount = int.MaxValue;
 
                 NetTcpBinding binding = new NetTcpBinding(SecurityMode.None);
-                EndpointAddress endPoint = new EndpointAddress(_endPoindAddress);
+                EndpointAddress endPoint = new EndpointAddress(_endPointAddress);
                 binding.MaxBufferPoolSize = int.MaxValue;
                 binding.MaxBufferSize = int.MaxValue; 
                 binding.MaxReceivedMessageSize = int.MaxValue; 
@@ -105,16 +105,16 @@ namespace Calrara.Communication.Interop.Adapter
                 // HTTP kapcsolat esetn WSDualHttpBinding szksges.
 
                 WSDualHttpBinding binding = new WSDualHttpBinding(WSDualHttpSecurityMode.None);
-                EndpointAddress endPoint = new EndpointAddress(_endPoindAddress);
+                EndpointAddress endPoint = new EndpointAddress(_endPointAddress);
                 binding.MaxBufferPoolSize = int.MaxValue; // 2GB
                 binding.MaxReceivedMessageSize = int.MaxValue; // 2GB
                 binding.ClientBaseAddress = new Uri(_callBackAddress);
                 _serverProxy = new ServerProxy(context, binding, endPoint);
             }
 
-            if (!string.IsNullOrEmpty(_endPoindStreamingAddress))
+            if (!string.IsNullOrEmpty(_endPointStreamingAddress))
             {
-                EndpointAddress streamingEndPoint = new EndpointAddress(_endPoindStreamingAddress);
+                EndpointAddress streamingEndPoint = new EndpointAddress(_endPointStreamingAddress);
                 NetTcpBinding streamingBinding = new NetTcpBinding();
                 streamingBinding.Security.Mode = SecurityMode.None;
                 streamingBinding.TransferMode = TransferMode.Streamed;
