@@ -16,9 +16,9 @@ namespace SolvaNix.Security
         {
             byte[] asciiBytes = ASCIIEncoding.ASCII.GetBytes(pass);
             byte[] hashedBytes = MD5.Create().ComputeHash(asciiBytes);
-            string unhashedPasswd = BitConverter.ToString(hashedBytes);
+            string hashHex = BitConverter.ToString(hashedBytes);
 
-            return unhashedPasswd.Replace("-", "").ToLower();
+            return hashHex.Replace("-", "").ToLower();
         }
 
         public static UserCredentials Get(string username, string password)
