@@ -874,7 +874,7 @@ order by statustime",
 
         public static DateTime Truncate(this DateTime date, double resolution)
         {
-            Int64 interval = (Int64)(resolution * 10000000);
+            Int64 interval = (Int64)(resolution * TimeSpan.TicksPerSecond);
             if (interval == 0)
             {
                 return date;
