@@ -86,7 +86,7 @@ namespace Logging
             // Out-of-range or non-numeric values keep the default LOG_INFO.
             if (int.TryParse(innerString, out logLevelINI))
             {
-                if (0 <= logLevelINI && logLevelINI <= 4)
+                if ((int)ELogLevel.LOG_FATAL <= logLevelINI && logLevelINI <= (int)ELogLevel.LOG_DEBUG)
                 {
                     // This goes through the setter, so the level just read is written back to the
                     // INI file.
