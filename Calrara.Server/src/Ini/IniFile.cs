@@ -62,11 +62,11 @@ namespace Ini
             // Values longer than 254 characters are cut off, since one slot of the buffer holds
             // the terminator.
             if (OffWindows) return new Calrara.Server.Util.IniFile(path).ReadString(Section, Key, "");
-            StringBuilder temp = new StringBuilder(255);
+            StringBuilder buffer = new StringBuilder(255);
             // A missing key or file gives the empty default.
-            int i = GetPrivateProfileString(Section, Key, "", temp,
+            int i = GetPrivateProfileString(Section, Key, "", buffer,
                                             255, this.path);
-            return temp.ToString();
+            return buffer.ToString();
 
         }
     }

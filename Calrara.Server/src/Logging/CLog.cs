@@ -81,10 +81,10 @@ namespace Logging
 
             // check if ini file exists
             IniFile iniFile = new IniFile(this.m_strIniFile);
-            string innerString = iniFile.IniReadValue("logger", "loglevel");
+            string logLevelText = iniFile.IniReadValue("logger", "loglevel");
             int logLevelINI = 0;
             // Out-of-range or non-numeric values keep the default LOG_INFO.
-            if (int.TryParse(innerString, out logLevelINI))
+            if (int.TryParse(logLevelText, out logLevelINI))
             {
                 if ((int)ELogLevel.LOG_FATAL <= logLevelINI && logLevelINI <= (int)ELogLevel.LOG_DEBUG)
                 {
