@@ -43,7 +43,7 @@ namespace OmniaServer.DataLayer.V4.Alarms
                     // With different types, the values only match when ignoreType is set, by text
                     // ignoring case. Int 5 then matches "5"; without ignoreType it does not.
                     if (!value.GetType().Equals(p.GetType()))
-                        return ignoreType && string.Equals(value.ToString(), (p as object).ToString(), StringComparison.InvariantCultureIgnoreCase);
+                        return ignoreType && string.Equals(value.ToString(), p.ToString(), StringComparison.InvariantCultureIgnoreCase);
 
                     // With the same type, object.Equals decides, so strings compare
                     // case-sensitively here.
