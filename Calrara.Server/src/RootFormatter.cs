@@ -83,14 +83,14 @@ public class RootFormatter : JsonMediaTypeFormatter
 
         // The encoding comes from the request's Content-Type charset, or the formatter's default
         // when none is given.
-        var _encoding = base.SelectCharacterEncoding(contentHeaders);
+        var encoding = base.SelectCharacterEncoding(contentHeaders);
         string json = null;
 
 
         try
         {
 
-            using (var streamReader = new StreamReader(readStream, _encoding))
+            using (var streamReader = new StreamReader(readStream, encoding))
             {
                 json = streamReader.ReadToEnd();
 
