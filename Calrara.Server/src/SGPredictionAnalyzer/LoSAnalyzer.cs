@@ -31,7 +31,7 @@ namespace SGPredictionAnalyzer
 
         int m_iControllerId;
         List<int> m_lGroupsId = new List<int>();
-        List<string> m_lColorsId = new List<string>();
+        List<string> m_lColors = new List<string>();
         public string tableNameSPAT = "SignalPredictionSPATS"; 
 
         public int nFeedbackRecs, nSpatRecs, nCheckRecs, nLosRecs;
@@ -183,7 +183,7 @@ namespace SGPredictionAnalyzer
         {
             m_iControllerId = set.iControllerId;
             m_lGroupsId = set.lGroupsId;
-            m_lColorsId = set.lColors;
+            m_lColors = set.lColors;
             m_iDuration = set.iDuration;
             m_dtStart = set.dtStop.AddSeconds(-m_iDuration);
             m_fStateWeight = set.fStateWeight;
@@ -778,7 +778,7 @@ order by statustime",
         int ColorFilter()
         {
             int color_filter = 0;
-            foreach (string color in m_lColorsId)
+            foreach (string color in m_lColors)
             {
                 if (color.Contains("Green ->"))
                     color_filter += 3;
