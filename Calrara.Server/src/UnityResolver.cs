@@ -60,8 +60,7 @@ public class UnityResolver : IDependencyResolver
     /// </summary>
     public IDependencyScope BeginScope()
     {
-        var child = container.CreateChildContainer();
-        return new UnityResolver(child);
+        return new UnityResolver(container.CreateChildContainer());
     }
 
     public void Dispose()

@@ -247,8 +247,7 @@ order by ProgressID, statustime",
 
             dtFeedBacks.Clear();
             dtFeedBacksRaw.Clear();
-            string strQuery = GetSqlFeedback();
-            dtFeedBacksRaw = OmniaDB.ExecuteQuery(strQuery);
+            dtFeedBacksRaw = OmniaDB.ExecuteQuery(GetSqlFeedback());
             foreach (int iGroup in m_lGroupsId)
             {
                 // Eliminate repetitions
@@ -298,8 +297,7 @@ order by statustime",
         {
             dtSPAT.Clear();
             dtSPATSimple.Clear();
-            string strSql = GetSqlSPAT();
-            dtSPAT = OmniaDB.ExecuteQuery(strSql);
+            dtSPAT = OmniaDB.ExecuteQuery(GetSqlSPAT());
             DateTime dtTransition;
             DateTime dtStatus = DateTime.MinValue;
             string strController = "0";
