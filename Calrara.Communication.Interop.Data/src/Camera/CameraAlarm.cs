@@ -145,10 +145,10 @@ namespace Calrara.Communication.Interop.Data.Camera
 		public void AddParameter(string parameterName, object parameterValue)
 		{
 			// Every call adds a new entry, so repeating a name creates two parameters.
-			AlarmParameter AlarmParameter = new AlarmParameter();
-			AlarmParameter.Name = parameterName;
-			AlarmParameter.Value = parameterValue;
-			this.Parameters.Add(AlarmParameter);
+			AlarmParameter parameter = new AlarmParameter();
+			parameter.Name = parameterName;
+			parameter.Value = parameterValue;
+			this.Parameters.Add(parameter);
 		}
 
 		/// <summary>

@@ -151,11 +151,11 @@ namespace Calrara.Communication.Interop.Data.EnvironmentSensor
         {
             // A new entry is created on every call, so repeating a name adds a second entry. A
             // repeated name also changes the parameter count that Equals compares.
-            AlarmParameter AlarmParameter = new AlarmParameter();
-            AlarmParameter.Name = parameterName;
-            AlarmParameter.Value = parameterValue;
+            AlarmParameter parameter = new AlarmParameter();
+            parameter.Name = parameterName;
+            parameter.Value = parameterValue;
             // Insertion order is kept, and Equals compares parameters by position.
-            this.Parameters.Add(AlarmParameter);
+            this.Parameters.Add(parameter);
         }
 
         /// <summary>

@@ -149,11 +149,11 @@ namespace Calrara.Communication.Interop.Data.LprUnit
         {
             // Creates a new parameter on every call, so calling twice with the same name gives two
             // entries. This also affects Equals, which compares parameter counts.
-            AlarmParameter AlarmParameter = new AlarmParameter();
-            AlarmParameter.Name = parameterName;
-            AlarmParameter.Value = parameterValue;
+            AlarmParameter parameter = new AlarmParameter();
+            parameter.Name = parameterName;
+            parameter.Value = parameterValue;
             // Parameters are kept in the order they were added, and Equals depends on that order.
-            this.Parameters.Add(AlarmParameter);
+            this.Parameters.Add(parameter);
         }
 
         /// <summary>
