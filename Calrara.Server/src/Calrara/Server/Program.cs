@@ -78,83 +78,71 @@ namespace Calrara.Server
                 OmniaRegistry.Instance.WriteKey("Global Settings", "Version", OmniaServerInfo.GetReleaseVersion());
                 OmniaRegistry.Instance.WriteKey("Global Settings", "ReleaseDate", OmniaServerInfo.GetReleaseDate());
 
-                var val0 = OmniaRegistry.Instance.GetKey("Omnia Web API Service", "DefaultLocationCode");
                 // Only a null result counts as missing. A key that exists and holds an empty
                 // string is left untouched.
-                if (val0 == null)
+                if (OmniaRegistry.Instance.GetKey("Omnia Web API Service", "DefaultLocationCode") == null)
                 {
                     OmniaRegistry.Instance.WriteKey("Omnia Web API Service", "DefaultLocationCode", ""); // Default value is an empty string.
                 }
-                var val1 = OmniaRegistry.Instance.GetKey("Omnia Web API Service", "FrontendPath");
-                if (val1 == null)
+                if (OmniaRegistry.Instance.GetKey("Omnia Web API Service", "FrontendPath") == null)
                 {
                     OmniaRegistry.Instance.WriteKey("Omnia Web API Service", "FrontendPath", "");         // Default value is an empty string.
                 }
                
 
-                var val8 = OmniaRegistry.Instance.GetKey("Global Settings", "MISTIC_SERVER");
-                if (val8 == null)
+                if (OmniaRegistry.Instance.GetKey("Global Settings", "MISTIC_SERVER") == null)
                 {
                     OmniaRegistry.Instance.WriteKey("Global Settings", "MISTIC_SERVER", "http://localhost/mistic/misticserver");
                 }
 
 
-                var val9 = OmniaRegistry.Instance.GetKey("Global Settings", "MISTIC_VERSION");
-                if (val9 == null)
+                if (OmniaRegistry.Instance.GetKey("Global Settings", "MISTIC_VERSION") == null)
                 {
                     OmniaRegistry.Instance.WriteKey("Global Settings", "MISTIC_VERSION", "");
                 }
 
 
                 // AUTHENTICATION
-                var val14 = OmniaRegistry.Instance.GetKey("Omnia Web API Service", "ENABLE_AUTHENTICATION");
-                if (val14 == null)
+                if (OmniaRegistry.Instance.GetKey("Omnia Web API Service", "ENABLE_AUTHENTICATION") == null)
                 {
                     // Written as the number 0, while most defaults here are strings. Code that
                     // reads this key must handle a numeric value.
                     OmniaRegistry.Instance.WriteKey("Omnia Web API Service", "ENABLE_AUTHENTICATION", 0);
                 }
 
-                var val15 = OmniaRegistry.Instance.GetKey("Omnia Web API Service", "SERVER_AUTHENTICATION");
-                if (val15 == null)
+                if (OmniaRegistry.Instance.GetKey("Omnia Web API Service", "SERVER_AUTHENTICATION") == null)
                 {
                     OmniaRegistry.Instance.WriteKey("Omnia Web API Service", "SERVER_AUTHENTICATION", "localhost");
                 }
 
-                var val16 = OmniaRegistry.Instance.GetKey("Omnia Web API Service", "REALM_AUTHENTICATION");
-                if (val16 == null)
+                if (OmniaRegistry.Instance.GetKey("Omnia Web API Service", "REALM_AUTHENTICATION") == null)
                 {
                     OmniaRegistry.Instance.WriteKey("Omnia Web API Service", "REALM_AUTHENTICATION", "master");
                 }
 
-                var val17 = OmniaRegistry.Instance.GetKey("Omnia Web API Service", "CLIENT_ID_AUTHENTICATION");
-                if (val17 == null)
+                if (OmniaRegistry.Instance.GetKey("Omnia Web API Service", "CLIENT_ID_AUTHENTICATION") == null)
                 {
                     OmniaRegistry.Instance.WriteKey("Omnia Web API Service", "CLIENT_ID_AUTHENTICATION", "client");
                 }
 
-                var val18 = OmniaRegistry.Instance.GetKey("Omnia Web API Service", "CLIENT_SECRET_AUTHENTICATION");
-                if (val18 == null)
+                if (OmniaRegistry.Instance.GetKey("Omnia Web API Service", "CLIENT_SECRET_AUTHENTICATION") == null)
                 {
                     OmniaRegistry.Instance.WriteKey("Omnia Web API Service", "CLIENT_SECRET_AUTHENTICATION", "AAAAAA");
                 }
 
-                var val20 = OmniaRegistry.Instance.GetKey("Omnia Web API Service", "CANCEL_INTERVAL_AUTHENTICATION");
-                if (val20 == null)
+                if (OmniaRegistry.Instance.GetKey("Omnia Web API Service", "CANCEL_INTERVAL_AUTHENTICATION") == null)
                 {
                     // A string default. It is stored as text, not as a number.
                     OmniaRegistry.Instance.WriteKey("Omnia Web API Service", "CANCEL_INTERVAL_AUTHENTICATION", "60000");
                 }
 
-                var val22 = OmniaRegistry.Instance.GetKey("Omnia Web API Service", "TIMESPAN_VALIDITY_AUTHENTICATION");
-                if (val22 == null)
+                if (OmniaRegistry.Instance.GetKey("Omnia Web API Service", "TIMESPAN_VALIDITY_AUTHENTICATION") == null)
                 {
                     OmniaRegistry.Instance.WriteKey("Omnia Web API Service", "TIMESPAN_VALIDITY_AUTHENTICATION", "60000");
                 }
 
                 // FORWARD ALARMS TO MESSAGE BROKER
-                var val23 = OmniaRegistry.Instance.GetKey("Global Settings", "FORWARD_ALARMS_TO_MESSAGE_BROKER");
-                if (val23 == null)
+                if (OmniaRegistry.Instance.GetKey("Global Settings", "FORWARD_ALARMS_TO_MESSAGE_BROKER") == null)
                 {
                     // Written as a number, like ENABLE_AUTHENTICATION.
                     OmniaRegistry.Instance.WriteKey("Global Settings", "FORWARD_ALARMS_TO_MESSAGE_BROKER", 0);
