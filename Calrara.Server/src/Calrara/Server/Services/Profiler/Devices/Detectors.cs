@@ -574,7 +574,7 @@ namespace Calrara.Server.Services.Profiler.Devices
                             linkProfileCheck.AddParameter("@timeFuture", timeFuture, ParameterDirection.Input);
                             // ProfileId 1 marks vehicles, 2 speed and 3 occupancy.
                             // ImportPrevisions casts this value back to ParameterTypes.
-                            linkProfileCheck.AddParameter("@profileId", 1);
+                            linkProfileCheck.AddParameter("@profileId", (int)ProfilerParameters.ParameterTypes.Vehicles);
 
                             int numPrevisions = 0;
                             using (DataTable dbProfile = linkProfileCheck.ExecuteQuery(queryProfileCheck))
@@ -600,7 +600,7 @@ namespace Calrara.Server.Services.Profiler.Devices
                                     DateTime timePrevision = timeUpper.AddMinutes(device.TimeResolution * (1 + counter));
                                     linkProfileCheck.AddParameter("@id", device.Id, ParameterDirection.Input);
                                     linkProfileCheck.AddParameter("@timePrevision", timePrevision, ParameterDirection.Input);
-                                    linkProfileCheck.AddParameter("@profileId", 1);
+                                    linkProfileCheck.AddParameter("@profileId", (int)ProfilerParameters.ParameterTypes.Vehicles);
                                     linkProfileCheck.AddParameter("@measure", predictionList[counter], ParameterDirection.Input);
                                     // Only the first step carries the filter state. Later steps
                                     // store NULL state, so ImportPrevisions, which filters on
@@ -634,7 +634,7 @@ namespace Calrara.Server.Services.Profiler.Devices
                                     DateTime timePrevision = timeUpper.AddMinutes(device.TimeResolution * (1 + counter));
                                     linkProfileCheck.AddParameter("@id", device.Id, ParameterDirection.Input);
                                     linkProfileCheck.AddParameter("@timePrevision", timePrevision, ParameterDirection.Input);
-                                    linkProfileCheck.AddParameter("@profileId", 1);
+                                    linkProfileCheck.AddParameter("@profileId", (int)ProfilerParameters.ParameterTypes.Vehicles);
                                     linkProfileCheck.AddParameter("@measure", predictionList[counter], ParameterDirection.Input);
                                     if (counter == 0)
                                     {
@@ -666,7 +666,7 @@ namespace Calrara.Server.Services.Profiler.Devices
                                 DateTime timePrevision = timeUpper.AddMinutes(device.TimeResolution);
                                 linkProfileCheck.AddParameter("@id", device.Id, ParameterDirection.Input);
                                 linkProfileCheck.AddParameter("@timePrevision", timePrevision, ParameterDirection.Input);
-                                linkProfileCheck.AddParameter("@profileId", 1);
+                                linkProfileCheck.AddParameter("@profileId", (int)ProfilerParameters.ParameterTypes.Vehicles);
                                 linkProfileCheck.AddParameter("@measure", null, SqlDbType.Real, null);
                                 linkProfileCheck.AddParameter("@alpha", filter.VehiclesFilter.Alpha);
                                 linkProfileCheck.AddParameter("@beta", filter.VehiclesFilter.Beta);
@@ -692,7 +692,7 @@ namespace Calrara.Server.Services.Profiler.Devices
                         {
                             linkProfileCheck.AddParameter("@id", device.Id, ParameterDirection.Input);
                             linkProfileCheck.AddParameter("@timeFuture", timeFuture, ParameterDirection.Input);
-                            linkProfileCheck.AddParameter("@profileId", 2);
+                            linkProfileCheck.AddParameter("@profileId", (int)ProfilerParameters.ParameterTypes.Speed);
 
                             int numPrevisions = 0;
                             using (DataTable dbProfile = linkProfileCheck.ExecuteQuery(queryProfileCheck))
@@ -709,7 +709,7 @@ namespace Calrara.Server.Services.Profiler.Devices
                                     DateTime timePrevision = timeUpper.AddMinutes(device.TimeResolution * (1 + counter));
                                     linkProfileCheck.AddParameter("@id", device.Id, ParameterDirection.Input);
                                     linkProfileCheck.AddParameter("@timePrevision", timePrevision, ParameterDirection.Input);
-                                    linkProfileCheck.AddParameter("@profileId", 2);
+                                    linkProfileCheck.AddParameter("@profileId", (int)ProfilerParameters.ParameterTypes.Speed);
                                     linkProfileCheck.AddParameter("@measure", predictionList[counter], ParameterDirection.Input);
                                     if (counter == 0)
                                     {
@@ -737,7 +737,7 @@ namespace Calrara.Server.Services.Profiler.Devices
                                     DateTime timePrevision = timeUpper.AddMinutes(device.TimeResolution * (1 + counter));
                                     linkProfileCheck.AddParameter("@id", device.Id, ParameterDirection.Input);
                                     linkProfileCheck.AddParameter("@timePrevision", timePrevision, ParameterDirection.Input);
-                                    linkProfileCheck.AddParameter("@profileId", 2);
+                                    linkProfileCheck.AddParameter("@profileId", (int)ProfilerParameters.ParameterTypes.Speed);
                                     linkProfileCheck.AddParameter("@measure", predictionList[counter], ParameterDirection.Input);
                                     if (counter == 0)
                                     {
@@ -766,7 +766,7 @@ namespace Calrara.Server.Services.Profiler.Devices
                                 DateTime timePrevision = timeUpper.AddMinutes(device.TimeResolution);
                                 linkProfileCheck.AddParameter("@id", device.Id, ParameterDirection.Input);
                                 linkProfileCheck.AddParameter("@timePrevision", timePrevision, ParameterDirection.Input);
-                                linkProfileCheck.AddParameter("@profileId", 2);
+                                linkProfileCheck.AddParameter("@profileId", (int)ProfilerParameters.ParameterTypes.Speed);
                                 linkProfileCheck.AddParameter("@measure", null, SqlDbType.Real, null);
                                 linkProfileCheck.AddParameter("@alpha", filter.SpeedFilter.Alpha);
                                 linkProfileCheck.AddParameter("@beta", filter.SpeedFilter.Beta);
@@ -790,7 +790,7 @@ namespace Calrara.Server.Services.Profiler.Devices
                         {
                             linkProfileCheck.AddParameter("@id", device.Id, ParameterDirection.Input);
                             linkProfileCheck.AddParameter("@timeFuture", timeFuture, ParameterDirection.Input);
-                            linkProfileCheck.AddParameter("@profileId", 3);
+                            linkProfileCheck.AddParameter("@profileId", (int)ProfilerParameters.ParameterTypes.Occupancy);
 
                             int numPrevisions = 0;
                             using (DataTable dbProfile = linkProfileCheck.ExecuteQuery(queryProfileCheck))
@@ -807,7 +807,7 @@ namespace Calrara.Server.Services.Profiler.Devices
                                     DateTime timePrevision = timeUpper.AddMinutes(device.TimeResolution * (1 + counter));
                                     linkProfileCheck.AddParameter("@id", device.Id, ParameterDirection.Input);
                                     linkProfileCheck.AddParameter("@timePrevision", timePrevision, ParameterDirection.Input);
-                                    linkProfileCheck.AddParameter("@profileId", 3);
+                                    linkProfileCheck.AddParameter("@profileId", (int)ProfilerParameters.ParameterTypes.Occupancy);
                                     linkProfileCheck.AddParameter("@measure", predictionList[counter], ParameterDirection.Input);
                                     if (counter == 0)
                                     {
@@ -835,7 +835,7 @@ namespace Calrara.Server.Services.Profiler.Devices
                                     DateTime timePrevision = timeUpper.AddMinutes(device.TimeResolution * (1 + counter));
                                     linkProfileCheck.AddParameter("@id", device.Id, ParameterDirection.Input);
                                     linkProfileCheck.AddParameter("@timePrevision", timePrevision, ParameterDirection.Input);
-                                    linkProfileCheck.AddParameter("@profileId", 3);
+                                    linkProfileCheck.AddParameter("@profileId", (int)ProfilerParameters.ParameterTypes.Occupancy);
                                     linkProfileCheck.AddParameter("@measure", predictionList[counter], ParameterDirection.Input);
                                     if (counter == 0)
                                     {
@@ -864,7 +864,7 @@ namespace Calrara.Server.Services.Profiler.Devices
                                 DateTime timePrevision = timeUpper.AddMinutes(device.TimeResolution);
                                 linkProfileCheck.AddParameter("@id", device.Id, ParameterDirection.Input);
                                 linkProfileCheck.AddParameter("@timePrevision", timePrevision, ParameterDirection.Input);
-                                linkProfileCheck.AddParameter("@profileId", 3);
+                                linkProfileCheck.AddParameter("@profileId", (int)ProfilerParameters.ParameterTypes.Occupancy);
                                 linkProfileCheck.AddParameter("@measure", null, SqlDbType.Real, null);
                                 linkProfileCheck.AddParameter("@alpha", filter.OccupancyFilter.Alpha);
                                 linkProfileCheck.AddParameter("@beta", filter.OccupancyFilter.Beta);
