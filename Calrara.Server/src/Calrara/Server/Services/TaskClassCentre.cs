@@ -129,7 +129,7 @@ namespace Calrara.Server.Services
                 Warning("received msg 202 too short");
                 return (-2);
             }
-            msg.bSenderType = 12; // tell that come from det.unit
+            msg.bSenderType = OmniaMsgHeader.eObjectTypeDet1; // tell that come from det.unit
             msg.idSender = OmniaMsgHeader.ByteArrayToInt(vMsg, iPos); iPos += 4;
             try
             {

@@ -29,7 +29,7 @@ namespace Calrara.Server.Services
                 {
                     // Type 8 is the bus passage message. Its decoder always returns an object and
                     // marks undecodable packets with Skip instead of returning null.
-                    case 8:
+                    case (byte)eOmniaServerMsgSubType.PRIORITY_REQUEST:
                         busPassageMsg = getBusPassageMsg(priorityEvalMsg);
                         if(!busPassageMsg.Skip)
                         {
@@ -41,7 +41,7 @@ namespace Calrara.Server.Services
                         break;
                     // Type 9 is the aggregate priority evaluation message. Its decoder returns
                     // null when the packet is too short.
-                    case 9:
+                    case (byte)eOmniaServerMsgSubType.PRIORITY_EVALUATION:
                         OmniaMsgPriorityEvaluation souceMsg = getPriorityEvaluationMsg(priorityEvalMsg);
                         if(souceMsg == null)
                             break;

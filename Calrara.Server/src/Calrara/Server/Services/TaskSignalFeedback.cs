@@ -252,7 +252,7 @@ namespace Calrara.Server.Services
 							RecvSignalDectPicture((OmniaMsgSignalDectPicture)omniamsg);
 						}
 
-						if (omniamsg.bClass == 5 && omniamsg.bType == 7)		// only output activity
+						if (omniamsg.bClass == eOmniaServerMsgType.BusPriority && omniamsg.bType == 7)		// only output activity
 						{
 							OmniaMsg ev = (OmniaMsg)omniamsg;
 							ManageTlcMessage(ev.PacketBytes);

@@ -254,7 +254,7 @@ namespace Calrara.Server.Services
                     vMsg = newMsgBytes;
                 }
                 newMsg.PacketBytes = vMsg;
-                newMsg.bClass = 5;
+                newMsg.bClass = eOmniaServerMsgType.BusPriority;
                 newMsg.bType = vMsg[0];
                 newMsg.bAddresseeType = 0;
                 newMsg.bSenderType = 3;   // intended UTOPIA
