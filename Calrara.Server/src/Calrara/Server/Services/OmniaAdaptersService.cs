@@ -565,7 +565,7 @@ namespace Calrara.Server.Services
                              VALUES
                                    (" + _adapterId.ToString() + @"
                                    ," + adts + @"
-                                   ," + ((int)om.Adapter.Status).ToString() + @"
+                                   ," + om.Adapter.Status.ToString() + @"
                                    ," + adts + ")";
 
                         dbLink.ExecuteNonQuery(sqlStatus, true);
