@@ -11,16 +11,16 @@ namespace Calrara.Server.Services.Performance
         /// <returns>the standard deviation</returns>
         public static double StandardDeviation(double[] values, DeviationType calculationType)
         {
-            // Despite its name, this variable accumulates the sum of squares. The deviation is
-            // computed as (sum of x² - (sum x)²/n)/n, or divided by n-1 for a sample.
-            double sumOfSquaresOfDifferences = 0.0;
+            // The deviation is computed from the sum of squares as (sum of x² - (sum x)²/n)/n, or
+            // divided by n-1 for a sample.
+            double sumOfSquares = 0.0;
             double sum = values.Sum();
             // An empty array gives NaN, and a single value with Sample divides by zero.
             double dlenght = System.Convert.ToDouble(values.Length);
 
             foreach (var val in values)
             {
-                sumOfSquaresOfDifferences += val * val;
+                sumOfSquares += val * val;
             }
 
             double std = 0.0;
@@ -29,10 +29,10 @@ namespace Calrara.Server.Services.Performance
                 // For example, {2, 4} gives sum 6 and squares 20. The population value is sqrt((20
                 // - 18)/2) = 1.
                 case DeviationType.Population: // when dealing with a population
-                    std = System.Math.Sqrt((sumOfSquaresOfDifferences - ((sum * sum) / dlenght)) / dlenght);
+                    std = System.Math.Sqrt((sumOfSquares - ((sum * sum) / dlenght)) / dlenght);
                     break;
                 case DeviationType.Sample: // When dealing with a sample
-                    std = System.Math.Sqrt((sumOfSquaresOfDifferences - ((sum * sum) / dlenght)) / (dlenght - 1.0));
+                    std = System.Math.Sqrt((sumOfSquares - ((sum * sum) / dlenght)) / (dlenght - 1.0));
                     break;
                 default:
                     // Any unlisted DeviationType returns 0.
