@@ -12,7 +12,7 @@ namespace Calrara.Server.Services
 {
 	internal class InventoryWorker : ILogger
 	{
-		private TaskWatcher m_granpa;
+		private TaskWatcher m_watcher;
 		private OmniaCoreService m_ocs;
 		private CancellationToken m_ct;
 		private string m_objectName;
@@ -21,19 +21,19 @@ namespace Calrara.Server.Services
 		private int m_checkPeriod = 10;
 		private DateTime m_checkTime;
 		private InventoryItemType m_itemType = InventoryItemType.CONTROLLER;
-		private Dictionary<int, ObjectData> m_List;
+		private Dictionary<int, ObjectData> m_objects;
 
 		public InventoryWorker(OmniaCoreService ocs, TaskWatcher service, CancellationToken ct, string objectName, int checkPeriod = 0, int runSleep = 0)
 		{
 			m_ocs = ocs;
-			m_granpa = service;
+			m_watcher = service;
 			m_ct = ct;
 			m_objectName = objectName;
 			m_itemType = GetItemType(m_objectName);
 			if (runSleep > 0) { m_RunSleep = runSleep; }
 			if (checkPeriod > 0) { m_checkPeriod = checkPeriod; }
 			m_db = new OmniaDatabaseLink();
-			m_List = new Dictionary<int, ObjectData>();
+			m_objects = new Dictionary<int, ObjectData>();
 			// The constructor never returns until cancellation or an exception, because DoWork
 			// loops on the calling thread; callers must run it on its own thread or task.
 			DoWork();
@@ -112,10 +112,10 @@ namespace Calrara.Server.Services
 				var tl = t.AsEnumerable().Select(d => new ObjectData() { ID = d.Field<int>("ID"), GUID = d.Field<Guid>("GUID"), Deleted = d.Field<bool>("Deleted"), LastUpdate = d.Field<DateTime?>("LastUpdate") });
 				// ToDictionary throws on a duplicate ID, which would end the worker through
 				// DoWork's catch.
-				var goodList = tl.ToDictionary(x => x.ID, x => x);
-				if (goodList != null)
+				var latest = tl.ToDictionary(x => x.ID, x => x);
+				if (latest != null)
 				{
-					m_List = goodList;
+					m_objects = latest;
 				}
 			}
 		}
@@ -134,34 +134,34 @@ namespace Calrara.Server.Services
 			if (t != null)
 			{
 				var tl = t.AsEnumerable().Select(d => new ObjectData() { ID = d.Field<int>("ID"), GUID = d.Field<Guid>("GUID"), Deleted = d.Field<bool>("Deleted"), LastUpdate = d.Field<DateTime?>("LastUpdate") });
-				var goodList = tl.ToDictionary(x => x.ID, x => x);
-				if (goodList != null)
+				var latest = tl.ToDictionary(x => x.ID, x => x);
+				if (latest != null)
 				{
 					// Deletions are processed before additions so an ID removed from the snapshot
 					// can never collide with an Add of the same key in one pass.
-					var newItems = new List<int>(goodList.Keys.Except(m_List.Keys));
-					var deletedItems = new List<int>(m_List.Keys.Except(goodList.Keys));
-					var equalItems = new List<int>(m_List.Keys.Intersect(goodList.Keys));
+					var newItems = new List<int>(latest.Keys.Except(m_objects.Keys));
+					var deletedItems = new List<int>(m_objects.Keys.Except(latest.Keys));
+					var equalItems = new List<int>(m_objects.Keys.Intersect(latest.Keys));
 					if (deletedItems != null)
 					{
 						foreach (var item in deletedItems)
 						{
 							var mail = new OmniaMsgEquipmentChange()
 							{
-								GUID = m_List[item].GUID,
+								GUID = m_objects[item].GUID,
 								ItemType = m_itemType,
 								StateType = EquipmentChangeType.DELETE
 							};
 							mail.PrepareToSend();
 							SendMail(mail);
-							m_List.Remove(item);
+							m_objects.Remove(item);
 						}
 					}
 					if (newItems != null)
 					{
 						foreach (var item in newItems)
 						{
-							var ni = goodList[item];
+							var ni = latest[item];
 							// A row first seen already flagged Deleted is recorded silently; only
 							// a later flip to not deleted reports it, as NEW.
 							if (!ni.Deleted)
@@ -175,20 +175,20 @@ namespace Calrara.Server.Services
 								mail.PrepareToSend();
 								SendMail(mail);
 							}
-							m_List.Add(item, ni);
+							m_objects.Add(item, ni);
 						}
 					}
 					if (equalItems != null)
 					{
 						foreach (var item in equalItems)
 						{
-							var change = GetItemState(m_List[item], goodList[item]);
+							var change = GetItemState(m_objects[item], latest[item]);
 							if (change != null)
 							{
 								// The snapshot is replaced only when a change is reported, so an
 								// older LastUpdate or a timestamp cleared to null keeps the
 								// previous row as the baseline.
-								m_List[item] = goodList[item];
+								m_objects[item] = latest[item];
 								SendMail(change);
 							}
 						}
@@ -207,11 +207,11 @@ namespace Calrara.Server.Services
 			// because the snapshot has already been updated.
 			if (m_ocs.taskCommunicationService != null)
 			{
-				m_granpa.AppendToInbox(m_ocs.taskCommunicationService, mail);
+				m_watcher.AppendToInbox(m_ocs.taskCommunicationService, mail);
 			}
 			else
 			{
-				m_granpa.Warning($"Unable to send Equipment change, taskCommunicationService is down");
+				m_watcher.Warning($"Unable to send Equipment change, taskCommunicationService is down");
 			}
 		}
 
@@ -311,27 +311,27 @@ namespace Calrara.Server.Services
 
 		public void Debug(string what, Exception ex = null)
 		{
-			m_granpa.Debug(what, ex);
+			m_watcher.Debug(what, ex);
 		}
 
 		public void Info(string what, Exception ex = null)
 		{
-			m_granpa.Info(what, ex);
+			m_watcher.Info(what, ex);
 		}
 
 		public void Warning(string what, Exception ex = null)
 		{
-			m_granpa.Warning(what, ex);
+			m_watcher.Warning(what, ex);
 		}
 
 		public void Error(string what, Exception ex = null)
 		{
-			m_granpa.Error(what, ex);
+			m_watcher.Error(what, ex);
 		}
 
 		public void Fatal(string what, Exception ex = null)
 		{
-			m_granpa.Fatal(what, ex);
+			m_watcher.Fatal(what, ex);
 		}
 
 		private class ObjectData

@@ -13,14 +13,14 @@ namespace Calrara.Server.Services
     class StatusWorker : ILogger
     {
         #region ForFields
-        private TaskWatcher m_granpa;
+        private TaskWatcher m_watcher;
         private OmniaCoreService m_ocs;
         private CancellationToken m_ct;
         private string m_objectName;
         private OmniaDatabaseLink m_db;
         private DateTime m_checkTime;
 
-        Dictionary<int, StatusData> m_List;
+        Dictionary<int, StatusData> m_statusMap;
 
         private int m_RunSleep = 10;
         private int m_checkPeriod = 10;
@@ -31,7 +31,7 @@ namespace Calrara.Server.Services
         public StatusWorker(OmniaCoreService ocs, TaskWatcher service, CancellationToken ct, String objectName, int checkPeriod = 0, int runSleep = 0)
         {
             m_ocs = ocs;                //OmniaCoreService reference
-            m_granpa = service;    //Service that started this worker
+            m_watcher = service;    //Service that started this worker
             m_ct = ct;                          //CancellationToken to stop Worker
             m_objectName = objectName;          //ObjectName we work for
             m_itemType = GetItemType(m_objectName);
@@ -44,7 +44,7 @@ namespace Calrara.Server.Services
                 m_checkPeriod = checkPeriod;
             }
             m_db = new OmniaDatabaseLink();
-            m_List = new Dictionary<int, StatusData>();
+            m_statusMap = new Dictionary<int, StatusData>();
             // The constructor runs the whole polling loop and returns only after cancellation or
             // an error, so it must be called on the worker's own thread.
             DoWork();
@@ -104,25 +104,25 @@ namespace Calrara.Server.Services
                     return tab.AsEnumerable()
                     .GroupBy(c => new
                     {
-                        col1 = c.Field<int>("ID"),
-                        col2 = c.Field<Guid>("GUID"),
-                        col3 = c.Field<DateTime?>("StatusTime"),
-                        col4 = c.Field<int?>("StatusID"),
-                        col5 = c.Field<int?>("ControllerOpModeID"),
-                        col6 = c.Field<int?>("ControllerStatusSourceID"),
-                        col7 = c.Field<int?>("CustomModeID"),
-                        col8 = c.Field<int?>("PlanID")
+                        ID = c.Field<int>("ID"),
+                        GUID = c.Field<Guid>("GUID"),
+                        StatusTime = c.Field<DateTime?>("StatusTime"),
+                        StatusID = c.Field<int?>("StatusID"),
+                        ControllerOpModeID = c.Field<int?>("ControllerOpModeID"),
+                        ControllerStatusSourceID = c.Field<int?>("ControllerStatusSourceID"),
+                        CustomModeID = c.Field<int?>("CustomModeID"),
+                        PlanID = c.Field<int?>("PlanID")
                     }).Select(g => new { g, list = g.ToList() })
                     .Select(a => new StatusData
                     {
-                        ID = a.g.Key.col1,
-                        GUID = a.g.Key.col2,
-                        StatusTime = a.g.Key.col3,
-                        StatusID = a.g.Key.col4,
-                        ControllerOpModeID = a.g.Key.col5,
-                        ControllerStatusSourceID = a.g.Key.col6,
-                        CustomModeID = a.g.Key.col7,
-                        PlanID = a.g.Key.col8,
+                        ID = a.g.Key.ID,
+                        GUID = a.g.Key.GUID,
+                        StatusTime = a.g.Key.StatusTime,
+                        StatusID = a.g.Key.StatusID,
+                        ControllerOpModeID = a.g.Key.ControllerOpModeID,
+                        ControllerStatusSourceID = a.g.Key.ControllerStatusSourceID,
+                        CustomModeID = a.g.Key.CustomModeID,
+                        PlanID = a.g.Key.PlanID,
                         Alarms = a.list.Where(z => z.Field<int?>("AlarmInstanceID") != null).Select(z => new AlarmData
                         {
                             AlarmInstanceID = z.Field<int>("AlarmInstanceID"),
@@ -138,17 +138,17 @@ namespace Calrara.Server.Services
                 return tab.AsEnumerable()
                 .GroupBy(c => new
                 {
-                    col1 = c.Field<int>("ID"),
-                    col2 = c.Field<Guid>("GUID"),
-                    col3 = c.Field<DateTime?>("StatusTime"),
-                    col4 = c.Field<int?>("StatusID")
+                    ID = c.Field<int>("ID"),
+                    GUID = c.Field<Guid>("GUID"),
+                    StatusTime = c.Field<DateTime?>("StatusTime"),
+                    StatusID = c.Field<int?>("StatusID")
                 }).Select(g => new { g, list = g.ToList() })
                 .Select(a => new StatusData
                 {
-                    ID = a.g.Key.col1,
-                    GUID = a.g.Key.col2,
-                    StatusTime = a.g.Key.col3,
-                    StatusID = a.g.Key.col4,
+                    ID = a.g.Key.ID,
+                    GUID = a.g.Key.GUID,
+                    StatusTime = a.g.Key.StatusTime,
+                    StatusID = a.g.Key.StatusID,
                     Alarms = a.list.Where(z => z.Field<int?>("AlarmInstanceID") != null).Select(z => new AlarmData
                     {
                         AlarmInstanceID = z.Field<int>("AlarmInstanceID"),
@@ -172,7 +172,7 @@ namespace Calrara.Server.Services
 
             if (responses != null)
             {
-                m_List = responses;
+                m_statusMap = responses;
             }
         }
 
@@ -182,11 +182,11 @@ namespace Calrara.Server.Services
 
             if (responses != null)
             {
-                // Devices absent from the new result are neither reported nor removed from m_List,
+                // Devices absent from the new result are neither reported nor removed from m_statusMap,
                 // so a device that disappears and returns is compared against its old state, not
                 // announced as new.
-                List<int> newitem = new List<int>(responses.Keys.Except(m_List.Keys));    //Check if New unit exist
-                List<int> existitem = new List<int>(m_List.Keys.Intersect(responses.Keys)); //Check if exist.
+                List<int> newitem = new List<int>(responses.Keys.Except(m_statusMap.Keys));    //Check if New unit exist
+                List<int> existitem = new List<int>(m_statusMap.Keys.Intersect(responses.Keys)); //Check if exist.
 
                 //First Check if New unit exist
                 if (newitem != null)
@@ -202,7 +202,7 @@ namespace Calrara.Server.Services
                         mail.PrepareToSend();
                         // The new device is stored before sending so it is treated as known next
                         // cycle whether or not the message could be delivered.
-                        m_List.Add(i, item);
+                        m_statusMap.Add(i, item);
                         SendMail(mail);
                     }
                 }
@@ -214,17 +214,17 @@ namespace Calrara.Server.Services
                     {
                         // StatusTime is not compared, so a newer status row with the same values
                         // sends no message.
-                        if (CompareItemState(m_List[i], responses[i]))
+                        if (CompareItemState(m_statusMap[i], responses[i]))
                         {
                             OmniaMsgEquipmentStatusChange mail = new OmniaMsgEquipmentStatusChange()
                             {
-                                GUID = m_List[i].GUID,
+                                GUID = m_statusMap[i].GUID,
                                 ItemType = m_itemType
                             };
                             mail.PrepareToSend();
                             // The stored state is replaced only when a change was found; unchanged
                             // items keep their older snapshot, including its StatusTime.
-                            m_List[i] = responses[i];
+                            m_statusMap[i] = responses[i];
                             SendMail(mail);
                         }
                     }
@@ -298,11 +298,11 @@ namespace Calrara.Server.Services
             {
                 // A message built while the communication task is down is dropped after the
                 // warning, and the state is already updated, so that change is never resent.
-                m_granpa.AppendToInbox(m_ocs.taskCommunicationService, mail);
+                m_watcher.AppendToInbox(m_ocs.taskCommunicationService, mail);
             }
             else
             {
-                m_granpa.Warning("Unable to send Equipment Status change, taskCommunicationService is down");
+                m_watcher.Warning("Unable to send Equipment Status change, taskCommunicationService is down");
             }
         }
 
@@ -482,23 +482,23 @@ namespace Calrara.Server.Services
         #region ILogger Implementation
         public void Debug(string what, Exception ex = null)
         {
-            m_granpa.Debug(what, ex);
+            m_watcher.Debug(what, ex);
         }
         public void Info(string what, Exception ex = null)
         {
-            m_granpa.Info(what, ex);
+            m_watcher.Info(what, ex);
         }
         public void Warning(string what, Exception ex = null)
         {
-            m_granpa.Warning(what, ex);
+            m_watcher.Warning(what, ex);
         }
         public void Error(string what, Exception ex = null)
         {
-            m_granpa.Error(what, ex);
+            m_watcher.Error(what, ex);
         }
         public void Fatal(string what, Exception ex = null)
         {
-            m_granpa.Fatal(what, ex);
+            m_watcher.Fatal(what, ex);
         }
 
         #endregion
