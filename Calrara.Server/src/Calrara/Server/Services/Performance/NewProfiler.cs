@@ -283,7 +283,7 @@ namespace Calrara.Server.Services.Performance
             dayTypeId = 0;
             dayTypeTag = string.Empty;
 
-            DayOfWeek week = timestamp.DayOfWeek;
+            DayOfWeek dayOfWeek = timestamp.DayOfWeek;
 
             var db = new OmniaDatabaseLink();
             db.CommandType = CommandType.Text;
@@ -307,7 +307,7 @@ namespace Calrara.Server.Services.Performance
                     {
                         // DayOfWeek counts Sunday as 0, so adding 1 gives 1 for Sunday through 7
                         // for Saturday, matching the ids listed above.
-                        dayTypeId = (int)week + 1;
+                        dayTypeId = (int)dayOfWeek + 1;
                     }
 
                     switch ((CalendarServices.DaysOfWeek)dayTypeId)

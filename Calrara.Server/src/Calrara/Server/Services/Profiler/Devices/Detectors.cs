@@ -359,11 +359,11 @@ namespace Calrara.Server.Services.Profiler.Devices
                     // With 3 previsions, a 15-minute resolution and timeLower at 08:00, the query
                     // takes step codes in (480, 525]. The bounds come from the time of day only,
                     // so a window that crosses midnight wraps to a small step code.
-                    DateTime newTimeLower = timeLower.AddMinutes(KalmanFilter.NumFuturePrevisions * device.TimeResolution);
+                    DateTime timeFuture = timeLower.AddMinutes(KalmanFilter.NumFuturePrevisions * device.TimeResolution);
 
                     // The link is reused for every device, so the parameters are set again for
                     // each iteration before the query runs.
-                    linkOldProfileFuturePrevision.AddParameter("@timeFuture", Convert.ToInt32(newTimeLower.TimeOfDay.TotalMinutes), ParameterDirection.Input);
+                    linkOldProfileFuturePrevision.AddParameter("@timeFuture", Convert.ToInt32(timeFuture.TimeOfDay.TotalMinutes), ParameterDirection.Input);
                     linkOldProfileFuturePrevision.AddParameter("@id", device.Id, ParameterDirection.Input);
 
                     List<float> vehiclesPrevision = new List<float>();

@@ -524,26 +524,26 @@ namespace Calrara.Server.Services.Profiler.Devices
                         previsionsSaved = dt.Rows.Count;
                     }
 
-                    int signalId = 0;
+                    int step = 0;
                     //treats previsions as a buffer, starting with measures and adding future previsionss
                     if (tm.VehiclesFilter.PredictionList != null && tm.VehiclesFilter.PredictionList.Count > 0)
                     {//there are real predictions
                         List<float> previsions = tm.VehiclesFilter.PredictionList;
                         //first adds old measures, at most previsonsSaved measures
-                        while (signalId < previsionsSaved)//existing predictions count
+                        while (step < previsionsSaved)//existing predictions count
                         {
-                            if (signalId >= previsions.Count)//no more previsions
+                            if (step >= previsions.Count)//no more previsions
                                 break;
                             //in the past the prevision time is the measure time
-                            DateTime timePrevision = timeUpper.AddMinutes(ms.TimeResolution * (signalId + 1));
+                            DateTime timePrevision = timeUpper.AddMinutes(ms.TimeResolution * (step + 1));
                             odb.AddParameter("@id", ms.Id, ParameterDirection.Input);
                             odb.AddParameter("@timePrevision", timePrevision, ParameterDirection.Input);
                             odb.AddParameter("@profileId", (int)ProfilerParameters.ParameterTypes.Vehicles);
-                            odb.AddParameter("@measure", previsions[signalId], ParameterDirection.Input);
+                            odb.AddParameter("@measure", previsions[step], ParameterDirection.Input);
                             // Only the first row carries Alpha, Beta and P. ImportPrevisions reads
                             // rows with non-null Alpha only, so the other rows store forecast
                             // values alone.
-                            if (signalId == 0)
+                            if (step == 0)
                             {
                                 odb.AddParameter("@alpha", tm.VehiclesFilter.Alpha);
                                 odb.AddParameter("@beta", tm.VehiclesFilter.Beta);
@@ -564,19 +564,19 @@ namespace Calrara.Server.Services.Profiler.Devices
                             // The update matches on station, exact timestamp and ProfileId. It
                             // changes nothing when no row exists at that timestamp.
                             odb.ExecuteNonQuery(command3, true);
-                            signalId++;
-                            if (signalId >= previsions.Count)//no more previsions
+                            step++;
+                            if (step >= previsions.Count)//no more previsions
                                 break;
                         }
                         //adds future previsions
-                        while (signalId < previsions.Count)
+                        while (step < previsions.Count)
                         {
-                            DateTime timePrevision = timeUpper.AddMinutes(ms.TimeResolution * (signalId + 1));
+                            DateTime timePrevision = timeUpper.AddMinutes(ms.TimeResolution * (step + 1));
                             odb.AddParameter("@id", ms.Id, ParameterDirection.Input);
                             odb.AddParameter("@timePrevision", timePrevision, ParameterDirection.Input);
                             odb.AddParameter("@profileId", (int)ProfilerParameters.ParameterTypes.Vehicles);
-                            odb.AddParameter("@measure", previsions[signalId], ParameterDirection.Input);
-                            if (signalId == 0)
+                            odb.AddParameter("@measure", previsions[step], ParameterDirection.Input);
+                            if (step == 0)
                             {
                                 odb.AddParameter("@alpha", tm.VehiclesFilter.Alpha);
                                 odb.AddParameter("@beta", tm.VehiclesFilter.Beta);
@@ -595,7 +595,7 @@ namespace Calrara.Server.Services.Profiler.Devices
                                 odb.AddParameter("@P21", null, SqlDbType.Real);
                             }
                             odb.ExecuteNonQuery(command2, true);
-                            signalId++;
+                            step++;
                         }
                     }
                     else
@@ -633,24 +633,24 @@ namespace Calrara.Server.Services.Profiler.Devices
                         previsionsSaved = dt.Rows.Count;
                     }
 
-                    int signalId = 0;
+                    int step = 0;
                     //treats previsions as a buffer, starting with measures and adding future previsionss
                     if (tm.SpeedFilter.PredictionList != null && tm.SpeedFilter.PredictionList.Count > 0)
                     {//there are real predictions
                         List<float> previsions = tm.SpeedFilter.PredictionList;
                         //first adds old measures, at most previsonsSaved measures
-                        while (signalId < previsionsSaved)//existing predictions count
+                        while (step < previsionsSaved)//existing predictions count
                         {
-                            if (signalId >= previsions.Count)//no more previsions
+                            if (step >= previsions.Count)//no more previsions
                                 break;
                             //in the past the prevision time is the measure time
-                            DateTime timePrevision = timeUpper.AddMinutes(ms.TimeResolution * (signalId + 1));
+                            DateTime timePrevision = timeUpper.AddMinutes(ms.TimeResolution * (step + 1));
                             odb.AddParameter("@id", ms.Id, ParameterDirection.Input);
                             odb.AddParameter("@timePrevision", timePrevision, ParameterDirection.Input);
                             odb.AddParameter("@profileId", (int)ProfilerParameters.ParameterTypes.Speed);
-                            odb.AddParameter("@measure", previsions[signalId], ParameterDirection.Input);
+                            odb.AddParameter("@measure", previsions[step], ParameterDirection.Input);
                             // As with vehicles, the speed filter state goes only on the first row.
-                            if (signalId == 0)
+                            if (step == 0)
                             {
                                 odb.AddParameter("@alpha", tm.SpeedFilter.Alpha);
                                 odb.AddParameter("@beta", tm.SpeedFilter.Beta);
@@ -669,19 +669,19 @@ namespace Calrara.Server.Services.Profiler.Devices
                                 odb.AddParameter("@P21", null, SqlDbType.Real);
                             }
                             odb.ExecuteNonQuery(command3, true);
-                            signalId++;
-                            if (signalId >= previsions.Count)//no more previsions
+                            step++;
+                            if (step >= previsions.Count)//no more previsions
                                 break;
                         }
                         //adds future previsions
-                        while (signalId < previsions.Count)
+                        while (step < previsions.Count)
                         {
-                            DateTime timePrevision = timeUpper.AddMinutes(ms.TimeResolution * (signalId + 1));
+                            DateTime timePrevision = timeUpper.AddMinutes(ms.TimeResolution * (step + 1));
                             odb.AddParameter("@id", ms.Id, ParameterDirection.Input);
                             odb.AddParameter("@timePrevision", timePrevision, ParameterDirection.Input);
                             odb.AddParameter("@profileId", (int)ProfilerParameters.ParameterTypes.Speed);
-                            odb.AddParameter("@measure", previsions[signalId], ParameterDirection.Input);
-                            if (signalId == 0)
+                            odb.AddParameter("@measure", previsions[step], ParameterDirection.Input);
+                            if (step == 0)
                             {
                                 odb.AddParameter("@alpha", tm.SpeedFilter.Alpha);
                                 odb.AddParameter("@beta", tm.SpeedFilter.Beta);
@@ -700,7 +700,7 @@ namespace Calrara.Server.Services.Profiler.Devices
                                 odb.AddParameter("@P21", null, SqlDbType.Real);
                             }
                             odb.ExecuteNonQuery(command2, true);
-                            signalId++;
+                            step++;
                         }
                     }
                     else
@@ -735,25 +735,25 @@ namespace Calrara.Server.Services.Profiler.Devices
                         previsionsSaved = dt.Rows.Count;
                     }
 
-                    int signalId = 0;
+                    int step = 0;
                     //treats previsions as a buffer, starting with measures and adding future previsionss
                     if (tm.OccupancyFilter.PredictionList != null && tm.OccupancyFilter.PredictionList.Count > 0)
                     {//there are real predictions
                         List<float> previsions = tm.OccupancyFilter.PredictionList;
                         //first adds old measures, at most previsonsSaved measures
-                        while (signalId < previsionsSaved)//existing predictions count
+                        while (step < previsionsSaved)//existing predictions count
                         {
-                            if (signalId >= previsions.Count)//no more previsions
+                            if (step >= previsions.Count)//no more previsions
                                 break;
                             //in the past the prevision time is the measure time
-                            DateTime timePrevision = timeUpper.AddMinutes(ms.TimeResolution * (signalId + 1));
+                            DateTime timePrevision = timeUpper.AddMinutes(ms.TimeResolution * (step + 1));
                             odb.AddParameter("@id", ms.Id, ParameterDirection.Input);
                             odb.AddParameter("@timePrevision", timePrevision, ParameterDirection.Input);
                             odb.AddParameter("@profileId", (int)ProfilerParameters.ParameterTypes.Occupancy);
-                            odb.AddParameter("@measure", previsions[signalId], ParameterDirection.Input);
+                            odb.AddParameter("@measure", previsions[step], ParameterDirection.Input);
                             // As with the other measures, the occupancy filter state goes only on
                             // the first row.
-                            if (signalId == 0)
+                            if (step == 0)
                             {
                                 odb.AddParameter("@alpha", tm.OccupancyFilter.Alpha);
                                 odb.AddParameter("@beta", tm.OccupancyFilter.Beta);
@@ -772,19 +772,19 @@ namespace Calrara.Server.Services.Profiler.Devices
                                 odb.AddParameter("@P21", null, SqlDbType.Real);
                             }
                             odb.ExecuteNonQuery(command3, true);
-                            signalId++;
-                            if (signalId >= previsions.Count)//no more previsions
+                            step++;
+                            if (step >= previsions.Count)//no more previsions
                                 break;
                         }
                         //adds future previsions
-                        while (signalId < previsions.Count)
+                        while (step < previsions.Count)
                         {
-                            DateTime timePrevision = timeUpper.AddMinutes(ms.TimeResolution * (signalId + 1));
+                            DateTime timePrevision = timeUpper.AddMinutes(ms.TimeResolution * (step + 1));
                             odb.AddParameter("@id", ms.Id, ParameterDirection.Input);
                             odb.AddParameter("@timePrevision", timePrevision, ParameterDirection.Input);
                             odb.AddParameter("@profileId", (int)ProfilerParameters.ParameterTypes.Occupancy);
-                            odb.AddParameter("@measure", previsions[signalId], ParameterDirection.Input);
-                            if (signalId == 0)
+                            odb.AddParameter("@measure", previsions[step], ParameterDirection.Input);
+                            if (step == 0)
                             {
                                 odb.AddParameter("@alpha", tm.OccupancyFilter.Alpha);
                                 odb.AddParameter("@beta", tm.OccupancyFilter.Beta);
@@ -803,7 +803,7 @@ namespace Calrara.Server.Services.Profiler.Devices
                                 odb.AddParameter("@P21", null, SqlDbType.Real);
                             }
                             odb.ExecuteNonQuery(command2, true);
-                            signalId++;
+                            step++;
                         }
                     }
                     else
