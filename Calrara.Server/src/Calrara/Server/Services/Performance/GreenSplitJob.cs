@@ -211,7 +211,7 @@ namespace Calrara.Server.Services.Performance
                 return 0;
             }
 
-            var byIntersection = new Accumulator();
+            var ofMovement = new Accumulator();
             var ofIntersection = new Accumulator();
 
             foreach (DataRow r in t.Rows)
@@ -219,8 +219,8 @@ namespace Calrara.Server.Services.Performance
                 int IntersID = CastSQL.SqlToInt(r[0]);
                 int MovementID = CastSQL.SqlToInt(r[1]);
                 float SatFlow = CastSQL.SqlToFloat(r[2]);
-                int colorA = CastSQL.SqlToInt(r[3]);
-                int colorB = CastSQL.SqlToInt(r[4]);
+                int signalGroupId = CastSQL.SqlToInt(r[3]);
+                int secondSignalGroupId = CastSQL.SqlToInt(r[4]);
                 float x1 = CastSQL.SqlToFloat(r[5]);
                 float x2 = CastSQL.SqlToFloat(r[6]);
                 float x3 = CastSQL.SqlToFloat(r[7]);
@@ -232,22 +232,22 @@ namespace Calrara.Server.Services.Performance
                 s = x1 / s;
                 // A movement with two signal groups appears on two adjacent rows. The first row is
                 // kept, and the second adds its share and averages the accuracy.
-                if (colorB != 0)
+                if (secondSignalGroupId != 0)
                 {
-                    if (byIntersection.id == 0)
+                    if (ofMovement.id == 0)
                     {
-                        byIntersection.id = MovementID;
-                        byIntersection.value = s;
-                        byIntersection.accur = x3;
+                        ofMovement.id = MovementID;
+                        ofMovement.value = s;
+                        ofMovement.accur = x3;
                         continue;
                     }
-                    else if (byIntersection.id == MovementID)
+                    else if (ofMovement.id == MovementID)
                     {
-                        s = s + byIntersection.value;
-                        x3 = (x3 + byIntersection.accur) / 2;
+                        s = s + ofMovement.value;
+                        x3 = (x3 + ofMovement.accur) / 2;
                     }
                 }
-                byIntersection.id = 0;
+                ofMovement.id = 0;
                 if (s > 0)
                 {
                     float v = DynSatFlow(MovementID, sqlEnd, sqlTimestampSatFlow);
