@@ -297,8 +297,8 @@ namespace Calrara.Server.Services
 					if(job.LastRun != null) 
 					{
 						DateTime actualTime = DateTime.Now;
-						TimeSpan tsRemaining = actualTime.Subtract(job.LastRun.GetValueOrDefault());           
-						condition = (tsRemaining.TotalMinutes > 1);
+						TimeSpan tsElapsed = actualTime.Subtract(job.LastRun.GetValueOrDefault());           
+						condition = (tsElapsed.TotalMinutes > 1);
 					}
 					
 					if(condition) 

@@ -493,10 +493,9 @@ namespace Calrara.Server.Services
                             var lastName = Convert.ToString(obj.GetType().GetProperty("LastName").GetValue(obj));
                             var scheduled = (bool)obj.GetType().GetProperty("Scheduled").GetValue(obj);
 
-                            foreach (var key in signalControllersWithListOfObjects.Keys)
+                            foreach (var controllerID in signalControllersWithListOfObjects.Keys)
                             {
-                                var objType = key;
-                                var obj_type_data = signalControllersWithListOfObjects[objType];
+                                var obj_type_data = signalControllersWithListOfObjects[controllerID];
 
                                 if (obj_type_data.ContainsKey("alarms"))
                                 {
@@ -512,7 +511,7 @@ namespace Calrara.Server.Services
                                             var objectInstanceId = errDta[0];
                                             var severityID = errDta[1];
                                             var elaborated = errDta[2];
-                                            var selectedSeverityID = errDta[3];
+                                            var serviceLevelID = errDta[3];
                                             var selectedAreaID = errDta[4];
                                             var isEscalation = errDta[5];
 
@@ -528,7 +527,7 @@ namespace Calrara.Server.Services
                                                 inner join NS_Contacts C on C.ContactID = CG.ContactID
                                                 inner join Intersections I on I.MaintenanceAreaID = NSC.AreaID
                                                 inner join Controllers CC on CC.ControllerID = I.ControllerID
-                                                where C.ContactID = " + contactID.ToString() + " and NSC.AreaID = " + selectedAreaID.ToString() + " and CC.ControllerID = " + objType.ToString() + " and NSC.ServiceLevelID = " + selectedSeverityID.ToString() + " and G.GroupID = " + groupID.ToString() + @"
+                                                where C.ContactID = " + contactID.ToString() + " and NSC.AreaID = " + selectedAreaID.ToString() + " and CC.ControllerID = " + controllerID.ToString() + " and NSC.ServiceLevelID = " + serviceLevelID.ToString() + " and G.GroupID = " + groupID.ToString() + @"
                                             ";
 
                                             // For ordinary alarms, anything already recorded for
@@ -569,7 +568,7 @@ namespace Calrara.Server.Services
                                         if (highestSeverityInList >= SeverityLevelToByPassScheduling)
                                         {
                                             if (verboseLogging)
-                                                Calrara.Server.Util.Logger.Instance.Debug("User " + contactID.ToString() + ", Group " + groupID.ToString() + "  scheduled for notification for controller " + objType.ToString() + ",reason:  maxSeverity(" +
+                                                Calrara.Server.Util.Logger.Instance.Debug("User " + contactID.ToString() + ", Group " + groupID.ToString() + "  scheduled for notification for controller " + controllerID.ToString() + ",reason:  maxSeverity(" +
                                                     highestSeverityInList.ToString() + ") >= SeverityLevelToByPassScheduling(" + SeverityLevelToByPassScheduling.ToString() + ")");
                                             sentNotification = true; //forzo l'invio indipendentemente dalla possibilità di essere reperibile o meno
                                         }
@@ -607,7 +606,7 @@ namespace Calrara.Server.Services
                                                 {
                                                     var severityID = objectInfo[1];
                                                     var elaborated = objectInfo[2];
-                                                    var selectedSeverityID = objectInfo[3];
+                                                    var serviceLevelID = objectInfo[3];
                                                     var selectedAreaID = objectInfo[4];
                                                     var isEscalation = objectInfo[5];
 

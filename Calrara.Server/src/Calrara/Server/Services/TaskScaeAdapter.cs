@@ -507,14 +507,14 @@ namespace Calrara.Server.Services
             msgOut.bSenderType = 3;     // Scae
             msgOut.idSender = idContr;
 
-            int nSensors = msgScae.vBuffer[ixdata++];
+            int nGroups = msgScae.vBuffer[ixdata++];
             // Each group entry is a pair of group index and colour, so the count is clamped to the
             // number of whole pairs left.
-            nSensors = Math.Min(nSensors, (msgScae.iLen - ixdata) / 2);
+            nGroups = Math.Min(nGroups, (msgScae.iLen - ixdata) / 2);
 
 
             byte maxg = 0;
-            for (int i = 0; i < nSensors; i++)
+            for (int i = 0; i < nGroups; i++)
             {
                 maxg = Math.Max(maxg, msgScae.vBuffer[ixdata + i * 2]);
             }
@@ -526,7 +526,7 @@ namespace Calrara.Server.Services
             msgOut.bGroups = maxg;
             msgOut.vGroupCol = new byte[maxg];
 
-            for (int i = 0; i < nSensors; i++)
+            for (int i = 0; i < nGroups; i++)
             {
                 int ig = msgScae.vBuffer[ixdata++] - 1;
                 // This check always passes, because every index is at most maxg. If it failed, the

@@ -874,9 +874,9 @@ namespace Calrara.Server.Services
 					try
 					{
 						string strUpdate = CastSQL.ToSQL(omniamsg.timestamp);
-						int contr = omniamsg.idSender;
+						int contrId = omniamsg.idSender;
 
-						CController contrClass = OmniaDatabase.Instance.GetController(contr);
+						CController contrClass = OmniaDatabase.Instance.GetController(contrId);
 						if (contrClass == null)
 							return;
 
@@ -897,13 +897,13 @@ namespace Calrara.Server.Services
 								{
 									if (OmniaDatabase.Instance.BulkInsertPeriod == 0)
 									{
-										command = "insert into TM_IOActivity (ControllerID, IOType, ProgressID, [Timestamp], Active) values (" + contr + ", 1, " + (i + 1) + ", " + strUpdate + ", " + (bAct ? "1" : "0") + ")";
+										command = "insert into TM_IOActivity (ControllerID, IOType, ProgressID, [Timestamp], Active) values (" + contrId + ", 1, " + (i + 1) + ", " + strUpdate + ", " + (bAct ? "1" : "0") + ")";
 										OmniaDatabase.Instance.ExecSQL(command, true);
 									}
 									else
 									{
 										DataRow r = dtIO.NewRow();
-										r[0] = contr;
+										r[0] = contrId;
 										r[1] = 1;	// INPUT
 										r[2] = i + 1;
 										r[3] = omniamsg.timestamp;
@@ -933,13 +933,13 @@ namespace Calrara.Server.Services
 								{
 									if (OmniaDatabase.Instance.BulkInsertPeriod == 0)
 									{
-										command = "insert into TM_IOActivity (ControllerID, IOType, ProgressID, [Timestamp], Active) values (" + contr + ", 0, " + (i + 1) + ", " + strUpdate + ", " + (bAct ? "1" : "0") + ")";
+										command = "insert into TM_IOActivity (ControllerID, IOType, ProgressID, [Timestamp], Active) values (" + contrId + ", 0, " + (i + 1) + ", " + strUpdate + ", " + (bAct ? "1" : "0") + ")";
 										OmniaDatabase.Instance.ExecSQL(command, true);
 									}
 									else
 									{
 										DataRow r = dtIO.NewRow();
-										r[0] = contr;
+										r[0] = contrId;
 										r[1] = 0; // OUTPUT
 										r[2] = i + 1;
 										r[3] = omniamsg.timestamp;

@@ -414,16 +414,16 @@ namespace Calrara.Server.Services.Plugins.ReportConfiguration
                                         // entity does not carry it.
                                         dl.AddParameter("UserID", row["UserID"]);
                                         dl.AddParameter("MimeType", "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet");
-                                        int tempId = -1;
+                                        int downloadId = -1;
                                         dl.CommandType = CommandType.StoredProcedure;
                                         // The id returned by Downloads_AddDownload becomes the
                                         // on-disk file name, so the workbook is renamed to that id
                                         // in the same folder.
-                                        dl.ExecuteScalar("Downloads_AddDownload", ref tempId, 0);
+                                        dl.ExecuteScalar("Downloads_AddDownload", ref downloadId, 0);
 
                                         // Move Excel file
                                         string source = Path.Combine(r.fullPathFileName, r.dynamicFileName);
-                                        string dest = Path.Combine(r.fullPathFileName, tempId.ToString().Trim());
+                                        string dest = Path.Combine(r.fullPathFileName, downloadId.ToString().Trim());
 
                                         // Directory.Exists on a file path is false, so the move
                                         // runs whenever source is not a folder.
