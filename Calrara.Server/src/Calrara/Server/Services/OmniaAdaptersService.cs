@@ -663,7 +663,7 @@ namespace Calrara.Server.Services
                     //
                     // Aggiorna m_adaptersList
                     //
-                    OmniaMsgAdapter om1 = m_adaptersList[_key];
+                    OmniaMsgAdapter adapter = m_adaptersList[_key];
                     
                     string adts = om.Adapter.StatusTime.GetDatetimeToString();
                     string sqlStatus = @"
@@ -673,7 +673,7 @@ namespace Calrara.Server.Services
                                    ,[AdapterStatusID]
                                    ,[LastUpdateTime])
                              VALUES
-                                   (" + om1.AdapterID.ToString() + @"
+                                   (" + adapter.AdapterID.ToString() + @"
                                    ," + adts + @"
                                    ,2
                                    ," + adts + ")";
@@ -684,9 +684,9 @@ namespace Calrara.Server.Services
 
                     // Status 2 is set with the message's time. The expiry pass later turns it into
                     // a new status-0 row once it is older than the expiration period.
-                    om1.Status = 2;
-                    om1.StatusTime = om.Adapter.StatusTime;
-                    m_adaptersList[_key] = om1;
+                    adapter.Status = 2;
+                    adapter.StatusTime = om.Adapter.StatusTime;
+                    m_adaptersList[_key] = adapter;
                 }
             }
         }

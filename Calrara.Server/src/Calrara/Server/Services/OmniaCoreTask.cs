@@ -458,10 +458,10 @@ namespace Calrara.Server.Services
 
         private void GenerateAlarmOnTaskDown()
         {
-            OmniaAlarmsService alarmOAPC = (OmniaAlarmsService)father.FindKnownService(typeof(OmniaAlarmsService));
+            OmniaAlarmsService alarmsService = (OmniaAlarmsService)father.FindKnownService(typeof(OmniaAlarmsService));
 
             // Without a running alarm service, the down alarm is dropped with only a warning.
-            if (null == alarmOAPC || alarmOAPC.Status != ServiceControllerStatus.Running)
+            if (null == alarmsService || alarmsService.Status != ServiceControllerStatus.Running)
             {
                 Warning("Alarm for Task status down, lost since Alarm Service is not available");
                 return;
@@ -491,14 +491,14 @@ namespace Calrara.Server.Services
             // Adding notifications
             data.AddAlarm(notification);
 
-            alarmOAPC.AddSoftwareModuleAlarms(data);
+            alarmsService.AddSoftwareModuleAlarms(data);
         }
 
         private void ClearAlarmsOnTaskWakeUp()
         {
-            OmniaAlarmsService alarmOAPC = (OmniaAlarmsService)father.FindKnownService(typeof(OmniaAlarmsService));
+            OmniaAlarmsService alarmsService = (OmniaAlarmsService)father.FindKnownService(typeof(OmniaAlarmsService));
 
-            if (null == alarmOAPC || alarmOAPC.Status != ServiceControllerStatus.Running)
+            if (null == alarmsService || alarmsService.Status != ServiceControllerStatus.Running)
             {
                 Warning("Alarms clear for Task status up will be lost since Alarm Service is not available");
                 return;
@@ -516,7 +516,7 @@ namespace Calrara.Server.Services
             data.Alarms = new List<SoftwareModuleAlarm>();
 
             // Just send to clear all
-            alarmOAPC.AddSoftwareModuleAlarms(data);
+            alarmsService.AddSoftwareModuleAlarms(data);
         }
 
     }

@@ -176,22 +176,22 @@ namespace Calrara.Server.Services
 			
 			// This job keeps the activity's default CommandTimeout of 180. The other built-in jobs
 			// set 0.
-			OmniaDatabaseActivity job2 = new OmniaDatabaseActivity();
-			job2.Title = "Database statistics collector";
-			job2.ActivityTypeProperty = OmniaDatabaseActivity.ActivityType.SQLStatement;
-			job2.Command = "EXEC AddStatsOnDBStatistics";
-			job2.Description = "Save database statistics";
-			job2.ScheduleAt("0", "4", "", "", "1");
-			Activities.Add(job2);
+			OmniaDatabaseActivity statisticsJob = new OmniaDatabaseActivity();
+			statisticsJob.Title = "Database statistics collector";
+			statisticsJob.ActivityTypeProperty = OmniaDatabaseActivity.ActivityType.SQLStatement;
+			statisticsJob.Command = "EXEC AddStatsOnDBStatistics";
+			statisticsJob.Description = "Save database statistics";
+			statisticsJob.ScheduleAt("0", "4", "", "", "1");
+			Activities.Add(statisticsJob);
 			
-            OmniaDatabaseActivity job3 = new OmniaDatabaseActivity();
-			job3.ActivityTypeProperty = OmniaDatabaseActivity.ActivityType.SQLStatement;
-			job3.Title = "Database performance optimizer";
-			job3.Description = "Optimize indexes";
-			job3.Command = "EXEC IndexesOptimize";
-			job3.CommandTimeout = 0;
-			job3.ScheduleAt("0", "3", "", "", "0");
-			Activities.Add(job3);			
+            OmniaDatabaseActivity optimizerJob = new OmniaDatabaseActivity();
+			optimizerJob.ActivityTypeProperty = OmniaDatabaseActivity.ActivityType.SQLStatement;
+			optimizerJob.Title = "Database performance optimizer";
+			optimizerJob.Description = "Optimize indexes";
+			optimizerJob.Command = "EXEC IndexesOptimize";
+			optimizerJob.CommandTimeout = 0;
+			optimizerJob.ScheduleAt("0", "3", "", "", "0");
+			Activities.Add(optimizerJob);			
 			
             OmniaDatabaseActivity event_Job = new OmniaDatabaseActivity();
 			event_Job.ActivityTypeProperty = OmniaDatabaseActivity.ActivityType.SQLStatement;

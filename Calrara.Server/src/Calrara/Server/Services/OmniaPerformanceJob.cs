@@ -21,25 +21,25 @@ namespace Calrara.Server.Services
         private void CalculateNextRun()
         {
             DateTime now = DateTime.Now;
-            DateTime dateTime = now.Date.AddSeconds((double)this.Offset);
-            int num2;
+            DateTime runToday = now.Date.AddSeconds((double)this.Offset);
+            int dueTime;
 
-            if (dateTime > now)
+            if (runToday > now)
             {
-                num2 = ((int)((dateTime - now).TotalMilliseconds)) + 1;
+                dueTime = ((int)((runToday - now).TotalMilliseconds)) + 1;
             }
             else
             {
-                num2 = ((int)((dateTime.AddSeconds((double)Interval) - now).TotalMilliseconds)) + 1;
-                if(num2 < 0)
+                dueTime = ((int)((runToday.AddSeconds((double)Interval) - now).TotalMilliseconds)) + 1;
+                if(dueTime < 0)
                 {
-                    num2 = num2 % (Interval * 1000) + Interval*1000;
-                    if (num2 < 1000)
-                        num2 += Interval * 1000;
+                    dueTime = dueTime % (Interval * 1000) + Interval*1000;
+                    if (dueTime < 1000)
+                        dueTime += Interval * 1000;
                 }
             }
-            GlobalTimer = new Timer(GlobalTimerCallBack, null, num2, -1);
-            NextRun = now.AddMilliseconds((double)num2);
+            GlobalTimer = new Timer(GlobalTimerCallBack, null, dueTime, -1);
+            NextRun = now.AddMilliseconds((double)dueTime);
         }
 
         private void ExecuteJob(object o)

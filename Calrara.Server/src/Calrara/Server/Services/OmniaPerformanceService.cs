@@ -108,12 +108,12 @@ namespace Calrara.Server.Services
 
         public OmniaPerformanceJob FindJob(string jobName)
         {
-            for (int temp = 0; temp < Jobs.Count; temp++)
+            for (int i = 0; i < Jobs.Count; i++)
             {
-                OmniaPerformanceJob temporaryJob = ((OmniaPerformanceJob)Jobs[temp]);
-                if (temporaryJob.Name == jobName)
+                OmniaPerformanceJob job = ((OmniaPerformanceJob)Jobs[i]);
+                if (job.Name == jobName)
                 {
-                    return temporaryJob;
+                    return job;
                 }
             }
             return null;
