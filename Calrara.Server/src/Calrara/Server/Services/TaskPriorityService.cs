@@ -18,19 +18,19 @@ namespace Calrara.Server.Services
 
         public override void Work()
         {
-            OmniaMsg priorityEvalMsg = null;
+            OmniaMsg priorityMsg = null;
 
             // Drains the inbox until ReadInbox returns null, so one Work call handles every queued
             // message. Message types other than 8 and 9 are read and dropped.
-            while ((priorityEvalMsg = (OmniaMsg)ReadInbox()) != null)
+            while ((priorityMsg = (OmniaMsg)ReadInbox()) != null)
             {
                 OmniaMsgBusPassage busPassageMsg = null;
-                switch (priorityEvalMsg.bType)
+                switch (priorityMsg.bType)
                 {
                     // Type 8 is the bus passage message. Its decoder always returns an object and
                     // marks undecodable packets with Skip instead of returning null.
                     case (byte)eOmniaServerMsgSubType.PRIORITY_REQUEST:
-                        busPassageMsg = getBusPassageMsg(priorityEvalMsg);
+                        busPassageMsg = getBusPassageMsg(priorityMsg);
                         if(!busPassageMsg.Skip)
                         {
                             if(!DoInsertBusPassageMsg(busPassageMsg))
@@ -42,13 +42,13 @@ namespace Calrara.Server.Services
                     // Type 9 is the aggregate priority evaluation message. Its decoder returns
                     // null when the packet is too short.
                     case (byte)eOmniaServerMsgSubType.PRIORITY_EVALUATION:
-                        OmniaMsgPriorityEvaluation souceMsg = getPriorityEvaluationMsg(priorityEvalMsg);
-                        if(souceMsg == null)
+                        OmniaMsgPriorityEvaluation evaluationMsg = getPriorityEvaluationMsg(priorityMsg);
+                        if(evaluationMsg == null)
                             break;
-                        if(!DoInsertPriorityEvalMsg(souceMsg))
+                        if(!DoInsertPriorityEvalMsg(evaluationMsg))
                             Error("Failed DB insertion on Aggregate Priority Eval Msg Type");
                         else
-                            Info("Inserted Aggregate Priority Eval Msg for Controller " + souceMsg.ControllerId );
+                            Info("Inserted Aggregate Priority Eval Msg for Controller " + evaluationMsg.ControllerId );
                         break;
 
                 }
@@ -104,7 +104,7 @@ namespace Calrara.Server.Services
         /// </summary>
         private OmniaMsgBusPassage getBusPassageMsg(OmniaMsg message)
         {
-            OmniaMsgBusPassage souceMsg = new OmniaMsgBusPassage();
+            OmniaMsgBusPassage busPassageMsg = new OmniaMsgBusPassage();
             byte[] buffer = message.PacketBytes;
             int pos = 18;
             int ControllerId;
@@ -126,8 +126,8 @@ namespace Calrara.Server.Services
             if (buffer == null || buffer.Length < pos + 52)
             {
                 Error("Bus Passage Msg packet too short: " + (buffer == null ? 0 : buffer.Length) + " bytes");
-                souceMsg.Skip = true;
-                return souceMsg;
+                busPassageMsg.Skip = true;
+                return busPassageMsg;
             }
 
             // The timestamp is decoded first so that a packet with an impossible date is skipped
@@ -145,13 +145,13 @@ namespace Calrara.Server.Services
                 // Out-of-range parts, such as month 0 or hour 24, make the DateTime constructor
                 // throw. That lands in the catch below and the message is skipped.
                 timestamp = new DateTime(year, month, day, hours, minutes, seconds);
-                souceMsg.timestamp = timestamp;
+                busPassageMsg.timestamp = timestamp;
             }
             catch (Exception e0) {
                 string emsg = "Exception on decode arrival time: " + e0.Message;
                 Error(emsg);
-                souceMsg.Skip = true;
-                return souceMsg;
+                busPassageMsg.Skip = true;
+                return busPassageMsg;
             }
 
             // The arithmetic runs in int and is unchecked, so a top byte of 128 or more wraps to a
@@ -185,36 +185,36 @@ namespace Calrara.Server.Services
             // set, so the caller still inserts the message.
             if(ControllerId > 0)
             {
-                souceMsg.ControllerId = ControllerId;
+                busPassageMsg.ControllerId = ControllerId;
                 // A zero movement or signal group is stored as null.
-                souceMsg.MovementId = (MovementId == 0)? (int?) null : MovementId;
-                souceMsg.SignalGroupId = (SignalGroupId == 0) ? (short?)null : SignalGroupId;
-                souceMsg.RouteId = RouteId;
-                souceMsg.Trip = TripId;
-                souceMsg.Vehicle = VehicleId;
-                souceMsg.Weight = VehicleWeight;
+                busPassageMsg.MovementId = (MovementId == 0)? (int?) null : MovementId;
+                busPassageMsg.SignalGroupId = (SignalGroupId == 0) ? (short?)null : SignalGroupId;
+                busPassageMsg.RouteId = RouteId;
+                busPassageMsg.Trip = TripId;
+                busPassageMsg.Vehicle = VehicleId;
+                busPassageMsg.Weight = VehicleWeight;
                 // 32767 (0x7FFF) is the "no value" sentinel for the signed 16-bit fields. It is
                 // mapped to null so the database receives NULL instead of the sentinel.
-                souceMsg.FirstArrivalPrediction = (FirstArrPred == 32767) ? (short?) null : FirstArrPred;
-                souceMsg.FirstPredictionAt = (FirstArrGap == 32767) ? (short?)null : FirstArrGap;
-                souceMsg.FirstGreenStart = (FirstGreen == 32767) ? (short?) null : FirstGreen;
-                souceMsg.FirstGreenEnd = (FirstGreenGap == 32767) ? (short?)null : FirstGreenGap;
-                souceMsg.CrossingGreenStart = (CrossGreenStart ==  32767) ? (short?) null : CrossGreenStart;
-                souceMsg.CrossingGreenEnd = (CrossGreenEnd == 32767) ? (short?) null : CrossGreenEnd;
-                souceMsg.CrossingTime = (CrossingTime == 32767) ?(short?)null : CrossingTime;
-                souceMsg.CrossingConfirmation = (CrossingConfirm == 32767)? (short?)null :CrossingConfirm;
+                busPassageMsg.FirstArrivalPrediction = (FirstArrPred == 32767) ? (short?) null : FirstArrPred;
+                busPassageMsg.FirstPredictionAt = (FirstArrGap == 32767) ? (short?)null : FirstArrGap;
+                busPassageMsg.FirstGreenStart = (FirstGreen == 32767) ? (short?) null : FirstGreen;
+                busPassageMsg.FirstGreenEnd = (FirstGreenGap == 32767) ? (short?)null : FirstGreenGap;
+                busPassageMsg.CrossingGreenStart = (CrossGreenStart ==  32767) ? (short?) null : CrossGreenStart;
+                busPassageMsg.CrossingGreenEnd = (CrossGreenEnd == 32767) ? (short?) null : CrossGreenEnd;
+                busPassageMsg.CrossingTime = (CrossingTime == 32767) ?(short?)null : CrossingTime;
+                busPassageMsg.CrossingConfirmation = (CrossingConfirm == 32767)? (short?)null :CrossingConfirm;
                 // The unsigned 16-bit fields use 65535 as the sentinel, and the single-byte fields
                 // use 255.
-                souceMsg.WaitingTime = (ArrPredWaitingTime == 65535)? (ushort?)null : ArrPredWaitingTime;
+                busPassageMsg.WaitingTime = (ArrPredWaitingTime == 65535)? (ushort?)null : ArrPredWaitingTime;
                 // PredictionsNumber, RouteId, Trip, Vehicle and Weight have no sentinel and are
                 // copied as they are.
-                souceMsg.PredictionsNumber = ArrPredNumber;
-                souceMsg.ArrivalTimeAdjustment = (ArrivalTimeAdjustment == 32767)? (short?) null : ArrivalTimeAdjustment;
-                souceMsg.PollingPeriod = (PollingPeriod == 65535) ? (ushort?) null : PollingPeriod;
-                souceMsg.JumpAhead = (JumpAhead == 255) ? (byte?) null : JumpAhead;
-                souceMsg.JumpBack = (JumpBack == 255) ? (byte?) null : JumpBack;
+                busPassageMsg.PredictionsNumber = ArrPredNumber;
+                busPassageMsg.ArrivalTimeAdjustment = (ArrivalTimeAdjustment == 32767)? (short?) null : ArrivalTimeAdjustment;
+                busPassageMsg.PollingPeriod = (PollingPeriod == 65535) ? (ushort?) null : PollingPeriod;
+                busPassageMsg.JumpAhead = (JumpAhead == 255) ? (byte?) null : JumpAhead;
+                busPassageMsg.JumpBack = (JumpBack == 255) ? (byte?) null : JumpBack;
             }
-            return souceMsg;
+            return busPassageMsg;
 
         }
 
@@ -224,14 +224,14 @@ namespace Calrara.Server.Services
         /// </summary>
         private OmniaMsgPriorityEvaluation getPriorityEvaluationMsg(OmniaMsg message)
         {
-            OmniaMsgPriorityEvaluation souceMsg = new OmniaMsgPriorityEvaluation();
+            OmniaMsgPriorityEvaluation evaluationMsg = new OmniaMsgPriorityEvaluation();
             // The header timestamp and the raw bytes are carried over. This packet has no date
             // fields of its own.
-            souceMsg.timestamp = message.timestamp;
-            souceMsg.PacketBytes = message.PacketBytes;
+            evaluationMsg.timestamp = message.timestamp;
+            evaluationMsg.PacketBytes = message.PacketBytes;
 
 
-            byte[] buffer = souceMsg.PacketBytes;
+            byte[] buffer = evaluationMsg.PacketBytes;
 
             #region Decoding
 
@@ -257,22 +257,22 @@ namespace Calrara.Server.Services
             // and the object is still returned for insertion.
             if(ControllerId > 0)
             {
-                souceMsg.ControllerId = ControllerId;
-                souceMsg.RouteId = RouteId;
-                souceMsg.Runs = Runs;
+                evaluationMsg.ControllerId = ControllerId;
+                evaluationMsg.RouteId = RouteId;
+                evaluationMsg.Runs = Runs;
                 // 65535 marks a missing average wait, and 255 marks a missing byte field.
-                souceMsg.AverageWaitingTime = (AvgWaitTime == 65535) ? (ushort?) null : AvgWaitTime;
-                souceMsg.NoWait = (NoWait == 255)? (byte?)null : NoWait;
-                souceMsg.ShortWait = (ShortWait == 255)? (byte?)null : ShortWait;
-                souceMsg.GreenSplit = (GreenSplit == 255)? (byte?)null : GreenSplit;
-                souceMsg.AverageRandomWaitingTime= (AvgRanWaitTime == 255)? (byte?)null : AvgRanWaitTime;
-                souceMsg.ArrivalTimeAdjustment = (ArrTimeAdj == 65535)? (ushort?)null : ArrTimeAdj;
-                souceMsg.Polling = (Polling == 65535)? (ushort?)null : Polling;
+                evaluationMsg.AverageWaitingTime = (AvgWaitTime == 65535) ? (ushort?) null : AvgWaitTime;
+                evaluationMsg.NoWait = (NoWait == 255)? (byte?)null : NoWait;
+                evaluationMsg.ShortWait = (ShortWait == 255)? (byte?)null : ShortWait;
+                evaluationMsg.GreenSplit = (GreenSplit == 255)? (byte?)null : GreenSplit;
+                evaluationMsg.AverageRandomWaitingTime= (AvgRanWaitTime == 255)? (byte?)null : AvgRanWaitTime;
+                evaluationMsg.ArrivalTimeAdjustment = (ArrTimeAdj == 65535)? (ushort?)null : ArrTimeAdj;
+                evaluationMsg.Polling = (Polling == 65535)? (ushort?)null : Polling;
             }
 
             #endregion
 
-            return souceMsg;
+            return evaluationMsg;
         }
     }
 }

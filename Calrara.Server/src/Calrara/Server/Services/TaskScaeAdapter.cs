@@ -401,7 +401,7 @@ namespace Calrara.Server.Services
             // Only 3 of the 5 bytes per alarm are kept.
             msgOut.vAlarmTerns = new byte[msgOut.bNAlarms * 3];
             int jdstidx = 0;
-            for (int iard = 0; iard < msgOut.bNAlarms; iard++)
+            for (int iAlarm = 0; iAlarm < msgOut.bNAlarms; iAlarm++)
             {
                 msgOut.vAlarmTerns[jdstidx++] = msgScae.vBuffer[ixdata++];
                 msgOut.vAlarmTerns[jdstidx++] = msgScae.vBuffer[ixdata++];

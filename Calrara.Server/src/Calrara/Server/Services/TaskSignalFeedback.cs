@@ -655,15 +655,15 @@ namespace Calrara.Server.Services
 					}
 
 					// send to all clients, if any
-					DateTime	tTemp;
+					DateTime	tTimeout;
 					COnLineClient client;
 					int			iPos;
 
-					tTemp = DateTime.Now.AddSeconds(-60);
+					tTimeout = DateTime.Now.AddSeconds(-60);
 					iPos = 0;
 					while ((client = contr.picture.GetNextOnLineClient(ref iPos)) != null)
 					{
-						if (client.m_tLastReq < tTemp)		// SGC timed out
+						if (client.m_tLastReq < tTimeout)		// SGC timed out
 						{
 							Info("Client timed out on controller " + contrID);
 							contr.picture.RemoveClient(client);

@@ -297,7 +297,7 @@ namespace Calrara.Server.Services
         
         private Int32? getControllerFromIntersection(Int32 intersectionID)
         {
-            Int32? toRetur = null;
+            Int32? controllerId = null;
 
             lock(hashTableLock)
             {
@@ -305,10 +305,10 @@ namespace Calrara.Server.Services
                 {
                     // The stored value can be null when the intersection has no controller;
                     // callers treat that the same as an unknown intersection.
-                    toRetur = (Int32?)_htControllers[intersectionID];
+                    controllerId = (Int32?)_htControllers[intersectionID];
                 }
             }
-            return toRetur;
+            return controllerId;
         }
 
         /// <summary>

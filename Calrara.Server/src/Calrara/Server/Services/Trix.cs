@@ -231,31 +231,31 @@ namespace Calrara.Server.Services
             for (int k = 0; k < tblQ.Rows.Count; k++)
             {
                 int idMov = Convert.ToInt32(tblQ.Rows[k][1]);
-                Movement cc = null;
+                Movement mov = null;
                 for (; pos < _listMov.Count; pos++)
                 {
-                    cc = (Movement)_listMov[pos];
-                    if (idMov <= cc.idMov)
+                    mov = (Movement)_listMov[pos];
+                    if (idMov <= mov.idMov)
                     {
                         break;
                     }
                 }
                 // Rows for movements not in the list, such as ones without a destination, are
                 // logged and dropped.
-                if (cc == null || cc.idMov != idMov)
+                if (mov == null || mov.idMov != idMov)
                 {
                     AddEvent(Logger.EventType.Warning, "Unknown movement " + idMov.ToString());
                 }
                 else
                 {
                     // sum all totals
-                    cc.fQTime += Convert.ToSingle(tblQ.Rows[k][3]);
-                    cc.fVeh += Convert.ToSingle(tblQ.Rows[k][5]);
-                    cc.fCycle += Convert.ToSingle(tblQ.Rows[k][2]);
-                    cc.fQueue += Convert.ToSingle(tblQ.Rows[k][4]);
-                    cc.fRefQ += Convert.ToSingle(tblQ.Rows[k][7]);
-                    cc.fTCong += Convert.ToSingle(tblQ.Rows[k][6]);
-                    cc.nCycles ++;
+                    mov.fQTime += Convert.ToSingle(tblQ.Rows[k][3]);
+                    mov.fVeh += Convert.ToSingle(tblQ.Rows[k][5]);
+                    mov.fCycle += Convert.ToSingle(tblQ.Rows[k][2]);
+                    mov.fQueue += Convert.ToSingle(tblQ.Rows[k][4]);
+                    mov.fRefQ += Convert.ToSingle(tblQ.Rows[k][7]);
+                    mov.fTCong += Convert.ToSingle(tblQ.Rows[k][6]);
+                    mov.nCycles ++;
                     nCycleTot ++;
                 }
             }
