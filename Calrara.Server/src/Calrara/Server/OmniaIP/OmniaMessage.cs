@@ -106,9 +106,8 @@ namespace Calrara.Server.OmniaIP
         {
             // Rebuilds a little-endian value: bytes 01 02 03 04 give 0x04030201. A high byte of
             // 0x80 or more produces a negative int.
-            int iValue = vBody[iPos] +
+            return vBody[iPos] +
                 ((vBody[iPos + 1] + ((vBody[iPos + 2] + (vBody[iPos + 3] << 8)) << 8)) << 8);
-            return iValue;
         }
         //funcao associar os 2 octetos da versao no Array de bytes
         public static void ShortToByteArray(byte[] vBody, int iPos, short iValue)
@@ -119,13 +118,11 @@ namespace Calrara.Server.OmniaIP
         public static short ByteArrayToShort(byte[] vBody, int iPos)
         {
             // Bytes FF FF give -1 here, while ByteArrayToUShort gives 65535 for the same bytes.
-            short iValue = (short)(vBody[iPos] + (vBody[iPos + 1] << 8));
-            return iValue;
+            return (short)(vBody[iPos] + (vBody[iPos + 1] << 8));
         }
         public static ushort ByteArrayToUShort(byte[] vBody, int iPos)
         {
-            ushort iValue = (ushort)(vBody[iPos] + (vBody[iPos + 1] << 8));
-            return iValue;
+            return (ushort)(vBody[iPos] + (vBody[iPos + 1] << 8));
         }
         #region IOmniaIP Members
         /// <summary>

@@ -122,8 +122,7 @@ namespace Calrara.Server.OmniaIP
 			var contr = Database.OmniaDatabase.Instance.GetController(idAddressee);
 			if (contr == null)
 			{
-				var exc = new System.Exception("Controller command exception, controller not found: id " + idAddressee);
-				throw exc;
+				throw new System.Exception("Controller command exception, controller not found: id " + idAddressee);
 			}
 
 			var msg42 = new OmniaMsgContrCommand();
