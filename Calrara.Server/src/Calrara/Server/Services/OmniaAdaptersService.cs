@@ -450,8 +450,7 @@ namespace Calrara.Server.Services
             }
             catch (Exception ex)
             {
-                string msg = "Exception on StopService(), ex: " + ex.Message;
-                Warning(msg);
+                Warning("Exception on StopService(), ex: " + ex.Message);
             }
             Info("StopService Done");
             return;

@@ -131,8 +131,7 @@ namespace Calrara.Server.Services
                     Status = ActivityStatus.RUNNING;
                     link.CommandTimeout = CommandTimeout;
                     link.CommandType = CommandType.Text;
-                    bool ret = link.ExecuteNonQuery(Command, true);
-                    if (!ret)
+                    if (!link.ExecuteNonQuery(Command, true))
                     {
                         this.Status = ActivityStatus.ERROR; 
                     }

@@ -52,8 +52,7 @@ namespace Calrara.Server.Services
 			// section and its Jobs subsection are created, and AddActivities can open the Jobs
 			// subsection.
 			jobSection = ServiceName + "\\Jobs";
-			object section = OmniaRegistry.Instance.GetSection(ServiceName);
-			if(section == null) 
+			if(OmniaRegistry.Instance.GetSection(ServiceName) == null) 
 			{
 				OmniaRegistry.Instance.WriteSection(ServiceName);
 				OmniaRegistry.Instance.WriteSection(jobSection);
@@ -277,8 +276,7 @@ namespace Calrara.Server.Services
             #endregion Medias check
 
             
-            DateTime n = DateTime.Now;
-			SendToTerminal(n.ToLongTimeString() + " DoActivity");			
+			SendToTerminal(DateTime.Now.ToLongTimeString() + " DoActivity");			
 
 			// One timestamp is taken per tick, so every job is matched against the same instant.
 			DateTime time = DateTime.Now;
@@ -296,8 +294,7 @@ namespace Calrara.Server.Services
 					bool condition = true;
 					if(job.LastRun != null) 
 					{
-						DateTime actualTime = DateTime.Now;
-						TimeSpan tsElapsed = actualTime.Subtract(job.LastRun.GetValueOrDefault());           
+						TimeSpan tsElapsed = DateTime.Now.Subtract(job.LastRun.GetValueOrDefault());           
 						condition = (tsElapsed.TotalMinutes > 1);
 					}
 					
@@ -308,8 +305,7 @@ namespace Calrara.Server.Services
 							Logger.Instance.Debug(ServiceName + " - Log activity " + job.Description +" started...");
 							// Each job runs on its own thread so that a long command does not hold
 							// up the timer callback or the other jobs.
-							Thread h = new Thread(new ThreadStart(job.Start));
-							h.Start();			
+							new Thread(new ThreadStart(job.Start)).Start();			
 						}  
 						catch(Exception) 
 						{

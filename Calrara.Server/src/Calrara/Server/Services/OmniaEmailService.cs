@@ -97,8 +97,7 @@ namespace Calrara.Server.Services
                         SmtpClient smtp = new SmtpClient(SmtpServerAddress, port);// Create the SmtpClient for sending mail
                         if (SmtpServerUsername != "" && SmtpServerPassword != "")   // Add authentication
                         {
-                            System.Net.NetworkCredential nc = new System.Net.NetworkCredential(SmtpServerUsername, SmtpServerPassword);                            
-                            smtp.Credentials = nc;                            
+                            smtp.Credentials = new System.Net.NetworkCredential(SmtpServerUsername, SmtpServerPassword);                            
                         }
 
                         // On any exception the message stays in the list and is tried again on the
@@ -110,35 +109,29 @@ namespace Calrara.Server.Services
                     }
                     catch (ArgumentNullException ex)
                     {
-                        string strInfo = ServiceName + " exception on sending mail, ex: " + ex.Message;
-                        Logger.Instance.Error(strInfo);
+                        Logger.Instance.Error(ServiceName + " exception on sending mail, ex: " + ex.Message);
                     }
                     catch (SmtpFailedRecipientsException ex)
                     {
-                        string strInfo = ServiceName + " exception on sending mail, ex: " + ex.Message;
-                        Logger.Instance.Error(strInfo);
+                        Logger.Instance.Error(ServiceName + " exception on sending mail, ex: " + ex.Message);
                     }
                     catch (SmtpException ex)
                     {
-                        string strInfo = ServiceName + " exception on sending mail, ex: "                            
+                        Logger.Instance.Error(ServiceName + " exception on sending mail, ex: "                            
                                           + "[Message]: " + ex.Message
-                                          + (ex.InnerException != null ? " [InnerEx]:" + ex.InnerException.Message : "");
-                        Logger.Instance.Error(strInfo);
+                                          + (ex.InnerException != null ? " [InnerEx]:" + ex.InnerException.Message : ""));
                     }
                     catch (ObjectDisposedException ex)
                     {
-                        string strInfo = ServiceName + " exception on sending mail, ex: " + ex.Message;
-                        Logger.Instance.Error(strInfo);
+                        Logger.Instance.Error(ServiceName + " exception on sending mail, ex: " + ex.Message);
                     }
                     catch (InvalidOperationException ex)
                     {
-                        string strInfo = ServiceName + " exception on sending mail, ex: " + ex.Message;
-                        Logger.Instance.Error(strInfo);
+                        Logger.Instance.Error(ServiceName + " exception on sending mail, ex: " + ex.Message);
                     }
                     catch (Exception ex)
                     {
-                        string strInfo = ServiceName + " exception on sending mail, ex: " + ex.Message;
-                        Logger.Instance.Error(strInfo);
+                        Logger.Instance.Error(ServiceName + " exception on sending mail, ex: " + ex.Message);
                     }
                 }//for
                 // A full pass over the queue happens once a minute.
@@ -423,8 +416,7 @@ namespace Calrara.Server.Services
 			// are the smtpuser and smtppwd arguments.
 			if (SmtpServerUsername !="") 
 			{
-				System.Net.NetworkCredential nc = new System.Net.NetworkCredential(smtpuser, smtppwd);				
-				smtp.Credentials = nc;				
+				smtp.Credentials = new System.Net.NetworkCredential(smtpuser, smtppwd);				
 			}
 
             smtp.DeliveryMethod = SmtpDeliveryMethod.Network;//avoid to write on c: drive
@@ -434,8 +426,7 @@ namespace Calrara.Server.Services
             try
             {
                 smtp.Send(msg);
-                String strInfo = "OmniaEmailService mail send, from: " + from + " to: " + to + " subject: " + subject;
-                Logger.Instance.Info(strInfo);
+                Logger.Instance.Info("OmniaEmailService mail send, from: " + from + " to: " + to + " subject: " + subject);
                 msg.Dispose();
             }
             catch (Exception excMailNetwork)

@@ -249,9 +249,7 @@ namespace Calrara.Server.Services {
         /// <returns>service information</returns>
         public virtual string GetServiceCard()
         {
-            ServiceControllerStatus status = this.Status;
-
-            return ServiceName + " status " + status.ToString();
+            return ServiceName + " status " + this.Status.ToString();
         }
 
         private static string m_strWorkingFolder = "";
@@ -271,8 +269,7 @@ namespace Calrara.Server.Services {
                     // GetEntryAssembly returns null when called from unmanaged code, for example
                     // some test hosts, and the call throws.
                     String strExeFilePath = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
-                    Char c = Path.DirectorySeparatorChar;
-                    m_strWorkingFolder = strExeFilePath + c;
+                    m_strWorkingFolder = strExeFilePath + Path.DirectorySeparatorChar;
                 }
             }
             return m_strWorkingFolder;

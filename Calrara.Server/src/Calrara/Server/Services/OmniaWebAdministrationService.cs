@@ -21,8 +21,7 @@ namespace Calrara.Server.Services
             try
             {
                 // if webport doesn't exits in registry, create it
-                object temp = Util.OmniaRegistry.Instance.GetSection(this.ServiceName);
-                if (temp == null)
+                if (Util.OmniaRegistry.Instance.GetSection(this.ServiceName) == null)
                 {
                     Util.OmniaRegistry.Instance.WriteSection(this.ServiceName);
                     Util.OmniaRegistry.Instance.WriteKey(this.ServiceName, "webport", 8084);
@@ -30,8 +29,7 @@ namespace Calrara.Server.Services
 
                 int port = (Int32)Util.OmniaRegistry.Instance.GetKey(this.ServiceName, "webport");
 
-                char dirDelimiter = Path.DirectorySeparatorChar;
-                string dirSep = dirDelimiter.ToString();
+                string dirSep = Path.DirectorySeparatorChar.ToString();
                 string webrootpath = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location) + dirSep + "http";
                 Util.Logger.Instance.Info(this.ServiceName + ": try to listen on port: " + port);
 
