@@ -49,8 +49,7 @@ namespace Calrara.Server.Services.Performance
 		{
 			// Flow is scaled by a fixed 800; BPRGenerator converts a fit made at a scale of 1000
 			// to this scale.
-			double a = Math.Pow(flow / 800, BETA0);
-			return TOO + GAMMA * a;
+			return TOO + GAMMA * Math.Pow(flow / 800, BETA0);
 		}
 	}
 	public class BPRGenerator

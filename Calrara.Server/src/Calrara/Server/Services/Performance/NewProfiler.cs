@@ -262,8 +262,7 @@ namespace Calrara.Server.Services.Performance
             // 07:45:00.
             int hour = stepCode / 60;
             int min = stepCode - hour * 60;
-            var time = new TimeSpan(hour, min, 0);
-            return time;
+            return new TimeSpan(hour, min, 0);
         }
 
         /// <summary>

@@ -406,18 +406,15 @@ namespace Calrara.Server.Services.Profiler.Devices
                         // Vai simplesmente copiando as predições...
                         if (filter.HasVehiclesFilter && vehiclesPrevision.Count > 0)
                         {
-                            KalmanFilter vehiclesKalmanFilter = filter.VehiclesFilter;
-                            vehiclesKalmanFilter.SetFuturePredictions(vehiclesPrevision.Count, vehiclesPrevision.ToArray());
+                            filter.VehiclesFilter.SetFuturePredictions(vehiclesPrevision.Count, vehiclesPrevision.ToArray());
                         }
                         if (filter.HasSpeedFilter && speedPrevision.Count > 0)
                         {
-                            KalmanFilter speedKalmanFilter = filter.SpeedFilter;
-                            speedKalmanFilter.SetFuturePredictions(speedPrevision.Count, speedPrevision.ToArray());
+                            filter.SpeedFilter.SetFuturePredictions(speedPrevision.Count, speedPrevision.ToArray());
                         }
                         if (filter.HasOccupancyFilter && occupancyPrevision.Count > 0)
                         {
-                            KalmanFilter occupancyKalmanFilter = filter.OccupancyFilter;
-                            occupancyKalmanFilter.SetFuturePredictions(occupancyPrevision.Count, occupancyPrevision.ToArray());
+                            filter.OccupancyFilter.SetFuturePredictions(occupancyPrevision.Count, occupancyPrevision.ToArray());
                         }
                     }
                 }

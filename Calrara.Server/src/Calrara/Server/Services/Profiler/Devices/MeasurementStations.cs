@@ -362,18 +362,15 @@ namespace Calrara.Server.Services.Profiler.Devices
                     // array length.
                     if (tm.HasVehiclesFilter && vehicles.Count > 0)
                     {
-                        KalmanFilter kalman = tm.VehiclesFilter;
-                        kalman.SetFuturePredictions(vehicles.Count, vehicles.ToArray());
+                        tm.VehiclesFilter.SetFuturePredictions(vehicles.Count, vehicles.ToArray());
                     }
                     if (tm.HasSpeedFilter && speed.Count > 0)
                     {
-                        KalmanFilter kalman = tm.SpeedFilter;
-                        kalman.SetFuturePredictions(speed.Count, speed.ToArray());
+                        tm.SpeedFilter.SetFuturePredictions(speed.Count, speed.ToArray());
                     }
                     if (tm.HasOccupancyFilter && occupancy.Count > 0)
                     {
-                        KalmanFilter kalman = tm.OccupancyFilter;
-                        kalman.SetFuturePredictions(occupancy.Count, occupancy.ToArray());
+                        tm.OccupancyFilter.SetFuturePredictions(occupancy.Count, occupancy.ToArray());
                     }
                 }
             }
