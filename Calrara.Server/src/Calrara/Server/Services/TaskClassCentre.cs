@@ -32,8 +32,7 @@ namespace Calrara.Server.Services
                 string ipaddr = "127.0.0.1";
 
                 string dbase = Environment.GetEnvironmentVariable("dbase");
-                string strf = dbase + "\\processi.ini";
-                Ini.IniFile pini = new Ini.IniFile(strf);
+                Ini.IniFile pini = new Ini.IniFile(dbase + "\\processi.ini");
 
                 // The value is expected as "address port" separated by a space or tab; a missing
                 // or non-numeric port leaves port at 0.

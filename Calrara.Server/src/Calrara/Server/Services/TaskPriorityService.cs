@@ -11,8 +11,7 @@ namespace Calrara.Server.Services
 
         public TaskPriorityService(OmniaCoreService ocs) : base(ocs, 0, 0, 0)
         {
-            TaskUtopiaAdapter adapter = ocs.taskUtopia;
-            adapter.MessageComing += this.adapter_MessageComing;
+            ocs.taskUtopia.MessageComing += this.adapter_MessageComing;
 
         }
 
@@ -148,8 +147,7 @@ namespace Calrara.Server.Services
                 busPassageMsg.timestamp = timestamp;
             }
             catch (Exception e0) {
-                string emsg = "Exception on decode arrival time: " + e0.Message;
-                Error(emsg);
+                Error("Exception on decode arrival time: " + e0.Message);
                 busPassageMsg.Skip = true;
                 return busPassageMsg;
             }

@@ -49,8 +49,7 @@ namespace Calrara.Server.Services
             ipc = new CIPC(2048);
             ipc.EnableFullTrace(OmniaService.GetWorkingFolder() + strTraceFile);
             ipc.strInitFile = OmniaService.GetWorkingFolder() + "spxtcp.dat";
-            int res = ipc.Init_SPX("ScaeAdaptor");
-            if (res != 0)
+            if (ipc.Init_SPX("ScaeAdaptor") != 0)
             {
                 Error(ipc.GetError_SPX(), null);
             }

@@ -47,8 +47,7 @@ namespace Calrara.Server.Services
             ipc.strInitFile = OmniaService.GetWorkingFolder() + "Utatcp.ini";
             // added for debugging purposes: determine names of requestor, responder, buffer
             ipc.EnableFullTrace(OmniaService.GetWorkingFolder() + "ipcUta.log");
-            int res = ipc.Init_SPX(_processName);
-            if (res != 0)
+            if (ipc.Init_SPX(_processName) != 0)
             {
                 Error(ipc.GetError_SPX(), null);
             }            

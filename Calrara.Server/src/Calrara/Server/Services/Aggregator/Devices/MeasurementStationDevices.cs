@@ -63,8 +63,7 @@ namespace Calrara.Server.Services.Aggregator.Devices
                             continue;
                         }
                         
-                        MeasurementStationDevice md = new MeasurementStationDevice(id, timeresolution);
-                        this.Add(id, md);                        
+                        this.Add(id, new MeasurementStationDevice(id, timeresolution));                        
                     }
                 }
             }
