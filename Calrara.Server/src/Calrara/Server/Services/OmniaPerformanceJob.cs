@@ -85,9 +85,9 @@ namespace Calrara.Server.Services
             int nTimeout = 40000;
             try
             {
-                object temp = Util.OmniaRegistry.Instance.GetKey(Parent.ServiceName + @"\Jobs\BPR", "Timeout");
-                if (temp != null)
-                    nTimeout = (Int32)temp;
+                object value = Util.OmniaRegistry.Instance.GetKey(Parent.ServiceName + @"\Jobs\BPR", "Timeout");
+                if (value != null)
+                    nTimeout = (Int32)value;
                 else
                     Util.OmniaRegistry.Instance.WriteKey(Parent.ServiceName + @"\Jobs\BPR", "Timeout", nTimeout);
             }
@@ -95,9 +95,9 @@ namespace Calrara.Server.Services
             int nSleep = 10;
             try
             {
-                object temp = Util.OmniaRegistry.Instance.GetKey(Parent.ServiceName + @"\Jobs\BPR", "Sleep");
-                if (temp != null)
-                    nSleep = (Int32)temp;
+                object value = Util.OmniaRegistry.Instance.GetKey(Parent.ServiceName + @"\Jobs\BPR", "Sleep");
+                if (value != null)
+                    nSleep = (Int32)value;
                 else
                     Util.OmniaRegistry.Instance.WriteKey(Parent.ServiceName + @"\Jobs\BPR", "Sleep", nSleep);
             }
