@@ -89,12 +89,12 @@ namespace Calrara.Controllers.V3
                 if (isValid)
                 {
                     // Set our config filename
-                    string confingIni = "config" + (misticVersion == -1 ? "" : "_ver" + misticVersionString) + ".ini";
+                    string configIni = "config" + (misticVersion == -1 ? "" : "_ver" + misticVersionString) + ".ini";
 
                     // Prepare all necessary parameters
                     // format=json, what=preparemaplayer, userId=1
                     // Params for our request
-                    string url = misticServer + "?format=json&what=preparemaplayer" + "&sid=mistic.view.netstate&userId=1" + "&configini=" + confingIni;
+                    string url = misticServer + "?format=json&what=preparemaplayer" + "&sid=mistic.view.netstate&userId=1" + "&configini=" + configIni;
 
                     // Some required parameters
                     string variable = "flow";
@@ -102,10 +102,10 @@ namespace Calrara.Controllers.V3
                     var now = DateTime.Now;
                     var currentTimeOfDay = now.TimeOfDay;
                     // Converts the time of day into a step code using a 300 second step.
-                    int administartiveDataUnit = Calrara.Server.Services.Performance.NewProfiler.GetStepCode(currentTimeOfDay, 300);
+                    int stepCode = Calrara.Server.Services.Performance.NewProfiler.GetStepCode(currentTimeOfDay, 300);
 
                     // All these parameters are required
-                    url = url + "&variable=" + variable + "&ctx=" + region + "&dayType=" + "&xstepcode=" + now.ToString("yyyyMMdd") + "." + administartiveDataUnit;
+                    url = url + "&variable=" + variable + "&ctx=" + region + "&dayType=" + "&xstepcode=" + now.ToString("yyyyMMdd") + "." + stepCode;
 
 
                     Logger.Instance.Info("NetworksController - Preparing Shape as following : " + url);
@@ -116,11 +116,10 @@ namespace Calrara.Controllers.V3
                         // Prepare Network
                         var jsonStr = client.DownloadString(url);
                         dynamic result = JsonConvert.DeserializeObject(jsonStr);
-                        // Despite its name, prepareError is true when the service reports success.
-                        bool prepareError = (bool)result.success;
+                        bool prepared = (bool)result.success;
                         string message = result.message.ToString();
 
-                        if (prepareError)
+                        if (prepared)
                         {
                             // Prepared correctly! Now Generating Network
                             Logger.Instance.Info("NetworksController - Prepare completed successfully.");
@@ -130,7 +129,7 @@ namespace Calrara.Controllers.V3
                             // Only the query string of the returned generation URL is kept and
                             // sent to the configured server, so a differing host in that URL is
                             // ignored. A URL without '?' makes the split index throw.
-                            generateUrl = misticServer + "?" + result.generationUrl.Value.ToString().Split('?')[1] + "&userId=1" + "&configini=" + confingIni;
+                            generateUrl = misticServer + "?" + result.generationUrl.Value.ToString().Split('?')[1] + "&userId=1" + "&configini=" + configIni;
                             
 
                             Logger.Instance.Info("NetworksController - Generating Shape as following : " + generateUrl);
@@ -138,7 +137,7 @@ namespace Calrara.Controllers.V3
                             var jsonStrGenerate = client.DownloadString(generateUrl);
 
                             dynamic resultGenerate = JsonConvert.DeserializeObject(jsonStrGenerate);
-                            bool generateError = (bool)resultGenerate.success;
+                            bool generated = (bool)resultGenerate.success;
 
                             Uri uri = new Uri(generateUrl);
                             // The shape name is read from the URL that was requested, not from the
@@ -146,13 +145,13 @@ namespace Calrara.Controllers.V3
                             string shpNameFromMistic = HttpUtility.ParseQueryString(uri.Query).Get("shpName");
 
 
-                            if (generateError)
+                            if (generated)
                             {
                                 // Generated Correctly! Now compose urls
                                 Logger.Instance.Info("NetworksController - Generate completed successfully.");
-                                string sp = misticServer.Split(new string[] { "/mistic/" }, StringSplitOptions.None)[0];
+                                string baseShpUrl = misticServer.Split(new string[] { "/mistic/" }, StringSplitOptions.None)[0];
 
-                                string repo = sp + "/repo-shp/" + shpNameFromMistic;
+                                string repo = baseShpUrl + "/repo-shp/" + shpNameFromMistic;
 
                                 // All four files share the same base name and differ only by
                                 // extension.
