@@ -359,10 +359,10 @@ namespace Calrara.Controllers.V3
 
             if (string.IsNullOrEmpty(profileCode))
             {
-                int dayCode;
-                string dayTypeId;
-                NewProfiler.ComputeDayTypeId(DateTime.Now, out dayCode, out dayTypeId);
-                profileCode = dayTypeId;
+                int dayTypeId;
+                string dayTypeTag;
+                NewProfiler.ComputeDayTypeId(DateTime.Now, out dayTypeId, out dayTypeTag);
+                profileCode = dayTypeTag;
             }
 
             // If ComputeDayTypeId produces no day type, the request returns 404 rather than
@@ -600,12 +600,12 @@ namespace Calrara.Controllers.V3
             // time.
             if (string.IsNullOrEmpty(profileCode))
             {
-                int dayCode;
-                string dayTypeId;
+                int dayTypeId;
+                string dayTypeTag;
                 // Fractional seconds and the Days part of fromTime are dropped. An hour value of
                 // 24 or more cannot happen here because Hours is always below 24.
-                NewProfiler.ComputeDayTypeId(new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, fromTime.Hours, fromTime.Minutes, fromTime.Seconds), out dayCode, out dayTypeId);
-                profileCode = dayTypeId;
+                NewProfiler.ComputeDayTypeId(new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, fromTime.Hours, fromTime.Minutes, fromTime.Seconds), out dayTypeId, out dayTypeTag);
+                profileCode = dayTypeTag;
             }
 
             // Returns 404 when neither the caller nor the profiler supplies a day type.
