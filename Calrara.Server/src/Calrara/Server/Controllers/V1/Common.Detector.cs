@@ -146,8 +146,8 @@ namespace Calrara.Server.Controllers.V1
                                 // classified-traffic message in the else branch. All is true for
                                 // an empty sequence, so a sensor with no data does not force the
                                 // classified path.
-                                bool classMeasures = measItem.Sensors.All((x) => { return x.Data.All((d) => { return string.IsNullOrEmpty(d.Group); }); });
-                                if (classMeasures)
+                                bool unclassified = measItem.Sensors.All((x) => { return x.Data.All((d) => { return string.IsNullOrEmpty(d.Group); }); });
+                                if (unclassified)
                                 {
                                     if (((null != coreService.taskTrafColl)
                                                 && ((null != coreService.taskTrafColl)
