@@ -264,7 +264,7 @@ namespace Calrara.Server.Controllers.V4 {
 
                     // Only unexpired, undeleted queue entries of insert type 7 for this panel
                     // count as candidates for an update, ordered by priority, highest first.
-                    qdList = isMessageToUpdate(panelId);
+                    qdList = GetQueueIdsToUpdate(panelId);
 
                     if (qdList.Any()) {
                         queueList = GetVuQueueDetailsFromQueue(qdList);
@@ -550,9 +550,9 @@ namespace Calrara.Server.Controllers.V4 {
         }
 
         /// <summary>
-        /// Returns queue ids, not a flag. An empty list means there is nothing to renew.
+        /// Returns queue ids. An empty list means there is nothing to renew.
         /// </summary>
-        private List<int> isMessageToUpdate(int panelId) {
+        private List<int> GetQueueIdsToUpdate(int panelId) {
             MisticDatabaseLink mdl = new MisticDatabaseLink { CommandType = CommandType.Text };
             var result_list = new List<int>();
             try {
