@@ -317,8 +317,8 @@ namespace Calrara.Server.Controllers.V4
             DataRow row = dataTable.Rows[0];
             string pathId = row["ID_PATH"].ToString();
             string dateValue = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-            DateTime now = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day);
-            TimeSpan ts = DateTime.Now - now;
+            DateTime today = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day);
+            TimeSpan ts = DateTime.Now - today;
             int passedMinutes = (ts.Hours * 60) + ts.Minutes;
             int stepCode = Convert.ToInt32(passedMinutes / 5) * 5; // 5 min step
 
@@ -326,20 +326,20 @@ namespace Calrara.Server.Controllers.V4
 
             string query2 = $@"SELECT STEP_CODE FROM {detHistory} WHERE STEP_CODE = {stepCode} AND ID_PATH = {pathId}";
             DataTable dataTable2 = link.ExecuteQuery(query2);
-            string con = "";
+            string sqlStatement = "";
 
             if (dataTable2 == null || dataTable2.Rows.Count == 0) {
-                con = string.Format(culture, @"INSERT INTO {0} (date,STEP_CODE,ID_PATH,obs_t_time, obs_speed) VALUES ('{1}', {2},{3},{4},{5})",
+                sqlStatement = string.Format(culture, @"INSERT INTO {0} (date,STEP_CODE,ID_PATH,obs_t_time, obs_speed) VALUES ('{1}', {2},{3},{4},{5})",
                     detHistory, dateValue, stepCode, pathId, travelTime, speed);
             }
 
             if (dataTable2 != null && dataTable2.Rows.Count > 0)
             {
-                con = string.Format(culture, @"UPDATE {0} SET  obs_t_time= {1}, obs_speed = {2} WHERE STEP_CODE = {3} AND ID_PATH = {4}",
+                sqlStatement = string.Format(culture, @"UPDATE {0} SET  obs_t_time= {1}, obs_speed = {2} WHERE STEP_CODE = {3} AND ID_PATH = {4}",
                     detHistory, travelTime, speed, stepCode, pathId);
             }
 
-            if (!link.ExecuteNonQuery(con, true))
+            if (!link.ExecuteNonQuery(sqlStatement, true))
             {
                 throw new Exception("Something went wrong inserting into database history");
             }
