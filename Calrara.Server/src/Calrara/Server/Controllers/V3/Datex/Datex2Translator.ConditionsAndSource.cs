@@ -306,11 +306,10 @@ namespace Calrara.Server.Controllers.V3.Datex
                             int day = Convert.ToInt32(situationRecordCreationTime.Substring(4, 2));
                             int hour = Convert.ToInt32(situationRecordCreationTime.Substring(6, 2));
                             int minute = Convert.ToInt32(situationRecordCreationTime.Substring(8, 2));
-                            DateTime dtCtreationTime = new DateTime(year, month, day, hour, minute, 0);
-                            DateTime utcCreationTime = dtCtreationTime;
+                            DateTime creationTime = new DateTime(year, month, day, hour, minute, 0);
                             // The DateTime is built without a Kind argument, so it is stored as
                             // Unspecified.
-                            sp.situation[0].situationRecord[index].situationRecordCreationTime = utcCreationTime;
+                            sp.situation[0].situationRecord[index].situationRecordCreationTime = creationTime;
                             break;
                     }
                 }
