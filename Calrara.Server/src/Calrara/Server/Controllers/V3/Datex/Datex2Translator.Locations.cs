@@ -458,10 +458,10 @@ namespace Calrara.Server.Controllers.V3.Datex
                 {
                     DatexII.v2_3.Accident acc = (DatexII.v2_3.Accident)sp.situation[0].situationRecord[index];
                     acc.groupOfVehiclesInvolved = new DatexII.v2_3.GroupOfVehiclesInvolved[2];
-                    // isLertTrem is set when either count equals 5. In that case the total gets
+                    // isOrMore is set when either count equals 5. In that case the total gets
                     // the "or more..." suffix.
                     int totalCount = 0;
-                    bool isLertTrem = false;
+                    bool isOrMore = false;
                     if (eventInstanceReader["lightVehicles"] != DBNull.Value && Convert.ToInt32(eventInstanceReader["lightVehicles"]) != -1)
                     {
                         DatexII.v2_3.GroupOfVehiclesInvolved gVInvolved = new DatexII.v2_3.GroupOfVehiclesInvolved();
@@ -475,7 +475,7 @@ namespace Calrara.Server.Controllers.V3.Datex
                         // give "7 or more...", while light 1 and heavy 2 give "3". If both counts
                         // are -1, the total is "0".
                         totalCount += Convert.ToInt32(eventInstanceReader["lightVehicles"]);
-                        isLertTrem = eventInstanceReader["lightVehicles"].ToString() == "5";
+                        isOrMore = eventInstanceReader["lightVehicles"].ToString() == "5";
                         acc.groupOfVehiclesInvolved[0] = gVInvolved;
                     }
 
@@ -489,10 +489,10 @@ namespace Calrara.Server.Controllers.V3.Datex
                         // Heavy vehicles are published with the anyVehicle type.
                         gVInvolved.vehicleCharacteristics.vehicleType = new DatexII.v2_3.VehicleTypeEnum[] { DatexII.v2_3.VehicleTypeEnum.anyVehicle };
                         totalCount += Convert.ToInt32(eventInstanceReader["heavyVehicles"]);
-                        isLertTrem = isLertTrem || eventInstanceReader["heavyVehicles"].ToString() == "5";
+                        isOrMore = isOrMore || eventInstanceReader["heavyVehicles"].ToString() == "5";
                         acc.groupOfVehiclesInvolved[1] = gVInvolved;
                     }
-                    acc.totalNumberOfVehiclesInvolved = totalCount.ToString() + (isLertTrem ? " or more..." : String.Empty);
+                    acc.totalNumberOfVehiclesInvolved = totalCount.ToString() + (isOrMore ? " or more..." : String.Empty);
                 }
             }
             catch (Exception e)
