@@ -73,9 +73,9 @@ namespace Calrara.Server.Controllers.V3
                 }
             }
 
-            foreach (int trajectoryId in dScenarios.Keys)
+            foreach (int scenarioId in dScenarios.Keys)
             {
-                Scenario scenario = dScenarios[trajectoryId];
+                Scenario scenario = dScenarios[scenarioId];
                 scl.Add( scenario );
             }
 
