@@ -346,7 +346,7 @@ namespace Calrara.Server.Controllers
         [ActionName("variablemessagesign")]
         public VMS GetVariableMessageSign(string token, Guid id)
         {
-            DataTable dt = GeVariableMessageSigns(id);
+            DataTable dt = GetVariableMessageSigns(id);
 
             if (dt != null && dt.Rows.Count > 0)
             {
@@ -892,7 +892,7 @@ namespace Calrara.Server.Controllers
             return rs;
         }
 
-        private DataTable GeVariableMessageSigns(Guid? guid)
+        private DataTable GetVariableMessageSigns(Guid? guid)
         {
             OmniaDatabaseLink dbLink = new OmniaDatabaseLink();
             dbLink.CommandType = CommandType.Text;
@@ -1093,7 +1093,7 @@ namespace Calrara.Server.Controllers
             }
             
             // VMS
-            DataTable dtVMS = GeVariableMessageSigns(null);
+            DataTable dtVMS = GetVariableMessageSigns(null);
             if (dtVMS != null)
             {
                 string type = "VARIABLE_MESSAGE_SIGN";
