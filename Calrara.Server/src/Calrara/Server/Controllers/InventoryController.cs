@@ -2138,10 +2138,10 @@ namespace Calrara.Server.Controllers
 
 			string cmd = "SELECT DetectorID FROM Detectors WHERE Visible = 1 AND Deleted = 0 AND GUID = '" + gui.ToString() + "'";
 
-			DataTable dtControllerIds = dbLink.ExecuteQuery(cmd);
-			if (dtControllerIds != null && dtControllerIds.Rows.Count > 0)
+			DataTable dtDetectorIds = dbLink.ExecuteQuery(cmd);
+			if (dtDetectorIds != null && dtDetectorIds.Rows.Count > 0)
 			{
-				DataRow dr = dtControllerIds.Rows[0];
+				DataRow dr = dtDetectorIds.Rows[0];
 				if (dr["DetectorID"] != DBNull.Value)
 				{
 					try
@@ -2165,10 +2165,10 @@ namespace Calrara.Server.Controllers
 
 			string cmd = "SELECT MeasurementStationID FROM MeasurementStations WHERE Visible = 1 AND Deleted = 0 AND GUID = '" + gui.ToString() + "'";
 
-			DataTable dtControllerIds = dbLink.ExecuteQuery(cmd);
-			if (dtControllerIds != null && dtControllerIds.Rows.Count > 0)
+			DataTable dtMeasurementStationIds = dbLink.ExecuteQuery(cmd);
+			if (dtMeasurementStationIds != null && dtMeasurementStationIds.Rows.Count > 0)
 			{
-				DataRow dr = dtControllerIds.Rows[0];
+				DataRow dr = dtMeasurementStationIds.Rows[0];
 				if (dr["MeasurementStationID"] != DBNull.Value)
 				{
 					try
@@ -3019,10 +3019,10 @@ namespace Calrara.Server.Controllers
 
 			string cmd = "SELECT ControllerPlanID FROM PL_ControllerPlans WHERE Visible = 1 AND Deleted = 0 AND GUID = '" + gui.ToString() + "'";
 
-			DataTable dtControllerIds = dbLink.ExecuteQuery(cmd);
-			if (dtControllerIds != null && dtControllerIds.Rows.Count > 0)
+			DataTable dtPlanIds = dbLink.ExecuteQuery(cmd);
+			if (dtPlanIds != null && dtPlanIds.Rows.Count > 0)
 			{
-				DataRow dr = dtControllerIds.Rows[0];
+				DataRow dr = dtPlanIds.Rows[0];
 				if (dr["ControllerPlanID"] != DBNull.Value)
 				{
 					try
@@ -3050,10 +3050,10 @@ namespace Calrara.Server.Controllers
 
 			string cmd = "SELECT ControllerPlanID FROM PL_ControllerPlans WHERE ControllerPlanID = " + planId.ToString();
 
-			DataTable dtControllerIds = dbLink.ExecuteQuery(cmd);
-			if (dtControllerIds != null && dtControllerIds.Rows.Count > 0)
+			DataTable dtPlanIds = dbLink.ExecuteQuery(cmd);
+			if (dtPlanIds != null && dtPlanIds.Rows.Count > 0)
 			{
-				DataRow dr = dtControllerIds.Rows[0];
+				DataRow dr = dtPlanIds.Rows[0];
 				if (dr["ControllerPlanID"] != DBNull.Value)
 				{
 					planIdExists = true;
@@ -3518,12 +3518,12 @@ namespace Calrara.Server.Controllers
 
 			string cmd = "SELECT ControllerPlanID FROM PL_ControllerPlans WHERE ControllerID = @ControllerId AND ProgressID = @PlanProgressId";
 
-			DataTable dtControllerIds = dbLink.ExecuteQuery(cmd);
-			if (dtControllerIds != null && dtControllerIds.Rows.Count > 0)
+			DataTable dtPlanIds = dbLink.ExecuteQuery(cmd);
+			if (dtPlanIds != null && dtPlanIds.Rows.Count > 0)
 			{
 				try
 				{
-					planId = int.Parse(dtControllerIds.Rows[0]["ControllerPlanID"].ToString());
+					planId = int.Parse(dtPlanIds.Rows[0]["ControllerPlanID"].ToString());
 				}
 				catch
 				{
