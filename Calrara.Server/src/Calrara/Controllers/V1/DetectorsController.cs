@@ -284,9 +284,9 @@ namespace Calrara.Controllers.V1 {
                 // The day type comes from today's date combined with the clock time of fromTime,
                 // not from a caller-supplied date. The same request can therefore resolve to
                 // different profiles on different days.
-                DateTime dummy = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day,
+                DateTime queryDate = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day,
                                               fromTime.Hours, fromTime.Minutes, fromTime.Seconds);
-                NewProfiler.ComputeDayTypeId(dummy, out di, out ds);
+                NewProfiler.ComputeDayTypeId(queryDate, out di, out ds);
                 profileCode = ds;
             }
            // No measurements found under given params
@@ -303,8 +303,8 @@ namespace Calrara.Controllers.V1 {
 
             // now obtain values stored for detector
             int agperiod = 0;
-            string aggreqq = string.Format("select TimeResolution from DETECTORS D inner join TM_DetectorParameters DP on D.DetectorID = DP.DetectorID  Where Guid = '{0}'", guid);
-            using (DataTable table = OmniaDb.ExecuteQuery(aggreqq))
+            string resolutionQuery = string.Format("select TimeResolution from DETECTORS D inner join TM_DetectorParameters DP on D.DetectorID = DP.DetectorID  Where Guid = '{0}'", guid);
+            using (DataTable table = OmniaDb.ExecuteQuery(resolutionQuery))
             {
                 // Without a TimeResolution row the profile is still returned, holding a code and
                 // description but no measures. An unknown detector does not produce a 404 here.
@@ -435,8 +435,8 @@ namespace Calrara.Controllers.V1 {
             OmniaDb.CommandType = System.Data.CommandType.Text;
             // now obtain values stored for detector
             int agperiod = 0;
-            string aggreqq = string.Format("select TimeResolution from DETECTORS D inner join TM_DetectorParameters DP on D.DetectorID = DP.DetectorID  Where Guid = '{0}'", guid);
-            using (DataTable table = OmniaDb.ExecuteQuery(aggreqq))
+            string resolutionQuery = string.Format("select TimeResolution from DETECTORS D inner join TM_DetectorParameters DP on D.DetectorID = DP.DetectorID  Where Guid = '{0}'", guid);
+            using (DataTable table = OmniaDb.ExecuteQuery(resolutionQuery))
             {
                 if (table != null && table.Rows.Count > 0)
                 {
