@@ -345,7 +345,7 @@ namespace Calrara.Controllers.V3
                                                 {
                                                     int min = 0;
                                                     int max = 0;
-                                                    bool boolE = false;
+                                                    bool rangeParsed = false;
                                                     try
                                                     {
                                                         min = int.Parse(splitted[0]);
@@ -355,13 +355,13 @@ namespace Calrara.Controllers.V3
                                                             min = max;
                                                             max = int.Parse(splitted[0]);
                                                         }
-                                                        boolE = true;
+                                                        rangeParsed = true;
                                                     }
                                                     catch
                                                     {
                                                     }
 
-                                                    if (boolE)
+                                                    if (rangeParsed)
                                                     {
                                                         for (int m = min; m <= max; m++)
                                                         {
