@@ -65,12 +65,12 @@ namespace Calrara.Controllers.V3
                     JOIN S_TOPONOM_AUX_ARC_NAMES N ON(N.id_arc = A.ID_ARC)
                     WHERE(disabled = 0) {(!string.IsNullOrWhiteSpace(filters) ? $" and ({GetWhereClause(filters, query)})" : "")}";
 
-            using (DataTable query1 = query.ExecuteQuery(sqlCommand))
+            using (DataTable table = query.ExecuteQuery(sqlCommand))
             {
                 // COUNT(*) always yields exactly one row, so Rows[0] exists whenever a table comes
                 // back. SQL Server types COUNT as int, which is why the direct unboxing cast to
                 // int works.
-                totalRecord = (int)query1?.Rows[0]["TotalRecord"];
+                totalRecord = (int)table?.Rows[0]["TotalRecord"];
             }
 
             return totalRecord;
@@ -573,12 +573,12 @@ namespace Calrara.Controllers.V3
                 // Only the date part of fromTime is sent, and it is used as both start and end of
                 // the range.
                 string queryStr1 = "EXEC ProfilerDayTypeSelect @startDate = N'" + fromTime.ToString("yyyy-MM-dd") + "', @endDate = N'" + fromTime.ToString("yyyy-MM-dd") + "'";
-                using (DataTable query1 = query.ExecuteQuery(queryStr1))
+                using (DataTable table = query.ExecuteQuery(queryStr1))
                 {
                     //Take the first
-                    if (query1 != null && query1.Rows.Count > 0)
+                    if (table != null && table.Rows.Count > 0)
                     {
-                        profileCode = query1.Rows[0].Field<string>("DayType");
+                        profileCode = table.Rows[0].Field<string>("DayType");
                     }
                 }
             }
@@ -597,12 +597,12 @@ namespace Calrara.Controllers.V3
             string dayTypeCode = null;
             // This day type is fetched for fromTime's date whatever profileCode was chosen above.
             // The procedure's rows are filtered by profileCode, which also labels the response.
-            using (DataTable query1 = query.ExecuteQuery("EXEC ProfilerDayTypeSelect @startDate = N'" + fromTime.ToString("yyyy-MM-dd") + "', @endDate = N'" + fromTime.ToString("yyyy-MM-dd") + "'"))
+            using (DataTable table = query.ExecuteQuery("EXEC ProfilerDayTypeSelect @startDate = N'" + fromTime.ToString("yyyy-MM-dd") + "', @endDate = N'" + fromTime.ToString("yyyy-MM-dd") + "'"))
             {
                 //Take the first
-                if (query1 != null && query1.Rows.Count > 0)
+                if (table != null && table.Rows.Count > 0)
                 {
-                    dayTypeCode = query1.Rows[0].Field<string>("DayType");
+                    dayTypeCode = table.Rows[0].Field<string>("DayType");
                 }
             }
 
