@@ -78,35 +78,35 @@ namespace Calrara.Controllers.V1
                     // without a row-count check. A measure is listed only if at least one stored
                     // value is non-null and not -1, because -1 marks a missing reading.
                     sSqlString = string.Format(@"SELECT TOP 1 ISNULL(count(1), 0) as Counts from MeasurementStations MS inner join TM_StationMeasures SMM on MS.MeasurementStationID = SMM.MeasurementStationID Where Guid = '{0}' and Vehicles is not null and Vehicles >-1", guid);
-                    using (var dtResolution = db.ExecuteQuery(sSqlString))
+                    using (var dtCount = db.ExecuteQuery(sSqlString))
                     {
-                        if (null != dtResolution && (int)dtResolution.Rows[0]["Counts"] > 0)
+                        if (null != dtCount && (int)dtCount.Rows[0]["Counts"] > 0)
                             container.Add(new SupportedMeasure { AggregationPeriod = nResolution, MeasureType = "VOLUME", UnitOfMeasure = "Veh/h" });
                     }
                     sSqlString = string.Format(@"SELECT TOP 1 ISNULL(count(1), 0) as Speeds from MeasurementStations MS inner join TM_StationMeasures SMM on MS.MeasurementStationID = SMM.MeasurementStationID Where Guid = '{0}' and Speed is not null and Speed >-1", guid);
-                    using (var dtResolution = db.ExecuteQuery(sSqlString))
+                    using (var dtCount = db.ExecuteQuery(sSqlString))
                     {
-                        if (null != dtResolution && (int)dtResolution.Rows[0]["Speeds"] > 0)
+                        if (null != dtCount && (int)dtCount.Rows[0]["Speeds"] > 0)
                             container.Add(new SupportedMeasure { AggregationPeriod = nResolution, MeasureType = "SPEED", UnitOfMeasure = "Km/h" });
                     }
                     sSqlString = string.Format(@"SELECT TOP 1 ISNULL(count(1), 0) as Occupancies from MeasurementStations MS inner join TM_StationMeasures SMM on MS.MeasurementStationID = SMM.MeasurementStationID Where Guid = '{0}' and Occupancy is not null and Occupancy >-1", guid);
-                    using (var dtResolution = db.ExecuteQuery(sSqlString))
+                    using (var dtCount = db.ExecuteQuery(sSqlString))
                     {
-                        if (null != dtResolution && (int)dtResolution.Rows[0]["Occupancies"] > 0)
+                        if (null != dtCount && (int)dtCount.Rows[0]["Occupancies"] > 0)
                             container.Add(new SupportedMeasure { AggregationPeriod = nResolution, MeasureType = "OCCUPANCY", UnitOfMeasure = "Per" });
                     }
                     // GAP and HEADWAY are read from the AVC measures table, not from
                     // TM_StationMeasures.
                     sSqlString = string.Format(@"SELECT TOP 1 ISNULL(count(1), 0) as Gaps from MeasurementStations MS inner join TM_StationAVCMeasures SMM on MS.MeasurementStationID = SMM.MeasurementStationID Where Guid = '{0}' and Gap is not null and Gap >-1", guid);
-                    using (var dtResolution = db.ExecuteQuery(sSqlString))
+                    using (var dtCount = db.ExecuteQuery(sSqlString))
                     {
-                        if (null != dtResolution && (int)dtResolution.Rows[0]["Gaps"] > 0)
+                        if (null != dtCount && (int)dtCount.Rows[0]["Gaps"] > 0)
                             container.Add(new SupportedMeasure { AggregationPeriod = nResolution, MeasureType = "GAP", UnitOfMeasure = "Sec" });
                     }
                     sSqlString = string.Format(@"SELECT TOP 1 ISNULL(count(1), 0) as Headways from MeasurementStations MS inner join TM_StationAVCMeasures SMM on MS.MeasurementStationID = SMM.MeasurementStationID Where Guid = '{0}' and Headway is not null and Headway >-1", guid);
-                    using (var dtResolution = db.ExecuteQuery(sSqlString))
+                    using (var dtCount = db.ExecuteQuery(sSqlString))
                     {
-                        if (null != dtResolution && (int)dtResolution.Rows[0]["Headways"] > 0)
+                        if (null != dtCount && (int)dtCount.Rows[0]["Headways"] > 0)
                             container.Add(new SupportedMeasure { AggregationPeriod = nResolution, MeasureType = "HEADWAY", UnitOfMeasure = "Sec" });
                     }
                 }
