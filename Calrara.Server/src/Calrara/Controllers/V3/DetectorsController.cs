@@ -393,8 +393,8 @@ namespace Calrara.Controllers.V3
             {
                 int dayTypeId = 0;
                 string dayTypeTag = string.Empty;
-                DateTime dt = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, fromTime.Hours, fromTime.Minutes, fromTime.Seconds);
-                NewProfiler.ComputeDayTypeId(dt, out dayTypeId, out dayTypeTag);
+                DateTime queryDate = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, fromTime.Hours, fromTime.Minutes, fromTime.Seconds);
+                NewProfiler.ComputeDayTypeId(queryDate, out dayTypeId, out dayTypeTag);
                 profileCode = dayTypeTag;
             }
 
