@@ -175,13 +175,13 @@ namespace Calrara.Controllers.V3
                 sqlQuery = $@"
 				    DECLARE @h geometry; 
 			        DECLARE @x1 AS float;
-			        SET @x1 = {((float)minLon.Value).ToString(culture)};
+			        SET @x1 = {minLon.Value.ToString(culture)};
 			        DECLARE @y1 AS float;
-			        SET @y1 = {((float)minLat.Value).ToString(culture)};
+			        SET @y1 = {minLat.Value.ToString(culture)};
 			        DECLARE @x2 AS float;
-			        SET @x2 = {((float)maxLon.Value).ToString(culture)};
+			        SET @x2 = {maxLon.Value.ToString(culture)};
 			        DECLARE @y2 AS float;
-			        SET @y2 = {((float)maxLat.Value).ToString(culture)};
+			        SET @y2 = {maxLat.Value.ToString(culture)};
 			        DECLARE @sAreaDefinition AS VARCHAR(MAX);
 			        SET @sAreaDefinition = 'POLYGON((' + CAST(@x1 AS VARCHAR(MAX)) + ' ' + CAST(@y1 AS VARCHAR(MAX)) + ', ' + CAST(@x2 AS VARCHAR(MAX)) + ' ' + CAST(@y1 AS VARCHAR(MAX)) + ', ' + CAST(@x2 AS VARCHAR(MAX)) + ' ' + CAST(@y2 AS VARCHAR(MAX)) + ', ' + CAST(@x1 AS VARCHAR(MAX)) + ' ' + CAST(@y2 AS VARCHAR(MAX)) + ', ' + CAST(@x1 AS VARCHAR(MAX)) + ' ' + CAST(@y1 AS VARCHAR(MAX)) + '))';
 			        SET @h = geometry::STGeomFromText(@sAreaDefinition, 4326); 

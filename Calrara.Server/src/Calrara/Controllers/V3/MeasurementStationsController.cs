@@ -620,7 +620,7 @@ namespace Calrara.Controllers.V3
             profile.ProfileDescription = NewProfiler.GetProfileDescription(profileCode);
 
             int timeResolution = 0;
-            var query = string.Format("select TimeResolution from MeasurementStations MS inner join TM_StationParameters MSP on MS.MeasurementStationID = MSP.MeasurementStationID  Where Guid = '{0}'", guid ).ToString();
+            var query = string.Format("select TimeResolution from MeasurementStations MS inner join TM_StationParameters MSP on MS.MeasurementStationID = MSP.MeasurementStationID  Where Guid = '{0}'", guid );
 
             using (var dt = db.ExecuteQuery(query))
             {
