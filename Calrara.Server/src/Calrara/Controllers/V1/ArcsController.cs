@@ -542,8 +542,7 @@ namespace Calrara.Controllers.V1
             string profileCode = string.Empty;
             if (string.IsNullOrEmpty(profileCode))
             {
-                DateTime now = DateTime.Now;
-                DayType d = MisticProfiler.CurrentDayType(now);
+                DayType d = MisticProfiler.CurrentDayType(DateTime.Now);
                 profileCode = d.Code;
             }
 

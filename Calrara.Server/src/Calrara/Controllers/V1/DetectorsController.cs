@@ -411,8 +411,7 @@ namespace Calrara.Controllers.V1 {
             {
                 int di = 0;
                 string ds = string.Empty;
-                DateTime dummy = DateTime.Now;
-                NewProfiler.ComputeDayTypeId(dummy, out di, out ds);
+                NewProfiler.ComputeDayTypeId(DateTime.Now, out di, out ds);
                 currentProfileCode = ds;
             }
 

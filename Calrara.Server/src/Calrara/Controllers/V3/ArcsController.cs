@@ -699,8 +699,7 @@ namespace Calrara.Controllers.V3
             // always used.
             if (string.IsNullOrEmpty(profileCode))
             {
-                DateTime fromTime = DateTime.Now;
-                DayType dayType = MisticProfiler.CurrentDayType(fromTime);
+                DayType dayType = MisticProfiler.CurrentDayType(DateTime.Now);
                 profileCode = dayType?.Code;
             }
 

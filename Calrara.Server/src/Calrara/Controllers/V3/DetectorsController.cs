@@ -495,8 +495,7 @@ namespace Calrara.Controllers.V3
             {
                 int dayTypeId = 0;
                 string dayTypeTag = string.Empty;
-                DateTime dt = DateTime.Now;
-                NewProfiler.ComputeDayTypeId(dt, out dayTypeId, out dayTypeTag);
+                NewProfiler.ComputeDayTypeId(DateTime.Now, out dayTypeId, out dayTypeTag);
                 profileCode = dayTypeTag;
             }
 

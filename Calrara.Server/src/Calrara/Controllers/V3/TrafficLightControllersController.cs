@@ -155,16 +155,14 @@ namespace Calrara.Controllers.V3
                         foreach (var parameter in item.CommandParameters)
                         {
                             int n;
-                            bool tryParseResult = int.TryParse(parameter.Value, out n);
-                            if (tryParseResult)
+                            if (int.TryParse(parameter.Value, out n))
                             {
                                 request.CommandParameters.Add(parameter.Parameter, n);
                             }
                             else
                             {
                                 bool m;
-                                bool tryParseResult2 = bool.TryParse(parameter.Value, out m);
-                                if (tryParseResult2)
+                                if (bool.TryParse(parameter.Value, out m))
                                 {
                                     request.CommandParameters.Add(parameter.Parameter, m);
                                 }

@@ -821,10 +821,7 @@ namespace Calrara.Server.Controllers
 			";
 
 
-            var rs = dbLink.ExecuteQuery(strExec);
-
-
-            return rs;
+            return dbLink.ExecuteQuery(strExec);
         }
 
         private DataTable GetDetectors(Guid? guid)
@@ -854,10 +851,7 @@ namespace Calrara.Server.Controllers
                 WHERE Visible = 1 AND Deleted = 0" +
                             (guid != null ? "and D.Guid = '" + guid.ToString() + "'" : "");
 
-            var rs = dbLink.ExecuteQuery(strExec);
-
-
-            return rs;
+            return dbLink.ExecuteQuery(strExec);
         }
 
         private DataTable GetCameras(Guid? guid)
@@ -886,10 +880,7 @@ namespace Calrara.Server.Controllers
                 WHERE Visible = 1 AND Deleted = 0" +
                             (guid != null ? "and C.Guid = '" + guid.ToString() + "'" : "");
 
-            var rs = dbLink.ExecuteQuery(strExec);
-
-
-            return rs;
+            return dbLink.ExecuteQuery(strExec);
         }
 
         private DataTable GetVariableMessageSigns(Guid? guid)
@@ -918,10 +909,7 @@ namespace Calrara.Server.Controllers
                 WHERE Visible = 1 AND Deleted = 0" +
                             (guid != null ? "and C.Guid = '" + guid.ToString() + "'" : "");
 
-            var rs = dbLink.ExecuteQuery(strExec);
-            
-
-            return rs;
+            return dbLink.ExecuteQuery(strExec);
         }
 
         private DataTable GetMeasurementStations(Guid? guid)
@@ -938,9 +926,7 @@ namespace Calrara.Server.Controllers
 					WHERE C.Visible = 1 AND C.Deleted = 0" +
                             (guid != null ? "and C.Guid = '" + guid.ToString() + "'" : "");
 
-            var rs = dbLink.ExecuteQuery(strExec);
-            
-            return rs;
+            return dbLink.ExecuteQuery(strExec);
         }
 
         #endregion All Equipment
@@ -1297,9 +1283,7 @@ namespace Calrara.Server.Controllers
                 dbLink.AddParameter("@SubSystemID", subsytemId, SqlDbType.Int);
                 dbLink.AddParameter("@ObjectPriorityID", priorityId, SqlDbType.Int);                
 
-                var rs = dbLink.ExecuteQueryWithPrepare("AddController2");
-
-                return rs;
+                return dbLink.ExecuteQueryWithPrepare("AddController2");
             }
             return null;
         }
