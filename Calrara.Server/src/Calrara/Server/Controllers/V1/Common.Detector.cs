@@ -161,15 +161,15 @@ namespace Calrara.Server.Controllers.V1
                                         // path below reuses 3 and 12.
                                         if (objectName.Equals("controller"))
                                         {
-                                            sensorMsg.bSenderType = 3;
+                                            sensorMsg.bSenderType = OmniaIP.OmniaMsgHeader.eObjectTypeContr;
                                         }
                                         else if (objectName.Equals("detectionunit"))
                                         {
-                                            sensorMsg.bSenderType = 12;
+                                            sensorMsg.bSenderType = OmniaIP.OmniaMsgHeader.eObjectTypeDet1;
                                         }
                                         else
                                         {
-                                            sensorMsg.bSenderType = 17;
+                                            sensorMsg.bSenderType = OmniaIP.OmniaMsgHeader.eObjectTypeParkHouse;
                                         }
                                         sensorMsg.idSender = equipmentID;
                                         sensorMsg.timestamp = DateTime.Parse(measItem.MeasureTimeUTC, CultureInfo.InvariantCulture, DateTimeStyles.None);
@@ -311,7 +311,7 @@ namespace Calrara.Server.Controllers.V1
                                         // The classified message has no parkinghouse code, so
                                         // parkinghouse items on this path are sent with sender
                                         // type 3.
-                                        clsMsg.bSenderType = (objectName.Equals("detectionunit") ? (byte)12 : (byte)3);
+                                        clsMsg.bSenderType = (objectName.Equals("detectionunit") ? OmniaIP.OmniaMsgHeader.eObjectTypeDet1 : OmniaIP.OmniaMsgHeader.eObjectTypeContr);
                                         clsMsg.idSender = equipmentID;
                                         clsMsg.timestamp = DateTime.Parse(measItem.MeasureTimeUTC, CultureInfo.InvariantCulture, DateTimeStyles.None);
                                         clsMsg.nSensors = ((byte)(measItem.Sensors.Count));
