@@ -1,4 +1,8 @@
 using System;
+using System.IO;
+using System.Threading;
+using Calrara.Server.Services;
+using Calrara.Server.Services.Performance;
 using Calrara.Server.Services.Aggregator.Measures;
 using Xunit;
 
@@ -21,6 +25,29 @@ namespace Calrara.Tests.Performance
             Assert.Equal(96, station.Speed, 3);
             Assert.Equal(20, station.Occupancy, 3);
             Assert.False(((TrafficMeasure)new TrafficMeasures().Aggregate(t)).HasMeasure);
+        }
+    }
+
+    [Collection("NoDatabase")]
+    public class AggregatorJobTests
+    {
+        [Fact]
+        public void WindowIsKeptForTheNextRunWhenTheDatabaseIsUnreachable()
+        {
+            string folder = Path.Combine(OmniaService.GetWorkingFolder(), "Services");
+            bool existed = Directory.Exists(folder);
+            try
+            {
+                var job = new AggregatorJob("Traffic", AggregatorJob.JobType.TrafficData, 300, 0) { TimeStart = DateTime.Now };
+                job.Start(new AutoResetEvent(false));
+
+                Assert.False(File.Exists(Path.Combine(folder, "Aggregator", "Aggregator.ini")));
+            }
+            finally
+            {
+                if (!existed && Directory.Exists(folder))
+                    Directory.Delete(folder, true);
+            }
         }
     }
 }

@@ -36,11 +36,10 @@ namespace Calrara.Server.Services.Performance
             // Import from Omnia Detectors i.e from DET_Detectors
             Detectors.ImportDevices();
 
-            // Returning 0 here makes the job treat the window as empty and advance the ini past
-            // it.
+            // -1 makes the job stop without advancing the ini, so the window is aggregated later.
             if (!MeasurementStations.HasDevices || !Detectors.HasDevices)
             {
-                return 0; // Problem with Database Connection
+                return -1; // Problem with Database Connection
             }
 
             // Import the data (incoming) from the Parent Object
