@@ -77,11 +77,7 @@ namespace Calrara.Server.Services.Aggregator.Measures
     class TrafficAVCMeasure : GenericMeasure
     {
 
-        /// <summary>
-        /// Reports Traffic, not TrafficAVC, so Type cannot be used to tell these measures apart
-        /// from plain traffic measures.
-        /// </summary>
-        public override Types Type => Types.Traffic;
+        public override Types Type => Types.TrafficAVC;
 
         /// <summary>
         /// Verify whether the measure contains measured values.

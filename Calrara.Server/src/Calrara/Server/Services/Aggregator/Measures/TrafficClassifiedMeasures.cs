@@ -76,10 +76,7 @@ namespace Calrara.Server.Services.Aggregator.Measures
 
     class TrafficClassifiedMeasure : GenericMeasure
     {
-        /// <summary>
-        /// Reports Traffic, not TrafficClassified.
-        /// </summary>
-        public override Types Type => Types.Traffic;
+        public override Types Type => Types.TrafficClassified;
 
         /// <summary>
         /// Verify whether the measure contains measured values.
