@@ -55,7 +55,7 @@ namespace Calrara.Server.Services
             {
                 SmtpServerAddress = "";
                 SmtpServerPort = "25";
-                SmtpServerSSLPort = "465";
+                SmtpServerSSLPort = "587";
                 SmtpServerUsername = "";
                 SmtpServerPassword = "";
                 SmtpServerUseSSLPort = 0;
@@ -65,12 +65,13 @@ namespace Calrara.Server.Services
             // drops the oldest message only once the count exceeds 29, so up to 30 are kept.
             EmailQueueElementsInList = 29;
             
-            // An empty or missing port falls back to 25. The SSL port falls back to 465.
+            // An empty or missing port falls back to 25. The SSL port falls back to 587, as SmtpClient
+            // secures a connection with STARTTLS only.
             if (SmtpServerPort == "" || SmtpServerPort == null)
               SmtpServerPort = "25";
 
             if (SmtpServerSSLPort == "" || SmtpServerSSLPort == null)
-              SmtpServerSSLPort = "465";
+              SmtpServerSSLPort = "587";
 
             // The retry thread is marked background, so it does not keep the process alive on its
             // own.
